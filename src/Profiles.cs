@@ -1,0 +1,813 @@
+internal partial class Module1 {
+    internal static unsafe void DeleteNodeData(ProfTreeCtrl* tree, tagNODE_DATA* pData) {
+        if (pData != null) {
+            if (*(int*)pData == 0) {
+                wnt((ActDBInfo*)((nint)pData + 4));
+                delete((void*)pData);
+            } else {
+                wnw((ContDBInfo*)((nint)pData + 4));
+                delete((void*)pData);
+            }
+        }
+    }
+    internal static unsafe void* DestroyActNodeData(tagACT_NODE_DATA* node, uint nFlags) {
+        wnt((ActDBInfo*)((nint)node + 4));
+        if ((nFlags & 1u) != 0u) {
+            delete((void*)node);
+        }
+        return (void*)node;
+    }
+    internal static unsafe void* DestroyContNodeData(tagCONT_NODE_DATA* node, uint nFlags) {
+        wnw((ContDBInfo*)((nint)node + 4));
+        if ((nFlags & 1u) != 0u) {
+            delete((void*)node);
+        }
+        return (void*)node;
+    }
+    internal static unsafe void ProfTreeShutDown(ProfTreeCtrl* tree) {
+        aeec((CWnd*)tree, 5);
+        xtv(tree);
+        xud(tree);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ActTreeCtrl* tree) {
+        return xun();
+    }
+    internal static unsafe int ActTreeOnCreate(ActTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
+        int result = -1;
+        if (xtr((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
+            result = ~result;
+        }
+        return result;
+    }
+    internal static unsafe int ActTreeInitBase(ActTreeCtrl* tree) {
+        return xts((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ActTreeUpdateBase(ActTreeCtrl* tree) {
+        xtt((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ActTreeSetResourceId(ActTreeCtrl* tree) {
+        *(int*)((nint)tree + 124) = 4269;
+        xtu((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ActTreeOnKillFocus(ActTreeCtrl* tree, CWnd* pNewWnd) {
+        aeef((CWnd*)tree);
+    }
+    internal static unsafe void ActTreeOnSetFocus(ActTreeCtrl* tree, CWnd* pOldWnd) {
+        aelf((CWnd*)tree, pOldWnd);
+    }
+    internal static unsafe _TREEITEM* ActTreeAddItem(ActTreeCtrl* tree, ActDBInfo* pInfo) {
+        return xux(tree, pInfo);
+    }
+    internal static unsafe void ActTreeOnSelChanged(ActTreeCtrl* tree) {
+        _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
+        if (item != null) {
+            xud((ProfTreeCtrl*)tree);
+            tagACT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
+            if (node != null) {
+                ProfilesDlg* dlg;
+                if (*(int*)((nint)node + 28) != 0) {
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 1, 65808u);
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 0, 4097u);
+                    xvk(tree, node);
+                } else {
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 0, 69904u);
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 1, 1u);
+                    ActTreeShowIntrinsicDlg(tree, node);
+                }
+            }
+        }
+    }
+    internal static unsafe int ActTreeShowIntrinsicDlg(ActTreeCtrl* tree, tagACT_NODE_DATA* pData) {
+        IntrinsicActDlg* memory = (IntrinsicActDlg*)@new(212u);
+        IntrinsicActDlg* dlg = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                dlg = wqh(memory, (CWnd*)parent, pData);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+            }
+        }
+        *(IntrinsicActDlg**)((nint)tree + 128) = dlg;
+        return wox((ActContDlg*)dlg, 4296u);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ContTreeCtrl* tree) {
+        return xvr();
+    }
+    internal static unsafe int ContTreeOnCreate(ContTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
+        int result = -1;
+        if (xtr((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
+            result = ~result;
+        }
+        return result;
+    }
+    internal static unsafe int ContTreeInitBase(ContTreeCtrl* tree) {
+        return xts((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ContTreeUpdateBase(ContTreeCtrl* tree) {
+        xtt((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ContTreeSetResourceId(ContTreeCtrl* tree) {
+        *(int*)((nint)tree + 124) = 4225;
+        xtu((ProfTreeCtrl*)tree);
+    }
+    internal static unsafe void ContTreeOnKillFocus(ContTreeCtrl* tree, CWnd* pNewWnd) {
+        aeef((CWnd*)tree);
+    }
+    internal static unsafe void ContTreeOnSetFocus(ContTreeCtrl* tree, CWnd* pOldWnd) {
+        aelf((CWnd*)tree, pOldWnd);
+    }
+    internal static unsafe void ContTreeVisitRootItems(ContTreeCtrl* tree) {
+        _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 4u, -65536);
+        if (item != null) {
+            do {
+                xwc(tree, item);
+                item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, item);
+            } while (item != null);
+        }
+    }
+    internal static unsafe _TREEITEM* ContTreeInsertItem(ContTreeCtrl* tree, ContDBInfo* pInfo, _TREEITEM* hParent) {
+        int image;
+        if (*(int*)((nint)pInfo + 56) != 0) {
+            image = 1;
+        } else {
+            image = 0;
+        }
+        tagCONT_NODE_DATA* memory = (tagCONT_NODE_DATA*)@new(84u);
+        tagCONT_NODE_DATA* node = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                abys((ContDBInfo*)((nint)memory + 4));
+                node = memory;
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                delete((void*)memory);
+            }
+        }
+        abyt((ContDBInfo*)((nint)node + 4), pInfo);
+        *(int*)node = 1;
+        return xub((ProfTreeCtrl*)tree, hParent, aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+    }
+    internal static unsafe void ContTreeOnSelChanged(ContTreeCtrl* tree) {
+        _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
+        if (item != null) {
+            xud((ProfTreeCtrl*)tree);
+            tagCONT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
+            if (node != null) {
+                ProfilesDlg* dlg;
+                if (SendMessageW(*(int*)((nint)tree + 32), 4362u, 3u, item) == 0) {
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 1, 65808u);
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 0, 4096u);
+                    ContTreeShowContainerDlg(tree, node, 1);
+                } else {
+                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    xtd(dlg, 0, 69904u);
+                    ContTreeShowContainerDlg(tree, node, 0);
+                }
+            }
+        }
+    }
+    internal static unsafe int ContTreeShowContainerDlg(ContTreeCtrl* tree, tagCONT_NODE_DATA* pData, int bEditMode) {
+        ContainerMainDlg* memory = (ContainerMainDlg*)@new(760u);
+        ContainerMainDlg* dlg = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                dlg = wwr(memory, (CWnd*)parent, pData, bEditMode);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+            }
+        }
+        *(ContainerMainDlg**)((nint)tree + 128) = dlg;
+        return wox((ActContDlg*)dlg, 4296u);
+    }
+    internal static unsafe tagPARENT_ATTRIBUTE_ST** GetNextParentAttribute(dav* list, __POSITION** rPosition) {
+        CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+        if (node == null) {
+            AfxThrowInvalidArgException();
+        }
+        *(int*)rPosition = *(int*)node;
+        return (tagPARENT_ATTRIBUTE_ST**)((nint)node + 8);
+    }
+    internal static unsafe tagACTION_ATTRIBUTE_ST** GetNextActionAttribute(daw* list, __POSITION** rPosition) {
+        CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+        if (node == null) {
+            AfxThrowInvalidArgException();
+        }
+        *(int*)rPosition = *(int*)node;
+        return (tagACTION_ATTRIBUTE_ST**)((nint)node + 8);
+    }
+    internal static unsafe void RegisterProfileWizardBtnStatics() {
+        _atexit_m((delegate*<void>)(&xxz));
+    }
+    internal static unsafe CRuntimeClass* ProfileWizardBtnRuntimeClass() {
+        return aeog();
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ProfileWizardBtn* button) {
+        return xyl();
+    }
+    internal static unsafe int ProfileWizardBtnPreCreateWindow(ProfileWizardBtn* button, tagCREATESTRUCTW* cs) {
+        *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) | 12;
+        return aeoi((CWnd*)button, cs);
+    }
+    internal static unsafe void ProfileWizardBtnPreSubclassWindow(ProfileWizardBtn* button) {
+        aeft((CWnd*)button, 0u, 12u, 0u);
+        aele((CWnd*)button);
+    }
+    internal static unsafe ATL.CTime* InitTime(ATL.CTime* time) {
+        *(long*)time = 0L;
+        return time;
+    }
+    internal static unsafe void RegisterRuleCounterStatics() {
+        _atexit_m((delegate*<void>)(&yaa));
+    }
+    internal static unsafe ATL.cj* GetRuleCounterName(CRuleCounter* counter) {
+        return (ATL.cj*)((nint)counter + 8);
+    }
+    internal static unsafe CRuntimeClass* RuleCounterRuntimeClass() {
+        return aeeg();
+    }
+    internal static unsafe void DoDataExchange(CRuleCounterDlg* dlg, CDataExchange* pDX) {
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CRuleCounterDlg* dlg) {
+        return yam();
+    }
+    internal static unsafe void RegisterImageComboStatics() {
+        _atexit_m((delegate*<void>)(&ybw));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsImageListGetIconMissing(CComCtlWrapper.ImageList_GetIcon_Type* function) {
+        return *(int*)function == 0;
+    }
+    internal static unsafe uint GetComboEditSel(CComboBox* combo) {
+        return (uint)SendMessageW(*(int*)((nint)combo + 32), 320u, 0u, 0);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CImageComboBox* combo) {
+        return yck();
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CImageListBox* listBox) {
+        return ycq();
+    }
+    internal static unsafe void ImageListBoxMeasureItem(CImageListBox* listBox, tagMEASUREITEMSTRUCT* lpMeasureItemStruct) {
+        *(int*)((nint)lpMeasureItemStruct + 16) = 16;
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CAutoCompletionComboBox* combo) {
+        return ycu();
+    }
+    internal static unsafe int AutoCompletionPreTranslateMessage(CAutoCompletionComboBox* combo, tagMSG* pMsg) {
+        if (*(int*)((nint)pMsg + 4) == 256) {
+            *(int*)((nint)combo + 116) = 1;
+            int key = *(int*)((nint)pMsg + 8);
+            if (key == 46 || key == 8) {
+                *(int*)((nint)combo + 116) = 0;
+            }
+        }
+        return aefx((CWnd*)combo, pMsg);
+    }
+    internal static unsafe void RegisterActionComboStatics() {
+        _atexit_m((delegate*<void>)(&yee));
+    }
+    internal static unsafe void SetAttribute(ActionCombo* combo, tagACTION_ATTRIBUTE attribute) {
+        *(int*)((nint)combo + 132) = (int)attribute;
+    }
+    internal static unsafe tagACTION_ATTRIBUTE GetAttribute(ActionCombo* combo) {
+        return (tagACTION_ATTRIBUTE)(*(int*)((nint)combo + 132));
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ActionCombo* combo) {
+        return yen();
+    }
+    internal static unsafe int ActionItemValue(void* pItemDataPtr) {
+        int value = 0;
+        if (oqy == 0 && pItemDataPtr != null) {
+            value = *(int*)((nint)pItemDataPtr + 16);
+        }
+        return value;
+    }
+    internal static unsafe void ActionComboRefresh(ActionCombo* combo) {
+        yep(combo);
+    }
+    internal static unsafe void ActionComboLoadAll(ActionCombo* combo) {
+        int attribute = 0;
+        do {
+            yfb(combo, (tagACTION_ATTRIBUTE)attribute, 0);
+            attribute = attribute + 1;
+        } while (attribute < 12);
+    }
+    internal static unsafe void ActionComboAddItem(ActionCombo* combo, ActDBInfo* pInfo) {
+        char* text = aedf((ATL.et*)((nint)pInfo + 8));
+        int index = SendMessageW(*(int*)((nint)combo + 32), 323u, 0u, text);
+        ActDBInfo* memory = (ActDBInfo*)@new(28u);
+        ActDBInfo* copy = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                copy = abyn(memory, pInfo);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                delete((void*)memory);
+            }
+        }
+        SendMessageW(*(int*)((nint)combo + 32), 337u, (uint)index, copy);
+    }
+    internal static unsafe int ActionComboSelect(ActionCombo* combo, int index) {
+        HWND__* hwnd = *(HWND__**)((nint)combo + 32);
+        if (index >= SendMessageW(hwnd, 326u, 0u, 0)) {
+            return -1;
+        }
+        SendMessageW(*(int*)((nint)combo + 32), 334u, (uint)index, 0);
+        return index;
+    }
+    internal static unsafe void ActionComboOnDestroy(ActionCombo* combo) {
+        aegw((CWnd*)combo);
+        yew(combo);
+        yeq(combo);
+    }
+    internal static unsafe void RegisterActionPageStatics() {
+        _atexit_m((delegate*<void>)(&ygj));
+    }
+    internal static unsafe void SetPlaceHolder(InfoToolsManager* manager, CWnd* pWndPlaceHolder) {
+        *(CWnd**)((nint)manager + 40) = pWndPlaceHolder;
+    }
+    internal static unsafe WizardSheet* GetSheet(WizardPage* page) {
+        return *(WizardSheet**)((nint)page + 188);
+    }
+    internal static unsafe int GetEnabled(WizardPage* page) {
+        return *(int*)((nint)page + 200);
+    }
+    internal static unsafe void SetFlag(WizardPage* page, int bFlag) {
+        *(int*)((nint)page + 212) = bFlag;
+    }
+    internal static unsafe int GetDlgMode(ActContDlg* dlg) {
+        return *(int*)((nint)dlg + 168);
+    }
+    internal static unsafe tagACTION_ATTRIBUTE GetAttribute(ActionPage* page) {
+        return (tagACTION_ATTRIBUTE)(*(int*)((nint)page + 300));
+    }
+    internal static unsafe ContDBInfo* GetContDBInfo(CMWizardSheet* sheet) {
+        return (ContDBInfo*)((nint)sheet + 284);
+    }
+    internal static unsafe CRuntimeClass* ActionPageRuntimeClass() {
+        return zum();
+    }
+    internal static unsafe void DoDataExchange(ActionPage* page, CDataExchange* pDX) {
+        zus((WizardPage*)page, pDX);
+        DDX_Control(pDX, 4466, (CWnd*)((nint)page + 308));
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ActionPage* page) {
+        return yhb();
+    }
+    internal static unsafe ActDlg* GetActDlg(ActionPage* page) {
+        return null;
+    }
+    internal static unsafe int ValidateSelection(ActionPage* page, int* bBtnChecked) {
+        *bBtnChecked = 0;
+        CButton* button = (CButton*)aeeb((CWnd*)page, 4457);
+        if (button == null) {
+            return 1;
+        }
+        int missing = 0;
+        int isChecked = SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0);
+        *bBtnChecked = isChecked;
+        if (isChecked != 0 && SendMessageW(*(int*)((nint)page + 340), 327u, 0u, 0) == -1) {
+            missing = 1;
+        }
+        uint tools = (uint)(*(int*)((nint)page + 220));
+        if (tools != 0u) {
+            int messageId;
+            if (missing == 0) {
+                messageId = -1;
+            } else {
+                messageId = 5134;
+            }
+            zdd(tools, 4466, messageId);
+        }
+        return missing == 0 ? 1 : 0;
+    }
+    internal static unsafe int ActionPageCanProceed(ActionPage* page) {
+        if (aedp((ATL.et*)((nint)page + 232))) {
+            return 1;
+        }
+        CButton* button = (CButton*)aeeb((CWnd*)page, 4482);
+        if (button == null || SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 1) {
+            return 1;
+        }
+        return 0;
+    }
+    internal static unsafe ActDBInfo* GetSelectedActInfo(ActionPage* page) {
+        CButton* button = (CButton*)aeeb((CWnd*)page, 4457);
+        if (button != null && SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 0) {
+            int index = SendMessageW(*(int*)((nint)page + 340), 327u, 0u, 0);
+            if (index != -1) {
+                return SendMessageW(*(int*)((nint)page + 340), 336u, (uint)index, 0);
+            }
+        }
+        return (ActDBInfo*)((nint)page + 228);
+    }
+    internal static unsafe void EnableSelection(ActionPage* page, int bEnable) {
+        int buttonId;
+        if (bEnable == 0) {
+            buttonId = 4457;
+        } else {
+            buttonId = 4458;
+        }
+        if (aeeb((CWnd*)page, buttonId) != null) {
+            aeok((CWnd*)page, 4457, 4458, buttonId);
+        }
+        if (bEnable == 0) {
+            yhf(page);
+        } else {
+            yhg(page);
+        }
+    }
+    internal static unsafe void RegisterChooseProfilePageStatics() {
+        _atexit_m((delegate*<void>)(&yjb));
+    }
+    internal static unsafe void PressButton(CPropertySheet* sheet, int nButton) {
+        if (nButton == 2) {
+            *(int*)((nint)sheet + 96) = 12325;
+        }
+        SendMessageW(*(int*)((nint)sheet + 32), 1137u, (uint)nButton, 0);
+    }
+    internal static unsafe void SetPosition(WizardPage* page, WizardPage.SheetPos position) {
+        *(int*)((nint)page + 196) = (int)position;
+    }
+    internal static unsafe void SetBackPageId(WizardPage* page, int backPageId) {
+        *(int*)((nint)page + 204) = backPageId;
+    }
+    internal static unsafe void SetFilterOut(ContainerCombo* combo, int bFilterOut) {
+        *(int*)((nint)combo + 132) = bFilterOut;
+    }
+    internal static unsafe void SetResult(CMWizardSheet* sheet, int result) {
+        *(int*)((nint)sheet + 392) = result;
+    }
+    internal static unsafe Session* GetSession(CMWizardSheet* sheet) {
+        return *(Session**)((nint)sheet + 272);
+    }
+    internal static unsafe ConnRuleInfo* GetConnRuleInfo(CMWizardSheet* sheet) {
+        return *(ConnRuleInfo**)((nint)sheet + 280);
+    }
+    internal static unsafe CRuntimeClass* ChooseProfilePageBaseRuntimeClass() {
+        return zum();
+    }
+    internal static unsafe void DoDataExchange(ChooseProfilePageBase* page, CDataExchange* pDX) {
+        zus((WizardPage*)page, pDX);
+        DDX_Control(pDX, 4462, (CWnd*)((nint)page + 224));
+        DDX_Control(pDX, 4463, (CWnd*)((nint)page + 360));
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseProfilePageBase* page) {
+        return yjt();
+    }
+    internal static unsafe int OnSetActive(ChooseProfilePageBase* page) {
+        int result = zva((WizardPage*)page);
+        yjw(page);
+        return result;
+    }
+    internal static unsafe CRuntimeClass* ChooseProfilePageRuntimeClass() {
+        return yjm();
+    }
+    internal static unsafe void DoDataExchange(ChooseProfilePage* page, CDataExchange* pDX) {
+        DoDataExchange((ChooseProfilePageBase*)page, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseProfilePage* page) {
+        return ykh();
+    }
+    internal static unsafe int OnInitDialog(ChooseProfilePage* page) {
+        return yju((ChooseProfilePageBase*)page);
+    }
+    internal static unsafe int OnSetActive(ChooseProfilePage* page) {
+        return OnSetActive((ChooseProfilePageBase*)page);
+    }
+    internal static unsafe CRuntimeClass* ChooseEditProfilePageRuntimeClass() {
+        return yjm();
+    }
+    internal static unsafe void DoDataExchange(ChooseEditProfilePage* page, CDataExchange* pDX) {
+        DoDataExchange((ChooseProfilePageBase*)page, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseEditProfilePage* page) {
+        return ykt();
+    }
+    internal static unsafe int OnInitDialog(ChooseEditProfilePage* page) {
+        yju((ChooseProfilePageBase*)page);
+        return 1;
+    }
+    internal static unsafe int OnSetActive(ChooseEditProfilePage* page) {
+        return OnSetActive((ChooseProfilePageBase*)page);
+    }
+    internal static unsafe CRuntimeClass* ChooseRemoveProfilePageRuntimeClass() {
+        return yjm();
+    }
+    internal static unsafe void DoDataExchange(ChooseRemoveProfilePage* page, CDataExchange* pDX) {
+        DoDataExchange((ChooseProfilePageBase*)page, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseRemoveProfilePage* page) {
+        return ylf();
+    }
+    internal static unsafe int OnInitDialog(ChooseRemoveProfilePage* page) {
+        yju((ChooseProfilePageBase*)page);
+        return 1;
+    }
+    internal static unsafe int OnSetActive(ChooseRemoveProfilePage* page) {
+        return OnSetActive((ChooseProfilePageBase*)page);
+    }
+    internal static unsafe void RegisterProfWizardSheetStatics() {
+        _atexit_m((delegate*<void>)(&yms));
+    }
+    internal static unsafe WizardSheet.WizardStyle GetWizardStyle(WizardSheet* sheet) {
+        return (WizardSheet.WizardStyle)(*(int*)((nint)sheet + 204));
+    }
+    internal static unsafe void SetShowFlag(CMWizardSheet* sheet, int bShow) {
+        *(int*)((nint)sheet + 268) = bShow;
+    }
+    internal static unsafe CRuntimeClass* ProfWizardSheetRuntimeClass() {
+        return yoy();
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CMProfWizardSheet* sheet) {
+        return yne();
+    }
+    internal static unsafe void InitProfWizardSheet(CMProfWizardSheet* sheet, Session* pSession) {
+        ypi((CMWizardSheet*)sheet, pSession);
+        ProfWizardStartUpPage* startMemory = (ProfWizardStartUpPage*)@new(232u);
+        ProfWizardStartUpPage* startPage = null;
+        bool startConstructed = false;
+        try {
+            if (startMemory != null) {
+                startPage = zpq(startMemory);
+            }
+            startConstructed = true;
+        } finally {
+            if (!startConstructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)startMemory);
+            }
+        }
+        *(ProfWizardStartUpPage**)((nint)sheet + 396) = startPage;
+        ztz((WizardSheet*)sheet, (WizardPage*)startPage);
+        ChooseEditProfilePage* editMemory = (ChooseEditProfilePage*)@new(496u);
+        ChooseEditProfilePage* editPage = null;
+        bool editConstructed = false;
+        try {
+            if (editMemory != null) {
+                editPage = yko(editMemory);
+            }
+            editConstructed = true;
+        } finally {
+            if (!editConstructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)editMemory);
+            }
+        }
+        *(ChooseEditProfilePage**)((nint)sheet + 400) = editPage;
+        ztz((WizardSheet*)sheet, (WizardPage*)editPage);
+        ChooseRemoveProfilePage* removeMemory = (ChooseRemoveProfilePage*)@new(496u);
+        ChooseRemoveProfilePage* removePage = null;
+        bool removeConstructed = false;
+        try {
+            if (removeMemory != null) {
+                removePage = yla(removeMemory);
+            }
+            removeConstructed = true;
+        } finally {
+            if (!removeConstructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)removeMemory);
+            }
+        }
+        *(ChooseRemoveProfilePage**)((nint)sheet + 404) = removePage;
+        ztz((WizardSheet*)sheet, (WizardPage*)removePage);
+        zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
+    }
+    internal static unsafe int GetSize(CPtrArray* array) {
+        return *(int*)((nint)array + 8);
+    }
+    internal static unsafe void RemoveAll(CPtrArray* array) {
+        aeom(array, 0, -1);
+    }
+    internal static unsafe int Add(CPtrArray* array, void* newElement) {
+        int index = *(int*)((nint)array + 8);
+        aeon(array, index, newElement);
+        return index;
+    }
+    internal static unsafe void RegisterWizardSheetStatics() {
+        _atexit_m((delegate*<void>)(&yor));
+    }
+    internal static unsafe int GetSheetState(WizardSheet* sheet) {
+        return *(int*)((nint)sheet + 140);
+    }
+    internal static unsafe int GetFlag(WizardPage* page) {
+        return *(int*)((nint)page + 212);
+    }
+    internal static unsafe CPtrArray* GetPageArray(CMWizardSheet* sheet) {
+        return (CPtrArray*)((nint)sheet + 248);
+    }
+    internal static unsafe CRuntimeClass* WizardSheetRuntimeClass() {
+        return ztq();
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CMWizardSheet* sheet) {
+        return ype();
+    }
+    internal static unsafe void InitWizardSheet(CMWizardSheet* sheet, Session* pSession) {
+        ypi(sheet, pSession);
+        ypg(sheet);
+        zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
+    }
+    internal static unsafe void SetProfileId(CMWizardSheet* sheet, ATL.cj* strProfileID) {
+        ConnRuleInfo* rule = *(ConnRuleInfo**)((nint)sheet + 280);
+        if (rule != null) {
+            aedq((ATL.cj*)((nint)rule + 52), strProfileID);
+        }
+    }
+    internal static unsafe CStringList* CloneProfileList(CMWizardSheet* sheet) {
+        if (*(int*)((nint)sheet + 376) <= 0) {
+            return null;
+        }
+        CStringList* memory = (CStringList*)@new(28u);
+        CStringList* list = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                list = aehz(memory, 10);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+            }
+        }
+        __POSITION* position = *(__POSITION**)((nint)sheet + 368);
+        while (position != null) {
+            CStringList.CNode* node = (CStringList.CNode*)position;
+            position = *(__POSITION**)position;
+            aegt(list, (ATL.cj*)((nint)node + 8));
+        }
+        return list;
+    }
+    internal static unsafe int ShowWizard(CMWizardSheet* sheet) {
+        return aeoa((CWnd*)sheet);
+    }
+    internal static unsafe void RegisterCommitPageStatics() {
+        _atexit_m((delegate*<void>)(&yrb));
+    }
+    internal static unsafe ActDBInfo* GetActDBInfo(CreateNewProfilePage* page) {
+        return (ActDBInfo*)((nint)page + 464);
+    }
+    internal static unsafe CRuntimeClass* CommitNewProfilePageRuntimeClass() {
+        return zum();
+    }
+    internal static unsafe void DoDataExchange(CommitNewProfilePage* page, CDataExchange* pDX) {
+        zus((WizardPage*)page, pDX);
+        DDX_Control(pDX, 4463, (CWnd*)((nint)page + 224));
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CommitNewProfilePage* page) {
+        return yro();
+    }
+    internal static unsafe int OnInitDialog(CommitNewProfilePage* page) {
+        zuz((WizardPage*)page);
+        zin((ProfileActionListBox*)((nint)page + 224), 0);
+        return 1;
+    }
+    internal static unsafe int OnWizardNext(CommitNewProfilePage* page) {
+        if (CommitProfile(page) == 0) {
+            return -1;
+        }
+        return zvb((WizardPage*)page);
+    }
+    internal static unsafe int OnSetActive(CommitNewProfilePage* page) {
+        int result = zva((WizardPage*)page);
+        yru(page);
+        yrs(page, 0);
+        return result;
+    }
+    internal static unsafe int CommitProfile(CommitNewProfilePage* page) {
+        CMWizardSheet* sheet = *(CMWizardSheet**)((nint)page + 188);
+        if (sheet == null) {
+            return 0;
+        }
+        WizardPage* createPage = zua((WizardSheet*)sheet, 3);
+        if (createPage != null && aend((CObject*)createPage, yvp()) != 0) {
+            ContDBInfo* info = (ContDBInfo*)((nint)sheet + 284);
+            if (info == null) {
+                return 0;
+            }
+            if (yrz(page, info) == 0) {
+                return 0;
+            }
+            return ysa(page, info);
+        }
+        return 0;
+    }
+    internal static unsafe void RegisterContainerComboStatics() {
+        _atexit_m((delegate*<void>)(&yti));
+    }
+    internal static unsafe int GetFilterOut(ContainerCombo* combo) {
+        return *(int*)((nint)combo + 132);
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(ContainerCombo* combo) {
+        return ytp();
+    }
+    internal static unsafe int ContainerItemFlag(void* pItemDataPtr) {
+        int flag = 0;
+        if (oqy == 0 && *(int*)((nint)pItemDataPtr + 56) != 0) {
+            flag = 1;
+        }
+        return flag;
+    }
+    internal static unsafe void ContainerComboAddItem(ContainerCombo* combo, ContDBInfo* pInfo) {
+        char* text = aedf((ATL.et*)((nint)pInfo + 8));
+        int index = SendMessageW(*(int*)((nint)combo + 32), 323u, 0u, text);
+        ContDBInfo* memory = (ContDBInfo*)@new(80u);
+        ContDBInfo* copy = null;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                copy = abys(memory, pInfo);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                delete((void*)memory);
+            }
+        }
+        SendMessageW(*(int*)((nint)combo + 32), 337u, (uint)index, copy);
+    }
+    internal static unsafe int ContainerComboSelect(ContainerCombo* combo, int index) {
+        HWND__* hwnd = *(HWND__**)((nint)combo + 32);
+        if (index >= SendMessageW(hwnd, 326u, 0u, 0)) {
+            return -1;
+        }
+        SendMessageW(*(int*)((nint)combo + 32), 334u, (uint)index, 0);
+        return index;
+    }
+    internal static unsafe void ContainerComboOnDestroy(ContainerCombo* combo) {
+        aegw((CWnd*)combo);
+        ytw(combo);
+    }
+    internal static unsafe void RegisterCreatePageStatics() {
+        _atexit_m((delegate*<void>)(&yvh));
+    }
+    internal static unsafe void ResetContent(CListBox* listBox) {
+        SendMessageW(*(int*)((nint)listBox + 32), 388u, 0u, 0);
+    }
+    internal static unsafe void SetNextPageId(WizardPage* page, int nextPageId) {
+        *(int*)((nint)page + 208) = nextPageId;
+    }
+    internal static unsafe void SetEnabled(WizardPage* page, int bEnabled) {
+        *(int*)((nint)page + 200) = bEnabled;
+    }
+    internal static unsafe uint GetActionFlags(ActionPage* page) {
+        return (uint)(*(int*)((nint)page + 304));
+    }
+    internal static unsafe CRuntimeClass* CreateNewProfilePageRuntimeClass() {
+        return zum();
+    }
+    internal static unsafe void DoDataExchange(CreateNewProfilePage* page, CDataExchange* pDX) {
+        zus((WizardPage*)page, pDX);
+        DDX_Control(pDX, 4466, (CWnd*)((nint)page + 224));
+        DDX_Control(pDX, 4465, (CWnd*)((nint)page + 348));
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CreateNewProfilePage* page) {
+        return yvw();
+    }
+    internal static unsafe int IsOptionChecked(CreateNewProfilePage* page) {
+        CButton* button = (CButton*)aeeb((CWnd*)page, 4467);
+        if (button != null) {
+            int isChecked;
+            if (SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 0) {
+                isChecked = 1;
+            } else {
+                isChecked = 0;
+            }
+            return isChecked;
+        }
+        return 0;
+    }
+    internal static unsafe void AddContainer(CreateNewProfilePage* page, ContDBInfo* pContDBInfo) {
+        if (!aedp((ATL.et*)((nint)pContDBInfo + 4))) {
+            ywh(page, pContDBInfo);
+        }
+    }
+    internal static unsafe void CopyFrom(CRect* rect, tagRECT* lpSrcRect) {
+        CopyRect((tagRECT*)rect, lpSrcRect);
+    }
+    internal static unsafe void RegisterDrawStatics() {
+        _atexit_m((delegate*<void>)(&yxs));
+    }
+    internal static unsafe int DrawIconAt(CDC* dc, int x, int y, HICON__* hIcon) {
+        return DrawIcon(*(int*)((nint)dc + 4), x, y, hIcon);
+    }
+}

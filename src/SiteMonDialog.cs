@@ -1,0 +1,79 @@
+using ATL;
+
+internal partial class Module1
+{
+	internal unsafe static int sya(ChannelScanner* scanner, AvailNetArray* alist)
+	{
+		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
+	}
+
+	internal unsafe static int syg(ActiveScanner* scanner, AvailNetArray* alist)
+	{
+		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
+	}
+
+	internal unsafe static int sym(SiteMonData* data)
+	{
+		return (Module1.qxl((AdapterData*)((byte*)data + 280)) != 0) ? 1 : 0;
+	}
+
+	internal unsafe static int syn(SiteMonData* data)
+	{
+		return 1;
+	}
+
+	internal unsafe static int syq(SiteMonData* data)
+	{
+		return 0;
+	}
+
+	internal unsafe static void syr(WlNetArray* array)
+	{
+		Module1.syv(array, 0, unchecked((int)0xFFFFFFFF));
+	}
+
+	internal unsafe static int sys(WlNetArray* array, CWlNet* newElement)
+	{
+		int num = array->m_nSize;
+		Module1.syw(array, num, newElement);
+		return num;
+	}
+
+	internal unsafe static void syt(AvailNetArray* array)
+	{
+		Module1.syx(array, 0, unchecked((int)0xFFFFFFFF));
+	}
+
+	internal unsafe static int syu(AvailNetArray* array, CAvailNet* newElement)
+	{
+		int num = array->m_nSize;
+		Module1.syy(array, num, newElement);
+		return num;
+	}
+
+	internal unsafe static void syw(WlNetArray* array, int nIndex, CWlNet* newElement)
+	{
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= array->m_nSize)
+		{
+			Module1.syv(array, nIndex + 1, -1);
+		}
+		Module1.aawf((CWlNet*)((byte*)array->m_pData + nIndex * 12), newElement);
+	}
+
+	internal unsafe static void syy(AvailNetArray* array, int nIndex, CAvailNet* newElement)
+	{
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= array->m_nSize)
+		{
+			Module1.syx(array, nIndex + 1, -1);
+		}
+		Module1.aatp((CAvailNet*)((byte*)array->m_pData + nIndex * 100), newElement);
+	}
+}

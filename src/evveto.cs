@@ -1,0 +1,829 @@
+using System;
+
+internal class Module1
+{
+  internal static unsafe int twg(CListCtrl* self, int nItem, char* lpszItem)
+  {
+    return twg(self, 1, nItem, lpszItem, 0U, 0U, 0, 0);
+  }
+
+  internal static unsafe int twh(CListCtrl* self)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4105U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe int twi(CListCtrl* self, int nItem, int nFlags)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4108U, (uint) nItem, (sbyte*) (ushort) nFlags);
+  }
+
+  internal static unsafe int twj(CListCtrl* self, char* lpsz)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4183U, 0U, (sbyte*) lpsz);
+  }
+
+  internal static unsafe int twk(CListCtrl* self, int nCol, int cx)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4126U, (uint) nCol, (sbyte*) (ushort) cx);
+  }
+
+  internal static unsafe int twl(CListCtrl* self)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4136U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe uint twm(CListCtrl* self, uint dwNewStyle)
+  {
+    return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4150U, 0U, (sbyte*) dwNewStyle);
+  }
+
+  internal static unsafe uint twn(CListCtrl* self)
+  {
+    return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4151U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe void twr(DiagsProcDataBase* self)
+  {
+  }
+
+  internal static unsafe void tws(DiagsProcDataBase* self)
+  {
+  }
+
+  internal static unsafe int tww(DiagsProcDataBase* self, HWND__* hwnd) => 0;
+
+  internal static unsafe int twx(DiagsProcDataBase* self) => 0;
+
+  internal static unsafe int twy(DiagsProcDataBase* self) => 1;
+
+  internal static unsafe int twz(DiagsProcDataBase* self) => 1;
+
+  internal static unsafe int txa(DiagsProcDataBase* self) => 0;
+
+  internal static unsafe int txb(DiagsProcDataBase* self) => 0;
+
+  internal static unsafe int txc(DiagsProcDataBase* self) => 1;
+
+  internal static unsafe void txd(DiagsProcDataBase* self)
+  {
+  }
+
+  internal static unsafe int txe(DiagsProcDataBase* self, int testNum) => 0;
+
+  internal static unsafe int txf(DiagsProcDataBase* self, ATL.cj* strDump)
+  {
+    aedn((ATL.et*) strDump);
+    return 0;
+  }
+
+  internal static unsafe int txg(DiagsProcDataBase* self) => *(int*) ((IntPtr) self + 16);
+
+  internal static unsafe void txl(CDiagsPage* self, CDataExchange* pDX)
+  {
+    DDX_Control(pDX, 4091, (CWnd*) ((IntPtr) self + 208));
+    DDX_Control(pDX, 4070, (CWnd*) ((IntPtr) self + 324));
+    DDX_Control(pDX, 4207, (CWnd*) ((IntPtr) self + 440));
+  }
+
+  internal static unsafe AFX_MSGMAP* txm(CDiagsPage* self) => txn();
+
+  internal static unsafe DiagsProcDataBase* txp(CDiagsPage* self)
+  {
+    int selection = SendMessageW(*(sbyte**) ((IntPtr) self + 472), 327U, 0U, (sbyte*) 0);
+    return (DiagsProcDataBase*) SendMessageW(*(sbyte**) ((IntPtr) self + 472), 336U, (uint) selection, (sbyte*) 0);
+  }
+
+  internal static unsafe void txr(CDiagsPage* self)
+  {
+    if ((long) *(int*) ((IntPtr) self + 196) == 0L)
+      return;
+    tym(self, 1);
+  }
+
+  internal static unsafe void txt(CDiagsPage* self)
+  {
+    int index = SendMessageW(*(sbyte**) ((IntPtr) self + 356), 4100U, 0U, (sbyte*) 0);
+    if (index < 0)
+      return;
+    CListCtrl* list = (CListCtrl*) ((IntPtr) self + 324);
+    do
+    {
+      aejr(list, index, 4096U, 61440U);
+      --index;
+    }
+    while (index >= 0);
+  }
+
+  internal static unsafe void txu(CDiagsPage* self)
+  {
+    int index = SendMessageW(*(sbyte**) ((IntPtr) self + 356), 4100U, 0U, (sbyte*) 0);
+    if (index < 0)
+      return;
+    CListCtrl* list = (CListCtrl*) ((IntPtr) self + 324);
+    do
+    {
+      aejr(list, index, 8192U, 61440U);
+      --index;
+    }
+    while (index >= 0);
+  }
+
+  internal static unsafe void txw(CDiagsPage* self, uint dwData, uint nCmd)
+  {
+  }
+
+  internal static unsafe void txx(CDiagsPage* self)
+  {
+    snn((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1002U);
+  }
+
+  internal static unsafe int tyc(CDiagsPage* self)
+  {
+    tym(self, 1);
+    return aejl((CPropertyPage*) self);
+  }
+
+  internal static unsafe void tzv(CRect* self, int x, int y)
+  {
+    InflateRect((tagRECT*) self, -x, -y);
+  }
+
+  internal static unsafe void tzw() => _atexit_m((delegate*<void>) &tzx);
+
+  internal static unsafe CRuntimeClass* uaa() => aehb();
+
+  internal static unsafe void ubn() => _atexit_m((delegate*<void>) &ubo);
+
+  internal static unsafe void ubp(CWnd* self, int bRedraw)
+  {
+    SendMessageW(*(sbyte**) ((IntPtr) self + 32), 11U, (uint) bRedraw, (sbyte*) 0);
+  }
+
+  internal static unsafe int ubq(CListCtrl* self, int nCol, tagLVCOLUMNW* pColumn)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4192U, (uint) nCol, (sbyte*) pColumn);
+  }
+
+  internal static unsafe int ubr(CListCtrl* self, int nCol)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4124U, (uint) nCol, (sbyte*) 0);
+  }
+
+  internal static unsafe int ubs(CListCtrl* self, int nCol)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4125U, (uint) nCol, (sbyte*) 0);
+  }
+
+  internal static unsafe int ubt(CHeaderCtrl* self)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4608U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe AFX_MSGMAP* ubz(DPTDisplayListCtrl* self) => uca();
+
+  internal static unsafe int ucc(DPTDisplayListCtrl* self, uint message, uint wParam, int lParam)
+  {
+    return aekf((CWnd*) self, message, wParam, lParam);
+  }
+
+  internal static unsafe void ucd(DPTDisplayListCtrl* self) => aegw((CWnd*) self);
+
+  internal static unsafe void uce(DPTDisplayListCtrl* self, uint nChar, uint nRepCnt, uint nFlags)
+  {
+    if (aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))) == null)
+      return;
+    SendMessageW(*(sbyte**) ((IntPtr) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))) + 32), 257U, nChar, (sbyte*) nFlags);
+  }
+
+  internal static unsafe void ucf(DPTDisplayListCtrl* self, tagNMHDR* pNMHDR, int* pResult) => *pResult = 0;
+
+  internal static unsafe void ucg(DPTDisplayListCtrl* self, tagNMHDR* pNMHDR, int* pResult) => *pResult = 0;
+
+  internal static unsafe int uch(DPTDisplayListCtrl* self, uint header, int result)
+  {
+    ucg(self, (tagNMHDR*) (UIntPtr) header, (int*) result);
+    return 1;
+  }
+
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ucn(
+    DPTDisplayListCtrl.ColumnSpec* self,
+    DPTDisplayListCtrl.ColumnSpec* other)
+  {
+    *(int*) self = *(int*) other;
+    aedq((ATL.cj*) ((IntPtr) self + 4), (ATL.cj*) ((IntPtr) other + 4));
+    return self;
+  }
+
+  internal static unsafe void ucs(DPTListPruner* self, ado* alist)
+  {
+    ado* nodes = (ado*) ((IntPtr) self + 4);
+    for (int index = 0; index < *(int*) ((IntPtr) alist + 8); ++index)
+    {
+      DPTNode* node = ucy(alist, index);
+      int match = 0;
+      while (match < *(int*) ((IntPtr) nodes + 8) && aaxw(ucy(nodes, match), node) == 0)
+        ++match;
+      if (match < *(int*) ((IntPtr) nodes + 8))
+        aaxu(ucy(nodes, match), node);
+      else
+        tbm(nodes, *(int*) ((IntPtr) nodes + 8), node);
+    }
+  }
+
+  internal static unsafe void uct(DPTListPruner* self) => tbl((ado*) ((IntPtr) self + 4), 0, -1);
+
+  internal static unsafe int ucv(ado* self) => *(int*) ((IntPtr) self + 8);
+
+  internal static unsafe DPTNode* ucw(ado* self, int nIndex)
+  {
+    if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
+      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+    AfxThrowInvalidArgException();
+    return (DPTNode*) 0;
+  }
+
+  internal static unsafe void ucx(ado* self, ado* src)
+  {
+    if ((IntPtr) self == (IntPtr) src)
+      return;
+    tbl(self, *(int*) ((IntPtr) src + 8), -1);
+    int count = *(int*) ((IntPtr) src + 8);
+    DPTNode* source = *(DPTNode**) ((IntPtr) src + 4);
+    DPTNode* target = *(DPTNode**) ((IntPtr) self + 4);
+    if (count == 0)
+      return;
+    if (target == null || source == null)
+      AfxThrowInvalidArgException();
+    do
+    {
+      --count;
+      DPTNode* dst = target;
+      target = (DPTNode*) ((IntPtr) target + 36);
+      aaxu(dst, source);
+      source = (DPTNode*) ((IntPtr) source + 36);
+    }
+    while (count != 0);
+  }
+
+  internal static unsafe DPTNode* ucy(ado* self, int nIndex)
+  {
+    if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
+      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+    AfxThrowInvalidArgException();
+    return (DPTNode*) 0;
+  }
+
+  internal static unsafe void udb(ado* self, CArchive* ar)
+  {
+    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    {
+      aeii(ar, (uint) *(int*) ((IntPtr) self + 8));
+    }
+    else
+    {
+      uint nOldCount = aeih(ar);
+      tbl(self, (int) nOldCount, -1);
+    }
+    udo(ar, *(DPTNode**) ((IntPtr) self + 4), *(int*) ((IntPtr) self + 8));
+  }
+
+  internal static unsafe int udd(adq* self) => *(int*) ((IntPtr) self + 8);
+
+  internal static unsafe void ude(adq* self) => udp(self, 0, -1);
+
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* udg(adq* self, int nIndex)
+  {
+    if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
+      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+    AfxThrowInvalidArgException();
+    return (DPTDisplayListCtrl.ColumnSpec*) 0;
+  }
+
+  internal static unsafe void udh(adq* self, int nIndex, int nCount)
+  {
+    int end = nIndex + nCount;
+    if (nIndex >= 0 && nCount >= 0)
+    {
+      int size = *(int*) ((IntPtr) self + 8);
+      if (end <= size && end >= nIndex && end >= nCount)
+      {
+        int moveCount = size - end;
+        if (0 < nCount)
+        {
+          adq* data = (adq*) ((IntPtr) self + 4);
+          int offset = nIndex << 3;
+          int remaining = nCount;
+          do
+          {
+            aeke((DPTDisplayListCtrl.ColumnSpec*) (*(UIntPtr*) (void*) data + offset));
+            offset += 8;
+            --remaining;
+          }
+          while (remaining > 0);
+        }
+        if (moveCount != 0)
+        {
+          uint bytes = (uint) (moveCount * 8);
+          int elements = *(int*) ((IntPtr) self + 4);
+          tpg(nIndex * 8 + elements, bytes, end * 8 + elements, bytes);
+        }
+        *(int*) ((IntPtr) self + 8) -= nCount;
+        return;
+      }
+    }
+    AfxThrowInvalidArgException();
+  }
+
+  internal static unsafe void udj(adq* self, CArchive* ar)
+  {
+    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    {
+      aeii(ar, (uint) *(int*) ((IntPtr) self + 8));
+    }
+    else
+    {
+      uint nOldCount = aeih(ar);
+      udp(self, (int) nOldCount, -1);
+    }
+    uds(ar, *(DPTDisplayListCtrl.ColumnSpec**) ((IntPtr) self + 4), *(int*) ((IntPtr) self + 8));
+  }
+
+  internal static unsafe void* udm(DPTDisplayListCtrl.ColumnSpec* self, uint flags)
+  {
+    aeke(self);
+    if (((int) flags & 1) != 0)
+      delete((void*) self);
+    return (void*) self;
+  }
+
+  internal static unsafe void udn(DPTNode* pDest, DPTNode* pSrc, int nCount)
+  {
+    if (nCount == 0)
+      return;
+    if (pDest == null || pSrc == null)
+      AfxThrowInvalidArgException();
+    int distance = (int) ((IntPtr) pDest - (IntPtr) pSrc);
+    do
+    {
+      --nCount;
+      aaxu((DPTNode*) (distance + (long) pSrc), pSrc);
+      pSrc = (DPTNode*) ((IntPtr) pSrc + 36);
+    }
+    while (nCount != 0);
+  }
+
+  internal static unsafe void udo(CArchive* ar, DPTNode* pElements, int nCount)
+  {
+    if (nCount != 0 && pElements == null)
+      AfxThrowInvalidArgException();
+    uint remaining = (uint) nCount;
+    DPTNode* current = pElements;
+    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    {
+      while (remaining > 0U)
+      {
+        uint chunk = remaining < 59652323U ? remaining : 59652323U;
+        uint bytes = chunk * 36U;
+        aeil(ar, (void*) current, bytes);
+        remaining -= chunk;
+        current = (DPTNode*) ((IntPtr) current + (int) bytes);
+      }
+    }
+    else
+    {
+      while (remaining > 0U)
+      {
+        uint chunk = remaining < 59652323U ? remaining : 59652323U;
+        uint bytes = chunk * 36U;
+        if ((int) aeik(ar, (void*) current, bytes) != (int) bytes)
+        {
+          AfxThrowArchiveException(3, (CArchive*) 0);
+          return;
+        }
+        remaining -= chunk;
+        current = (DPTNode*) ((IntPtr) current + (int) bytes);
+      }
+    }
+  }
+
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* udq(adq* self, int nIndex)
+  {
+    if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
+      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+    AfxThrowInvalidArgException();
+    return (DPTDisplayListCtrl.ColumnSpec*) 0;
+  }
+
+  internal static unsafe void uds(
+    CArchive* ar,
+    DPTDisplayListCtrl.ColumnSpec* pElements,
+    int nCount)
+  {
+    if (nCount != 0 && pElements == null)
+      AfxThrowInvalidArgException();
+    uint remaining = (uint) nCount;
+    DPTDisplayListCtrl.ColumnSpec* current = pElements;
+    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    {
+      while (remaining > 0U)
+      {
+        uint chunk = remaining < 268435455U ? remaining : 268435455U;
+        aeil(ar, (void*) current, chunk * 8U);
+        remaining -= chunk;
+        current = (DPTDisplayListCtrl.ColumnSpec*) ((long) (chunk * 8U) + (long) current);
+      }
+    }
+    else
+    {
+      while (remaining > 0U)
+      {
+        uint chunk = remaining < 268435455U ? remaining : 268435455U;
+        uint bytes = chunk * 8U;
+        if ((int) aeik(ar, (void*) current, bytes) != (int) bytes)
+        {
+          AfxThrowArchiveException(3, (CArchive*) 0);
+          return;
+        }
+        remaining -= chunk;
+        current = (DPTDisplayListCtrl.ColumnSpec*) ((long) (chunk * 8U) + (long) current);
+      }
+    }
+  }
+
+  internal static unsafe int uez(CByteArray* self) => *(int*) ((IntPtr) self + 8);
+
+  internal static unsafe byte* ufa(CByteArray* self) => *(byte**) ((IntPtr) self + 4);
+
+  internal static unsafe void ufb() => _atexit_m((delegate*<void>) &ufc);
+
+  internal static unsafe int ufd(CGdiObject* self, int nIndex)
+  {
+    *(UIntPtr*) ((IntPtr) self + 4) = (UIntPtr) GetStockObject(nIndex);
+    return (nint) *(UIntPtr*) ((IntPtr) self + 4) == 0L ? 0 : 1;
+  }
+
+  internal static unsafe void ufh(CWnd* self, CFont* pFont, int bRedraw)
+  {
+    sbyte* hFont = pFont != null ? *(sbyte**) ((IntPtr) pFont + 4) : (sbyte*) null;
+    SendMessageW(*(sbyte**) ((IntPtr) self + 32), 48U, (uint) hFont, (sbyte*) bRedraw);
+  }
+
+  internal static uint ufm(uint val) => (val & 65280U | val << 16) << 8 | (val & 16711680U | val >> 16) >> 8;
+
+  internal static unsafe void ufq(IEDlg* self, CDataExchange* pDX)
+  {
+    DDX_Control(pDX, 4040, (CWnd*) ((IntPtr) self + 148));
+    DDX_Control(pDX, 4090, (CWnd*) ((IntPtr) self + 264));
+  }
+
+  internal static unsafe AFX_MSGMAP* ufr(IEDlg* self) => ufs();
+
+  internal static unsafe void ufu(IEEnumerator* self) => aekl((CByteArray*) self);
+
+  internal static unsafe AFX_MSGMAP* uge(IEDlgModeless* self) => ugf();
+
+  internal static unsafe int ugg(IEDlgModeless* self)
+  {
+    sbyte* newParent = *(sbyte**) ((IntPtr) self + 380);
+    return qzp((CDialog*) self, 4140, (CWnd*) newParent);
+  }
+
+  internal static unsafe int GetTextMetrics(HDC__* hdc, tagTEXTMETRICW* lptm)
+  {
+    return GetTextMetricsW(hdc, lptm);
+  }
+
+  internal static unsafe CSize* uhq(CSize* self)
+  {
+    *(int*) self = 0;
+    *(int*) ((IntPtr) self + 4) = 0;
+    return self;
+  }
+
+  internal static unsafe void uhr() => _atexit_m((delegate*<void>) &uhs);
+
+  internal static unsafe CFont* uht(HFONT__* hFont) => (CFont*) aekm((void*) hFont);
+
+  internal static unsafe int uhv(CDC* self, tagTEXTMETRICW* lpMetrics)
+  {
+    return GetTextMetricsW(*(sbyte**) ((IntPtr) self + 8), lpMetrics);
+  }
+
+  internal static unsafe int uhw(CDC* self, tagTEXTMETRICW* lpMetrics)
+  {
+    return GetTextMetricsW(*(sbyte**) ((IntPtr) self + 8), lpMetrics);
+  }
+
+  internal static unsafe CFont* uhx(CWnd* self)
+  {
+    return (CFont*) aekm((void*) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 49U, 0U, (sbyte*) 0));
+  }
+
+  internal static unsafe CDC* uhy(CWnd* self) => aekn(GetDC(*(sbyte**) ((IntPtr) self + 32)));
+
+  internal static unsafe int uhz(CWnd* self, CDC* pDC)
+  {
+    return ReleaseDC(*(sbyte**) ((IntPtr) self + 32), *(sbyte**) ((IntPtr) pDC + 4));
+  }
+
+  internal static unsafe void uia(CComboBox* self)
+  {
+    SendMessageW(*(sbyte**) ((IntPtr) self + 32), 331U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe int uib(CComboBox* self, uint nWidth)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 352U, nWidth, (sbyte*) 0);
+  }
+
+  internal static unsafe int uic(CComboBox* self)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 351U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe void uif(CLogoCtrl* self, int bUseTransparentBk)
+  {
+    *(int*) ((IntPtr) self + 128) = bUseTransparentBk;
+  }
+
+  internal static unsafe std.ahf* uig(InfoDataBase* self) => (std.ahf*) ((IntPtr) self + 96);
+
+  internal static unsafe int uih(CInfoPage* self) => *(int*) ((IntPtr) self + 360);
+
+  internal static unsafe void uii(CInfoPage* self, int bFlag)
+  {
+    *(int*) ((IntPtr) self + 360) = bFlag;
+  }
+
+  internal static unsafe void uir(CInfoPage* self, CDataExchange* pDX)
+  {
+  }
+
+  internal static unsafe AFX_MSGMAP* uis(CInfoPage* self) => uit();
+
+  internal static unsafe void uiw(CInfoPage* self)
+  {
+    snn((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
+  }
+
+  internal static unsafe std.ahf* ujc(std.ahf* self)
+  {
+    *(int*) self = 0;
+    *(int*) ((IntPtr) self + 4) = 0;
+    *(int*) ((IntPtr) self + 8) = 0;
+    return self;
+  }
+
+  internal static unsafe void ujd(std.ahf* self) => ujf(self);
+
+  internal static unsafe SUPPLICANT_INFO_t* uje(std.ahf* self, uint _Pos)
+  {
+    return (SUPPLICANT_INFO_t*) (_Pos * 16U + *(UIntPtr*) (void*) self);
+  }
+
+  internal static unsafe void ujf(std.ahf* self)
+  {
+    if (*(int*) self != 0)
+    {
+      aegi((std._Container_base0*) self);
+      SUPPLICANT_INFO_t* last = *(SUPPLICANT_INFO_t**) ((IntPtr) self + 4);
+      SUPPLICANT_INFO_t* pointer = *(SUPPLICANT_INFO_t**) (void*) self;
+      if (pointer != last)
+      {
+        std.ahf* alloc = (std.ahf*) ((IntPtr) self + 12);
+        do
+        {
+          rzj((std.ahh*) alloc, pointer);
+          pointer = (SUPPLICANT_INFO_t*) ((IntPtr) pointer + 16);
+        }
+        while (pointer != last);
+      }
+      delete(*(SUPPLICANT_INFO_t**) self);
+    }
+    *(int*) self = 0;
+    *(int*) ((IntPtr) self + 4) = 0;
+    *(int*) ((IntPtr) self + 8) = 0;
+  }
+
+  internal static unsafe std.bul* ujg(std.bul* self, std.ahh* _Al)
+  {
+    *(int*) self = 0;
+    *(int*) ((IntPtr) self + 4) = 0;
+    *(int*) ((IntPtr) self + 8) = 0;
+    return self;
+  }
+
+  internal static unsafe void ujh(std.bul* self)
+  {
+  }
+
+  internal static unsafe std.ahh* uji(std.ahh* self) => self;
+
+  [System.Runtime.CompilerServices.SpecialName]
+  internal static unsafe std.ahh* uji(std.ahh* self, std.ahh* other) => self;
+
+  internal static unsafe int GetObject(void* h, int c, void* pv) => GetObjectW(h, c, pv);
+
+  internal static unsafe void ukp() => _atexit_m((delegate*<void>) &ukq);
+
+  internal static unsafe uint ukr(CBitmap* self, uint dwCount, void* lpBits)
+  {
+    return (uint) GetBitmapBits(*(int*) ((IntPtr) self + 4), (int) dwCount, lpBits);
+  }
+
+  internal static unsafe int uks(CBitmap* self, tagBITMAP* pBitMap)
+  {
+    return GetObjectW(*(int*) ((IntPtr) self + 4), 24, (void*) pBitMap);
+  }
+
+  internal static unsafe int ukw(CPalette* self, tagLOGPALETTE* lpLogPalette)
+  {
+    return aeiy((CGdiObject*) self, (void*) CreatePalette(lpLogPalette));
+  }
+
+  internal static unsafe int ukx(CDC* self, int nIndex)
+  {
+    return GetDeviceCaps(*(int*) ((IntPtr) self + 8), nIndex);
+  }
+
+  internal static unsafe uint uky(CDC* self) => RealizePalette(*(int*) ((IntPtr) self + 4));
+
+  internal static unsafe int ukz(
+    CDC* self,
+    int x,
+    int y,
+    int nWidth,
+    int nHeight,
+    CDC* pSrcDC,
+    int xSrc,
+    int ySrc,
+    int nSrcWidth,
+    int nSrcHeight,
+    uint dwRop)
+  {
+    CDC* cdc = pSrcDC;
+    HDC__* pSrcDc = cdc != null ? *(HDC__**) ((IntPtr) cdc + 4) : (HDC__*) 0;
+    return StretchBlt(*(HDC__**) ((IntPtr) self + 4), x, y, nWidth, nHeight, pSrcDc, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
+  }
+
+  internal static unsafe int ula(
+    CDC* self,
+    int xDest,
+    int yDest,
+    int nDestWidth,
+    int nDestHeight,
+    CDC* pSrcDC,
+    int xSrc,
+    int ySrc,
+    int nSrcWidth,
+    int nSrcHeight,
+    uint clrTransparent)
+  {
+    CDC* cdc = pSrcDC;
+    HDC__* pSrcDc = cdc != null ? *(HDC__**) ((IntPtr) cdc + 4) : (HDC__*) 0;
+    return TransparentBlt(*(HDC__**) ((IntPtr) self + 4), xDest, yDest, nDestWidth, nDestHeight, pSrcDc, xSrc, ySrc, nSrcWidth, nSrcHeight, clrTransparent);
+  }
+
+  internal static unsafe AFX_MSGMAP* ulg(CLogoCtrl* self) => ulh();
+
+  internal static unsafe CPoint* rtw(CPoint* self)
+  {
+    *(int*) self = 0;
+    *(int*) ((IntPtr) self + 4) = 0;
+    return self;
+  }
+
+  internal static unsafe void umr() => _atexit_m((delegate*<void>) &ums);
+
+  [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+  internal static unsafe bool umv(CComCtlWrapper.ImageList_ReplaceIcon_Type* self)
+  {
+    return *(int*) self == 0;
+  }
+
+  [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+  internal static unsafe bool una(CComCtlWrapper.ImageList_AddMasked_Type* self)
+  {
+    return *(int*) self == 0;
+  }
+
+  internal static unsafe int und(CBitmap* self, uint nIDResource)
+  {
+    ushort resourceId = (ushort) nIDResource;
+    return aeiy((CGdiObject*) self, (void*) LoadBitmapW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 2), (IntPtr) resourceId));
+  }
+
+  internal static unsafe _IMAGELIST* une(CImageList* self)
+  {
+    return self == null ? (_IMAGELIST*) 0 : *(_IMAGELIST**) ((IntPtr) self + 4);
+  }
+
+  internal static unsafe int ung(CMenu* self)
+  {
+    return aegr(self, CreatePopupMenu());
+  }
+
+  internal static unsafe CDC* unh(CWnd* self, CRgn* prgnClip, uint flags)
+  {
+    return aekn(GetDCEx(*(sbyte**) ((IntPtr) self + 32), prgnClip == null ? (HRGN__*) null : *(HRGN__**) ((IntPtr) prgnClip + 4), flags));
+  }
+
+  internal static unsafe CWnd* uni(CWnd* self) => aefd(SetCapture(*(sbyte**) ((IntPtr) self + 32)));
+
+  internal static unsafe void unj(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+
+  internal static unsafe void unk(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+
+  internal static unsafe void unl(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+
+  internal static unsafe void unm(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+
+  internal static unsafe void unn(CWnd* self, CWnd* pWnd) => aeef(self);
+
+  internal static unsafe HICON__* uno(CWinApp* self, uint nIDResource)
+  {
+    ushort resourceId = (ushort) nIDResource;
+    return LoadCursorW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 12), (IntPtr) resourceId);
+  }
+
+  internal static unsafe CImageList* unp(CListCtrl* self, CImageList* pImageList, int nImageList)
+  {
+    return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4099U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
+  }
+
+  internal static unsafe __POSITION* unq(CListCtrl* self)
+  {
+    return (__POSITION*) (SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4108U, uint.MaxValue, (sbyte*) 2) + 1);
+  }
+
+  internal static unsafe int unr(CListCtrl* self, __POSITION** pos)
+  {
+    int index = *(int*) pos - 1;
+    sbyte* hwnd = *(sbyte**) ((IntPtr) self + 32);
+    *(UIntPtr*) pos = (UIntPtr) (SendMessageW(hwnd, 4108U, (uint) index, (sbyte*) 2) + 1);
+    return index;
+  }
+
+  internal static unsafe uint uns(CListCtrl* self)
+  {
+    return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4146U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe int unv(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4619U, (uint) nPos, (sbyte*) pHeaderItem);
+  }
+
+  internal static unsafe int unw(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4620U, (uint) nPos, (sbyte*) pHeaderItem);
+  }
+
+  internal static unsafe int unx(CListCtrl* self, int iIndex)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4163U, 0U, (sbyte*) iIndex);
+  }
+
+  internal static unsafe int uny(CListCtrl* self)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4162U, 0U, (sbyte*) 0);
+  }
+
+  internal static unsafe int unz(CHeaderCtrl* self, int nIndex, tagRECT* lpRect)
+  {
+    return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4615U, (uint) nIndex, (sbyte*) lpRect);
+  }
+
+  internal static unsafe CImageList* uoa(CHeaderCtrl* self, CImageList* pImageList, int nImageList)
+  {
+    return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4616U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
+  }
+
+  internal static unsafe HeaderCtrlEx.ItemData* uod(
+    HeaderCtrlEx.ItemData* self,
+    int nWidth,
+    int bAllowHiding,
+    int bVisible)
+  {
+    *(int*) ((IntPtr) self + 4) = nWidth;
+    *(int*) ((IntPtr) self + 8) = bAllowHiding;
+    *(int*) self = bVisible;
+    return self;
+  }
+
+  internal static unsafe void uoe(CNetDisplayList* self, int bShow)
+  {
+    *(int*) ((IntPtr) self + 500) = bShow;
+  }
+
+  internal static unsafe int uof(CNetDisplayList* self) => *(int*) ((IntPtr) self + 500);
+
+  internal static unsafe void uog(CNetDisplayList* self, int bEnable)
+  {
+    *(int*) ((IntPtr) self + 516) = bEnable;
+  }
+
+  internal static unsafe int uoh(CNetDisplayList* self) => *(int*) ((IntPtr) self + 516);
+
+  internal static unsafe int uoi(CNetDisplayList* self) => *(int*) ((IntPtr) self + 512);
+}

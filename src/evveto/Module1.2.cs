@@ -1,0 +1,1368 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// Return type: ActionRecord*
+    ///pInfo: ContDBInfo*
+    ///bNew: int
+    internal static unsafe ActionRecord* acwi(ContDBInfo* pInfo, int bNew)
+    {
+        if (pInfo == null)
+        {
+            return null;
+        }
+        ActionRecord* record;
+        if (bNew != 0)
+        {
+            ActionRecord* memory = (ActionRecord*)@new(112u);
+            bool constructed = false;
+            try
+            {
+                record = memory != null ? acvz(memory) : null;
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+                }
+            }
+        }
+        else
+        {
+            record = acwm(aedf((ATL.et*)((byte*)pInfo + 4)));
+        }
+        if (record != null)
+        {
+            aedq((ATL.cj*)((byte*)record + 12), (ATL.cj*)((byte*)pInfo + 8));
+            *(short*)((byte*)record + 20) = (short)((byte)*(int*)((byte*)pInfo + 76) << 8 | 1);
+            *((byte*)record + 72) = *((byte*)pInfo + 12);
+            *((byte*)record + 73) = *((byte*)pInfo + 13);
+            *(sbyte*)((byte*)record + 40) = (sbyte)*(int*)((byte*)pInfo + 72);
+            acxc((ghi*)((byte*)record + 84), (CStringList*)((byte*)pInfo + 16));
+        }
+        return record;
+    }
+
+    /// Return type: ActionRecord*
+    ///hash: wchar_t*
+    internal static unsafe ActionRecord* acwu(ushort* hash)
+    {
+        return acwt(hash);
+    }
+
+    /// Return type: void
+    internal static unsafe void acxh(ghi* list)
+    {
+        ghi.CNode* node = *(ghi.CNode**)((byte*)list + 4);
+        while (node != null)
+        {
+            node = *(ghi.CNode**)node;
+        }
+        *(int*)((byte*)list + 12) = 0;
+        *(int*)((byte*)list + 16) = 0;
+        *(int*)((byte*)list + 8) = 0;
+        *(int*)((byte*)list + 4) = 0;
+        aenc(*(int*)((byte*)list + 20));
+        *(int*)((byte*)list + 20) = 0;
+    }
+
+    /// Return type: POSITION*
+    internal static unsafe __POSITION* acxi(ghi* list)
+    {
+        return *(__POSITION**)((byte*)list + 4);
+    }
+
+    /// Return type: wchar_t*
+    ///rPosition: POSITION**
+    internal static unsafe ushort* acxj(ghi* list, __POSITION** rPosition)
+    {
+        ghi.CNode* node = (ghi.CNode*)*rPosition;
+        *rPosition = *(__POSITION**)node;
+        return (ushort*)((byte*)node + 8);
+    }
+
+    /// Return type: POSITION*
+    ///searchValue: wchar_t*
+    ///startAfter: POSITION*
+    internal static unsafe __POSITION* acxl(ghi* list, ushort* searchValue, __POSITION* startAfter)
+    {
+        ghi.CNode* node;
+        if (startAfter == null)
+        {
+            node = *(ghi.CNode**)((byte*)list + 4);
+        }
+        else
+        {
+            node = *(ghi.CNode**)startAfter;
+        }
+        while (node != null)
+        {
+            ushort* value = (ushort*)((byte*)node + 8);
+            if (value == null || searchValue == null)
+            {
+                AfxThrowInvalidArgException();
+                return (__POSITION*)node;
+            }
+            if (*value == *searchValue)
+            {
+                return (__POSITION*)node;
+            }
+            node = *(ghi.CNode**)node;
+        }
+        return null;
+    }
+
+    /// Return type: int
+    internal static unsafe int acxp(gtr* array)
+    {
+        return *(int*)((byte*)array + 8);
+    }
+
+    /// Return type: void
+    internal static unsafe void acxq(gtr* array)
+    {
+        uint data = (uint)*(int*)((byte*)array + 4);
+        if (data != 0u)
+        {
+            aede(data);
+            *(int*)((byte*)array + 4) = 0;
+        }
+        *(int*)((byte*)array + 12) = 0;
+        *(int*)((byte*)array + 8) = 0;
+    }
+
+    /// Return type: diff_t*
+    ///nIndex: int
+    internal static unsafe ActionRecord.diff_t* acxs(gtr* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (ActionRecord.diff_t*)(*(byte**)((byte*)array + 4) + nIndex * 8);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    /// Return type: void
+    ///ar: CArchive*
+    internal static unsafe void acxu(gtr* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            aeii(ar, (uint)*(int*)((byte*)array + 8));
+        }
+        else
+        {
+            uint count = aeih(ar);
+            acyb(array, (int)count, -1);
+        }
+        acye(ar, *(ActionRecord.diff_t**)((byte*)array + 4), *(int*)((byte*)array + 8));
+    }
+
+    /// Return type: void
+    ///pNode: Node*
+    internal static unsafe void acxy(ghi* list, ghi.CNode* pNode)
+    {
+        *(ghi.CNode**)pNode = *(ghi.CNode**)((byte*)list + 16);
+        *(ghi.CNode**)((byte*)list + 16) = pNode;
+        *(int*)((byte*)list + 12) = *(int*)((byte*)list + 12) - 1;
+        if (*(int*)((byte*)list + 12) == 0)
+        {
+            ghi.CNode* node = *(ghi.CNode**)((byte*)list + 4);
+            while (node != null)
+            {
+                node = *(ghi.CNode**)node;
+            }
+            *(int*)((byte*)list + 12) = 0;
+            *(int*)((byte*)list + 16) = 0;
+            *(int*)((byte*)list + 8) = 0;
+            *(int*)((byte*)list + 4) = 0;
+            aenc(*(int*)((byte*)list + 20));
+            *(int*)((byte*)list + 20) = 0;
+        }
+    }
+
+    /// Return type: int
+    ///pElement1: uint16_t*
+    ///pElement2: uint16_t*
+    internal static unsafe int acxz(ushort* pElement1, ushort* pElement2)
+    {
+        if (pElement1 == null || pElement2 == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        return *pElement1 == *pElement2 ? 1 : 0;
+    }
+
+    /// Return type: void
+    ///ar: CArchive*
+    ///pElements: uint16_t*
+    ///nCount: int
+    internal static unsafe void acya(CArchive* ar, ushort* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        uint remaining = (uint)nCount;
+        ushort* current = pElements;
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            while (remaining > 0u)
+            {
+                uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
+                aeil(ar, (void*)current, chunk * 2u);
+                remaining -= chunk;
+                current = (ushort*)((byte*)current + chunk * 2u);
+            }
+        }
+        else
+        {
+            while (remaining > 0u)
+            {
+                uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
+                uint size = chunk * 2u;
+                if (aeik(ar, (void*)current, size) != size)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+                remaining -= chunk;
+                current = (ushort*)((byte*)current + chunk * 2u);
+            }
+        }
+    }
+
+    /// Return type: diff_t*
+    ///nIndex: int
+    internal static unsafe ActionRecord.diff_t* acyc(gtr* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (ActionRecord.diff_t*)(*(byte**)((byte*)array + 4) + nIndex * 8);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    /// Return type: void
+    ///ar: CArchive*
+    internal static unsafe void acye(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        uint remaining = (uint)nCount;
+        ActionRecord.diff_t* current = pElements;
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            while (remaining > 0u)
+            {
+                uint chunk = remaining < 268435455u ? remaining : 268435455u;
+                aeil(ar, (void*)current, chunk * 8u);
+                remaining -= chunk;
+                current = (ActionRecord.diff_t*)((byte*)current + chunk * 8u);
+            }
+        }
+        else
+        {
+            while (remaining > 0u)
+            {
+                uint chunk = remaining < 268435455u ? remaining : 268435455u;
+                uint size = chunk * 8u;
+                if (aeik(ar, (void*)current, size) != size)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+                remaining -= chunk;
+                current = (ActionRecord.diff_t*)((byte*)current + chunk * 8u);
+            }
+        }
+    }
+
+    /// Return type: int
+    internal static unsafe int acyi(PrintMgr* mgr)
+    {
+        return 1;
+    }
+
+    /// Return type: int
+    ///Info: PrinterInfo*
+    internal static unsafe int acyi(PrintMgr* mgr, PrinterInfo* Info)
+    {
+        acsy((PrinterInfo*)((byte*)mgr + 8), Info);
+        *(int*)((byte*)mgr + 16) = 0;
+        return 1;
+    }
+
+    /// Return type: void
+    ///Info: PrinterInfo*
+    internal static unsafe void acyj(PrintMgr* mgr, PrinterInfo* Info)
+    {
+        acsy((PrinterInfo*)((byte*)mgr + 8), Info);
+        *(int*)((byte*)mgr + 16) = 0;
+    }
+
+    /// Return type: void
+    ///Info: VPNInfo*
+    internal static unsafe void acyo(Vpn* vpn, VPNInfo* Info)
+    {
+        acpy((VPNInfo*)((byte*)vpn + 4), Info);
+    }
+
+    /// Return type: VPNInfo*
+    internal static unsafe VPNInfo* acyp(Vpn* vpn)
+    {
+        return (VPNInfo*)((byte*)vpn + 4);
+    }
+
+    /// Return type: int
+    internal static unsafe int acyq(Vpn* vpn)
+    {
+        return *(int*)((byte*)vpn + 48) == 1 ? 1 : 0;
+    }
+
+    /// Return type: void
+    ///bRunning: int
+    internal static unsafe void acys(Vpn* vpn, int bRunning)
+    {
+    }
+
+    /// Return type: void
+    ///bThread: int
+    internal static unsafe void acyt(Vpn* vpn, int bThread)
+    {
+    }
+
+    /// Return type: int
+    internal static unsafe int acyu(Vpn* vpn)
+    {
+        return 0;
+    }
+
+    /// Return type: int
+    internal static unsafe int acyv(PptpVpn* vpn)
+    {
+        return *(int*)((byte*)vpn + 104);
+    }
+
+    /// Return type: int
+    internal static unsafe int acyw(CiscoVpn* vpn)
+    {
+        return *(int*)((byte*)vpn + 104);
+    }
+
+    /// Return type: int
+    internal static unsafe int acyx(OtherVpn* vpn)
+    {
+        return *(int*)((byte*)vpn + 104);
+    }
+
+    /// Return type: wchar_t*
+    ///_First1: wchar_t*
+    ///_First2: wchar_t*
+    ///_Count: unsigned int
+    internal static unsafe char* acyz(char* _First1, char* _First2, uint _Count)
+    {
+        return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+    }
+
+    /// Return type: void
+    ///_Left: wchar_t*
+    ///_Right: wchar_t*
+    internal static unsafe void acza(char* _Left, char* _Right)
+    {
+        *(ushort*)_Left = *(ushort*)_Right;
+    }
+
+    /// Return type: char*
+    ///_First1: char*
+    ///_First2: char*
+    ///_Count: unsigned int
+    internal static unsafe sbyte* aczc(sbyte* _First1, sbyte* _First2, uint _Count)
+    {
+        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+    }
+
+    /// Return type: void
+    ///_Left: char*
+    ///_Right: char*
+    internal static unsafe void aczd(sbyte* _Left, sbyte* _Right)
+    {
+        *_Left = *_Right;
+    }
+
+    /// Return type: void
+    internal static unsafe void aczf(std.runtime_error* error)
+    {
+        aegm((std.exception*)error);
+    }
+
+    /// Return type: locale*
+    ///_Right: locale*
+    internal static unsafe std.locale* aczh(std.locale* locale, std.locale* _Right)
+    {
+        int impl = *(int*)_Right;
+        *(int*)locale = impl;
+        aerw(impl);
+        return locale;
+    }
+
+    /// Return type: void
+    internal static unsafe void aczj(std.system_error* error)
+    {
+        aegm((std.exception*)error);
+    }
+
+    /// Return type: void
+    internal static unsafe void aczl(std.ios_base.failure* error)
+    {
+        aegm((std.exception*)error);
+    }
+
+    /// Return type: char
+    internal static unsafe byte aczo(ApiStateChange* change)
+    {
+        return *((byte*)change + 29);
+    }
+
+    /// Return type: void
+    ///deliver: char
+    internal static unsafe void aczp(ApiStateChange* change, byte deliver)
+    {
+        *((byte*)change + 30) = deliver;
+    }
+
+    /// Return type: void
+    ///eAction: ACTION_STATUS
+    internal static unsafe void aczu(Vpn* vpn, tagACTION_STATUS eAction)
+    {
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)vpn + 52);
+        EnterCriticalSection(section);
+        *(int*)((byte*)vpn + 48) = (int)eAction;
+        LeaveCriticalSection(section);
+    }
+
+    /// Return type: int
+    ///lpTempRasEntryName: RASENTRYNAMEW*
+    internal static unsafe int adah(tagRASENTRYNAMEW* lpTempRasEntryName)
+    {
+        return 1;
+    }
+
+    /// Return type: int
+    internal static unsafe int adai()
+    {
+        int result;
+        if (*(int*)((byte*)adag() + 12) != 0)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    /// Return type: int
+    internal static unsafe int adbi(CiscoVpn* vpn)
+    {
+        return adhh();
+    }
+
+    /// Return type: VPNInfo*
+    internal static unsafe VPNInfo* adcq(VpnMgr* mgr)
+    {
+        return (VPNInfo*)(*(byte**)((byte*)mgr + 4) + 4);
+    }
+
+    /// Return type: basic_string*
+    ///_Right: basic_string*
+    internal static unsafe std.ry* adcx(std.ry* str, std.ry* _Right)
+    {
+        *(int*)((byte*)str + 20) = 15;
+        *(int*)((byte*)str + 16) = 0;
+        *(sbyte*)str = 0;
+        addc(str, _Right, 0u, uint.MaxValue);
+        return str;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adcy(std.ry* str)
+    {
+        return (uint)*(int*)((byte*)str + 16);
+    }
+
+    /// Return type: basic_string*
+    ///_Right: basic_string*
+    internal static unsafe std.sa* adcz(std.sa* str, std.sa* _Right)
+    {
+        *(int*)((byte*)str + 20) = 7;
+        *(int*)((byte*)str + 16) = 0;
+        *(short*)str = 0;
+        addi(str, _Right, 0u, uint.MaxValue);
+        return str;
+    }
+
+    /// Return type: void
+    internal static unsafe void adda(std.sa* str)
+    {
+        if (8u <= (uint)*(int*)((byte*)str + 20))
+        {
+            delete(*(void**)str);
+        }
+        *(int*)((byte*)str + 20) = 7;
+        *(int*)((byte*)str + 16) = 0;
+        *(short*)str = 0;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint addb(std.sa* str)
+    {
+        return (uint)*(int*)((byte*)str + 16);
+    }
+
+    /// Return type: allocator*
+    ///_Al: allocator*
+    internal static unsafe std.gwd* addf(std.gwd* holder, std.gvy* _Al)
+    {
+        return holder;
+    }
+
+    /// Return type: void
+    internal static unsafe void addg(std.gwd* holder)
+    {
+    }
+
+    /// Return type: allocator*
+    ///_Right: allocator*
+    internal static unsafe std.gvy* addh(std.gvy* alloc, std.gvy* _Right)
+    {
+        return alloc;
+    }
+
+    /// Return type: allocator_wchar_t*
+    ///_Al: allocator<wchar_t>*
+    internal static unsafe std.gwg* addl(std.gwg* holder, std.gwa* _Al)
+    {
+        return holder;
+    }
+
+    /// Return type: void
+    internal static unsafe void addm(std.gwg* holder)
+    {
+    }
+
+    /// Return type: allocator_wchar_t*
+    ///_Right: allocator<wchar_t>*
+    internal static unsafe std.gwa* addn(std.gwa* alloc, std.gwa* _Right)
+    {
+        return alloc;
+    }
+
+    /// Return type: void
+    ///_Ptr: void*
+    internal static unsafe void addt(std.gvy* alloc, sbyte* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    /// Return type: void
+    ///_Newsize: unsigned int
+    internal static unsafe void addv(std.sa* str, uint _Newsize)
+    {
+        *(int*)((byte*)str + 16) = (int)_Newsize;
+        char* buffer;
+        if (8u <= (uint)*(int*)((byte*)str + 20))
+        {
+            buffer = *(char**)str;
+        }
+        else
+        {
+            buffer = (char*)str;
+        }
+        *(short*)((byte*)buffer + _Newsize * 2u) = 0;
+    }
+
+    /// Return type: void
+    ///_Ptr: void*
+    internal static unsafe void addy(std.gwa* alloc, char* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint addz(std.ry* str)
+    {
+        return 4294967294u;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adec(std.sa* str)
+    {
+        return 2147483646u;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adeg(std.gvy* alloc)
+    {
+        return uint.MaxValue;
+    }
+
+    /// Return type: wchar_t*
+    ///_Count: unsigned int
+    internal static unsafe char* adeh(std.gwa* alloc, uint _Count)
+    {
+        return adek(_Count, null);
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adei(std.gwa* alloc)
+    {
+        return 2147483647u;
+    }
+
+    /// Return type: wchar_t*
+    ///_S1: wchar_t*
+    ///_S2: wchar_t*
+    ///_N: unsigned int
+    internal static unsafe char* wmemmove(char* _S1, char* _S2, uint _N)
+    {
+        return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
+    }
+
+    /// Return type: void
+    internal static unsafe void adeo(gwz* map)
+    {
+        aepr((CMapStringToPtr*)map);
+    }
+
+    /// Return type: int
+    internal static unsafe int adeu(MapDriveMgr* mgr)
+    {
+        return 1;
+    }
+
+    /// Return type: int
+    ///Info: MapDriveInfo*
+    internal static unsafe int adeu(MapDriveMgr* mgr, MapDriveInfo* Info)
+    {
+        acbh((MapDriveInfo*)((byte*)mgr + 56), Info);
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
+        EnterCriticalSection(section);
+        *(int*)((byte*)mgr + 100) = 0;
+        LeaveCriticalSection(section);
+        return 1;
+    }
+
+    /// Return type: void
+    ///Info: MapDriveInfo*
+    internal static unsafe void adev(MapDriveMgr* mgr, MapDriveInfo* Info)
+    {
+        acbh((MapDriveInfo*)((byte*)mgr + 56), Info);
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
+        EnterCriticalSection(section);
+        *(int*)((byte*)mgr + 100) = 0;
+        LeaveCriticalSection(section);
+    }
+
+    /// Return type: void
+    ///eAction: tagACTION_STATUS
+    internal static unsafe void adew(MapDriveMgr* mgr, tagACTION_STATUS eAction)
+    {
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 8);
+        EnterCriticalSection(section);
+        *(int*)((byte*)mgr + 4) = (int)eAction;
+        LeaveCriticalSection(section);
+    }
+
+    /// Return type: void
+    ///bMapped: int
+    internal static unsafe void adex(MapDriveMgr* mgr, int bMapped)
+    {
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
+        EnterCriticalSection(section);
+        *(int*)((byte*)mgr + 100) = bMapped;
+        LeaveCriticalSection(section);
+    }
+
+    /// Return type: tagLAUNCH_MAP_THREAD_INFO*
+    internal static unsafe MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* adfb(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* info)
+    {
+        acbg((MapDriveInfo*)info);
+        return info;
+    }
+
+    /// Return type: void
+    ///pInfo: MapDriveInfo*
+    ///bStart: int
+    internal static unsafe void adfj(MapDriveMgr* mgr, MapDriveInfo* pInfo, int bStart)
+    {
+        adfk(mgr, pInfo, bStart, 1u);
+        adfk(mgr, pInfo, bStart, 3u);
+    }
+
+    /// Return type: void
+    ///rPosition: POSITION**
+    ///rKey: wchar_t**
+    ///rValue: MapDriveInfo**
+    internal static unsafe void adft(gwz* map, __POSITION** rPosition, ATL.cj* rKey, MapDriveInfo** rValue)
+    {
+        aerb((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
+    }
+
+    /// Return type: BOOL->int
+    internal static unsafe int InitializeCOM()
+    {
+        if (AfxOleInit() == 0)
+        {
+            return 0;
+        }
+        COleMessageFilter* filter = *(COleMessageFilter**)((byte*)AfxGetThread() + 64);
+        if (filter != null)
+        {
+            *(int*)((byte*)filter + 40) = 0;
+            *(int*)((byte*)filter + 44) = 0;
+        }
+        return 1;
+    }
+
+    internal static unsafe void adhe()
+    {
+        _atexit_m((delegate*<void>)(&adhf));
+    }
+
+    /// Return type: int
+    internal static unsafe int adhh()
+    {
+        adhg();
+        if (qbw != null && qby != null && qbn != null && qcb != null && qbt != null && qbp != null && qbu != null && qbo != null && qce != null && qbs != null && qbv != null && qbq != null && qca != null && qcd != null && qbx != null && qbz != null && qcc != null)
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+    /// Return type: void
+    internal static unsafe void adhi(std._Bool_struct* value)
+    {
+    }
+
+    /// Return type: unsigned int
+    ///_First: char*
+    internal static unsafe uint adhj(sbyte* _First)
+    {
+        sbyte* end = _First;
+        while (*end != 0)
+        {
+            end++;
+        }
+        return (uint)(int)(end - _First);
+    }
+
+    /// Return type: bool
+    ///_Left: int*
+    ///_Right: int*
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adhk(int* _Left, int* _Right)
+    {
+        return *_Left == *_Right;
+    }
+
+    /// Return type: int
+    internal static int adhl()
+    {
+        return -1;
+    }
+
+    /// Return type: bool
+    internal static unsafe byte adhm(ApiConnectBase* conn)
+    {
+        return (byte)(*(int*)((byte*)conn + 20) == 0 ? 1 : 0);
+    }
+
+    /// Return type: void
+    internal static unsafe void adhn(ApiConnectBase* conn)
+    {
+    }
+
+    /// Return type: void
+    ///running: char
+    internal static unsafe void adho(ApiConnectBase* conn, byte running)
+    {
+        *((byte*)conn + 17) = running;
+    }
+
+    /// Return type: char
+    internal static unsafe byte adhp(ApiStateChange* change)
+    {
+        return *((byte*)change + 28);
+    }
+
+    /// Return type: char
+    internal static unsafe byte adhq(ApiStateChange* change)
+    {
+        return *((byte*)change + 30);
+    }
+
+    /// Return type: ApiCbType
+    internal static unsafe VpnEnums.ApiCbType adhr(ApiStateChange* change)
+    {
+        return VpnEnums.ApiCbType.StateChange;
+    }
+
+    /// Return type: void
+    ///conn: vpn_state_t
+    internal static unsafe void adhy(ApiStateChange* change, vpn_state_t conn)
+    {
+        bool connected = conn == vpn_state_t.Connected;
+        *(bool*)((byte*)change + 29) = connected;
+    }
+
+    /// Return type: void
+    internal static unsafe void adia(std.ry* str)
+    {
+        if (16u <= (uint)*(int*)((byte*)str + 20))
+        {
+            delete(*(void**)str);
+        }
+        *(int*)((byte*)str + 20) = 15;
+        *(int*)((byte*)str + 16) = 0;
+        *(sbyte*)str = 0;
+    }
+
+    /// Return type: int
+    ///_X: int
+    internal static int abs(int _X)
+    {
+        return Math.Abs(_X);
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adij(ApiConnectBase* conn)
+    {
+        return (uint)*(int*)((byte*)conn + 24);
+    }
+
+    /// Return type: void
+    ///expired: char
+    internal static unsafe void adil(ApiConnectBase* conn, byte expired)
+    {
+        *((byte*)conn + 18) = expired;
+    }
+
+    /// Return type: bool
+    internal static unsafe byte adim(ApiConnectBase* conn)
+    {
+        bool expired = *((byte*)conn + 18) != 0;
+        return (byte)(expired ? 1 : 0);
+    }
+
+    /// Return type: int
+    internal static unsafe int adio(ApiConnectBase* conn)
+    {
+        return *(int*)((byte*)conn + 4);
+    }
+
+    /// Return type: void**
+    internal static unsafe void** adip(ApiConnectBase* conn)
+    {
+        return (void**)((byte*)conn + 12);
+    }
+
+    /// Return type: bool
+    internal static unsafe byte adiq(ApiConnectBase* conn)
+    {
+        return *((byte*)conn + 17);
+    }
+
+    /// Return type: void
+    internal static unsafe void adit(std.gwo* map)
+    {
+        adjx((std.gzj*)map);
+    }
+
+    /// Return type: void
+    internal static unsafe void adjf(ApiConnectBase* conn)
+    {
+        if (*(int*)((byte*)conn + 12) != 0)
+        {
+            adjb(conn);
+        }
+        adjc(conn);
+    }
+
+    /// Return type: basic_string*
+    internal static unsafe std.ry* adcx(std.ry* str)
+    {
+        *(int*)((byte*)str + 20) = 15;
+        *(int*)((byte*)str + 16) = 0;
+        *(sbyte*)str = 0;
+        return str;
+    }
+
+    /// Return type: basic_string*
+    ///_Ptr: char*
+    internal static unsafe std.ry* adcx(std.ry* str, sbyte* _Ptr)
+    {
+        *(int*)((byte*)str + 20) = 15;
+        *(int*)((byte*)str + 16) = 0;
+        *(sbyte*)str = 0;
+        sbyte* end = _Ptr;
+        while (*end != 0)
+        {
+            end++;
+        }
+        int length = (int)(end - _Ptr);
+        addc(str, _Ptr, (uint)length);
+        return str;
+    }
+
+    /// Return type: basic_string*
+    ///_Ptr: char*
+    internal static unsafe std.ry* adjv(std.ry* str, sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        while (*end != 0)
+        {
+            end++;
+        }
+        int length = (int)(end - _Ptr);
+        return addc(str, _Ptr, (uint)length);
+    }
+
+    /// Return type: _Nodeptr*
+    internal static unsafe std.gzk* adjz(std.gzj* tree, std.gzk* result)
+    {
+        *(int*)result = *(int*)((byte*)tree + 4);
+        return result;
+    }
+
+    /// Return type: bool
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adka(std.gzj* tree)
+    {
+        return *(int*)((byte*)tree + 8) == 0;
+    }
+
+    /// Return type: _Nodeptr*
+    internal static unsafe std.gzk* adke(std.gzk* iter)
+    {
+        *(int*)iter = 0;
+        return iter;
+    }
+
+    /// Return type: pair*
+    internal static unsafe std.gzl* adkf(std.gzk* iter)
+    {
+        return (std.gzl*)(*(byte**)iter + 12);
+    }
+
+    /// Return type: bool
+    ///_Right: _Tree_const_iterator*
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adkh(std.gze* iter, std.gze* _Right)
+    {
+        return *(int*)iter == *(int*)_Right;
+    }
+
+    /// Return type: bool
+    ///_Right: _Tree_const_iterator*
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adki(std.gze* iter, std.gze* _Right)
+    {
+        return !(*(int*)iter == *(int*)_Right);
+    }
+
+    /// Return type: basic_string*
+    ///_Ptr: char*
+    internal static unsafe std.ry* addc(std.ry* str, sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        while (*end != 0)
+        {
+            end++;
+        }
+        int length = (int)(end - _Ptr);
+        return addc(str, _Ptr, (uint)length);
+    }
+
+    /// Return type: allocator*
+    internal static unsafe std.gvy* addh(std.gvy* alloc)
+    {
+        return alloc;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint adkk(std.gzj* tree)
+    {
+        return (uint)*(int*)((byte*)tree + 8);
+    }
+
+    /// Return type: _Nodeptr*
+    ///_Keyval: ApiCbType*
+    internal static unsafe std.gzk* adkl(std.gzj* tree, std.gzk* result, VpnEnums.ApiCbType* _Keyval)
+    {
+        *(int*)result = (int)adll(tree, _Keyval);
+        return result;
+    }
+
+    /// Return type: _Nodeptr*
+    ///_Keyval: ApiCbType*
+    internal static unsafe std.gzp* adkm(std.gzj* tree, std.gzp* result, VpnEnums.ApiCbType* _Keyval)
+    {
+        adlk(tree, result, _Keyval);
+        return result;
+    }
+
+    /// Return type: _Node**
+    internal static unsafe std.gzq._Node** adkn(std.gzj* tree)
+    {
+        return (std.gzq._Node**)*(byte**)((byte*)tree + 4);
+    }
+
+    /// Return type: _Node**
+    internal static unsafe std.gzq._Node** adkp(std.gzj* tree)
+    {
+        return (std.gzq._Node**)(*(byte**)((byte*)tree + 4) + 8);
+    }
+
+    /// Return type: _Node**
+    internal static unsafe std.gzq._Node** adkq(std.gzj* tree)
+    {
+        return (std.gzq._Node**)(*(byte**)((byte*)tree + 4) + 4);
+    }
+
+    /// Return type: void
+    internal static unsafe void adkt(std.gzr* tree)
+    {
+        delete(*(void**)((byte*)tree + 4));
+    }
+
+    /// Return type: sbyte*
+    ///_Pnode: _Node*
+    internal static unsafe sbyte* adku(std.gzq._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 20);
+    }
+
+    /// Return type: sbyte*
+    ///_Pnode: _Node*
+    internal static unsafe sbyte* adkv(std.gzq._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 21);
+    }
+
+    /// Return type: ApiCbType*
+    ///_Pnode: _Node*
+    internal static unsafe VpnEnums.ApiCbType* adkw(std.gzq._Node* _Pnode)
+    {
+        return (VpnEnums.ApiCbType*)((byte*)_Pnode + 12);
+    }
+
+    /// Return type: _Node**
+    ///_Pnode: _Node*
+    internal static unsafe std.gzq._Node** adkx(std.gzq._Node* _Pnode)
+    {
+        return (std.gzq._Node**)_Pnode;
+    }
+
+    /// Return type: _Node**
+    ///_Pnode: _Node*
+    internal static unsafe std.gzq._Node** adky(std.gzq._Node* _Pnode)
+    {
+        return (std.gzq._Node**)((byte*)_Pnode + 4);
+    }
+
+    /// Return type: _Node**
+    ///_Pnode: _Node*
+    internal static unsafe std.gzq._Node** adkz(std.gzq._Node* _Pnode)
+    {
+        return (std.gzq._Node**)((byte*)_Pnode + 8);
+    }
+
+    /// Return type: pair*
+    ///_Pnode: _Node*
+    internal static unsafe std.gzl* adla(std.gzq._Node* _Pnode)
+    {
+        return (std.gzl*)((byte*)_Pnode + 12);
+    }
+
+    /// Return type: _Alty*
+    internal static unsafe std.gzm* adld(std.gzm* alloc)
+    {
+        return alloc;
+    }
+
+    /// Return type: bool
+    ///_Left: ApiCbType*
+    ///_Right: ApiCbType*
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adle(std.gzi* comparer, VpnEnums.ApiCbType* _Left, VpnEnums.ApiCbType* _Right)
+    {
+        return *(int*)_Left < *(int*)_Right;
+    }
+
+    /// Return type: void
+    ///_Ptr: _Node*
+    internal static unsafe void adlf(std.gzs* alloc, std.gzq._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    /// Return type: _Nodeptr*
+    ///_Pnode: _Nodeptr*
+    ///_Plist: _Alloc*
+    internal static unsafe std.gzk* adke(std.gzk* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    {
+        *(std.gzq._Node**)iter = _Pnode;
+        return iter;
+    }
+
+    /// Return type: pair*
+    internal static unsafe std.gzl* adlg(std.gzk* iter)
+    {
+        return (std.gzl*)(*(byte**)iter + 12);
+    }
+
+    /// Return type: _Tree_iterator*
+    internal static unsafe std.gzk* adkg(std.gzk* iter)
+    {
+        adlp((std.gzt*)iter);
+        return iter;
+    }
+
+    /// Return type: _Tree_const_iterator*
+    internal static unsafe std.gze* adlh(std.gze* iter)
+    {
+        *(int*)iter = 0;
+        return iter;
+    }
+
+    /// Return type: _Tree_const_iterator*
+    internal static unsafe std.gze* adli(std.gze* iter)
+    {
+        adlp((std.gzt*)iter);
+        return iter;
+    }
+
+    /// Return type: _Node*
+    internal static unsafe std.gzq._Node* adlj(std.gzt* iter)
+    {
+        return *(std.gzq._Node**)iter;
+    }
+
+    /// Return type: _Alty*
+    ///_Right: _Alty*
+    internal static unsafe std.gzm* adld(std.gzm* alloc, std.gzm* _Right)
+    {
+        return alloc;
+    }
+
+    /// Return type: _Tree_const_iterator*
+    ///_Pnode: _Nodeptr*
+    ///_Plist: _Alloc*
+    internal static unsafe std.gze* adlh(std.gze* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    {
+        *(std.gzq._Node**)iter = _Pnode;
+        return iter;
+    }
+
+    /// Return type: pair*
+    internal static unsafe std.gzl* adln(std.gze* iter)
+    {
+        return (std.gzl*)(*(byte**)iter + 12);
+    }
+
+    /// Return type: _Tree_const_iterator*
+    internal static unsafe std.gzt* adlo(std.gzt* iter)
+    {
+        *(int*)iter = 0;
+        return iter;
+    }
+
+    /// Return type: bool
+    ///_Ptr: char*
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool adlq(std.ry* str, sbyte* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            uint capacity = (uint)*(int*)((byte*)str + 20);
+            sbyte* buffer;
+            if (16u <= capacity)
+            {
+                buffer = *(sbyte**)str;
+            }
+            else
+            {
+                buffer = (sbyte*)str;
+            }
+            if (_Ptr >= buffer && buffer + *(int*)((byte*)str + 16) > _Ptr)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// Return type: _Node**
+    ///_Parg: comparer*
+    ///_Al: _Alty*
+    internal static unsafe std.gzq* adls(std.gzq* tree, std.gzi* _Parg, std.gzm* _Al)
+    {
+        return tree;
+    }
+
+    /// Return type: _Node*
+    ///_Count: unsigned int
+    internal static unsafe std.gzq._Node* adlt(std.gzs* alloc, uint _Count)
+    {
+        return adme(_Count, null);
+    }
+
+    /// Return type: _Tree_iterator*
+    ///_Pnode: _Nodeptr*
+    ///_Plist: _Alloc*
+    internal static unsafe std.gzt* adlo(std.gzt* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    {
+        *(std.gzq._Node**)iter = _Pnode;
+        return iter;
+    }
+
+    /// Return type: void
+    ///_Rootnode: _Node*
+    internal static unsafe void adlu(std.gzj* tree, std.gzq._Node* _Rootnode)
+    {
+        std.gzq._Node* node = _Rootnode;
+        while (*((sbyte*)node + 21) == 0)
+        {
+            adlu(tree, *(std.gzq._Node**)((byte*)node + 8));
+            node = *(std.gzq._Node**)node;
+            delete((void*)_Rootnode);
+            _Rootnode = node;
+        }
+    }
+
+    /// Return type: _Node**
+    ///_Parg: const ?$_Tmap_traits@W4ApiCbType@VpnEnums@@PAVApiConnectBase@@U?$less@W4ApiCbType@VpnEnums@@@std@@_N$0A@@std@@@_1@@std@@*
+    internal static unsafe std.gzu* adlv(std.gzu* tree, std.gzi _Parg)
+    {
+        return tree;
+    }
+
+    /// Return type: pair*
+    ///_Val1: ApiCbType*
+    ///_Val2: ApiConnectBase**
+    internal static unsafe std.gzl* adlw(std.gzl* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    {
+        *(int*)pair = *(int*)_Val1;
+        *(int*)((byte*)pair + 4) = *(int*)_Val2;
+        return pair;
+    }
+
+    /// Return type: _Pairib*
+    ///_Val: pair<const ApiCbType, ApiConnectBase*>*
+    internal static unsafe std.gzv* adlx(std.gzj* tree, std.gzv* result, std.gzl* _Val)
+    {
+        admf(tree, result, admt((std.gzr*)tree, _Val), false);
+        return result;
+    }
+
+    /// Return type: pair*
+    ///_Val: pair<const ApiCbType, ApiConnectBase*>*
+    internal static unsafe std.gzl* adly(std.gzl* _Val)
+    {
+        return _Val;
+    }
+
+    /// Return type: void
+    ///_Alval: _Alty*
+    ///_Pdest: _Alloc::value_type*
+    internal static unsafe void adlz(std.gzm* _Alval, std.gzl* _Pdest)
+    {
+    }
+
+    /// Return type: std::_Tree_traits<ApiCbType, ApiConnectBase*, std::less<ApiCbType>, true>::value_type*
+    ///_Val: pair<const ApiCbType, ApiConnectBase*>*
+    internal static unsafe VpnEnums.ApiCbType* admb(std.gzl* _Val)
+    {
+        return (VpnEnums.ApiCbType*)_Val;
+    }
+
+    /// Return type: _Alty*
+    ///_Right: _Alty*
+    internal static unsafe std.gzs* admd(std.gzs* alloc, std.gzm* _Right)
+    {
+        return alloc;
+    }
+
+    /// Return type: void
+    ///_Ptr: pair<const ApiCbType, ApiConnectBase*>*
+    internal static unsafe void admg(std.gzm* alloc, std.gzl* _Ptr)
+    {
+    }
+
+    /// Return type: _Tree_iterator*
+    internal static unsafe std.gzk* admi(std.gzk* iter)
+    {
+        admo((std.gzt*)iter);
+        return iter;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint admk(std.gzj* tree)
+    {
+        return 536870911u;
+    }
+
+    /// Return type: _Tree_const_iterator*
+    internal static unsafe std.gze* adml(std.gze* iter)
+    {
+        admo((std.gzt*)iter);
+        return iter;
+    }
+
+    /// Return type: unsigned int
+    internal static unsafe uint admn(std.gzm* alloc)
+    {
+        return 536870911u;
+    }
+
+    /// Return type: const ApiCbType&
+    ///_Arg: const ApiCbType&
+    internal static unsafe VpnEnums.ApiCbType* admp(VpnEnums.ApiCbType* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// Return type: ApiConnectBase*const &
+    ///_Arg: ApiConnectBase*const &
+    internal static unsafe ApiConnectBase** admq(ApiConnectBase** _Arg)
+    {
+        return _Arg;
+    }
+
+    /// Return type: _Val_types*
+    ///_Val1: const ApiCbType*
+    ///_Val2: ApiConnectBase*const *
+    internal static unsafe std.gzx* admr(std.gzx* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    {
+        *(int*)pair = *(int*)_Val1;
+        *(int*)((byte*)pair + 4) = *(int*)_Val2;
+        return pair;
+    }
+
+    /// Return type: const _Alty::value_type&
+    ///_Arg: const _Alty::value_type&
+    internal static unsafe std.gzl* adms(std.gzl* _Arg)
+    {
+        return _Arg;
+    }
+}

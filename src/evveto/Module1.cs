@@ -1,0 +1,1080 @@
+internal unsafe partial class Module1
+{
+    private static HWND__* WindowHandle(void* window)
+    {
+        return *(HWND__**)((byte*)window + 32);
+    }
+
+    internal static void CWndOnLButtonDown(CWnd* window, uint nFlags, CPoint point)
+    {
+        aeef(window);
+    }
+
+    internal static void CWndOnLButtonUp(CWnd* window, uint nFlags, CPoint point)
+    {
+        aeef(window);
+    }
+
+    internal static void CWndOnRButtonDown(CWnd* window, uint nFlags, CPoint point)
+    {
+        aeef(window);
+    }
+
+    internal static void CWndOnRButtonUp(CWnd* window, uint nFlags, CPoint point)
+    {
+        aeef(window);
+    }
+
+    internal static HICON__* StaticSetIcon(CStatic* control, HICON__* hIcon)
+    {
+        // STM_SETICON
+        return (HICON__*)SendMessageW(WindowHandle(control), 368u, (uint)hIcon, 0);
+    }
+
+    internal static void ToolTipActivate(CToolTipCtrl* toolTip, int bActivate)
+    {
+        // TTM_ACTIVATE
+        SendMessageW(WindowHandle(toolTip), 1025u, (uint)bActivate, 0);
+    }
+
+    internal static void ToolTipRelayEvent(CToolTipCtrl* toolTip, tagMSG* lpMsg)
+    {
+        // TTM_RELAYEVENT
+        SendMessageW(WindowHandle(toolTip), 1031u, 0u, (int)lpMsg);
+    }
+
+    internal static int ToolTipGetToolCount(CToolTipCtrl* toolTip)
+    {
+        // TTM_GETTOOLCOUNT
+        return SendMessageW(WindowHandle(toolTip), 1037u, 0u, 0);
+    }
+
+    internal static void ToolTipSetDelayTime(CToolTipCtrl* toolTip, uint dwDuration, int iTime)
+    {
+        // TTM_SETDELAYTIME
+        SendMessageW(WindowHandle(toolTip), 1027u, dwDuration, (ushort)iTime);
+    }
+
+    internal static int InfoToolTipIsTextEmpty(InfoToolTipCtrl* toolTip)
+    {
+        return aedp((ATL.et*)((byte*)toolTip + 148)) ? 1 : 0;
+    }
+
+    internal static void InfoToolTipSetStyle(InfoToolTipCtrl* toolTip, int bHasTitleAndIcon, int bAutoAdjustVisib)
+    {
+        *(int*)((byte*)toolTip + 152) = bHasTitleAndIcon;
+        *(int*)((byte*)toolTip + 156) = bAutoAdjustVisib;
+    }
+
+    internal static CRuntimeClass* InfoToolTipGetBaseClass()
+    {
+        return aeou();
+    }
+
+    internal static AFX_MSGMAP* InfoToolTipGetMessageMap(InfoToolTipCtrl* toolTip)
+    {
+        return yyr();
+    }
+
+    internal static void InfoToolTipCallDefault(InfoToolTipCtrl* toolTip)
+    {
+        aeef((CWnd*)toolTip);
+    }
+
+    internal static CRuntimeClass* BitmapInfoToolGetBaseClass()
+    {
+        return aeoz();
+    }
+
+    internal static AFX_MSGMAP* BitmapInfoToolGetMessageMap(BitmapInfoTool* tool)
+    {
+        return yzd();
+    }
+
+    internal static int BitmapInfoToolInit(BitmapInfoTool* tool)
+    {
+        if (aend((CObject*)tool, aeoz()) == 0)
+        {
+            return 0;
+        }
+        *(InfoToolTipCtrl**)((byte*)tool + 148) = yyu((CWnd*)tool, 0, 1);
+        // IMAGE_BITMAP, LR_CREATEDIBSECTION | LR_SHARED
+        HBITMAP__* bitmap = (HBITMAP__*)LoadImageW(*(HINSTANCE__**)((byte*)AfxGetModuleState() + 12), (char*)4485, 0u, 0, 0, 40960u);
+        if (bitmap != null)
+        {
+            CGdiObject* image = (CGdiObject*)((byte*)tool + 116);
+            aeiz(image);
+            aeiy(image, bitmap);
+        }
+        aepa((CBitmapButton*)tool);
+        return 1;
+    }
+
+    internal static void BitmapInfoToolSetText(BitmapInfoTool* tool, char* lpStrText)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 148);
+        if (toolTip != null)
+        {
+            yyt(toolTip, lpStrText);
+        }
+    }
+
+    internal static void BitmapInfoToolSetText(BitmapInfoTool* tool, uint idString)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 148);
+        if (toolTip != null)
+        {
+            yyt(toolTip, idString);
+        }
+    }
+
+    internal static void BitmapInfoToolOnLButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnLButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnLButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnRButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnRButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnRButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void BitmapInfoToolOnMouseMove(BitmapInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzh(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static CRuntimeClass* IconInfoToolGetBaseClass()
+    {
+        return aeot();
+    }
+
+    internal static AFX_MSGMAP* IconInfoToolGetMessageMap(IconInfoTool* tool)
+    {
+        return yzw();
+    }
+
+    internal static int IconInfoToolInit(IconInfoTool* tool)
+    {
+        if (aend((CObject*)tool, aeot()) == 0)
+        {
+            return 0;
+        }
+        *(InfoToolTipCtrl**)((byte*)tool + 116) = yyu((CWnd*)tool, 0, 1);
+        // IDI_INFORMATION, IMAGE_ICON, LR_SHARED
+        HICON__* icon = (HICON__*)LoadImageW(null, (char*)32516, 1u, 0, 0, 32768u);
+        SendMessageW(WindowHandle(tool), 368u, (uint)icon, 0);
+        return 1;
+    }
+
+    internal static void IconInfoToolSetText(IconInfoTool* tool, char* lpStrText)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 116);
+        if (toolTip != null)
+        {
+            yyt(toolTip, lpStrText);
+        }
+    }
+
+    internal static void IconInfoToolSetText(IconInfoTool* tool, uint idString)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 116);
+        if (toolTip != null)
+        {
+            yyt(toolTip, idString);
+        }
+    }
+
+    internal static int IconInfoToolContainsPoint(IconInfoTool* tool, CPoint point)
+    {
+        return 1;
+    }
+
+    internal static void IconInfoToolOnLButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnLButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnLButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnRButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnRButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnRButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void IconInfoToolOnMouseMove(IconInfoTool* tool, uint nFlags, CPoint point)
+    {
+        yzz(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static CRuntimeClass* InfoToolGetBaseClass()
+    {
+        return aeit();
+    }
+
+    internal static AFX_MSGMAP* InfoToolGetMessageMap(InfoTool* tool)
+    {
+        return zap();
+    }
+
+    internal static void InfoToolSetVisible(InfoTool* tool, int bVisib)
+    {
+        *(int*)((byte*)tool + 148) = bVisib;
+        if (WindowHandle(tool) != null)
+        {
+            int showCommand = bVisib == 0 ? 0 : 1;
+            aeec((CWnd*)tool, showCommand);
+        }
+    }
+
+    internal static void InfoToolSetText(InfoTool* tool, char* lpStrText)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        if (toolTip != null)
+        {
+            yyt(toolTip, lpStrText);
+        }
+    }
+
+    internal static void InfoToolSetText(InfoTool* tool, uint idString)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        if (toolTip != null)
+        {
+            yyt(toolTip, idString);
+        }
+    }
+
+    internal static int InfoToolIsTextEmpty(InfoTool* tool)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        if (toolTip != null)
+        {
+            return aedp((ATL.et*)((byte*)toolTip + 148)) ? 1 : 0;
+        }
+        return 1;
+    }
+
+    internal static void InfoToolSetStyle(InfoTool* tool, int bHasTitleAndIcon, int bAutoAdjustVisib)
+    {
+        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        if (toolTip != null)
+        {
+            *(int*)((byte*)toolTip + 152) = bHasTitleAndIcon;
+            *(int*)((byte*)toolTip + 156) = bAutoAdjustVisib;
+        }
+    }
+
+    internal static int InfoToolContainsPoint(InfoTool* tool, CPoint point)
+    {
+        return 1;
+    }
+
+    internal static void InfoToolOnLButtonDown(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnLButtonUp(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnLButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnRButtonDown(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnRButtonUp(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnRButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static void InfoToolOnMouseMove(InfoTool* tool, uint nFlags, CPoint point)
+    {
+        zba(tool);
+        aeef((CWnd*)tool);
+    }
+
+    internal static int InfoToolGetControlId(InfoTool* tool)
+    {
+        return *(int*)((byte*)tool + 152);
+    }
+
+    internal static int InfoToolsManagerIsSingleVisible(InfoToolsManager* manager)
+    {
+        return *(int*)((byte*)manager + 36);
+    }
+
+    internal static int InfoToolsManagerInit(InfoToolsManager* manager, CWnd* pWndParent, int bSingleVisib, CWnd* pWndRootToolPlaceHolder)
+    {
+        if (pWndParent == null)
+        {
+            return 0;
+        }
+        *(CWnd**)((byte*)manager + 32) = pWndParent;
+        *(int*)((byte*)manager + 36) = bSingleVisib;
+        *(CWnd**)((byte*)manager + 40) = pWndRootToolPlaceHolder;
+        return 1;
+    }
+
+    internal static int InfoToolsManagerGetNextToolId(InfoToolsManager* manager)
+    {
+        return *(int*)((byte*)manager + 28) + 4486;
+    }
+
+    internal static InfoTool* InfoToolsManagerFindTool(InfoToolsManager* manager, uint idTool)
+    {
+        void* position = *(void**)((byte*)manager + 4);
+        while (position != null)
+        {
+            CPtrList.CNode* node = (CPtrList.CNode*)position;
+            position = *(void**)node;
+            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            if (tool != null && aefw((CWnd*)tool) == (int)idTool)
+            {
+                return tool;
+            }
+        }
+        return null;
+    }
+
+    internal static InfoTool* InfoToolsManagerFindToolByControl(InfoToolsManager* manager, int idCtrl)
+    {
+        void* position = *(void**)((byte*)manager + 4);
+        while (position != null)
+        {
+            CPtrList.CNode* node = (CPtrList.CNode*)position;
+            position = *(void**)node;
+            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            if (tool != null && *(int*)((byte*)tool + 152) == idCtrl)
+            {
+                return tool;
+            }
+        }
+        return null;
+    }
+
+    internal static void InfoToolsManagerSetText(InfoToolsManager* manager, int idCtrl, char* lpStrText)
+    {
+        CWnd* parent = *(CWnd**)((byte*)manager + 32);
+        if (parent != null)
+        {
+            CWnd* control;
+            if (idCtrl == -1)
+            {
+                control = parent;
+            }
+            else
+            {
+                control = aeeb(parent, idCtrl);
+            }
+            InfoTool* tool = zda(manager, control);
+            if (tool != null)
+            {
+                InfoToolSetText(tool, lpStrText);
+            }
+        }
+    }
+
+    internal static void InfoToolsManagerRefresh(InfoToolsManager* manager)
+    {
+    }
+
+    internal static void InfoToolsManagerUpdateVisibility(InfoToolsManager* manager)
+    {
+        if (*(int*)((byte*)manager + 36) == 0)
+        {
+            return;
+        }
+        int shownOne = 0;
+        void* position = *(void**)((byte*)manager + 4);
+        while (position != null)
+        {
+            CPtrList.CNode* node = (CPtrList.CNode*)position;
+            position = *(void**)node;
+            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            if (tool != null)
+            {
+                int visible = 0;
+                if (InfoToolIsTextEmpty(tool) == 0 && shownOne == 0)
+                {
+                    visible = 1;
+                    shownOne = 1;
+                }
+                InfoToolSetVisible(tool, visible);
+            }
+        }
+    }
+
+    internal static CRuntimeClass* MapDriveActionPageGetBaseClass()
+    {
+        return ygu();
+    }
+
+    internal static ActDlg* MapDriveActionPageCreateDialog(MapDriveActionPage* page)
+    {
+        MapDriveActDlg* dialog = (MapDriveActDlg*)@new(448u);
+        if (dialog == null)
+        {
+            return null;
+        }
+        return (ActDlg*)wtl(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+    }
+
+    internal static void MapDriveActionPageDoDataExchange(MapDriveActionPage* page, CDataExchange* pDX)
+    {
+        ygz((ActionPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* MapDriveActionPageGetMessageMap(MapDriveActionPage* page)
+    {
+        return zez();
+    }
+
+    internal static int MapDriveActionPageOnSetActive(MapDriveActionPage* page)
+    {
+        return zva((WizardPage*)page);
+    }
+
+    internal static int MapDriveActionPageOnInitDialog(MapDriveActionPage* page)
+    {
+        yhc((ActionPage*)page);
+        return 1;
+    }
+
+    internal static CRuntimeClass* PrinterActionPageGetBaseClass()
+    {
+        return ygu();
+    }
+
+    internal static ActDlg* PrinterActionPageCreateDialog(PrinterActionPage* page)
+    {
+        PrinterActDlg* dialog = (PrinterActDlg*)@new(448u);
+        if (dialog == null)
+        {
+            return null;
+        }
+        return (ActDlg*)wse(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+    }
+
+    internal static void PrinterActionPageDoDataExchange(PrinterActionPage* page, CDataExchange* pDX)
+    {
+        ygz((ActionPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* PrinterActionPageGetMessageMap(PrinterActionPage* page)
+    {
+        return zgv();
+    }
+
+    internal static void ProfileActionListBoxSetCanHaveFocus(ProfileActionListBox* listBox, int bCanHaveFocus)
+    {
+        *(int*)((byte*)listBox + 132) = bCanHaveFocus;
+    }
+
+    internal static AFX_MSGMAP* ProfileActionListBoxGetMessageMap(ProfileActionListBox* listBox)
+    {
+        return zil();
+    }
+
+    internal static int ActionListBoxGetItemType(void* pItemDataPtr)
+    {
+        int type = 0;
+        if (oqy == 0 && pItemDataPtr != null)
+        {
+            type = *(int*)((byte*)pItemDataPtr + 16);
+        }
+        return type;
+    }
+
+    internal static void ProfileActionListBoxReset(ProfileActionListBox* listBox, int bCanHaveFocus)
+    {
+        *(int*)((byte*)listBox + 132) = bCanHaveFocus;
+        zio(listBox);
+        // LB_RESETCONTENT
+        SendMessageW(WindowHandle(listBox), 388u, 0u, 0);
+    }
+
+    internal static void ProfileActionListBoxAddAction(ProfileActionListBox* listBox, ActDBInfo* pInfo)
+    {
+        char* text = aedf((ATL.et*)((byte*)pInfo + 8));
+        // LB_ADDSTRING
+        int index = SendMessageW(WindowHandle(listBox), 384u, 0u, (int)text);
+        ActDBInfo* copy = (ActDBInfo*)@new(28u);
+        if (copy != null)
+        {
+            copy = abyn(copy, pInfo);
+        }
+        // LB_SETITEMDATA
+        SendMessageW(WindowHandle(listBox), 410u, (uint)index, (int)copy);
+    }
+
+    internal static int ProfileActionListBoxSetCurSel(ProfileActionListBox* listBox, int index)
+    {
+        // LB_GETCOUNT
+        if (index >= SendMessageW(WindowHandle(listBox), 395u, 0u, 0))
+        {
+            return -1;
+        }
+        // LB_SETCURSEL
+        SendMessageW(WindowHandle(listBox), 390u, (uint)index, 0);
+        return index;
+    }
+
+    internal static void ProfileActionListBoxOnDestroy(ProfileActionListBox* listBox)
+    {
+        aegw((CWnd*)listBox);
+        zit(listBox);
+        zip(listBox);
+    }
+
+    internal static int ProfileActionListBoxOnCreate(ProfileActionListBox* listBox, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        if (aeef((CWnd*)listBox) != -1)
+        {
+            return 0;
+        }
+        return -1;
+    }
+
+    internal static void ProfileActionListBoxOnSetFocus(ProfileActionListBox* listBox, CWnd* pOldWnd)
+    {
+        aelf((CWnd*)listBox, pOldWnd);
+        if (pOldWnd != null && *(int*)((byte*)listBox + 132) == 0)
+        {
+            aejj(pOldWnd);
+        }
+    }
+
+    internal static CRuntimeClass* ScriptActionPageGetBaseClass()
+    {
+        return ygu();
+    }
+
+    internal static ActDlg* ScriptActionPageCreateDialog(ScriptActionPage* page)
+    {
+        ScriptActDlg* dialog = (ScriptActDlg*)@new(344u);
+        if (dialog == null)
+        {
+            return null;
+        }
+        return (ActDlg*)wst(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+    }
+
+    internal static void ScriptActionPageDoDataExchange(ScriptActionPage* page, CDataExchange* pDX)
+    {
+        ygz((ActionPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* ScriptActionPageGetMessageMap(ScriptActionPage* page)
+    {
+        return zks();
+    }
+
+    internal static CRuntimeClass* ShareActionPageGetBaseClass()
+    {
+        return ygu();
+    }
+
+    internal static ActDlg* ShareActionPageCreateDialog(ShareActionPage* page)
+    {
+        int sessionValue = 0;
+        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        if (sheet != null)
+        {
+            Session* session = *(Session**)((byte*)sheet + 272);
+            if (session != null)
+            {
+                sessionValue = svl(session);
+            }
+        }
+        ShareActDlg* dialog = (ShareActDlg*)@new(684u);
+        if (dialog == null)
+        {
+            return null;
+        }
+        return (ActDlg*)wvb(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224), sessionValue);
+    }
+
+    internal static void ShareActionPageDoDataExchange(ShareActionPage* page, CDataExchange* pDX)
+    {
+        ygz((ActionPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* ShareActionPageGetMessageMap(ShareActionPage* page)
+    {
+        return zmm();
+    }
+
+    internal static int ShareActionPageOnInitDialog(ShareActionPage* page)
+    {
+        yhc((ActionPage*)page);
+        return 1;
+    }
+
+    internal static int ShareActionPageOnSetActive(ShareActionPage* page)
+    {
+        return zva((WizardPage*)page);
+    }
+
+    internal static uint ButtonGetStyle(CButton* button)
+    {
+        // GWL_STYLE
+        return (uint)(GetWindowLongW(WindowHandle(button), -16) & 65535);
+    }
+
+    internal static int ButtonSetNote(CButton* button, char* lpszNote)
+    {
+        // VELLELOR_SETNOTE
+        return SendMessageW(WindowHandle(button), 5641u, 0u, (int)lpszNote);
+    }
+
+    internal static void PropertySheetSetWizardButtons(CPropertySheet* sheet, uint dwFlags)
+    {
+        // PSM_SETWIZBUTTONS
+        PostMessageW(WindowHandle(sheet), 1136u, 0u, (int)dwFlags);
+    }
+
+    internal static int LinkCtrlSetItem(CLinkCtrl* link, tagLITEM* pItem)
+    {
+        // LM_SETITEM
+        return SendMessageW(WindowHandle(link), 1794u, 0u, (int)pItem);
+    }
+
+    internal static int WizardPageGetPageId(WizardPage* page)
+    {
+        return *(int*)((byte*)page + 192);
+    }
+
+    internal static int WizardPageGetNextPageId(WizardPage* page)
+    {
+        return *(int*)((byte*)page + 208);
+    }
+
+    internal static int StartUpPageBaseGetAutoAdvance(StartUpPageBase* page)
+    {
+        return *(int*)((byte*)page + 224);
+    }
+
+    internal static int CMWizardSheetGetMode(CMWizardSheet* sheet)
+    {
+        return *(int*)((byte*)sheet + 268);
+    }
+
+    internal static int WLHelpGetHandle(WLHelp* help)
+    {
+        return *(int*)help;
+    }
+
+    internal static CRuntimeClass* StartUpPageBaseGetBaseClass()
+    {
+        return zum();
+    }
+
+    internal static void StartUpPageBaseDoDataExchange(StartUpPageBase* page, CDataExchange* pDX)
+    {
+        WizardPageDoDataExchange((WizardPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* StartUpPageBaseGetMessageMap(StartUpPageBase* page)
+    {
+        return zor();
+    }
+
+    internal static int StartUpPageBaseOnSetActive(StartUpPageBase* page)
+    {
+        int result = zva((WizardPage*)page);
+        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        if (sheet != null)
+        {
+            // PSM_SETWIZBUTTONS
+            PostMessageW(WindowHandle(sheet), 1136u, 0u, 16);
+            *(int*)((byte*)page + 224) = 0;
+        }
+        return result;
+    }
+
+    internal static void StartUpPageBaseGoToNextPage(StartUpPageBase* page)
+    {
+        WizardSheet* sheet = *(WizardSheet**)((byte*)page + 188);
+        if (sheet != null)
+        {
+            if (*(int*)((byte*)page + 224) != 0)
+            {
+                // PSM_PRESSBUTTON
+                SendMessageW(WindowHandle(sheet), 1137u, 1u, 0);
+            }
+            else
+            {
+                int nextPageId = *(int*)((byte*)page + 208);
+                int index = zuc(sheet, nextPageId);
+                if (index >= 0)
+                {
+                    aehg((CPropertySheet*)sheet, index);
+                }
+            }
+        }
+    }
+
+    internal static void StartUpPageBaseOnSelectOption(StartUpPageBase* page)
+    {
+        *(int*)((byte*)page + 208) = 3;
+        StartUpPageBaseGoToNextPage(page);
+    }
+
+    internal static void StartUpPageBaseOnLinkClick(StartUpPageBase* page, tagNMHDR* pNMHDR, int* pResult)
+    {
+        if (*(int*)((byte*)page + 228) != 0)
+        {
+            StartUpPageBaseShowHelp(page);
+        }
+        *pResult = 0;
+    }
+
+    internal static void StartUpPageBaseShowHelp(StartUpPageBase* page)
+    {
+        WizardSheet* sheet = *(WizardSheet**)((byte*)page + 188);
+        if (sheet != null)
+        {
+            zuj(sheet, 1015u);
+        }
+    }
+
+    internal static CRuntimeClass* StartUpPageGetBaseClass()
+    {
+        return zok();
+    }
+
+    internal static void StartUpPageDoDataExchange(StartUpPage* page, CDataExchange* pDX)
+    {
+        StartUpPageBaseDoDataExchange((StartUpPageBase*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* StartUpPageGetMessageMap(StartUpPage* page)
+    {
+        return zpj();
+    }
+
+    internal static int StartUpPageOnInitDialog(StartUpPage* page)
+    {
+        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        if (sheet != null)
+        {
+            WizardPage* targetPage = zua((WizardSheet*)sheet, 3);
+            if (targetPage != null)
+            {
+                *(int*)((byte*)targetPage + 204) = *(int*)((byte*)page + 192);
+            }
+        }
+        zov((StartUpPageBase*)page);
+        int enable = zos((StartUpPageBase*)page);
+        CWnd* button = aeeb((CWnd*)page, 4457);
+        if (button != null)
+        {
+            aeed(button, enable);
+        }
+        return 1;
+    }
+
+    internal static void StartUpPageOnCreateProfile(StartUpPage* page)
+    {
+        *(int*)((byte*)page + 208) = 2;
+        StartUpPageBaseGoToNextPage((StartUpPageBase*)page);
+    }
+
+    internal static CRuntimeClass* ProfWizardStartUpPageGetBaseClass()
+    {
+        return zok();
+    }
+
+    internal static void ProfWizardStartUpPageDoDataExchange(ProfWizardStartUpPage* page, CDataExchange* pDX)
+    {
+        StartUpPageBaseDoDataExchange((StartUpPageBase*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* ProfWizardStartUpPageGetMessageMap(ProfWizardStartUpPage* page)
+    {
+        return zpv();
+    }
+
+    internal static int ProfWizardStartUpPageOnInitDialog(ProfWizardStartUpPage* page)
+    {
+        CWnd* hiddenControl = aeeb((CWnd*)page, 4459);
+        if (hiddenControl != null)
+        {
+            aeec(hiddenControl, 0);
+        }
+        zov((StartUpPageBase*)page);
+        int enable = zos((StartUpPageBase*)page);
+        CWnd* firstButton = aeeb((CWnd*)page, 4478);
+        if (firstButton != null)
+        {
+            aeed(firstButton, enable);
+        }
+        CWnd* secondButton = aeeb((CWnd*)page, 4479);
+        if (secondButton != null)
+        {
+            aeed(secondButton, enable);
+        }
+        return 1;
+    }
+
+    internal static void ProfWizardStartUpPageOnFirstOption(ProfWizardStartUpPage* page)
+    {
+        *(int*)((byte*)page + 208) = 12;
+        StartUpPageBaseGoToNextPage((StartUpPageBase*)page);
+    }
+
+    internal static void ProfWizardStartUpPageOnSecondOption(ProfWizardStartUpPage* page)
+    {
+        *(int*)((byte*)page + 208) = 13;
+        StartUpPageBaseGoToNextPage((StartUpPageBase*)page);
+    }
+
+    internal static CRuntimeClass* VpnActionPageGetBaseClass()
+    {
+        return ygu();
+    }
+
+    internal static ActDlg* VpnActionPageCreateDialog(VPNActionPage* page)
+    {
+        VpnActDlg* dialog = (VpnActDlg*)@new(936u);
+        if (dialog == null)
+        {
+            return null;
+        }
+        return (ActDlg*)wqr(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+    }
+
+    internal static void VpnActionPageDoDataExchange(VPNActionPage* page, CDataExchange* pDX)
+    {
+        ygz((ActionPage*)page, pDX);
+    }
+
+    internal static AFX_MSGMAP* VpnActionPageGetMessageMap(VPNActionPage* page)
+    {
+        return zrv();
+    }
+
+    internal static int FontCreateFont(CFont* font, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
+    {
+        return aeiy((CGdiObject*)font, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+    }
+
+    internal static void PropertySheetSetWizardMode(CPropertySheet* sheet)
+    {
+        // PSH_WIZARD
+        *(int*)((byte*)sheet + 120) = *(int*)((byte*)sheet + 120) | 32;
+    }
+
+    internal static int WizardSheetGetState(WizardSheet* sheet)
+    {
+        return *(int*)((byte*)sheet + 228);
+    }
+
+    internal static void WizardPageSetSheet(WizardPage* page, WizardSheet* pSheet)
+    {
+        *(WizardSheet**)((byte*)page + 188) = pSheet;
+    }
+
+    internal static int WizardPageGetPreviousPageId(WizardPage* page)
+    {
+        return *(int*)((byte*)page + 204);
+    }
+
+    internal static void WizardPageSetCanUserContinue(WizardPage* page, int bCanUserContinue)
+    {
+        *(int*)((byte*)page + 216) = bCanUserContinue;
+    }
+
+    internal static int WizardPageGetCanUserContinue(WizardPage* page)
+    {
+        return *(int*)((byte*)page + 216);
+    }
+
+    internal static CRuntimeClass* WizardSheetGetBaseClass()
+    {
+        return aehb();
+    }
+
+    internal static AFX_MSGMAP* WizardSheetGetMessageMap(WizardSheet* sheet)
+    {
+        return ztw();
+    }
+
+    internal static void WizardSheetOnDestroy(WizardSheet* sheet)
+    {
+        aegw((CWnd*)sheet);
+        aeom((CPtrArray*)((byte*)sheet + 208), 0, -1);
+    }
+
+    internal static void WizardSheetInit(WizardSheet* sheet)
+    {
+        aeom((CPtrArray*)((byte*)sheet + 208), 0, -1);
+        WizardSheetSetStyle(sheet, WizardSheet.WizardStyle.Wizard97, 0u, 0u);
+    }
+
+    internal static void WizardSheetAddPage(WizardSheet* sheet, WizardPage* pPage)
+    {
+        aehw((CPropertySheet*)sheet, (CPropertyPage*)pPage);
+        int pageCount = *(int*)((byte*)sheet + 208 + 8);
+        aeon((CPtrArray*)((byte*)sheet + 208), pageCount, pPage);
+        *(WizardSheet**)((byte*)pPage + 188) = sheet;
+    }
+
+    internal static void WizardSheetSetStyle(WizardSheet* sheet, WizardSheet.WizardStyle style, uint idBmpWatermark, uint idBmpHeader)
+    {
+        *(int*)((byte*)sheet + 204) = (int)style;
+        int* flags = (int*)((byte*)sheet + 120);
+        // clear PSH_WIZARD, PSH_WATERMARK, PSH_HEADER, PSH_AEROWIZARD and PSH_WIZARD97
+        *flags = *flags & -17350689;
+        if (style == WizardSheet.WizardStyle.Wizard)
+        {
+            *flags = *flags | 32;
+        }
+        else if (style == WizardSheet.WizardStyle.Wizard97)
+        {
+            *flags = *flags | 16777216;
+            if (idBmpWatermark != 0u)
+            {
+                *flags = *flags | 32768;
+                *(int*)((byte*)sheet + 156) = (ushort)idBmpWatermark;
+            }
+            if (idBmpHeader != 0u)
+            {
+                *flags = *flags | 524288;
+                *(int*)((byte*)sheet + 164) = (ushort)idBmpHeader;
+            }
+        }
+        else if (style == WizardSheet.WizardStyle.AeroWizard)
+        {
+            *flags = *flags | 16793600;
+        }
+        *(int*)((byte*)sheet + 128) = *(int*)((byte*)AfxGetModuleState() + 8);
+    }
+
+    internal static int WizardSheetPreCreateWindow(WizardSheet* sheet, tagCREATESTRUCTW* cs)
+    {
+        return aeoi((CWnd*)sheet, cs);
+    }
+
+    internal static int WizardSheetDoModal(WizardSheet* sheet)
+    {
+        // PSH_AEROWIZARD
+        int isAero = (*(int*)((byte*)sheet + 120) & 16384) != 0 ? 1 : 0;
+        if (isAero != 0)
+        {
+            zug(sheet, sheet);
+        }
+        int result = aepj((CPropertySheet*)sheet);
+        if (isAero != 0)
+        {
+            if (nce != 0)
+            {
+                PostQuitMessage(1);
+            }
+            else
+            {
+                zuh(sheet, sheet);
+            }
+        }
+        return result;
+    }
+
+    internal static void WizardSheetShowDefaultHelp(WizardSheet* sheet)
+    {
+        zuj(sheet, 1006u);
+    }
+
+    internal static CObject* WizardPageCreateObject()
+    {
+        WizardPage* page = (WizardPage*)@new(224u);
+        if (page == null)
+        {
+            return null;
+        }
+        return (CObject*)zuo(page, -2, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+    }
+
+    internal static CRuntimeClass* WizardPageGetBaseClass()
+    {
+        return aegx();
+    }
+
+    internal static void WizardPageDoDataExchange(WizardPage* page, CDataExchange* pDX)
+    {
+    }
+
+    internal static AFX_MSGMAP* WizardPageGetMessageMap(WizardPage* page)
+    {
+        return zuu();
+    }
+}

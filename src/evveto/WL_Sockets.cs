@@ -1,0 +1,14 @@
+using std;
+
+internal partial class Module1
+{
+	internal unsafe static void svb(Session* session)
+	{
+		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((Session*)((byte*)session + 24)));
+	}
+
+	internal unsafe static void svc(Session* session)
+	{
+		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((Session*)((byte*)session + 24)));
+	}
+}

@@ -1,0 +1,1138 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe int vjv(SiteMonCtlrBase* _this, uint wParam, int lParam)
+    {
+        *(int*)((byte*)_this + 244) = 1;
+        uint timerId = (uint)*(int*)((byte*)_this + 256);
+        if (timerId != 0u)
+        {
+            KillTimer(*(int*)((byte*)_this + 32), timerId);
+            *(int*)((byte*)_this + 256) = 0;
+        }
+        vke(_this, 32u, 0);
+        vkj(_this);
+        return 0;
+    }
+
+    internal static unsafe SiteNetListPruner* vjz(SiteMonCtlrBase* _this)
+    {
+        return (SiteNetListPruner*)((byte*)_this + 168);
+    }
+
+    internal static unsafe SiteNetListPruner* vka(SiteMonCtlrBase* _this)
+    {
+        return (SiteNetListPruner*)((byte*)_this + 192);
+    }
+
+    internal static unsafe void vkb(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    {
+        if (*(int*)((byte*)_this + 144) == 1)
+        {
+            vnj(siteNetArray, (ayp*)((byte*)vjz(_this) + 4));
+        }
+        else
+        {
+            vnj(siteNetArray, (ayp*)((byte*)vka(_this) + 4));
+        }
+    }
+
+    internal static unsafe void vjz(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    {
+        ayp* prunerArray;
+        prunerArray = (ayp*)((byte*)_this + 172);
+        vkd(_this, prunerArray);
+        vnj(siteNetArray, prunerArray);
+    }
+
+    internal static unsafe void vka(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    {
+        ayp* prunerArray;
+        prunerArray = (ayp*)((byte*)_this + 196);
+        vkd(_this, prunerArray);
+        vnj(siteNetArray, prunerArray);
+    }
+
+    internal static unsafe void vkd(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    {
+        for (int netIndex = 0; netIndex < *(int*)((byte*)siteNetArray + 8); netIndex++)
+        {
+            SiteNet* siteNet = (SiteNet*)(*(int*)((byte*)siteNetArray + 4) + netIndex * 104);
+            int isActive = 0;
+            for (int availIndex = 0; availIndex < *(int*)((byte*)_this + 124 + 8); availIndex++)
+            {
+                CWlNet* availWlNet = (CWlNet*)(*(int*)((byte*)_this + 124 + 4) + availIndex * 12);
+                if (aedz((ATL.cj*)((byte*)availWlNet + 8), aedf((ATL.et*)((byte*)siteNet + 8))) == 0
+                    && *(int*)((byte*)availWlNet + 4) == *(int*)((byte*)siteNet + 4))
+                {
+                    isActive = 1;
+                }
+            }
+            *(int*)((byte*)siteNet + 52) = isActive;
+        }
+    }
+
+    internal static unsafe void vke(SiteMonCtlrBase* _this, uint flags, int changesParam)
+    {
+        unchecked
+        {
+            *(int*)((byte*)_this + 236) = *(int*)((byte*)_this + 236) | (int)flags;
+            *(int*)((byte*)_this + 240) = changesParam;
+        }
+    }
+
+    internal static unsafe void vkk(SiteMonCtlrBase* _this)
+    {
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool rdq(char* psz1, ATL.cj* str2)
+    {
+        return aedz(str2, psz1) == 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vkl(ATL.cj* str1, char* psz2)
+    {
+        int result;
+        if (aedz(str1, psz2) == 0)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vkl(char* psz1, ATL.cj* str2)
+    {
+        int result;
+        if (aedz(str2, psz1) == 0)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe std.ani* sio(std.aob* fields, std.ani* result)
+    {
+        *(int*)result = *(int*)fields;
+        return result;
+    }
+
+    internal static unsafe std.ani* sip(std.aob* fields, std.ani* result)
+    {
+        *(int*)result = *(int*)((byte*)fields + 4);
+        return result;
+    }
+
+    internal static unsafe std.cfl* vkm(std.cfl* _this)
+    {
+        *(int*)_this = 0;
+        *(int*)((byte*)_this + 4) = 0;
+        *(int*)((byte*)_this + 8) = 0;
+        return _this;
+    }
+
+    internal static unsafe void vkn(std.cfl* _this)
+    {
+        vlq(_this);
+    }
+
+    internal static unsafe std.cfm* vkp(std.cfl* vector, std.cfm* result)
+    {
+        *(int*)result = *(int*)vector;
+        return result;
+    }
+
+    internal static unsafe std.cfm* vkq(std.cfl* vector, std.cfm* result)
+    {
+        *(int*)result = *(int*)((byte*)vector + 4);
+        return result;
+    }
+
+    internal static unsafe uint vkr(std.cfl* _this)
+    {
+        return (uint)(*(int*)((byte*)_this + 4) - *(int*)_this >> 3);
+    }
+
+    internal static unsafe DScanSsid* vks(std.cfl* _this, uint _Pos)
+    {
+        return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
+    }
+
+    internal static unsafe DScanSsid* aeuf(std.cfl* _this, uint _Pos)
+    {
+        return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
+    }
+
+    internal static unsafe void vkt(std.cfl* vector, DScanSsid* _Val)
+    {
+        uint last;
+        uint index;
+        bool isInside;
+        last = (uint)*(int*)((byte*)vector + 4);
+        if ((uint)_Val < last && (uint)*(int*)vector <= (uint)_Val)
+        {
+            isInside = true;
+        }
+        else
+        {
+            isInside = false;
+        }
+        if (isInside)
+        {
+            index = (uint)((int)_Val - *(int*)vector >> 3);
+            if ((int)last == *(int*)((byte*)vector + 8))
+            {
+                vlp(vector, 1u);
+            }
+            voa((std.cfp*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), (DScanSsid*)((int)(index * 8u) + *(int*)vector));
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
+        }
+        else
+        {
+            if ((int)last == *(int*)((byte*)vector + 8))
+            {
+                vlp(vector, 1u);
+            }
+            vob((std.cfp*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), _Val);
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
+        }
+    }
+
+    internal static unsafe std.cfn* vkv(std.cfn* _this)
+    {
+        *(int*)_this = 0;
+        *(int*)((byte*)_this + 4) = 0;
+        *(int*)((byte*)_this + 8) = 0;
+        return _this;
+    }
+
+    internal static unsafe void vkw(std.cfn* _this)
+    {
+        if (*(int*)_this != 0)
+        {
+            aegi((std._Container_base0*)_this);
+            delete((void*)*(int*)_this);
+        }
+        *(int*)_this = 0;
+        *(int*)((byte*)_this + 4) = 0;
+        *(int*)((byte*)_this + 8) = 0;
+    }
+
+    internal static unsafe std.cfo* vkx(std.cfn* vector, std.cfo* result)
+    {
+        *(int*)result = *(int*)vector;
+        return result;
+    }
+
+    internal static unsafe std.cfo* vky(std.cfn* vector, std.cfo* result)
+    {
+        *(int*)result = *(int*)((byte*)vector + 4);
+        return result;
+    }
+
+    internal static unsafe void vkz(std.cfn* vector, CWnd** _Val)
+    {
+        uint last;
+        uint index;
+        bool isInside;
+        last = (uint)*(int*)((byte*)vector + 4);
+        if ((uint)_Val < last && (uint)*(int*)vector <= (uint)_Val)
+        {
+            isInside = true;
+        }
+        else
+        {
+            isInside = false;
+        }
+        if (isInside)
+        {
+            index = (uint)((int)_Val - *(int*)vector >> 2);
+            if ((int)last == *(int*)((byte*)vector + 8))
+            {
+                vlz(vector, 1u);
+            }
+            vod((std.cfr*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), (CWnd**)((int)(index * 4u) + *(int*)vector));
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
+        }
+        else
+        {
+            if ((int)last == *(int*)((byte*)vector + 8))
+            {
+                vlz(vector, 1u);
+            }
+            voe((std.cfr*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), _Val);
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vlb(std.ani* value, std.ani* _Right)
+    {
+        int result;
+        if ((uint)*(int*)value < (uint)*(int*)_Right)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe DScanSsid* vlc(std.ces* iterator)
+    {
+        return (DScanSsid*)*(int*)iterator;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vle(std.ces* iterator, std.ces* _Right)
+    {
+        int result;
+        if ((uint)*(int*)iterator < (uint)*(int*)_Right)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe CWnd** vlf(std.cfo* iterator)
+    {
+        return (CWnd**)*(int*)iterator;
+    }
+
+    internal static unsafe CWnd** vlh(std.cer* iterator)
+    {
+        return (CWnd**)*(int*)iterator;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vlj(std.cer* iterator, std.cer* _Right)
+    {
+        int result;
+        if ((uint)*(int*)iterator < (uint)*(int*)_Right)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe uint vlk(std.cfl* _this)
+    {
+        return (uint)(*(int*)((byte*)_this + 8) - *(int*)_this >> 3);
+    }
+
+    internal static unsafe void vln(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last)
+    {
+        DScanSsid* current = _First;
+        if (_First != _Last)
+        {
+            std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+            do
+            {
+                vpo(allocator, current);
+                current = (DScanSsid*)((byte*)current + 8);
+            } while (current != _Last);
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vlo(std.cfl* vector, DScanSsid* _Ptr)
+    {
+        int result;
+        if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe void vlq(std.cfl* vector)
+    {
+        if (*(int*)vector != 0)
+        {
+            aegi((std._Container_base0*)vector);
+            DScanSsid* current = (DScanSsid*)*(int*)vector;
+            DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
+            if (current != last)
+            {
+                std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+                do
+                {
+                    vpo(allocator, current);
+                    current = (DScanSsid*)((byte*)current + 8);
+                } while (current != last);
+            }
+            delete((void*)*(int*)vector);
+        }
+        *(int*)vector = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+    }
+
+    internal static unsafe void vlr(std.cfl* _this, DScanSsid* _Whereptr, DScanSsid* _Oldptr)
+    {
+    }
+
+    internal static unsafe std.cft* vls(std.cft* _this, std.cfp* _Al)
+    {
+        *(int*)_this = 0;
+        *(int*)((byte*)_this + 4) = 0;
+        *(int*)((byte*)_this + 8) = 0;
+        return _this;
+    }
+
+    internal static unsafe void vlt(std.cft* _this)
+    {
+    }
+
+    internal static unsafe std.cfp* vlu(std.cfp* allocator)
+    {
+        return allocator;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.cfp* vlu(std.cfp* allocator, std.cfp* other)
+    {
+        return allocator;
+    }
+
+    internal static unsafe void vlv(std.cfp* allocator, DScanSsid* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void vlx(std.cfn* vector, CWnd** _First, CWnd** _Last)
+    {
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vly(std.cfn* vector, CWnd** _Ptr)
+    {
+        int result;
+        if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe void vma(std.cfn* vector)
+    {
+        if (*(int*)vector != 0)
+        {
+            aegi((std._Container_base0*)vector);
+            delete((void*)*(int*)vector);
+        }
+        *(int*)vector = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+    }
+
+    internal static unsafe void vmb(std.cfn* vector, CWnd** _Whereptr, CWnd** _Oldptr)
+    {
+    }
+
+    internal static unsafe std.cfu* vmc(std.cfu* _this, std.cfr* _Al)
+    {
+        *(int*)_this = 0;
+        *(int*)((byte*)_this + 4) = 0;
+        *(int*)((byte*)_this + 8) = 0;
+        return _this;
+    }
+
+    internal static unsafe void vmd(std.cfu* _this)
+    {
+    }
+
+    internal static unsafe std.cfr* vme(std.cfr* allocator)
+    {
+        return allocator;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.cfr* vme(std.cfr* allocator, std.cfr* other)
+    {
+        return allocator;
+    }
+
+    internal static unsafe DScanSsid* vmf(std.ces* _this)
+    {
+        return (DScanSsid*)*(int*)_this;
+    }
+
+    internal static unsafe std.ces* vld(std.ces* _this)
+    {
+        *(int*)_this = *(int*)_this + 8;
+        return _this;
+    }
+
+    internal static unsafe void vmg(std.ces* iterator, std.ces* other)
+    {
+    }
+
+    internal static unsafe std.cfm* vmh(std.cfm* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    internal static unsafe std.cfo* vmi(std.cfo* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    internal static unsafe std.cfo* vlg(std.cfo* iterator)
+    {
+        *(int*)iterator = *(int*)iterator + 4;
+        return iterator;
+    }
+
+    internal static unsafe std.cer* vli(std.cer* iterator)
+    {
+        *(int*)iterator = *(int*)iterator + 4;
+        return iterator;
+    }
+
+    internal static unsafe void vmj(std.cer* iterator, std.cer* other)
+    {
+    }
+
+    internal static unsafe uint vmm(std.cfl* vector)
+    {
+        return 536870911u;
+    }
+
+    internal static unsafe uint vmn(std.cfl* vector, uint _Count)
+    {
+        uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 3);
+        uint half = capacity >> 1;
+        uint newCapacity;
+        if (536870911u - half < capacity)
+        {
+            newCapacity = 0u;
+        }
+        else
+        {
+            newCapacity = half + capacity;
+        }
+        if (newCapacity < _Count)
+        {
+            newCapacity = _Count;
+        }
+        return newCapacity;
+    }
+
+    internal static unsafe DScanSsid* vmp(std.cfp* allocator, uint _Count)
+    {
+        return vok(_Count, 0);
+    }
+
+    internal static unsafe uint vmr(std.cfn* vector)
+    {
+        return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
+    }
+
+    internal static unsafe uint vms(std.cfn* vector)
+    {
+        return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
+    }
+
+    internal static unsafe uint vmt(std.cfn* vector)
+    {
+        return 1073741823u;
+    }
+
+    internal static unsafe uint vmu(std.cfn* vector, uint _Count)
+    {
+        uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
+        uint half = capacity >> 1;
+        uint newCapacity;
+        if (1073741823u - half < capacity)
+        {
+            newCapacity = 0u;
+        }
+        else
+        {
+            newCapacity = half + capacity;
+        }
+        if (newCapacity < _Count)
+        {
+            newCapacity = _Count;
+        }
+        return newCapacity;
+    }
+
+    internal static unsafe void vmw(std.cfr* allocator, CWnd** _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.ces* vmx(std.ces* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vmy(std.ces* iterator, std.ces* _Right)
+    {
+        int result;
+        if (*(int*)iterator != *(int*)_Right)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe std.cer* vmz(std.cer* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    internal static unsafe uint vna(std.cfp* allocator)
+    {
+        return 536870911u;
+    }
+
+    internal static unsafe CWnd** vnb(std.cfr* allocator, uint _Count)
+    {
+        return vom(_Count, 0);
+    }
+
+    internal static unsafe uint vnc(std.cfr* allocator)
+    {
+        return 1073741823u;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vnd(std.ces* iterator, std.ces* _Right)
+    {
+        int result;
+        if (*(int*)iterator != *(int*)_Right)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+
+    internal static unsafe int vnf(ayp* array)
+    {
+        return *(int*)((byte*)array + 8);
+    }
+
+    internal static unsafe void vng(ayp* array)
+    {
+        vos(array, 0, -1);
+    }
+
+    internal static unsafe SiteNet* vnh(ayp* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4));
+        }
+
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static unsafe SiteNet* aeug(ayp* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4));
+        }
+
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static unsafe int vni(ayp* array, SiteNet* newElement)
+    {
+        int nIndex;
+        nIndex = *(int*)((byte*)array + 8);
+        vot(array, nIndex, newElement);
+        return nIndex;
+    }
+
+    internal static unsafe int vnj(ayp* array, ayp* src)
+    {
+        if (array == src)
+        {
+            AfxThrowInvalidArgException();
+        }
+        int startIndex = *(int*)((byte*)array + 8);
+        vos(array, startIndex + *(int*)((byte*)src + 8), -1);
+        int remaining = *(int*)((byte*)src + 8);
+        SiteNet* source = (SiteNet*)*(int*)((byte*)src + 4);
+        SiteNet* dest = (SiteNet*)(startIndex * 104 + *(int*)((byte*)array + 4));
+        if (remaining != 0)
+        {
+            if (dest == null || source == null)
+            {
+                AfxThrowInvalidArgException();
+            }
+            do
+            {
+                remaining = remaining - 1;
+                vhw(dest, source);
+                dest = (SiteNet*)((byte*)dest + 104);
+                source = (SiteNet*)((byte*)source + 104);
+            } while (remaining != 0);
+        }
+        return startIndex;
+    }
+
+    internal static unsafe void vnm(ayp* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            aeii(ar, (uint)*(int*)((byte*)array + 8));
+        }
+        else
+        {
+            uint count = aeih(ar);
+            vos(array, (int)count, -1);
+        }
+        vov(ar, (SiteNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+    }
+
+    internal static unsafe int vno(ayk* array)
+    {
+        return *(int*)((byte*)array + 8);
+    }
+
+    internal static unsafe CWlNet* vnp(ayk* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (CWlNet*)(nIndex * 12 + *(int*)((byte*)array + 4));
+        }
+
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static unsafe void vnr(ayk* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            aeii(ar, (uint)*(int*)((byte*)array + 8));
+        }
+        else
+        {
+            uint count = aeih(ar);
+            syv(array, (int)count, -1);
+        }
+        vow(ar, (CWlNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+    }
+
+    internal static unsafe CAvailNet* vnt(ayl* array, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
+        {
+            return (CAvailNet*)(nIndex * 100 + *(int*)((byte*)array + 4));
+        }
+
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static unsafe void vnw(ayl* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            aeii(ar, (uint)*(int*)((byte*)array + 8));
+        }
+        else
+        {
+            uint count = aeih(ar);
+            syx(array, (int)count, -1);
+        }
+        vox(ar, (CAvailNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+    }
+
+    internal static unsafe DScanSsid* vnx(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest)
+    {
+        DScanSsid* result;
+        DScanSsid* source;
+        long offset;
+        result = _Dest;
+        source = _First;
+        if (_First != _Last)
+        {
+            offset = (byte*)_First - (byte*)_Dest;
+            do
+            {
+                aedq((ATL.cj*)result, (ATL.cj*)source);
+                *(int*)((byte*)result + 4) = *(int*)((byte*)result + offset + 4);
+                result = (DScanSsid*)((byte*)result + 8);
+                source = (DScanSsid*)((byte*)source + 8);
+            } while (source != _Last);
+        }
+        return result;
+    }
+
+    internal static unsafe DScanSsid* vny(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return vpm(_First, _Last, _Ptr, (std.cfp*)((byte*)vector + 12), tag);
+    }
+
+    internal static unsafe DScanSsid* vnz(DScanSsid* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe CWnd** voc(CWnd** _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void vod(std.cfr* _Alval, CWnd** _Pdest, CWnd** _Src)
+    {
+        CWnd** dest = _Pdest;
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                *(int*)_Pdest = *(int*)_Src;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)dest, (void*)_Pdest);
+            }
+        }
+    }
+
+    internal static unsafe void voe(std.cfr* _Alval, CWnd** _Pdest, CWnd** _Src)
+    {
+        CWnd** dest = _Pdest;
+        void* place = (void*)_Pdest;
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                *(int*)_Pdest = *(int*)_Src;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)dest, place);
+            }
+        }
+    }
+
+    internal static unsafe CWnd** vof(CWnd** _First, CWnd** _Last, CWnd** _Dest)
+    {
+        uint byteCount;
+        byteCount = (uint)((((byte*)_Last - (byte*)_First) >> 2) * 4);
+        memmove((void*)_Dest, (void*)_First, byteCount);
+        return (CWnd**)((byte*)_Dest + byteCount);
+    }
+
+    internal static unsafe DScanSsid* vog(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest)
+    {
+        DScanSsid* result;
+        DScanSsid* source;
+        long offset;
+        result = _Dest;
+        source = _First;
+        if (_First != _Last)
+        {
+            offset = (byte*)_First - (byte*)_Dest;
+            do
+            {
+                aedq((ATL.cj*)result, (ATL.cj*)source);
+                *(int*)((byte*)result + 4) = *(int*)((byte*)result + offset + 4);
+                result = (DScanSsid*)((byte*)result + 8);
+                source = (DScanSsid*)((byte*)source + 8);
+            } while (source != _Last);
+        }
+        return result;
+    }
+
+    internal static unsafe void voh(DScanSsid* _First, DScanSsid* _Last, std.cfp* _Al)
+    {
+        DScanSsid* current;
+        current = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                vpo(_Al, current);
+                current = (DScanSsid*)((byte*)current + 8);
+            } while (current != _Last);
+        }
+    }
+
+    internal static unsafe void voi(CWnd** _First, CWnd** _Last, std.cfr* _Al)
+    {
+    }
+
+    internal static unsafe DScanSsid* voj(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return vpq(_First, _Last, _Ptr, (std.cfp*)((byte*)vector + 12), 0, tag);
+    }
+
+    internal static unsafe CWnd** vol(std.cfn* vector, CWnd** _First, CWnd** _Last, CWnd** _Ptr)
+    {
+        uint byteCount;
+        byteCount = (uint)((((byte*)_Last - (byte*)_First) >> 2) * 4);
+        return (CWnd**)((byte*)memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
+    }
+
+    internal static unsafe void vor(std.cfr* allocator, CWnd** _Ptr, CWnd** _Val)
+    {
+        CWnd** dest = _Ptr;
+        void* place = (void*)_Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *(int*)_Ptr = *(int*)_Val;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)dest, place);
+            }
+        }
+    }
+
+    internal static unsafe void vot(ayp* array, int nIndex, SiteNet* newElement)
+    {
+        if (nIndex < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        if (nIndex >= *(int*)((byte*)array + 8))
+        {
+            vos(array, nIndex + 1, -1);
+        }
+        vhw((SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4)), newElement);
+    }
+
+    internal static unsafe void vou(SiteNet* pDest, SiteNet* pSrc, int nCount)
+    {
+        if (nCount != 0)
+        {
+            if (pDest == null || pSrc == null)
+            {
+                AfxThrowInvalidArgException();
+            }
+            long offset = (byte*)pDest - (byte*)pSrc;
+            do
+            {
+                nCount = nCount - 1;
+                vhw((SiteNet*)((byte*)pSrc + offset), pSrc);
+                pSrc = (SiteNet*)((byte*)pSrc + 104);
+            } while (nCount != 0);
+        }
+    }
+
+    internal static unsafe void vov(CArchive* ar, SiteNet* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+
+        uint remaining = (uint)nCount;
+        byte* current = (byte*)pElements;
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 20648881u ? remaining : 20648881u;
+                uint blockBytes = blockCount * 104u;
+                aeil(ar, (void*)current, blockBytes);
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+        else
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 20648881u ? remaining : 20648881u;
+                uint blockBytes = blockCount * 104u;
+                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+    }
+
+    internal static unsafe void vow(CArchive* ar, CWlNet* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+
+        uint remaining = (uint)nCount;
+        byte* current = (byte*)pElements;
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 178956970u ? remaining : 178956970u;
+                uint blockBytes = blockCount * 12u;
+                aeil(ar, (void*)current, blockBytes);
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+        else
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 178956970u ? remaining : 178956970u;
+                uint blockBytes = blockCount * 12u;
+                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+    }
+
+    internal static unsafe void vox(CArchive* ar, CAvailNet* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+
+        uint remaining = (uint)nCount;
+        byte* current = (byte*)pElements;
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 21474836u ? remaining : 21474836u;
+                uint blockBytes = blockCount * 100u;
+                aeil(ar, (void*)current, blockBytes);
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+        else
+        {
+            while (remaining > 0u)
+            {
+                uint blockCount = remaining < 21474836u ? remaining : 21474836u;
+                uint blockBytes = blockCount * 100u;
+                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+                remaining = remaining - blockCount;
+                current = current + blockBytes;
+            }
+        }
+    }
+
+    internal static unsafe std._Nonscalar_ptr_iterator_tag voy(DScanSsid* first, DScanSsid* second)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return tag;
+    }
+
+    internal static unsafe DScanSsid* vnx(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                aedq((ATL.cj*)_Dest, (ATL.cj*)_First);
+                *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_First + 4);
+                _Dest = (DScanSsid*)((byte*)_Dest + 8);
+                _First = (DScanSsid*)((byte*)_First + 8);
+            } while (_First != _Last);
+        }
+        return _Dest;
+    }
+
+    internal static unsafe DScanSsid* voz(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return vpm(_First, _Last, _Dest, _Al, tag);
+    }
+
+    internal static unsafe DScanSsid* vpa(DScanSsid* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe DScanSsid* vpc(DScanSsid* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe CWnd** vpd(CWnd** _Arg)
+    {
+        return _Arg;
+    }
+}

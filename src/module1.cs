@@ -1,0 +1,1211 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+using ATL;
+
+using WLRemoting;
+
+internal unsafe partial class Module1
+{
+	internal static void rxu(std.ahf *vec, SUPPLICANT_INFO_t *_Val)
+	{
+		uint last = (uint)(*(int*)((nint)vec + 4));
+		int inside;
+		if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vec) > (nuint)(nint)_Val))
+		{
+			inside = 1;
+		}
+		else
+		{
+			inside = 0;
+		}
+		if ((byte)inside != 0)
+		{
+			uint index = (uint)(int)((nint)_Val - *(int*)vec >> 4);
+			if ((int)last == *(int*)((nint)vec + 8))
+			{
+				rya(vec, 1u);
+			}
+			rys((std.ahh*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), (SUPPLICANT_INFO_t*)((int)(index * 16u) + *(int*)vec));
+			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
+		}
+		else
+		{
+			if ((int)last == *(int*)((nint)vec + 8))
+			{
+				rya(vec, 1u);
+			}
+			ryt((std.ahh*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), _Val);
+			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
+		}
+	}
+
+	internal static std.ahg *rxw(std.ahf *vec, std.ahg *result)
+	{
+		*(int*)result = *(int*)vec;
+		return result;
+	}
+
+	internal static std.ahg *rxx(std.ahf *vec, std.ahg *result)
+	{
+		*(int*)result = *(int*)((nint)vec + 4);
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool rxz(std.ahf *vec, SUPPLICANT_INFO_t *_Ptr)
+	{
+		int inside;
+		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
+		{
+			inside = 1;
+		}
+		else
+		{
+			inside = 0;
+		}
+		return (byte)inside != 0;
+	}
+
+	internal static void ryb(std.ahf *vec, SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
+	{
+	}
+
+	internal static uint ryd(std.ahf *vec)
+	{
+		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
+	}
+
+	internal static uint ryf(std.ahf *vec)
+	{
+		return 268435455u;
+	}
+
+	internal static void ryg(std.ahf *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last)
+	{
+		SUPPLICANT_INFO_t* current = _First;
+		if ((nint)_First != (nint)_Last)
+		{
+			std.ahf* allocator = (std.ahf*)((nint)vec + 12);
+			do
+			{
+				rzj((std.ahh*)allocator, current);
+				current = (SUPPLICANT_INFO_t*)((nint)current + 16);
+			}
+			while ((nint)current != (nint)_Last);
+		}
+	}
+
+	internal static uint ryh(std.ahf *vec, uint _Count)
+	{
+		uint grown;
+		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
+		uint half = capacity >> 1;
+		if (268435455u - half < capacity)
+		{
+			grown = 0u;
+		}
+		else
+		{
+			grown = half + capacity;
+		}
+		uint result = grown;
+		if (grown < _Count)
+		{
+			result = _Count;
+		}
+		return result;
+	}
+
+	internal static std.ahg *ryj(std.ahg *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	{
+		*(int*)iter = (int)_Parg;
+		return iter;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool ryk(std.agm *iter, std.agm *_Right)
+	{
+		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
+		uint notEqual;
+		if ((byte)equal == 0)
+		{
+			notEqual = 1u;
+		}
+		else
+		{
+			notEqual = 0u;
+		}
+		return (byte)notEqual != 0;
+	}
+
+	internal static void ryl(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal static SUPPLICANT_INFO_t *rym(std.ahh *allocator, uint _Count)
+	{
+		return ryx(_Count, null);
+	}
+
+	internal static uint ryn(std.ahh *allocator)
+	{
+		return 268435455u;
+	}
+
+	internal static std.agm *ryo(std.agm *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	{
+		*(int*)iter = (int)_Parg;
+		return iter;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool ryp(std.agm *iter, std.agm *_Right)
+	{
+		uint equal;
+		if (*(int*)iter == *(int*)_Right)
+		{
+			equal = 1u;
+		}
+		else
+		{
+			equal = 0u;
+		}
+		return (byte)equal != 0;
+	}
+
+	internal static void ryq(std.agm *iter, std.agm *other)
+	{
+	}
+
+	internal static SUPPLICANT_INFO_t *ryr(SUPPLICANT_INFO_t *_Val)
+	{
+		return _Val;
+	}
+
+	internal static void rys(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	{
+		SUPPLICANT_INFO_t* dest = _Pdest;
+		bool constructed = false;
+		try
+		{
+			if (_Pdest == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Pdest, _Src);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, (void*)_Pdest);
+			}
+		}
+	}
+
+	internal static void ryt(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	{
+		SUPPLICANT_INFO_t* dest;
+		void* place = (void*)_Pdest;
+		dest = _Pdest;
+		bool constructed = false;
+		try
+		{
+			if (_Pdest == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Pdest, _Src);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, place);
+			}
+		}
+	}
+
+	internal static SUPPLICANT_INFO_t *ryu(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return ryu(_First, _Last, _Dest, tag);
+	}
+
+	internal static SUPPLICANT_INFO_t *ryv(std.ahf *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Ptr)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return rzi(_First, _Last, _Ptr, (std.ahh*)((nint)vec + 12), null, tag);
+	}
+
+	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.ahh *_Al)
+	{
+		SUPPLICANT_INFO_t* current = _First;
+		if ((nint)_First != (nint)_Last)
+		{
+			do
+			{
+				rzj(_Al, current);
+				current = (SUPPLICANT_INFO_t*)((nint)current + 16);
+			}
+			while ((nint)current != (nint)_Last);
+		}
+	}
+
+	internal static void ryy(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	{
+		SUPPLICANT_INFO_t* dest;
+		void* place = (void*)_Ptr;
+		dest = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Ptr, _Val);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, place);
+			}
+		}
+	}
+
+	internal static SUPPLICANT_INFO_t *ryz(SUPPLICANT_INFO_t *_Arg)
+	{
+		return _Arg;
+	}
+
+	internal static void rza(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	{
+		SUPPLICANT_INFO_t* dest = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Ptr, _Val);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, (void*)_Ptr);
+			}
+		}
+	}
+
+	internal static SUPPLICANT_INFO_t *rzb(SUPPLICANT_INFO_t *_Arg)
+	{
+		return _Arg;
+	}
+
+	internal static std._Nonscalar_ptr_iterator_tag rzc(SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
+	{
+		return default(std._Nonscalar_ptr_iterator_tag);
+	}
+
+	internal static SUPPLICANT_INFO_t *ryu(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		if ((nint)_First != (nint)_Last)
+		{
+			SUPPLICANT_INFO_t* source = (SUPPLICANT_INFO_t*)((nint)_First + 8);
+			do
+			{
+				aedq((ATL.cj*)_Dest, (ATL.cj*)((nint)source - 8));
+				aedq((ATL.cj*)((nint)_Dest + 4), (ATL.cj*)((nint)source - 4));
+				aedq((ATL.cj*)((nint)_Dest + 8), (ATL.cj*)source);
+				aedq((ATL.cj*)((nint)_Dest + 12), (ATL.cj*)((nint)source + 4));
+				_Dest = (SUPPLICANT_INFO_t*)((nint)_Dest + 16);
+				source = (SUPPLICANT_INFO_t*)((nint)source + 16);
+			}
+			while ((nint)source - 8 != (nint)_Last);
+		}
+		return _Dest;
+	}
+
+	internal static SUPPLICANT_INFO_t *rzd(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std.ahh *_Al)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return rzi(_First, _Last, _Dest, _Al, null, tag);
+	}
+
+	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.ahh *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		if ((nint)_First != (nint)_Last)
+		{
+			do
+			{
+				rzj(_Al, _First);
+				_First = (SUPPLICANT_INFO_t*)((nint)_First + 16);
+			}
+			while ((nint)_First != (nint)_Last);
+		}
+	}
+
+	internal static void rze(SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	{
+		SUPPLICANT_INFO_t* dest;
+		void* place = (void*)_Ptr;
+		dest = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Ptr, _Val);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, place);
+			}
+		}
+	}
+
+	internal static SUPPLICANT_INFO_t *rzf(SUPPLICANT_INFO_t *dest, SUPPLICANT_INFO_t *source)
+	{
+		aedq((ATL.cj*)dest, (ATL.cj*)source);
+		aedq((ATL.cj*)((nint)dest + 4), (ATL.cj*)((nint)source + 4));
+		aedq((ATL.cj*)((nint)dest + 8), (ATL.cj*)((nint)source + 8));
+		aedq((ATL.cj*)((nint)dest + 12), (ATL.cj*)((nint)source + 12));
+		return dest;
+	}
+
+	internal static SUPPLICANT_INFO_t *rzg(SUPPLICANT_INFO_t *_Arg)
+	{
+		return _Arg;
+	}
+
+	internal static SUPPLICANT_INFO_t *rzh(SUPPLICANT_INFO_t *item)
+	{
+		return null;
+	}
+
+	internal static void rzj(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest)
+	{
+		rxs(_Pdest);
+	}
+
+	internal static void rzk(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr)
+	{
+		rxs(_Ptr);
+	}
+
+	internal static void rzl(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	{
+		SUPPLICANT_INFO_t* dest = _Pdest;
+		bool constructed = false;
+		try
+		{
+			if (_Pdest == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Pdest, _Src);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, (void*)_Pdest);
+			}
+		}
+	}
+
+	internal static void rzm(SUPPLICANT_INFO_t *_Ptr)
+	{
+		rxs(_Ptr);
+	}
+
+	internal static void *rzn(SUPPLICANT_INFO_t *item, uint flags)
+	{
+		rxs(item);
+		if ((flags & 1u) != 0u)
+		{
+			delete((void*)item);
+		}
+		return (void*)item;
+	}
+
+	internal static void aetz(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	{
+		SUPPLICANT_INFO_t* dest = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				rxr(_Ptr, _Val);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, (void*)_Ptr);
+			}
+		}
+	}
+
+	internal static SUPPLICANT_INFO_t *rzo(SUPPLICANT_INFO_t *_Arg)
+	{
+		return _Arg;
+	}
+
+	internal static void sav()
+	{
+		_atexit_m((delegate*<void>)(&saw));
+	}
+
+	internal static ATL.cj *saz(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 4);
+	}
+
+	internal static ATL.cj *sba(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 8);
+	}
+
+	internal static ATL.cj *sbb(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 12);
+	}
+
+	internal static ATL.cj* sbc(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 80);
+	}
+
+	internal static int sbd(InfoDataBase *info)
+	{
+		return *(int*)((nint)info + 40);
+	}
+
+	internal static ATL.cj *sbe(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 84);
+	}
+
+	internal static ATL.cj *sbf(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 88);
+	}
+
+	internal static ATL.cj* sbg(InfoDataBase *info)
+	{
+		return (ATL.cj*)((nint)info + 92);
+	}
+
+	internal static int sbh(InfoData *info)
+	{
+		return 0;
+	}
+
+	[DebuggerStepThrough]
+	[SecuritySafeCritical]
+	internal static aja* sbn(aja *handle)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(int*)handle = (int)intPtr.ToPointer();
+		return handle;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static void sbo(aja *handle)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
+		gCHandle.Free();
+		*(int*)handle = 0;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static aja* sbp(aja *handle, RevInformation t)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
+		gCHandle.Target = t;
+		return handle;
+	}
+
+	[SecuritySafeCritical]
+	internal static RevInformation sbq(aja *handle)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
+		return (RevInformation)gCHandle.Target;
+	}
+
+	internal static void scy()
+	{
+		_atexit_m((delegate*<void>)(&scz));
+	}
+
+	internal static HINSTANCE__ *AfxGetResourceHandle()
+	{
+		return (HINSTANCE__*)(*(int*)((nint)AfxGetModuleState() + 12));
+	}
+
+	internal static void DateParse(ATL.cj *strDate, char *delimiter, ATL.cj *strMonth, ATL.cj *strDay, ATL.cj *strYear)
+	{
+		int index = 0;
+		char* token = wcstok(aedf((ATL.et*)strDate), delimiter);
+		if (token != null)
+		{
+			do
+			{
+				if (index == 0)
+				{
+					aedq(strMonth, token);
+				}
+				else if (index == 1)
+				{
+					aedq(strDay, token);
+				}
+				else if (index == 2)
+				{
+					aedq(strYear, token);
+				}
+				token = wcstok(null, delimiter);
+				index = index + 1;
+			}
+			while (token != null);
+		}
+	}
+
+	internal static void seg()
+	{
+		_atexit_m((delegate*<void>)(&seh));
+	}
+
+	internal static int sek(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 108);
+	}
+
+	internal static ATL.cj *sel(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 8);
+	}
+
+	internal static ATL.cj *sem(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 4);
+	}
+
+	internal static ATL.cj *sen(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 12);
+	}
+
+	internal static ATL.cj *seo(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 16);
+	}
+
+	internal static int sep(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 20);
+	}
+
+	internal static uint seq(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 24));
+	}
+
+	internal static uint ser(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 28));
+	}
+
+	internal static uint ses(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 32));
+	}
+
+	internal static ATL.cj *seu(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 36);
+	}
+
+	internal static tagIPADDRESS_INFO *sev(NetworkStatusDataBase *status)
+	{
+		return (tagIPADDRESS_INFO*)((nint)status + 40);
+	}
+
+	internal static ATL.cj *sew(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 52);
+	}
+
+	internal static uint sex(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 56));
+	}
+
+	internal static uint sey(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 60));
+	}
+
+	internal static uint sez(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 64));
+	}
+
+	internal static uint sfa(NetworkStatusDataBase *status)
+	{
+		return (uint)(*(int*)((nint)status + 68));
+	}
+
+	internal static int sfb(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 92);
+	}
+
+	internal static int sfc(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 96);
+	}
+
+	internal static int sfd(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 100);
+	}
+
+	internal static int sfe(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 104);
+	}
+
+	internal static ATL.cj *sff(NetworkStatusDataBase *status)
+	{
+		return (ATL.cj*)((nint)status + 72);
+	}
+
+	internal static int sfg(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 76);
+	}
+
+	internal static int sfh(NetworkStatusDataBase *status)
+	{
+		return *(int*)((nint)status + 88);
+	}
+
+	internal static byte sfj(NetworkStatusDataBase *status)
+	{
+		return *(byte*)((nint)status + 84);
+	}
+
+	internal static CObject *sgv(CObject *obj)
+	{
+		return obj;
+	}
+
+	internal static void sgw(CObject *obj)
+	{
+	}
+
+	internal static void sgx()
+	{
+		_atexit_m((delegate*<void>)(&sgy));
+	}
+
+	internal static void *sgz(CGdiObject *gdiObject)
+	{
+		int handle;
+		if (gdiObject == null)
+		{
+			handle = 0;
+		}
+		else
+		{
+			handle = *(int*)((nint)gdiObject + 4);
+		}
+		return (void*)handle;
+	}
+
+	internal static HMENU__ *shd(CMenu *menu)
+	{
+		int handle;
+		if (menu == null)
+		{
+			handle = 0;
+		}
+		else
+		{
+			handle = *(int*)((nint)menu + 4);
+		}
+		return (HMENU__*)handle;
+	}
+
+	internal static int she(CMenu *menu, uint nPosition, uint nFlags)
+	{
+		return DeleteMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags);
+	}
+
+	internal static int shf(CMenu *menu, uint nFlags, uint nIDNewItem, char *lpszNewItem)
+	{
+		return AppendMenuW((HMENU__*)(*(int*)((nint)menu + 4)), nFlags, nIDNewItem, lpszNewItem);
+	}
+
+	internal static uint shg(CMenu *menu, uint nIDCheckItem, uint nCheck)
+	{
+		return CheckMenuItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDCheckItem, nCheck);
+	}
+
+	internal static uint shh(CMenu *menu, uint nIDEnableItem, uint nEnable)
+	{
+		return (uint)EnableMenuItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDEnableItem, nEnable);
+	}
+
+	internal static int shi(CMenu* menu)
+	{
+		return GetMenuItemCount((HMENU__*)(*(int*)((nint)menu + 4)));
+	}
+
+	internal static uint shj(CMenu *menu, uint nID, uint nFlags)
+	{
+		return GetMenuState((HMENU__*)(*(int*)((nint)menu + 4)), nID, nFlags);
+	}
+
+	internal static CMenu *shk(CMenu *menu, int nPos)
+	{
+		return aegq(GetSubMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPos));
+	}
+
+	internal static int shl(CMenu *menu, uint nPosition, uint nFlags, uint nIDNewItem, char *lpszNewItem)
+	{
+		return InsertMenuW((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags, nIDNewItem, lpszNewItem);
+	}
+
+	internal static int shm(CMenu *menu, uint nPosition, uint nFlags)
+	{
+		return RemoveMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags);
+	}
+
+	internal static int shn(CMenu *menu, uint nPosition, uint nFlags, CBitmap *pBmpUnchecked, CBitmap *pBmpChecked)
+	{
+		void* uncheckedBitmap;
+		void* checkedBitmap;
+		if (pBmpChecked == null)
+		{
+			checkedBitmap = null;
+		}
+		else
+		{
+			checkedBitmap = (void*)(*(int*)((nint)pBmpChecked + 4));
+		}
+		if (pBmpUnchecked == null)
+		{
+			uncheckedBitmap = null;
+		}
+		else
+		{
+			uncheckedBitmap = (void*)(*(int*)((nint)pBmpUnchecked + 4));
+		}
+		return SetMenuItemBitmaps((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags, (HBITMAP__*)uncheckedBitmap, (HBITMAP__*)checkedBitmap);
+	}
+
+	internal static int sho(CMenu *menu, uint nIDResource)
+	{
+		ushort resourceId = (ushort)nIDResource;
+		return aegr(menu, LoadMenuW(AfxFindResourceHandle(resourceId, 4u), resourceId));
+	}
+
+	internal static int shp(CMenu *menu, uint nIDFirst, uint nIDLast, uint nIDItem, uint nFlags)
+	{
+		return CheckMenuRadioItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDFirst, nIDLast, nIDItem, nFlags);
+	}
+
+	internal static HWND__ *shq(CWnd *wnd)
+	{
+		int handle;
+		if (wnd == null)
+		{
+			handle = 0;
+		}
+		else
+		{
+			handle = *(int*)((nint)wnd + 32);
+		}
+		return (HWND__*)handle;
+	}
+
+	internal static void shr(CWnd *wnd)
+	{
+		DrawMenuBar((HWND__*)(*(int*)((nint)wnd + 32)));
+	}
+
+	internal static void shs(CWnd *wnd, tagRECT *lpRect, int bRepaint)
+	{
+		int top = *(int*)((nint)lpRect + 4);
+		int left = *(int*)lpRect;
+		shs(wnd, left, top, *(int*)((nint)lpRect + 8) - left, *(int*)((nint)lpRect + 12) - top, bRepaint);
+	}
+
+	internal static void shz(WlMenuBar *menuBar, CMenu *pMenu, CMenu *pAdapterMenu)
+	{
+		int menuState;
+		int itemCount = GetMenuItemCount((HMENU__*)(*(int*)((nint)pAdapterMenu + 4)));
+		if (itemCount > 0)
+		{
+			int adapterState;
+			if (itemCount > 1)
+			{
+				adapterState = 0;
+			}
+			else
+			{
+				adapterState = 3;
+			}
+			EnableMenuItem((HMENU__*)(*(int*)((nint)pAdapterMenu + 4)), 0u, (uint)(adapterState | 1024));
+			menuState = 0;
+		}
+		else
+		{
+			menuState = 3;
+		}
+		EnableMenuItem((HMENU__*)(*(int*)((nint)pMenu + 4)), 1u, (uint)(menuState | 1024));
+	}
+
+	internal static std.aob *sim(std.aob *vec)
+	{
+		*(int*)vec = 0;
+		*(int*)((nint)vec + 4) = 0;
+		*(int*)((nint)vec + 8) = 0;
+		return vec;
+	}
+
+	internal static void sin(std.aob *vec)
+	{
+		sjc(vec);
+	}
+
+	internal static std.aoc *sio(std.aob *vec, std.aoc *result)
+	{
+		*(int*)result = *(int*)vec;
+		return result;
+	}
+
+	internal static std.aoc *sip(std.aob *vec, std.aoc *result)
+	{
+		*(int*)result = *(int*)((nint)vec + 4);
+		return result;
+	}
+
+	internal static uint siq(std.aob *vec)
+	{
+		return (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
+	}
+
+	internal static ATL.cj *sir(std.aob *vec, uint _Pos)
+	{
+		return (ATL.cj*)((int)(_Pos * 4u) + *(int*)vec);
+	}
+
+	internal static void sis(std.aob *vec, ATL.cj *_Val)
+	{
+		uint last = (uint)(*(int*)((nint)vec + 4));
+		int inside;
+		if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vec) > (nuint)(nint)_Val))
+		{
+			inside = 1;
+		}
+		else
+		{
+			inside = 0;
+		}
+		if ((byte)inside != 0)
+		{
+			uint index = (uint)(int)((nint)_Val - *(int*)vec >> 2);
+			if ((int)last == *(int*)((nint)vec + 8))
+			{
+				sjb(vec, 1u);
+			}
+			sjw((std.aod*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
+			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
+		}
+		else
+		{
+			if ((int)last == *(int*)((nint)vec + 8))
+			{
+				sjb(vec, 1u);
+			}
+			sjx((std.aod*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), _Val);
+			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
+		}
+	}
+
+	internal static ATL.cj *siv(std.aoc *iter)
+	{
+		return (ATL.cj*)(*(int*)iter);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool six(std.ani *iter, std.ani *_Right)
+	{
+		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
+		uint notEqual;
+		if ((byte)equal == 0)
+		{
+			notEqual = 1u;
+		}
+		else
+		{
+			notEqual = 0u;
+		}
+		return (byte)notEqual != 0;
+	}
+
+	internal static void siz(std.aob *vec, ATL.cj *_First, ATL.cj *_Last)
+	{
+		ATL.cj* current = _First;
+		if ((nint)_First != (nint)_Last)
+		{
+			std.aob* allocator = (std.aob*)((nint)vec + 12);
+			do
+			{
+				skk((std.aod*)allocator, current);
+				current = (ATL.cj*)((nint)current + 4);
+			}
+			while ((nint)current != (nint)_Last);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sja(std.aob *vec, ATL.cj *_Ptr)
+	{
+		int inside;
+		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
+		{
+			inside = 1;
+		}
+		else
+		{
+			inside = 0;
+		}
+		return (byte)inside != 0;
+	}
+
+	internal static void sjc(std.aob *vec)
+	{
+		if (*(int*)vec != 0)
+		{
+			aegi((std._Container_base0*)vec);
+			ATL.cj* current;
+			ATL.cj* last = (ATL.cj*)(*(int*)((nint)vec + 4));
+			current = (ATL.cj*)(*(int*)vec);
+			if ((nint)current != (nint)last)
+			{
+				std.aob* allocator = (std.aob*)((nint)vec + 12);
+				do
+				{
+					skk((std.aod*)allocator, current);
+					current = (ATL.cj*)((nint)current + 4);
+				}
+				while ((nint)current != (nint)last);
+			}
+			delete((void*)(*(int*)vec));
+		}
+		*(int*)vec = 0;
+		*(int*)((nint)vec + 4) = 0;
+		*(int*)((nint)vec + 8) = 0;
+	}
+
+	internal static void sjd(std.aob *vec, ATL.cj *first, ATL.cj *last)
+	{
+	}
+
+	internal static std.aof *sje(std.aof *value, std.aod *_Al)
+	{
+		*(int*)value = 0;
+		*(int*)((nint)value + 4) = 0;
+		*(int*)((nint)value + 8) = 0;
+		return value;
+	}
+
+	internal static void sjf(std.aof *value)
+	{
+	}
+
+	internal static std.aod *sjg(std.aod *allocator)
+	{
+		return allocator;
+	}
+
+	[SpecialName]
+	internal static std.aod *sjg(std.aod *allocator, std.aod *other)
+	{
+		return allocator;
+	}
+
+	internal static std.aoc *sjh(std.aoc *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	{
+		*(int*)iter = (int)_Parg;
+		return iter;
+	}
+
+	internal static std.aoc *siw(std.aoc *iter)
+	{
+		*(int*)iter = *(int*)iter + 4;
+		return iter;
+	}
+
+	internal static ATL.cj *sji(std.ani *iter)
+	{
+		return (ATL.cj*)(*(int*)iter);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sjj(std.ani *iter, std.ani *_Right)
+	{
+		uint equal;
+		if (*(int*)iter == *(int*)_Right)
+		{
+			equal = 1u;
+		}
+		else
+		{
+			equal = 0u;
+		}
+		return (byte)equal != 0;
+	}
+
+	internal static uint sjl(std.aob *vec)
+	{
+		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
+	}
+
+	internal static uint sjm(std.aob *vec)
+	{
+		return 1073741823u;
+	}
+
+	internal static uint sjn(std.aob *vec, uint _Count)
+	{
+		uint grown;
+		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
+		uint half = capacity >> 1;
+		if (1073741823u - half < capacity)
+		{
+			grown = 0u;
+		}
+		else
+		{
+			grown = half + capacity;
+		}
+		uint result = grown;
+		if (grown < _Count)
+		{
+			result = _Count;
+		}
+		return result;
+	}
+
+	internal static void sjp(std.aod *allocator, ATL.cj *_Ptr, uint count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal static std.ani *sjq(std.ani *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	{
+		*(int*)iter = (int)_Parg;
+		return iter;
+	}
+
+	internal static std.ani *sjr(std.ani *iter)
+	{
+		*(int*)iter = *(int*)iter + 4;
+		return iter;
+	}
+
+	internal static void sjs(std.ani *iter, std.ani *other)
+	{
+	}
+
+	internal static ATL.cj *sjt(std.aod *allocator, uint _Count)
+	{
+		return skb(_Count, null);
+	}
+
+	internal static uint sju(std.aod *allocator)
+	{
+		return 1073741823u;
+	}
+
+	internal static ATL.cj *sjv(ATL.cj *_Val)
+	{
+		return _Val;
+	}
+
+	internal static void sjw(std.aod *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
+	{
+		ATL.cj* dest = _Pdest;
+		bool constructed = false;
+		try
+		{
+			if (_Pdest == null)
+			{
+				constructed = true;
+			}
+			else
+			{
+				aedc(_Pdest, _Src);
+				constructed = true;
+			}
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void*)dest, (void*)_Pdest);
+			}
+		}
+	}
+}

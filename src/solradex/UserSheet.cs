@@ -1,0 +1,26 @@
+using ATL;
+using std;
+
+internal partial class Module1
+{
+	internal unsafe static int tee(CStringList* list)
+	{
+		return list->m_nCount;
+	}
+
+	internal unsafe static __POSITION* tef(CStringList* list)
+	{
+		return (__POSITION*)list->m_pNodeHead;
+	}
+
+	internal unsafe static CString* teg(CStringList* list, __POSITION** rPosition)
+	{
+		CStringList.CNode* pNode = *(CStringList.CNode**)rPosition;
+		if (pNode == null)
+		{
+			AfxThrowInvalidArgException();
+		}
+		*rPosition = (__POSITION*)pNode->pNext;
+		return (CString*)((byte*)pNode + 8);
+	}
+}

@@ -1,0 +1,886 @@
+internal unsafe partial class Module1
+{
+    internal static void vpe(std.cfr* _Al, CWnd** _Ptr, CWnd** _Val)
+    {
+        var @this = _Ptr;
+        var hasUnwound = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                hasUnwound = true;
+                return;
+            }
+
+            *_Ptr = *_Val;
+
+            hasUnwound = true;
+        }
+        finally
+        {
+            if (!hasUnwound)
+            {
+                @delete(@this, _Ptr);
+            }
+        }
+    }
+
+    internal static CWnd** vpf(CWnd** _Arg) =>
+        _Arg;
+    internal static std._Scalar_ptr_iterator_tag vpg(CWnd** _First, CWnd** _Last) =>
+        default;
+    internal static CWnd** vof(CWnd** _First, CWnd** _Last, CWnd** _Dest, std._Scalar_ptr_iterator_tag _Tag)
+    {
+        var _Count = (uint)((_Last - _First) * 4);
+        memmove(_Dest, _First, _Count);
+        return (CWnd**)((byte*)_Dest + _Count);
+    }
+    internal static DScanSsid* vog(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std._Nonscalar_ptr_iterator_tag _Tag)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                vpl(_Dest, _First);
+                _Dest++;
+                _First++;
+            } while (_First != _Last);
+        }
+
+        return _Dest;
+    }
+    internal static void voh(DScanSsid* _First, DScanSsid* _Last, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                vpo(_Al, _First);
+                _First++;
+            } while (_First != _Last);
+        }
+    }
+    internal static void voi(CWnd** _First, CWnd** _Last, std.cfr* _Al, std._Scalar_ptr_iterator_tag _Tag)
+    {
+    }
+    internal static DScanSsid* vph(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag _Iter_cat_t = default;
+        return vpq(_First, _Last, _Dest, _Al, null, _Iter_cat_t);
+    }
+    internal static CWnd** vpi(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.cfr* _Al)
+    {
+        var _Count = (uint)((_Last - _First) * 4);
+        return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
+    }
+    internal static void vpk(CWnd** _Ptr, CWnd** _Val)
+    {
+        CWnd** @this = default;
+        var _Ptr1 = _Ptr;
+        @this = _Ptr;
+        var hasUnwound = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                hasUnwound = true;
+                return;
+            }
+
+            *_Ptr = *_Val;
+
+            hasUnwound = true;
+        }
+        finally
+        {
+            if (!hasUnwound)
+            {
+                @delete(@this, _Ptr1);
+            }
+        }
+    }
+    internal static DScanSsid* vpl(DScanSsid* _Dest, DScanSsid* _Src)
+    {
+        aedq((ATL.cj*)_Dest, (ATL.cj*)_Src);
+        *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Src + 4);
+        return _Dest;
+    }
+
+    internal static DScanSsid* vpn(DScanSsid* _Arg) =>
+        _Arg;
+    internal static void vpo(std.cfp* _Alval, DScanSsid* _Pdest) =>
+        aedd((ATL.cj*)_Pdest);
+    internal static DScanSsid* vpp(DScanSsid* _First) =>
+        default;
+    internal static CWnd** vpr(CWnd** _First) =>
+        default;
+    internal static CWnd** vps(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.cfr* _Al, CWnd** _Unused, std._Scalar_ptr_iterator_tag _Tag)
+    {
+        var _Count = (uint)((_Last - _First) * 4);
+        return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
+    }
+    internal static void vpt(std.cfp* _Al, DScanSsid* _Ptr) =>
+        aedd((ATL.cj*)_Ptr);
+    internal static void vpv(DScanSsid* _Ptr) =>
+        aedd((ATL.cj*)_Ptr);
+    internal static void* vpw(DScanSsid* @this, uint __flags)
+    {
+        aedd((ATL.cj*)@this);
+        if ((__flags & 0x00000001) != 0)
+        {
+            @delete(@this);
+        }
+        return @this;
+    }
+
+    internal static DScanSsid* vpx(DScanSsid* _Arg) =>
+        _Arg;
+    internal static void vre() =>
+        _atexit_m((delegate*<void>)(&vrf));
+    internal static int vri(CComboBox* @this, int nStartChar, int nEndChar) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 322u, 0u, (ushort)nEndChar << 16 | (ushort)nStartChar);
+    internal static int vrl(SiteMonCtlrBase* @this) =>
+        (*(int*)((byte*)@this + 220) - *(int*)((byte*)@this + 216)) >> 2;
+    internal static void vrm(CNetDisplayList* @this, ATL.cj* strKey) =>
+        aedq((ATL.cj*)((byte*)@this + 520), strKey);
+    internal static void vrn(SMNetDisplayList* @this, int totalColumns) =>
+        *(int*)((byte*)@this + 524) = totalColumns;
+    internal static void vro(SiteMonCtxMenuBase* @this, int bEnable) =>
+        *(int*)((byte*)@this + 236) = bEnable;
+    internal static void vrp(SiteMonCtxMenuBase* @this, int bEnable) =>
+        *(int*)((byte*)@this + 240) = bEnable;
+    internal static int vrq(SiteMonPage* @this) =>
+        *(int*)((byte*)@this + 1824);
+    internal static SiteMonPage.VIEWCTX_TYPE vrr(SiteMonPage* @this) =>
+        (SiteMonPage.VIEWCTX_TYPE)(*(int*)((byte*)@this + 1820));
+    internal static void vrr(SiteMonPage* @this, SiteMonPage.VIEWCTX_TYPE viewCtx) =>
+        *(int*)((byte*)@this + 1820) = (int)viewCtx;
+    internal static int vrs(SiteMonPage* @this) =>
+        *(int*)((byte*)@this + 1820) == 1 ? 1 : 0;
+
+    internal static CObject* vrt()
+    {
+        const uint _Size = 2192;
+        var @this = (SiteMonPage*)@new(_Size);
+        var hasUnwound = false;
+        try
+        {
+            if (@this != null)
+            {
+                var _Ptr = vrx(@this);
+                hasUnwound = true;
+                return (CObject*)_Ptr;
+            }
+
+            hasUnwound = true;
+            return default;
+        }
+        finally
+        {
+            if (!hasUnwound)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), @this);
+            }
+        }
+    }
+    internal static CRuntimeClass* vru() =>
+        soe();
+    internal static void vsa(SiteMonPage* @this, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 4102, (CWnd*)((byte*)@this + 208));
+        DDX_Control(pDX, 4099, (CWnd*)((byte*)@this + 388));
+        DDX_Control(pDX, 4101, (CWnd*)((byte*)@this + 736));
+        DDX_Control(pDX, 4106, (CWnd*)((byte*)@this + 504));
+        DDX_Control(pDX, 4104, (CWnd*)((byte*)@this + 852));
+        DDX_Control(pDX, 4105, (CWnd*)((byte*)@this + 1496));
+        DDX_Control(pDX, 4103, (CWnd*)((byte*)@this + 1380));
+        DDX_Control(pDX, 4100, (CWnd*)((byte*)@this + 1612));
+    }
+
+    internal static AFX_MSGMAP* vsb(SiteMonPage* @this) =>
+        vsc();
+
+    internal static int vsf(SiteMonPage* @this, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        var _Result = -1;
+        if (aeef((CWnd*)@this) != -1)
+        {
+            _Result = ~_Result;
+        }
+        return _Result;
+    }
+
+    internal static void vsg(SiteMonPage* @this)
+    {
+        vto(@this);
+        var viewCtx = (uint)*(int*)((byte*)@this + 1868);
+        if (viewCtx != 0)
+        {
+            vjm(viewCtx);
+            vkh(*(int*)((byte*)@this + 1868), (CWnd*)@this);
+        }
+        soq((WlPropPage*)@this);
+    }
+
+    internal static int vsh(SiteMonPage* @this)
+    {
+        if (*(int*)((byte*)@this + 2184) != 0)
+        {
+            vxb((SiteMonViewSelector*)((byte*)@this + 208), *(int*)((byte*)@this + 1868) + 124);
+            *(int*)((byte*)@this + 2184) = 0;
+        }
+        if (*(int*)((byte*)@this + 1824) != 0)
+        {
+            aejj((CWnd*)((byte*)@this + 1380));
+        }
+        else
+        {
+            var viewCtx = *(int*)((byte*)@this + 1868);
+            if (viewCtx != 0)
+            {
+                vjl(viewCtx);
+            }
+            aejj((CWnd*)((byte*)@this + 852));
+        }
+        return aejk((CPropertyPage*)@this);
+    }
+    internal static int vsi(SiteMonPage* @this)
+    {
+        var viewCtx = (uint)*(int*)((byte*)@this + 1868);
+        if (viewCtx != 0 && *(int*)((byte*)@this + 1824) == 0)
+        {
+            vjm(viewCtx);
+        }
+        return aejl((CPropertyPage*)@this);
+    }
+    internal static int vsk(SiteMonPage* @this, uint wParam, int lParam) =>
+        uqk((CNetDisplayList*)((byte*)@this + 852), wParam, lParam);
+    internal static void vsn(SiteMonPage* @this) =>
+        aeed((CWnd*)((byte*)@this + 1496), 1);
+
+    internal static void vsz(SiteMonPage* @this, tagNMHDR* pNMHDR, int* pResult)
+    {
+        var listView = (byte*)pNMHDR;
+        if (*(int*)((byte*)@this + 2188) == 0 && (*(int*)(listView + 28) & 8) != 0 && ((*(int*)(listView + 24) ^ *(int*)(listView + 20)) & 3) != 0)
+        {
+            int _Index;
+            var _SelectedCount = SendMessageW((HWND__*)*(int*)((byte*)@this + 884), 4146u, 0u, 0);
+            _Index = urc((CNetDisplayList*)((byte*)@this + 852), *(int*)(listView + 12));
+            if (_Index >= 0 && _SelectedCount == 1)
+            {
+                vsm(@this, (CAvailNet*)vts((ayp*)((byte*)@this + 1828), _Index));
+            }
+            else
+            {
+                vsm(@this, null);
+            }
+        }
+        *pResult = 0;
+    }
+    internal static void vta(SiteMonPage* @this) =>
+        snn((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
+
+    internal static SMStatus* vtc(SMStatus* @this)
+    {
+        aedc((ATL.cj*)((byte*)@this + 36));
+        return @this;
+    }
+    internal static void vtd(SMStatus* @this) =>
+        aedd((ATL.cj*)((byte*)@this + 36));
+    internal static void vtk(SiteMonPage* @this)
+    {
+        if (*(int*)((byte*)@this + 196) != 0)
+        {
+            vjm(*(int*)((byte*)@this + 1868));
+        }
+    }
+    internal static void vtm(SiteMonPage* @this)
+    {
+        if (*(int*)((byte*)@this + 196) != 0)
+        {
+            *(int*)((byte*)@this + 2188) = 1;
+            var _NetList = (ayp*)((byte*)@this + 1828);
+            vos(_NetList, 0, -1);
+            vwj((SMNetDisplayList*)((byte*)@this + 852), _NetList);
+            *(int*)((byte*)@this + 2188) = 0;
+            vsm(@this, null);
+        }
+    }
+    internal static int vtp(aym* @this) =>
+        *(int*)((byte*)@this + 8);
+    internal static uint* vtq(aym* @this, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
+        {
+            return (uint*)(nIndex * 4 + *(int*)((byte*)@this + 4));
+        }
+        AfxThrowInvalidArgException();
+        return default;
+    }
+    internal static int vtr(ayp* @this) =>
+        *(int*)((byte*)@this + 8);
+    internal static SiteNet* vts(ayp* @this, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
+        {
+            return (SiteNet*)(nIndex * 104 + *(int*)((byte*)@this + 4));
+        }
+        AfxThrowInvalidArgException();
+        return default;
+    }
+    internal static uint* vtt(aym* @this, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
+        {
+            return (uint*)(nIndex * 4 + *(int*)((byte*)@this + 4));
+        }
+        AfxThrowInvalidArgException();
+        return default;
+    }
+
+    internal static int HRESULT_FROM_WIN32(uint x)
+    {
+        uint _Result;
+        if ((int)x <= 0)
+        {
+            _Result = x;
+        }
+        else
+        {
+            _Result = (x & 0x0000FFFF) | 0x80070000;
+        }
+        return (int)_Result;
+    }
+    internal static HWND__* GetNextWindow(HWND__* hWnd, uint nDirection) =>
+        GetWindow(hWnd, nDirection);
+    internal static AFX_CLASSINIT* vtu(AFX_CLASSINIT* @this, CRuntimeClass* pNewClass)
+    {
+        AfxClassInit(pNewClass);
+        return @this;
+    }
+    internal static int vtv(uint* piResult, uint iLeft, uint iRight)
+    {
+        var _Left64 = (ulong)iLeft;
+        var _Right64 = (ulong)iRight;
+        var _Result64 = _Left64 * _Right64;
+        if ((_Result64 & 0xFFFFFFFF00000000) != 0)
+        {
+            return HRESULT_FROM_WIN32(534);
+        }
+        *piResult = (uint)_Result64;
+
+        return 0;
+    }
+
+    internal static void* vtw(uint nBytes) =>
+        malloc(nBytes);
+    internal static void vtx(void* p) =>
+        free(p);
+    internal static int vve(CArchive* @this) =>
+        *(int*)((byte*)@this + 24) & 1;
+    internal static void vvh() =>
+        _atexit_m((delegate*<void>)(&vvi));
+    internal static uint vvj(CDC* @this) =>
+        GetTextColor((HDC__*)*(int*)((byte*)@this + 8));
+    internal static CWnd* vvk(CWnd* @this, uint nFlag) =>
+        aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nFlag));
+    internal static CWnd* vvl(CWnd* @this, uint nCmd) =>
+        aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nCmd));
+    internal static int vvm(CListBox* @this, int nIndex, tagRECT* lpRect) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 408u, (uint)nIndex, (int)lpRect);
+    internal static int vvn(CComboBox* @this, uint nIndex) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 324u, nIndex, 0);
+    internal static int vvo(CComboBox* @this, int nIndex, char* lpszString) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 330u, (uint)nIndex, (int)lpszString);
+    internal static int vvp(CComboBox* @this, int nIndex, uint cyItemHeight) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 339u, (uint)nIndex, (ushort)cyItemHeight);
+    internal static int vvq(CComboBox* @this, int nIndex) =>
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 340u, (uint)nIndex, 0);
+    internal static int vvr(CComboBox* @this, tagCOMBOBOXINFO* pcbi)
+    {
+        if (pcbi == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        return GetComboBoxInfo((HWND__*)*(int*)((byte*)@this + 32), pcbi);
+    }
+    internal static CStatusBarCtrl* vvs(CStatusBar* @this) =>
+        (CStatusBarCtrl*)@this;
+    internal static int vvt(CStatusBarCtrl* @this, int iPart, HICON__* hIcon)
+    {
+        return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 1039u, (uint)iPart, (int)hIcon);
+    }
+    internal static int vvw(CWlNet* @this) =>
+        *(int*)((byte*)@this + 4) == 0 ? 1 : 0;
+    internal static void vvx(CNetDisplayList* @this, int bXPIcon) =>
+        *(int*)((byte*)@this + 308) = bXPIcon;
+    internal static void vvy(CNetDisplayList* @this, int bUseImage) =>
+        *(int*)((byte*)@this + 312) = bUseImage;
+    internal static int vvz(SiteMonRes* @this)
+    {
+        return *(int*)((byte*)@this + 4);
+    }
+    internal static int vwa(SiteMonRes* @this) =>
+        *(int*)((byte*)@this + 8);
+    internal static CImageList* vwb(SiteMonRes* @this) =>
+        (CImageList*)*(int*)@this;
+    internal static int vwc(SiteMonViewSelector* @this) =>
+        *(int*)((byte*)@this + 156);
+    internal static int vwd(SiteMonViewSelector* @this) =>
+        *(int*)((byte*)@this + 160);
+    internal static int vwe(SiteMonViewSelector* @this) =>
+        *(int*)((byte*)@this + 152);
+    internal static int vwf(SiteMonStatusBar* @this) =>
+        *(int*)((byte*)@this + 196);
+    internal static int vro(SiteMonCtxMenuBase* @this) =>
+        *(int*)((byte*)@this + 236);
+    internal static int vrp(SiteMonCtxMenuBase* @this) =>
+        *(int*)((byte*)@this + 240);
+    internal static SiteMonRes* vwk(SiteMonRes* @this)
+    {
+        *(int*)@this = 0;
+        *(int*)((byte*)@this + 8) = 12;
+        *(int*)((byte*)@this + 4) = 12;
+        return @this;
+    }
+    internal static int vwn(SiteMonRes* @this, int bSearchFound, int bIsIBSS)
+    {
+        if (*(int*)@this == 0)
+        {
+            return -1;
+        }
+        var _Index = bSearchFound == 0 ? SiteMonRes.NETWORK_RES_INDEX.NWRES_DEFAULT : (bIsIBSS != 0 ? SiteMonRes.NETWORK_RES_INDEX.NWRES_IBSS : SiteMonRes.NETWORK_RES_INDEX.NWRES_SSID);
+        return (int)_Index;
+    }
+    internal static CObject* vwo()
+    {
+        const uint _Size = 180;
+        var @this = (SiteMonViewSelector*)@new(_Size);
+        var hasUnwound = false;
+        try
+        {
+            if (@this != null)
+            {
+                var _Ptr = vwu(@this);
+                hasUnwound = true;
+                return (CObject*)_Ptr;
+            }
+
+            hasUnwound = true;
+            return default;
+        }
+        finally
+        {
+            if (!hasUnwound)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), @this);
+            }
+        }
+    }
+    internal static CRuntimeClass* vwp() =>
+        aemn();
+    internal static void vws() =>
+        AfxClassInit(vwq());
+    internal static CArchive* vwt(CArchive* ar, SiteMonViewSelector** pOb)
+    {
+        *pOb = (SiteMonViewSelector*)aemg(ar, vwq());
+        return ar;
+    }
+
+    internal static AFX_MSGMAP* vwx(SiteMonViewSelector* @this) =>
+        vwy();
+    internal static void vwz(SiteMonViewSelector* @this) =>
+        aele((CWnd*)@this);
+    internal static int vxc(SiteMonViewSelector* @this, int iItem, ATL.cj* strItem, int bBold, int imageIdx)
+    {
+        var _Text = aedf((ATL.et*)strItem);
+
+        iItem = SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 330u, (uint)iItem, (int)_Text);
+        var itemData = (SiteMonViewSelector._tViewItemData*)@new(8u);
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 337u, (uint)iItem, (int)itemData);
+        if (itemData == null)
+        {
+            return iItem;
+        }
+        vxe(@this, itemData, imageIdx);
+        vxg(@this, itemData, bBold);
+        return iItem;
+
+    }
+
+    internal static void vxd(SiteMonViewSelector* @this, int iItem)
+    {
+        var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
+        if (itemData != null)
+        {
+            SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 337u, (uint)iItem, 0);
+            @delete(itemData);
+        }
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 324u, (uint)iItem, 0);
+    }
+
+    internal static void vxe(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int imageIdx)
+    {
+        *(int*)((byte*)lpItemData + 4) = imageIdx;
+        if (imageIdx != -1)
+        {
+            vxj(@this, *(int*)((byte*)@this + 172), *(int*)((byte*)@this + 176));
+        }
+    }
+
+    internal static void vxf(SiteMonViewSelector* @this, int iItem, int imageIdx)
+    {
+        var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
+        if ((int)itemData != -1)
+        {
+            vxe(@this, itemData, imageIdx);
+            InvalidateRect((HWND__*)*(int*)((byte*)@this + 32), null, 1);
+        }
+    }
+
+    internal static void vxg(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int bBold)
+    {
+        *(int*)lpItemData = bBold;
+    }
+
+    internal static void vxh(SiteMonViewSelector* @this, int iItem, int bBold)
+    {
+        var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
+        if ((int)itemData != -1)
+        {
+            vxg(@this, itemData, bBold);
+            InvalidateRect((HWND__*)*(int*)((byte*)@this + 32), null, 1);
+        }
+    }
+    internal static void vxi(SiteMonViewSelector* @this, tagMEASUREITEMSTRUCT* lpMeasureItem)
+    {
+        *(int*)((byte*)lpMeasureItem + 12) = *(int*)((byte*)@this + 116) + 2;
+        *(int*)((byte*)lpMeasureItem + 16) = *(int*)((byte*)@this + 120) + 2;
+    }
+    internal static void vxj(SiteMonViewSelector* @this, int width, int height)
+    {
+        if (width > *(int*)((byte*)@this + 116))
+        {
+            *(int*)((byte*)@this + 116) = width;
+        }
+        if (height > *(int*)((byte*)@this + 120))
+        {
+            *(int*)((byte*)@this + 120) = height;
+        }
+        for (var i = 0; i < SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 326u, 0u, 0); i++)
+        {
+            SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 339u, (uint)i, (ushort)(*(int*)((byte*)@this + 120) + 6));
+        }
+    }
+    internal static int vxl(SiteMonViewSelector* @this, ATL.cj* strItem, int bBold, int imageIdx)
+    {
+        var _Text = aedf((ATL.et*)strItem);
+        var matchedIndex = SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 344u, (uint)*(int*)((byte*)@this + 152), (int)_Text);
+        if (matchedIndex != -1)
+        {
+            var base_0 = *(int*)((byte*)@this + 152);
+            if (matchedIndex >= base_0 && matchedIndex < base_0 + *(int*)((byte*)@this + 156))
+            {
+                vxm(@this, matchedIndex - base_0);
+            }
+        }
+        var max = *(int*)((byte*)@this + 160);
+        var count = *(int*)((byte*)@this + 156);
+        if (count >= max)
+        {
+            vxm(@this, count - 1);
+        }
+        var iItem = vxc(@this, *(int*)((byte*)@this + 152), strItem, bBold, imageIdx);
+        ++*(int*)((byte*)@this + 156);
+        if (*(int*)((byte*)@this + 156) >= max)
+        {
+            *(int*)((byte*)@this + 156) = max;
+        }
+        vxs(@this, 1, *(int*)((byte*)@this + 156));
+        return iItem;
+    }
+    internal static void vxm(SiteMonViewSelector* @this, int iMostRecentNetwork)
+    {
+        vxd(@this, *(int*)((byte*)@this + 152) + iMostRecentNetwork);
+        *(int*)((byte*)@this + 156) -= 1;
+        var count = *(int*)((byte*)@this + 156);
+        vxs(@this, 1, count);
+    }
+    internal static void vxp(SiteMonViewSelector* @this, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            vxn(@this, ar);
+        }
+        else
+        {
+            vxo(@this, ar);
+        }
+    }
+    internal static void vxv(SiteMonViewSelector* @this)
+    {
+        vxn(@this);
+
+        for (var i = 0; i < SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 326u, 0u, 0); i++)
+        {
+            var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)i, 0);
+            if (itemData != null)
+            {
+                SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 337u, (uint)i, 0);
+                @delete(itemData);
+            }
+        }
+
+        aegw((CWnd*)@this);
+    }
+    internal static int vxw(SiteMonViewSelector* @this, tagMSG* pMsg)
+    {
+        if (*(int*)((byte*)pMsg + 4) == 256 && *(int*)((byte*)pMsg + 8) == 13)
+        {
+            var _Result = aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32)));
+            if (_Result != null)
+            {
+                PostMessageW((HWND__*)*(int*)((byte*)_Result + 32), 273u, 4105u, 0);
+            }
+            return 1;
+        }
+        return aefx((CWnd*)@this, pMsg);
+    }
+
+    internal static AFX_MSGMAP* vxx(SiteMonStatusBar* @this) =>
+        vxy();
+    internal static void vyd(SiteMonStatusBar* @this, ATL.cj* strMessage) =>
+        aedg((CWnd*)@this, aedf((ATL.et*)strMessage));
+    internal static AFX_MSGMAP* vyf(SiteMonCtxMenuBase* @this) =>
+        vyg();
+    internal static void vyl(SiteMonCtxMenuBase* @this)
+    { }
+
+    internal static void vym(SiteMonCtxMenuBase* @this)
+    { }
+    internal static int vyo(SiteMonCtxMenuBase* @this, uint wParam, int lParam)
+    {
+        *(int*)((byte*)@this + 120) = 0;
+        return 0;
+    }
+
+    internal static void vyp(SiteMonCtxMenuBase* @this) =>
+        vsx(*(int*)((byte*)@this + 228));
+    internal static int vyq(SiteMonCtxMenuBase* @this, SiteNet* selectedSiteNet, int bManagePNList)
+    {
+        uint MenuResourceID;
+        if (*(int*)((byte*)@this + 116) != 0 && bManagePNList != 0)
+        {
+            MenuResourceID = *(int*)((byte*)selectedSiteNet + 52) == 0 ? 4180u : 4182u;
+        }
+        else
+        {
+            MenuResourceID = 4186u;
+        }
+
+        vhw((SiteNet*)((byte*)@this + 124), selectedSiteNet);
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 273u, MenuResourceID, 0);
+        return 1;
+    }
+    internal static int vyr(SiteMonCtxMenuBase* @this, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        var _Result = -1;
+        if (aeef((CWnd*)@this) != -1)
+        {
+            _Result = ~_Result;
+        }
+        return _Result;
+    }
+
+    internal static void vys(SiteMonCtxMenuBase* @this) =>
+        aegw((CWnd*)@this);
+    internal static CWlNet* vyt(ayk* @this, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
+        {
+            return (CWlNet*)(nIndex * 12 + *(int*)((byte*)@this + 4));
+        }
+        AfxThrowInvalidArgException();
+        return default;
+    }
+    internal static int vyv(ayq* @this) =>
+        *(int*)((byte*)@this + 8);
+    internal static void vyw(ayq* @this) =>
+        vzv(@this, 0, -1);
+    internal static int vyx(ayq* @this, int* newElement)
+    {
+        var iResult = *(int*)((byte*)@this + 8);
+        vzx(@this, iResult, newElement);
+
+        return iResult;
+
+    }
+    internal static int* vyy(ayq* @this, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
+        {
+            return (int*)(nIndex * 4 + *(int*)((byte*)@this + 4));
+        }
+        AfxThrowInvalidArgException();
+        return default;
+    }
+    internal static void vyz(ayq* @this, int nIndex, int nCount)
+    {
+        var nUpperCount = nIndex + nCount;
+
+        if (nIndex < 0 || nCount < 0 || (nUpperCount > *(int*)((byte*)@this + 8) || nUpperCount < nIndex || nUpperCount < nCount))
+        {
+            AfxThrowInvalidArgException();
+        }
+        else
+        {
+            var nMoveCount = *(int*)((byte*)@this + 8) - nUpperCount;
+            if (nMoveCount != 0)
+            {
+                var count = (uint)(nMoveCount * 4);
+                var src = *(int*)((byte*)@this + 4);
+                tpg((void*)(nIndex * 4 + src), count, (void*)(nUpperCount * 4 + src), count);
+            }
+            *(int*)((byte*)@this + 8) -= nCount;
+        }
+    }
+    internal static void vzb(ayq* @this, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            aeii(ar, (uint)*(int*)((byte*)@this + 8));
+        }
+        else
+        {
+            var countRead = aeih(ar);
+            vzv(@this, (int)countRead, -1);
+        }
+        utl(ar, (int*)*(int*)((byte*)@this + 4), *(int*)((byte*)@this + 8));
+    }
+
+    internal static CArchive* vzc(CArchive* ar, ATL.cj* str)
+    {
+        var _Length = aedo((ATL.et*)str);
+        AfxWriteStringLength(ar, (uint)_Length, 1);
+        aeil(ar, aedf((ATL.et*)str), (uint)(_Length * 2));
+        return ar;
+    }
+
+    internal static uint vze(uint tLeft, uint tRight)
+    {
+        var _Left = (ulong)tLeft;
+        var _Right = (ulong)tRight;
+        var _Result = _Left * _Right;
+        uint _Ret_val = default;
+
+        // if overflow then report an error
+        if ((_Result & 0xFFFFFFFF00000000) == 0)
+        {
+            _Ret_val = (uint)_Result;
+        }
+        else
+        {
+            qux(HRESULT_FROM_WIN32(534));
+        }
+
+        return _Ret_val;
+    }
+
+    internal static ATL.cjj* vzg(ATL.cjj* @this, uint nElements)
+    {
+        *(int*)@this = 0;
+        uint _SizeOfElements = default;
+        var _SizeInBytes = (ulong)nElements;
+        if ((_SizeInBytes & 0xFFFFFFFF00000000) == 0)
+        {
+            _SizeOfElements = (uint)_SizeInBytes;
+        }
+        else
+        {
+            qux(HRESULT_FROM_WIN32(534));
+        }
+        if (_SizeOfElements > 128)
+        {
+            vzs(@this, _SizeOfElements);
+        }
+        else
+        {
+            *(int*)@this = (int)((byte*)@this + 4);
+        }
+        return @this;
+    }
+    internal static void vzh(ATL.cjj* @this)
+    {
+        if (*(int*)@this != (int)((byte*)@this + 4))
+        {
+            vzn(@this);
+        }
+    }
+    internal static sbyte* vzi(ATL.cjj* @this)
+    {
+        return (sbyte*)*(int*)@this;
+    }
+    internal static ATL.cjk* vzj(ATL.cjk* @this, uint nElements)
+    {
+        *(int*)@this = 0;
+        uint _SizeOfElements = default;
+        var _SizeInBytes = (ulong)nElements * sizeof(char);
+        if ((_SizeInBytes & 0xFFFFFFFF00000000) == 0)
+        {
+            _SizeOfElements = (uint)_SizeInBytes;
+        }
+        else
+        {
+            qux(HRESULT_FROM_WIN32(534));
+        }
+        if (_SizeOfElements > 128)
+        {
+            vzt(@this, _SizeOfElements);
+        }
+        else
+        {
+            *(int*)@this = (int)((byte*)@this + 4);
+        }
+        return @this;
+    }
+    internal static void vzk(ATL.cjk* @this)
+    {
+        if (*(int*)@this != (int)((byte*)@this + 4))
+        {
+            vzp(@this);
+        }
+    }
+    internal static char* vzl(ATL.cjk* @this)
+    {
+        return (char*)*(int*)@this;
+    }
+
+    internal static sbyte* vzm(ATL.cjj* @this, uint nElements)
+    {
+        uint _SizeOfElements = default;
+        var _SizeInBytes = (ulong)nElements;
+        if ((_SizeInBytes & 0xFFFFFFFF00000000) == 0)
+        {
+            _SizeOfElements = (uint)_SizeInBytes;
+        }
+        else
+        {
+            qux(HRESULT_FROM_WIN32(534));
+        }
+        if (_SizeOfElements > 128)
+        {
+            vzs(@this, _SizeOfElements);
+        }
+        else
+        {
+            *(int*)@this = (int)((byte*)@this + 4);
+        }
+        return (sbyte*)*(int*)@this;
+
+    }
+    internal static void vzn(ATL.cjj* @this)
+    {
+        free((void*)*(int*)@this);
+    }
+
+}
