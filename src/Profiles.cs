@@ -417,7 +417,7 @@ internal partial class Module1 {
         if (button != null && SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 0) {
             int index = SendMessageW(*(int*)((nint)page + 340), 327u, 0u, 0);
             if (index != -1) {
-                return SendMessageW(*(int*)((nint)page + 340), 336u, (uint)index, 0);
+                return (ActDBInfo*)(void*)SendMessageW(*(int*)((nint)page + 340), 336u, (uint)index, 0);
             }
         }
         return (ActDBInfo*)((nint)page + 228);
@@ -810,4 +810,307 @@ internal partial class Module1 {
     internal static unsafe int DrawIconAt(CDC* dc, int x, int y, HICON__* hIcon) {
         return DrawIcon(*(int*)((nint)dc + 4), x, y, hIcon);
     }
+
+    // ---- helper O3a: members of the profiles dialogs, trees, combos and wizard sheets ----
+
+    // A class object of the project (RUNTIME_CLASS), made once through the MFC stand-in; slot keeps its address.
+    internal static unsafe CRuntimeClass* MakeRuntimeClass(ref int slot, string name, int objectSize, CRuntimeClass* baseClass, delegate*<CObject*> create = null) {
+        if (slot == 0) {
+            slot = (int)AfxNewRuntimeClass(name, objectSize, 65535u, baseClass, create);
+        }
+        return (CRuntimeClass*)slot;
+    }
+    private static int rcWizardPage, rcWizardSheet, rcCMWizardSheet, rcChooseProfilePageBase, rcCreateNewProfilePage;
+    // RUNTIME_CLASS(WizardPage): the base of ActionPage, ChooseProfilePageBase, CommitNewProfilePage, CreateNewProfilePage, StartUpPageBase.
+    internal static unsafe CRuntimeClass* zum() {
+        return MakeRuntimeClass(ref rcWizardPage, "WizardPage", 224, aegx(), &WizardPageCreateObject);
+    }
+    // RUNTIME_CLASS(ChooseProfilePageBase): the base of the three choose pages.
+    internal static unsafe CRuntimeClass* yjm() {
+        return MakeRuntimeClass(ref rcChooseProfilePageBase, "ChooseProfilePageBase", 496, zum());
+    }
+    // RUNTIME_CLASS(CreateNewProfilePage): page 3 of the create wizard (CommitProfile).
+    internal static unsafe CRuntimeClass* yvp() {
+        return MakeRuntimeClass(ref rcCreateNewProfilePage, "CreateNewProfilePage", 0, zum());
+    }
+    // RUNTIME_CLASS(WizardSheet): the base of CMWizardSheet.
+    internal static unsafe CRuntimeClass* ztq() {
+        return MakeRuntimeClass(ref rcWizardSheet, "WizardSheet", 0, aehb());
+    }
+    // RUNTIME_CLASS(CMWizardSheet): the base of CMProfWizardSheet (whose pages live at +396..+404).
+    internal static unsafe CRuntimeClass* yoy() {
+        return MakeRuntimeClass(ref rcCMWizardSheet, "CMWizardSheet", 396, ztq());
+    }
+
+    // ActDBInfo (28 bytes): +4 CString, +8 CString name, +16 int kind, +20 CString, +24 int.
+    internal static unsafe ActDBInfo* abyn(ActDBInfo* info) {
+        aedc((ATL.cj*)((nint)info + 4));
+        aedc((ATL.cj*)((nint)info + 8));
+        *(int*)((nint)info + 16) = 0;
+        aedc((ATL.cj*)((nint)info + 20));
+        *(int*)((nint)info + 24) = 0;
+        return info;
+    }
+    internal static unsafe ActDBInfo* abyn(ActDBInfo* info, ActDBInfo* Info) {
+        abyn(info);
+        CopyActDBInfo(info, Info);
+        return info;
+    }
+    internal static unsafe void wnt(ActDBInfo* info) {
+        aedd((ATL.cj*)((nint)info + 20));
+        aedd((ATL.cj*)((nint)info + 8));
+        aedd((ATL.cj*)((nint)info + 4));
+    }
+
+    // ContDBInfo (80 bytes): +4 CString id, +8 CString name, +12 flags, +16 CStringList, +44..+80 plain values
+    // (+56 read-only flag, +72, +76).
+    internal static unsafe ContDBInfo* abys(ContDBInfo* info) {
+        aedc((ATL.cj*)((nint)info + 4));
+        aedc((ATL.cj*)((nint)info + 8));
+        *(int*)((nint)info + 12) = 0;
+        aehz((CStringList*)((nint)info + 16), 10);
+        for (int offset = 44; offset < 80; offset += 4) {
+            *(int*)((nint)info + offset) = 0;
+        }
+        return info;
+    }
+    internal static unsafe ContDBInfo* abys(ContDBInfo* info, ContDBInfo* Info) {
+        abys(info);
+        abyu(info, Info);
+        return info;
+    }
+    internal static unsafe ContDBInfo* abyt(ContDBInfo* info, ContDBInfo* Info) => AssignContDBInfo(info, Info);
+    internal static unsafe void abyu(ContDBInfo* info, ContDBInfo* Info) {
+        aedq((ATL.cj*)((nint)info + 4), (ATL.cj*)((nint)Info + 4));
+        aedq((ATL.cj*)((nint)info + 8), (ATL.cj*)((nint)Info + 8));
+        *(int*)((nint)info + 12) = *(int*)((nint)Info + 12);
+        StringListClear((CStringList*)((nint)info + 16));
+        StringListAppend((CStringList*)((nint)info + 16), (CStringList*)((nint)Info + 16));
+        for (int offset = 44; offset < 80; offset += 4) {
+            *(int*)((nint)info + offset) = *(int*)((nint)Info + offset);
+        }
+    }
+    internal static unsafe void wnw(ContDBInfo* info) {
+        StringListClear((CStringList*)((nint)info + 16));
+        aedd((ATL.cj*)((nint)info + 8));
+        aedd((ATL.cj*)((nint)info + 4));
+    }
+    // CStringList nodes: +0 next, +4 prev, +8 CString; the list: +4 head, +8 tail, +12 count.
+    internal static unsafe void StringListAppend(CStringList* list, CStringList* source) {
+        __POSITION* position = *(__POSITION**)((nint)source + 4);
+        while (position != null) {
+            CStringList.CNode* node = (CStringList.CNode*)position;
+            position = *(__POSITION**)position;
+            aegt(list, (ATL.cj*)((nint)node + 8));
+        }
+    }
+    // CStringList::RemoveAll (the MFC collections stand-in).
+    internal static unsafe void StringListClear(CStringList* list) {
+        ListRemoveAllNodes(list, true);
+    }
+
+    // ProfTreeCtrl (180 bytes): +32 window, +124 bitmap id of the item images, +128 the dialog shown for the selected node.
+    internal static unsafe int xtr(ProfTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
+        if (aeef((CWnd*)tree) == -1) {
+            return -1;
+        }
+        return 0;
+    }
+    internal static unsafe int xts(ProfTreeCtrl* tree) {
+        *(int*)((nint)tree + 128) = 0;
+        xtu(tree);
+        return 1;
+    }
+    // Update: drop the shown dialog and every item (with its node data); the derived tree refills.
+    internal static unsafe void xtt(ProfTreeCtrl* tree) {
+        xud(tree);
+        xtv(tree);
+    }
+    // The item images come from the bitmap at +124; bitmaps are missing (blank placeholders): the tree keeps no image list.
+    internal static unsafe void xtu(ProfTreeCtrl* tree) {
+        // TVM_SETIMAGELIST, TVSIL_NORMAL
+        HWND__* hwnd = *(HWND__**)((nint)tree + 32);
+        if (hwnd != null) {
+            SendMessageW(hwnd, 4361u, 0u, 0);
+        }
+    }
+    // TVM_INSERTITEMW with a TVINSERTSTRUCTW in the 32-bit layout.
+    internal static unsafe _TREEITEM* xub(ProfTreeCtrl* tree, _TREEITEM* hParent, char* text, int image, int selectedImage, tagNODE_DATA* data) {
+        int* insert = (int*)@new(48u);
+        if (insert == null) {
+            return null;
+        }
+        insert[0] = (int)hParent;
+        insert[1] = -65534; // TVI_LAST
+        insert[2] = 39; // TVIF_TEXT | TVIF_IMAGE | TVIF_PARAM | TVIF_SELECTEDIMAGE
+        insert[6] = (int)text;
+        insert[8] = image;
+        insert[9] = selectedImage;
+        insert[11] = (int)data;
+        _TREEITEM* item = (_TREEITEM*)SendMessageW(*(HWND__**)((nint)tree + 32), 4402u, 0u, (int)insert);
+        delete((void*)insert);
+        return item;
+    }
+    // Close the dialog shown for the previous selection: destroy its window, then delete it (its virtual destructor).
+    internal static unsafe void xud(ProfTreeCtrl* tree) {
+        CWnd* dlg = *(CWnd**)((nint)tree + 128);
+        if (dlg != null) {
+            *(int*)((nint)tree + 128) = 0;
+            HWND__* hwnd = *(HWND__**)((nint)dlg + 32);
+            if (hwnd != null) {
+                DestroyWindow(hwnd);
+            }
+            AfxVtblOf(dlg)->Destructor((CObject*)dlg, 1u);
+        }
+    }
+    // An action node: tagACT_NODE_DATA (32 bytes) = +0 kind 0, +4 ActDBInfo; the image is the action kind.
+    internal static unsafe _TREEITEM* xux(ActTreeCtrl* tree, ActDBInfo* pInfo) {
+        tagACT_NODE_DATA* node = (tagACT_NODE_DATA*)@new(32u);
+        if (node == null) {
+            return null;
+        }
+        abyn((ActDBInfo*)((nint)node + 4), pInfo);
+        *(int*)node = 0;
+        int image = *(int*)((nint)pInfo + 16);
+        return xub((ProfTreeCtrl*)tree, (_TREEITEM*)(nint)(-65536), aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+    }
+    // Create the modeless action/container dialog (template id in CDialog at +116) as a child of its parent (+152),
+    // over the placeholder control.
+    internal static unsafe int wox(ActContDlg* dlg, uint idPlaceHolder) {
+        if (dlg == null) {
+            return 0;
+        }
+        CWnd* parent = *(CWnd**)((nint)dlg + 152);
+        int created = DialogCreate((CDialog*)dlg, (uint)*(int*)((nint)dlg + 116), parent);
+        if (created == 0) {
+            return 0;
+        }
+        if (parent != null) {
+            CWnd* holder = aeeb(parent, (int)idPlaceHolder);
+            if (holder != null) {
+                int* rect = stackalloc int[4];
+                WndGetWindowRect(holder, (tagRECT*)rect);
+                WndScreenToClient(parent, (tagPOINT*)rect);
+                WndScreenToClient(parent, (tagPOINT*)(rect + 2));
+                MoveWindow(*(HWND__**)((nint)dlg + 32), rect[0], rect[1], rect[2] - rect[0], rect[3] - rect[1], 1);
+            }
+        }
+        aeec((CWnd*)dlg, 5);
+        return created;
+    }
+
+    // OnDestroy of the combos: free the copies kept as item data (ActionComboAddItem, ContainerComboAddItem).
+    internal static unsafe void yew(ActionCombo* combo) {
+        HWND__* hwnd = *(HWND__**)((nint)combo + 32);
+        int count = SendMessageW(hwnd, 326u, 0u, 0);
+        for (int i = 0; i < count; i++) {
+            int data = SendMessageW(hwnd, 336u, (uint)i, 0);
+            if (data != 0 && data != -1) {
+                wnt((ActDBInfo*)(nint)data);
+                delete((void*)(nint)data);
+                SendMessageW(hwnd, 337u, (uint)i, 0);
+            }
+        }
+    }
+    internal static unsafe void ytw(ContainerCombo* combo) {
+        HWND__* hwnd = *(HWND__**)((nint)combo + 32);
+        int count = SendMessageW(hwnd, 326u, 0u, 0);
+        for (int i = 0; i < count; i++) {
+            int data = SendMessageW(hwnd, 336u, (uint)i, 0);
+            if (data != 0 && data != -1) {
+                wnw((ContDBInfo*)(nint)data);
+                delete((void*)(nint)data);
+                SendMessageW(hwnd, 337u, (uint)i, 0);
+            }
+        }
+    }
+
+    // CMWizardSheet set-up (InitWizardSheet, InitProfWizardSheet): the CPropertySheet base (MFC stand-in) and the
+    // WizardSheet members, +272 session, +280 rule, +284 ContDBInfo of the new profile, +364 CStringList of profiles
+    // (head +368, count +376), +392 result.
+    internal static unsafe void ypi(CMWizardSheet* sheet, Session* pSession) {
+        AfxConstructPropertySheet((CPropertySheet*)sheet, null, null, 0u);
+        AfxSetVtbl(sheet, CMWizardSheetVtbl());
+        WizardSheetInit((WizardSheet*)sheet);
+        *(int*)((nint)sheet + 268) = 0;
+        *(Session**)((nint)sheet + 272) = pSession;
+        *(int*)((nint)sheet + 280) = 0;
+        abys((ContDBInfo*)((nint)sheet + 284));
+        aehz((CStringList*)((nint)sheet + 364), 10);
+        *(int*)((nint)sheet + 392) = 0;
+    }
+    private static int vtCMWizardSheet;
+    internal static unsafe CRuntimeClass* CMWizardSheetGetRuntimeClass(CObject* sheet) => yoy();
+    internal static unsafe AfxVtbl* CMWizardSheetVtbl() {
+        if (vtCMWizardSheet == 0) {
+            AfxVtbl* v = AfxNewVtbl();
+            v->GetRuntimeClass = &CMWizardSheetGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<CMWizardSheet*, AFX_MSGMAP*>)&GetMessageMap;
+            v->PreCreateWindow = (delegate*<CWnd*, tagCREATESTRUCTW*, int>)(void*)(delegate*<WizardSheet*, tagCREATESTRUCTW*, int>)&WizardSheetPreCreateWindow;
+            vtCMWizardSheet = (int)v;
+        }
+        return (AfxVtbl*)vtCMWizardSheet;
+    }
+
+    // Pages of the edit/remove wizard (CMProfWizardSheet): ids as the start page's options name them (12 edit,
+    // 13 remove); the start page is the first (id 11, its pages' back page).
+    private static int rcProfWizardStartUpPage, rcChooseEditProfilePage, rcChooseRemoveProfilePage;
+    private static int vtProfWizardStartUpPage, vtChooseEditProfilePage, vtChooseRemoveProfilePage;
+    internal static unsafe CRuntimeClass* ProfWizardStartUpPageGetRuntimeClass(CObject* page) =>
+        MakeRuntimeClass(ref rcProfWizardStartUpPage, "ProfWizardStartUpPage", 232, zok());
+    internal static unsafe CRuntimeClass* ChooseEditProfilePageGetRuntimeClass(CObject* page) =>
+        MakeRuntimeClass(ref rcChooseEditProfilePage, "ChooseEditProfilePage", 496, yjm());
+    internal static unsafe CRuntimeClass* ChooseRemoveProfilePageGetRuntimeClass(CObject* page) =>
+        MakeRuntimeClass(ref rcChooseRemoveProfilePage, "ChooseRemoveProfilePage", 496, yjm());
+
+    internal static unsafe ProfWizardStartUpPage* zpq(ProfWizardStartUpPage* page) {
+        zuo((WizardPage*)page, 11, (WizardPage.SheetPos)1, 0u, 0u, 0u, 0u);
+        if (vtProfWizardStartUpPage == 0) {
+            AfxVtbl* v = NewWizardPageVtbl();
+            v->GetRuntimeClass = &ProfWizardStartUpPageGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ProfWizardStartUpPage*, AFX_MSGMAP*>)&ProfWizardStartUpPageGetMessageMap;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ProfWizardStartUpPage*, CDataExchange*, void>)&ProfWizardStartUpPageDoDataExchange;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ProfWizardStartUpPage*, int>)&ProfWizardStartUpPageOnInitDialog;
+            v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<StartUpPageBase*, int>)&StartUpPageBaseOnSetActive;
+            vtProfWizardStartUpPage = (int)v;
+        }
+        AfxSetVtbl(page, (AfxVtbl*)vtProfWizardStartUpPage);
+        return page;
+    }
+    internal static unsafe ChooseEditProfilePage* yko(ChooseEditProfilePage* page) {
+        zuo((WizardPage*)page, 12, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+        *(int*)((nint)page + 204) = 11;
+        if (vtChooseEditProfilePage == 0) {
+            AfxVtbl* v = NewWizardPageVtbl();
+            v->GetRuntimeClass = &ChooseEditProfilePageGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ChooseEditProfilePage*, AFX_MSGMAP*>)&GetMessageMap;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ChooseEditProfilePage*, CDataExchange*, void>)&DoDataExchange;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ChooseEditProfilePage*, int>)&OnInitDialog;
+            v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<ChooseEditProfilePage*, int>)&OnSetActive;
+            vtChooseEditProfilePage = (int)v;
+        }
+        AfxSetVtbl(page, (AfxVtbl*)vtChooseEditProfilePage);
+        return page;
+    }
+    internal static unsafe ChooseRemoveProfilePage* yla(ChooseRemoveProfilePage* page) {
+        zuo((WizardPage*)page, 13, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+        *(int*)((nint)page + 204) = 11;
+        if (vtChooseRemoveProfilePage == 0) {
+            AfxVtbl* v = NewWizardPageVtbl();
+            v->GetRuntimeClass = &ChooseRemoveProfilePageGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ChooseRemoveProfilePage*, AFX_MSGMAP*>)&GetMessageMap;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ChooseRemoveProfilePage*, CDataExchange*, void>)&DoDataExchange;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ChooseRemoveProfilePage*, int>)&OnInitDialog;
+            v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<ChooseRemoveProfilePage*, int>)&OnSetActive;
+            vtChooseRemoveProfilePage = (int)v;
+        }
+        AfxSetVtbl(page, (AfxVtbl*)vtChooseRemoveProfilePage);
+        return page;
+    }
+
+    // Joins.
+    internal static unsafe void ztz(WizardSheet* sheet, WizardPage* pPage) => WizardSheetAddPage(sheet, pPage);
+    internal static unsafe void zud(WizardSheet* sheet, WizardSheet.WizardStyle style, uint idBmpWatermark, uint idBmpHeader) => WizardSheetSetStyle(sheet, style, idBmpWatermark, idBmpHeader);
+    internal static unsafe void zus(WizardPage* page, CDataExchange* pDX) => WizardPageDoDataExchange(page, pDX);
+    internal static unsafe int zvb(WizardPage* page) => WizardPageOnWizardNext(page);
 }

@@ -4,18 +4,16 @@ using System.Security;
 
 internal partial class Module1
 {
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern static unsafe void delete(void* p0);
+	internal static unsafe void delete(void* p0) => free(p0);
 
 	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("libc", EntryPoint = "memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe void* memmove(void* p0, void* p1, uint p2);
 
 	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("libc", EntryPoint = "inet_ntoa", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe sbyte* inet_ntoa(in_addr p0);
 
@@ -1133,5 +1131,122 @@ internal partial class Module1
 	internal unsafe static d.haw* aduu(d.haw* _Arg)
 	{
 		return (d.haw*)(_Arg);
+	}
+}
+
+// Helper O3b: the std::string (std.ry) overloads of assign (addc), append (adoi) and insert (adoo)
+// that the code calls with a pointer and count, or with a string, offset and count.
+// Layout (32-bit MSVC): +0 16-byte buffer, or the pointer to the text once +20 (capacity) is 16 or more;
+// +16 size; +20 capacity. Long texts live on the CRT stand-in's heap (@new/delete).
+internal partial class Module1
+{
+	private unsafe static sbyte* RyText(std.ry* str)
+	{
+		return *(uint*)((byte*)str + 20) < 16u ? (sbyte*)str : (sbyte*)*(int*)str;
+	}
+
+	// Replaces _Count0 characters at _Off with _Count characters from _Src (which may lie in the string itself).
+	private unsafe static std.ry* RyReplace(std.ry* str, uint _Off, uint _Count0, sbyte* _Src, uint _Count)
+	{
+		uint size = *(uint*)((byte*)str + 16);
+		if (_Off > size)
+		{
+			throw new System.ArgumentOutOfRangeException("_Off", "invalid string position");
+		}
+		if (_Count0 > size - _Off)
+		{
+			_Count0 = size - _Off;
+		}
+		byte[] insert = new byte[_Count];
+		for (uint i = 0; i < _Count; i++)
+		{
+			insert[i] = (byte)_Src[i];
+		}
+		uint newSize = size - _Count0 + _Count;
+		uint capacity = *(uint*)((byte*)str + 20);
+		sbyte* text = RyText(str);
+		if (newSize > capacity)
+		{
+			uint newCapacity = newSize | 15u;
+			if (newCapacity < capacity + capacity / 2u)
+			{
+				newCapacity = capacity + capacity / 2u;
+			}
+			sbyte* block = (sbyte*)@new(newCapacity + 1u);
+			System.Buffer.MemoryCopy(text, block, newCapacity + 1u, size + 1u);
+			if (capacity >= 16u)
+			{
+				delete((void*)text);
+			}
+			*(int*)str = (int)block;
+			*(uint*)((byte*)str + 20) = newCapacity;
+			text = block;
+		}
+		uint tail = size - _Off - _Count0;
+		if (tail != 0u && _Count != _Count0)
+		{
+			System.Buffer.MemoryCopy(text + _Off + _Count0, text + _Off + _Count, tail, tail);
+		}
+		for (uint i = 0; i < _Count; i++)
+		{
+			text[_Off + i] = (sbyte)insert[i];
+		}
+		*(uint*)((byte*)str + 16) = newSize;
+		text[newSize] = 0;
+		return str;
+	}
+
+	// The part of _Right from _Roff, at most _Count characters.
+	private unsafe static sbyte* RyPart(std.ry* _Right, uint _Roff, ref uint _Count)
+	{
+		uint size = *(uint*)((byte*)_Right + 16);
+		if (_Roff > size)
+		{
+			throw new System.ArgumentOutOfRangeException("_Roff", "invalid string position");
+		}
+		if (_Count > size - _Roff)
+		{
+			_Count = size - _Roff;
+		}
+		return RyText(_Right) + _Roff;
+	}
+
+	// assign(const char*, size_type)
+	internal unsafe static std.ry* addc(std.ry* a, sbyte* _Ptr, uint _Count)
+	{
+		return RyReplace(a, 0u, *(uint*)((byte*)a + 16), _Ptr, _Count);
+	}
+
+	// assign(const string&, size_type, size_type)
+	internal unsafe static std.ry* addc(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* part = RyPart(_Right, _Roff, ref _Count);
+		return RyReplace(a, 0u, *(uint*)((byte*)a + 16), part, _Count);
+	}
+
+	// append(const string&, size_type, size_type)
+	internal unsafe static std.ry* adoi(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* part = RyPart(_Right, _Roff, ref _Count);
+		return RyReplace(a, *(uint*)((byte*)a + 16), 0u, part, _Count);
+	}
+
+	// append(const char*, size_type)
+	internal unsafe static std.ry* adoi(std.ry* a, sbyte* _Ptr, uint _Count)
+	{
+		return RyReplace(a, *(uint*)((byte*)a + 16), 0u, _Ptr, _Count);
+	}
+
+	// insert(size_type, const string&, size_type, size_type)
+	internal unsafe static std.ry* adoo(std.ry* a, uint _Off, std.ry* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* part = RyPart(_Right, _Roff, ref _Count);
+		return RyReplace(a, _Off, 0u, part, _Count);
+	}
+
+	// insert(size_type, const char*, size_type)
+	internal unsafe static std.ry* adoo(std.ry* a, uint _Off, sbyte* _Ptr, uint _Count)
+	{
+		return RyReplace(a, _Off, 0u, _Ptr, _Count);
 	}
 }

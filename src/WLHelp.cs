@@ -11,4 +11,42 @@ internal partial class Module1
 	{
 		return PostMessageW(wnd->m_hWnd, message, wParam, lParam);
 	}
+
+	// The module's help object (WLHelp: +0 open flag, +4 CString help file); srn registers its destructor sro.
+	internal unsafe static WLHelp* wlHelpObject;
+
+	internal unsafe static WLHelp* WLHelpGetObject()
+	{
+		if (wlHelpObject == null)
+		{
+			WLHelp* help = (WLHelp*)@new(8u);
+			aedc((ATL.cj*)((byte*)help + 4));
+			string path = System.IO.Path.ChangeExtension(typeof(Module1).Assembly.Location, ".chm");
+			fixed (char* text = path)
+			{
+				aedq((ATL.cj*)((byte*)help + 4), text);
+			}
+			*(int*)help = 1;
+			wlHelpObject = help;
+			srn();
+		}
+		return wlHelpObject;
+	}
+
+	internal unsafe static void sro()
+	{
+		WLHelp* help = wlHelpObject;
+		if (help != null)
+		{
+			wlHelpObject = null;
+			sno(help);
+			delete((void*)help);
+		}
+	}
+
+	internal unsafe static void snn(WlPropSheet* sheet, uint helpId)
+	{
+		HWND__* window = sheet != null ? *(HWND__**)((byte*)sheet + 32) : null;
+		WLHelpShow(WLHelpGetObject(), window, 15u, helpId);
+	}
 }

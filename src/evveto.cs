@@ -1,6 +1,6 @@
 using System;
 
-internal class Module1
+internal partial class Module1
 {
   internal static unsafe int twg(CListCtrl* self, int nItem, char* lpszItem)
   {
@@ -362,7 +362,7 @@ internal class Module1
       return;
     if (pDest == null || pSrc == null)
       AfxThrowInvalidArgException();
-    int distance = (int) ((IntPtr) pDest - (IntPtr) pSrc);
+    int distance = (int) ((nint) pDest - (nint) pSrc);
     do
     {
       --nCount;
@@ -459,7 +459,7 @@ internal class Module1
   internal static unsafe int ufd(CGdiObject* self, int nIndex)
   {
     *(UIntPtr*) ((IntPtr) self + 4) = (UIntPtr) GetStockObject(nIndex);
-    return (nint) *(UIntPtr*) ((IntPtr) self + 4) == 0L ? 0 : 1;
+    return (long) *(UIntPtr*) ((IntPtr) self + 4) == 0L ? 0 : 1;
   }
 
   internal static unsafe void ufh(CWnd* self, CFont* pFont, int bRedraw)
@@ -578,7 +578,7 @@ internal class Module1
 
   internal static unsafe SUPPLICANT_INFO_t* uje(std.ahf* self, uint _Pos)
   {
-    return (SUPPLICANT_INFO_t*) (_Pos * 16U + *(UIntPtr*) (void*) self);
+    return (SUPPLICANT_INFO_t*) (_Pos * 16U + (nuint) (*(UIntPtr*) (void*) self));
   }
 
   internal static unsafe void ujf(std.ahf* self)

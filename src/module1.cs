@@ -1208,4 +1208,77 @@ internal unsafe partial class Module1
 			}
 		}
 	}
+
+	internal static void sjb(std.aob *vec, uint _Count)
+	{
+		uint size = (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
+		if (sjm(vec) - size < _Count)
+		{
+			AfxThrowInvalidArgException();
+		}
+		else if (sjl(vec) - size < _Count)
+		{
+			uint capacity = sjn(vec, size + _Count);
+			ATL.cj* data = skb(capacity, null);
+			int* source = (int*)(*(int*)vec);
+			for (uint index = 0u; index < size; index++)
+			{
+				*(int*)((nint)data + (nint)(index * 4u)) = source[index];
+			}
+			if (source != null)
+			{
+				delete((void*)source);
+			}
+			*(int*)vec = (int)data;
+			*(int*)((nint)vec + 4) = (int)data + (int)(size * 4u);
+			*(int*)((nint)vec + 8) = (int)data + (int)(capacity * 4u);
+		}
+	}
+
+	internal static ATL.cj *skb(uint _Count, ATL.cj *type)
+	{
+		if (_Count != 0u && 1073741823u < _Count)
+		{
+			AfxThrowMemoryException();
+		}
+		return (ATL.cj*)@new(_Count * 4u);
+	}
+
+	internal static void shs(CWnd *wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
+	{
+		MoveWindow((HWND__*)(*(int*)((nint)wnd + 32)), x, y, nWidth, nHeight, bRepaint);
+	}
+
+	// WlMenuBar (sheet+216): +0 the sheet's menu (CMenu), +8 the adapter submenu (CMenu; smm gives its handle).
+	// Fills the adapter submenu with the adapters' names, one command per adapter, then enables the menus (shz).
+	// The command ids of the adapter items are not shown by the code: they count up from 0x8000.
+	internal static int sij(WlMenuBar *menuBar, CStringList *pAdapterList)
+	{
+		CMenu* menu = (CMenu*)menuBar;
+		CMenu* adapterMenu = (CMenu*)((nint)menuBar + 8);
+		if (*(int*)((nint)adapterMenu + 4) == 0)
+		{
+			ung(adapterMenu);
+		}
+		while (shi(adapterMenu) > 0)
+		{
+			she(adapterMenu, 0u, 1024u);
+		}
+		int count = 0;
+		if (pAdapterList != null)
+		{
+			__POSITION* position = tef(pAdapterList);
+			while (position != null)
+			{
+				CString* name = teg(pAdapterList, &position);
+				shf(adapterMenu, 0u, (uint)(32768 + count), aedf((ATL.et*)name));
+				count = count + 1;
+			}
+		}
+		if (*(int*)((nint)menu + 4) != 0)
+		{
+			shz(menuBar, menu, adapterMenu);
+		}
+		return count;
+	}
 }

@@ -1365,4 +1365,23 @@ internal partial class Module1
     {
         return _Arg;
     }
+
+    // ---- helper O3a: ActionRecord construction, the diff_t array ----
+
+    /// Return type: ActionRecord*
+    /// ActionRecord (112 bytes): +12 CString name, +20 flags, +40 kind, +72/+73, +84 list of wchar_t (CList, block size +108).
+    internal static unsafe ActionRecord* acvz(ActionRecord* record)
+    {
+        aedc((ATL.cj*)((byte*)record + 12));
+        *(int*)((byte*)record + 108) = 10;
+        return record;
+    }
+
+    /// Return type: void
+    ///nNewSize: int
+    ///nGrowBy: int
+    internal static unsafe void acyb(gtr* array, int nNewSize, int nGrowBy)
+    {
+        ArraySetSize((void*)array, nNewSize, nGrowBy, 8);
+    }
 }

@@ -1077,4 +1077,199 @@ internal unsafe partial class Module1
     {
         return zuu();
     }
+
+    // ---- helper O3a: wizard sheet and page members, action page class objects, the action list box ----
+
+    private static int rcActionPage, rcStartUpPageBase;
+
+    // RUNTIME_CLASS(ActionPage): the base of the Map drive, Printer, Script, Share and VPN action pages.
+    internal static CRuntimeClass* ygu()
+    {
+        return MakeRuntimeClass(ref rcActionPage, "ActionPage", 0, zum());
+    }
+
+    // RUNTIME_CLASS(StartUpPageBase): the base of StartUpPage and ProfWizardStartUpPage.
+    internal static CRuntimeClass* zok()
+    {
+        return MakeRuntimeClass(ref rcStartUpPageBase, "StartUpPageBase", 232, zum());
+    }
+
+    internal static void ygz(ActionPage* page, CDataExchange* pDX) => DoDataExchange(page, pDX);
+
+    // WizardPage construction: the CPropertyPage base (MFC stand-in), the header texts (+180/+184, WizardPageSetHeader),
+    // page id (+192), position in the sheet (+196), enabled (+200), back/next page ids (+204/+208, 0 = the neighbour),
+    // flag (+212), the user can continue (+216).
+    internal static WizardPage* zuo(WizardPage* page, int pageId, WizardPage.SheetPos position, uint idTitle, uint idSubtitle, uint nIDTemplate, uint nIDCaption)
+    {
+        AfxConstructPropertyPage((CPropertyPage*)page, nIDTemplate, nIDCaption);
+        AfxSetVtbl(page, WizardPageVtbl());
+        WizardPageSetHeader(page, idTitle, idSubtitle);
+        *(int*)((byte*)page + 188) = 0;
+        *(int*)((byte*)page + 192) = pageId;
+        *(int*)((byte*)page + 196) = (int)position;
+        *(int*)((byte*)page + 200) = 1;
+        *(int*)((byte*)page + 204) = 0;
+        *(int*)((byte*)page + 208) = 0;
+        *(int*)((byte*)page + 212) = 0;
+        *(int*)((byte*)page + 216) = 1;
+        return page;
+    }
+
+    internal static CRuntimeClass* WizardPageGetRuntimeClass(CObject* page) => zum();
+
+    // The virtuals of WizardPage; the derived pages copy this table and override their own slots.
+    internal static AfxVtbl* NewWizardPageVtbl()
+    {
+        AfxVtbl* v = AfxNewVtbl();
+        v->GetRuntimeClass = &WizardPageGetRuntimeClass;
+        v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<WizardPage*, AFX_MSGMAP*>)&WizardPageGetMessageMap;
+        v->PreCreateWindow = (delegate*<CWnd*, tagCREATESTRUCTW*, int>)(void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPagePreCreateWindow;
+        v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<WizardPage*, CDataExchange*, void>)&WizardPageDoDataExchange;
+        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&zuz;
+        v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&zva;
+        v->OnWizardBack = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnWizardBack;
+        v->OnWizardNext = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnWizardNext;
+        return v;
+    }
+
+    private static int vtWizardPage;
+    internal static AfxVtbl* WizardPageVtbl()
+    {
+        if (vtWizardPage == 0)
+        {
+            vtWizardPage = (int)NewWizardPageVtbl();
+        }
+        return (AfxVtbl*)vtWizardPage;
+    }
+
+    // WizardPage::OnInitDialog: the dialog's own and the translation of its texts.
+    internal static int zuz(WizardPage* page)
+    {
+        DialogOnInitDialog((CDialog*)page);
+        LocalizeDialog((CWnd*)page, 1);
+        return 1;
+    }
+
+    // WizardPage::OnSetActive: show the Back/Next/Finish buttons for the page's position.
+    internal static int zva(WizardPage* page)
+    {
+        WizardPageUpdateButtons(page);
+        return 1;
+    }
+
+    // The sheet's own page list (CPtrArray at +208: data +212, count +216).
+    internal static WizardPage* zua(WizardSheet* sheet, int pageId)
+    {
+        int index = zuc(sheet, pageId);
+        if (index < 0)
+        {
+            return null;
+        }
+        return *(WizardPage**)(*(byte**)((byte*)sheet + 212) + index * 4);
+    }
+
+    internal static int zub(WizardSheet* sheet, WizardPage* page)
+    {
+        int count = *(int*)((byte*)sheet + 216);
+        int* pages = *(int**)((byte*)sheet + 212);
+        for (int i = 0; i < count; i++)
+        {
+            if (pages[i] == (int)page)
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    internal static int zuc(WizardSheet* sheet, int pageId)
+    {
+        int count = *(int*)((byte*)sheet + 216);
+        int* pages = *(int**)((byte*)sheet + 212);
+        for (int i = 0; i < count; i++)
+        {
+            if (pages[i] != 0 && *(int*)((nint)pages[i] + 192) == pageId)
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    // GetPage(index) of a wizard sheet: its pages are kept in the sheet's own list, in AddPage order.
+    internal static CPropertyPage* smg(CPropertySheet* sheet, int index)
+    {
+        int count = *(int*)((byte*)sheet + 216);
+        if (index < 0 || index >= count)
+        {
+            return null;
+        }
+        return *(CPropertyPage**)(*(byte**)((byte*)sheet + 212) + index * 4);
+    }
+
+    // Help topic of the wizard.
+    internal static void zuj(WizardSheet* sheet, uint helpId)
+    {
+        HWND__* window = sheet != null ? WindowHandle(sheet) : null;
+        WLHelpShow(WLHelpGetObject(), window, 15u, helpId);
+    }
+
+    // ProfileActionListBox: the item data are ActDBInfo copies (ProfileActionListBoxAddAction).
+    internal static void zio(ProfileActionListBox* listBox)
+    {
+        HWND__* hwnd = WindowHandle(listBox);
+        // LB_GETCOUNT
+        int count = SendMessageW(hwnd, 395u, 0u, 0);
+        for (int i = 0; i < count; i++)
+        {
+            // LB_GETITEMDATA
+            int data = SendMessageW(hwnd, 409u, (uint)i, 0);
+            if (data != 0 && data != -1)
+            {
+                wnt((ActDBInfo*)(nint)data);
+                delete((void*)(nint)data);
+                // LB_SETITEMDATA
+                SendMessageW(hwnd, 410u, (uint)i, 0);
+            }
+        }
+    }
+
+    internal static void zit(ProfileActionListBox* listBox)
+    {
+        zio(listBox);
+    }
+
+    internal static void zip(ProfileActionListBox* listBox)
+    {
+        // LB_RESETCONTENT
+        SendMessageW(WindowHandle(listBox), 388u, 0u, 0);
+    }
+
+    // InfoToolsManager: show the string messageId on the info tool of control idCtrl (-1 clears it), then keep one visible.
+    internal static void zdd(uint tools, int idCtrl, int messageId)
+    {
+        InfoToolsManager* manager = (InfoToolsManager*)(nint)tools;
+        CWnd* parent = *(CWnd**)((byte*)manager + 32);
+        if (parent == null)
+        {
+            return;
+        }
+        CWnd* control = idCtrl == -1 ? parent : aeeb(parent, idCtrl);
+        InfoTool* tool = zda(manager, control);
+        if (tool == null)
+        {
+            return;
+        }
+        if (messageId == -1)
+        {
+            char* empty = stackalloc char[1];
+            empty[0] = '\0';
+            InfoToolSetText(tool, empty);
+        }
+        else
+        {
+            InfoToolSetText(tool, (uint)messageId);
+        }
+        InfoToolsManagerUpdateVisibility(manager);
+    }
 }

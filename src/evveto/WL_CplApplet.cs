@@ -23,12 +23,12 @@ internal partial class Module1
 
 	internal unsafe static void smn(WlPropSheet* sheet, WlApplet* pApplet)
 	{
-		*((WlApplet**)sheet + 53) = pApplet;
+		*((int*)sheet + 53) = (int)pApplet;
 	}
 
 	internal unsafe static WlApplet* smo(WlPropSheet* sheet)
 	{
-		return *((WlApplet**)sheet + 53);
+		return (WlApplet*)*((int*)sheet + 53);
 	}
 
 	internal unsafe static void smp(WlPropSheet* sheet, int bIsModified)
@@ -203,5 +203,149 @@ internal partial class Module1
 	internal unsafe static IServerAppObject sor(IServerAppObject_token* token)
 	{
 		return (IServerAppObject)((GCHandle)new IntPtr(*(int*)token)).Target;
+	}
+
+	// Session (48 bytes): +8 the server object (IServerAppObject_token), +12 the session's adapter (IAdapterObject_token),
+	// +24 its critical section (svb/svc).
+	internal unsafe static Session* SessionConstruct(Session* session, IServerAppObject server)
+	{
+		svs(svq((IServerAppObject_token*)((byte*)session + 8)), server);
+		IAdapterObject adapter = (server != null && server.AdapterCount > 0) ? server.GetAdapter(0) : null;
+		svw(svu((IAdapterObject_token*)((byte*)session + 12)), adapter);
+		return session;
+	}
+
+	internal unsafe static void SessionDestroy(Session* session)
+	{
+		svv((IAdapterObject_token*)((byte*)session + 12));
+		svr((IServerAppObject_token*)((byte*)session + 8));
+		delete((void*)session);
+	}
+
+	// The adapter that the session works on.
+	internal unsafe static IAdapterObject sva(Session* session)
+	{
+		return svx((IAdapterObject_token*)((byte*)session + 12));
+	}
+
+	// The session of the sheet's applet (sheet+212).
+	internal unsafe static Session* snz(WlPropSheet* sheet)
+	{
+		WlApplet* applet = smo(sheet);
+		return (applet == null) ? null : tlh(applet);
+	}
+
+	internal unsafe static void soo(WlPropPage* page)
+	{
+		soq(page);
+	}
+
+	// ---- WlPropSheet (252 bytes): CPropertySheet (204), +204 modified (smp), +208 enabled (smq), +212 the applet (smn/smo),
+	// +216 the menu bar (WlMenuBar: two CMenus, zero when constructed).
+	internal unsafe static WlPropSheet* sna(WlPropSheet* sheet)
+	{
+		AfxConstructPropertySheet((CPropertySheet*)sheet, null, null, 0u);
+		*((int*)sheet + 51) = 0;
+		*((int*)sheet + 53) = 0;
+		AfxSetVtbl(sheet, WlPropSheetVtbl());
+		return sheet;
+	}
+
+	private unsafe static AfxVtbl* wlPropSheetVtbl;
+
+	internal unsafe static AfxVtbl* WlPropSheetVtbl()
+	{
+		if (wlPropSheetVtbl == null)
+		{
+			AfxVtbl* v = AfxNewVtbl();
+			v->GetRuntimeClass = &WlPropSheetGetRuntimeClass;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropSheet*, AFX_MSGMAP*>)&sne;
+			wlPropSheetVtbl = v;
+		}
+		return wlPropSheetVtbl;
+	}
+
+	internal unsafe static CRuntimeClass* WlPropSheetGetRuntimeClass(CObject* obj) => smy();
+
+	private unsafe static CRuntimeClass* wlPropSheetClass;
+
+	// WlPropSheet's runtime class (CreateObject smw, base CPropertySheet).
+	internal unsafe static CRuntimeClass* smy()
+	{
+		if (wlPropSheetClass == null)
+		{
+			wlPropSheetClass = AfxNewRuntimeClass("WlPropSheet", 252, 0xFFFFu, smx(), &smw);
+		}
+		return wlPropSheetClass;
+	}
+
+	private unsafe static AFX_MSGMAP* wlPropSheetMap;
+
+	// WlPropSheet's message map: OnCreate (snm) and OnDestroy (snl, CWnd::OnDestroy).
+	internal unsafe static AFX_MSGMAP* snf()
+	{
+		if (wlPropSheetMap == null)
+		{
+			AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
+			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&snm);
+			AfxMapEntry(map, 1, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&snl);
+			wlPropSheetMap = map;
+		}
+		return wlPropSheetMap;
+	}
+
+	// ---- WlPropPage (208 bytes): CPropertyPage, +168 ToolTipsManager, +196 initialized (sms/smt), +200 (teq),
+	// +204 enabled (ter/smu; a page is enabled when made).
+	internal unsafe static WlPropPage* sog(WlPropPage* page, uint nIDTemplate, uint nIDCaption, uint dwSize)
+	{
+		AfxConstructPropertyPage((CPropertyPage*)page, nIDTemplate, nIDCaption);
+		ToolTipsManagerConstruct((ToolTipsManager*)((byte*)page + 168));
+		*((int*)page + 49) = 0;
+		*((int*)page + 51) = 1;
+		AfxSetVtbl(page, WlPropPageVtbl());
+		return page;
+	}
+
+	private unsafe static AfxVtbl* wlPropPageVtbl;
+
+	internal unsafe static AfxVtbl* WlPropPageVtbl()
+	{
+		if (wlPropPageVtbl == null)
+		{
+			AfxVtbl* v = AfxNewVtbl();
+			v->GetRuntimeClass = &WlPropPageGetRuntimeClass;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropPage*, AFX_MSGMAP*>)&soj;
+			v->OnInitDialog = (delegate*<CWnd*, int>)(delegate*<WlPropPage*, int>)&sop;
+			wlPropPageVtbl = v;
+		}
+		return wlPropPageVtbl;
+	}
+
+	internal unsafe static CRuntimeClass* WlPropPageGetRuntimeClass(CObject* obj) => soe();
+
+	private unsafe static CRuntimeClass* wlPropPageClass;
+
+	// WlPropPage's runtime class (CreateObject soc, base CPropertyPage).
+	internal unsafe static CRuntimeClass* soe()
+	{
+		if (wlPropPageClass == null)
+		{
+			wlPropPageClass = AfxNewRuntimeClass("WlPropPage", 208, 0xFFFFu, sod(), &soc);
+		}
+		return wlPropPageClass;
+	}
+
+	private unsafe static AFX_MSGMAP* wlPropPageMap;
+
+	// WlPropPage's message map: OnDestroy (soq: the tooltips, then CWnd::OnDestroy).
+	internal unsafe static AFX_MSGMAP* sok()
+	{
+		if (wlPropPageMap == null)
+		{
+			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
+			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&soq);
+			wlPropPageMap = map;
+		}
+		return wlPropPageMap;
 	}
 }

@@ -1065,4 +1065,123 @@ internal unsafe partial class Module1
     {
         return (uint)((*(int*)((byte*)vector + 4) - *(int*)vector) >> 4);
     }
+
+    // CDialog::Create(LPCTSTR lpszTemplateName, CWnd* pParentWnd): the modeless dialog (MFC stand-in).
+    internal static int DialogCreate(CDialog* dialog, char* lpszTemplateName, CWnd* pParentWnd)
+    {
+        return AfxDialogCreate(dialog, lpszTemplateName, pParentWnd);
+    }
+
+    // WlApplet+68: the applet's Session (created by tlh).
+    private const int AppletSessionOffset = 68;
+
+    // The CCX wait dialog's window (WaitDlgOnInitDialog).
+    internal static HWND__* hWaitDialog;
+
+    // An adapter handle (AdapterData+4) is a GCHandle to the WLAN service's adapter object, as the tokens in Util.cs.
+    internal static WLRemoting.IAdapterObject HandleToAdapterObject(uint handle)
+    {
+        return (WLRemoting.IAdapterObject)((System.Runtime.InteropServices.GCHandle)new System.IntPtr((int)handle)).Target;
+    }
+
+    internal static WLRemoting.IWlAdapterObject HandleToWlAdapterObject(uint handle)
+    {
+        return ((System.Runtime.InteropServices.GCHandle)new System.IntPtr((int)handle)).Target as WLRemoting.IWlAdapterObject;
+    }
+
+    // Deletes an applet of the app's list: its session, then its memory.
+    internal static void DestroyApplet(WlApplet* applet)
+    {
+        Session* session = (Session*)*(int*)((byte*)applet + AppletSessionOffset);
+        if (session != null)
+        {
+            *(int*)((byte*)applet + AppletSessionOffset) = 0;
+            SessionDestroy(session);
+        }
+        delete((void*)applet);
+    }
+
+    // CTabCtrlWithDisable: the next/previous tab that IsTabEnabled (PropTab sqf) allows, -1 if none.
+    internal static int GetNextEnabledTab(CTabCtrlWithDisable* tab, int iCurTab, int bWrap)
+    {
+        int nTabs = SendMessageW(HandleOf(tab), 4868u, 0u, 0);
+        for (int iTab = iCurTab + 1; iTab != iCurTab; iTab++)
+        {
+            if (iTab >= nTabs)
+            {
+                if (bWrap == 0 || iCurTab < 0)
+                {
+                    return -1;
+                }
+                iTab = 0;
+                if (iTab == iCurTab)
+                {
+                    break;
+                }
+            }
+            if (sqf((PropTab*)tab, iTab) != 0)
+            {
+                return iTab;
+            }
+        }
+        return -1;
+    }
+
+    internal static int GetPreviousEnabledTab(CTabCtrlWithDisable* tab, int iCurTab, int bWrap)
+    {
+        int nTabs = SendMessageW(HandleOf(tab), 4868u, 0u, 0);
+        for (int iTab = iCurTab - 1; iTab != iCurTab; iTab--)
+        {
+            if (iTab < 0)
+            {
+                if (bWrap == 0 || nTabs <= 0)
+                {
+                    return -1;
+                }
+                iTab = nTabs - 1;
+                if (iTab == iCurTab)
+                {
+                    break;
+                }
+            }
+            if (sqf((PropTab*)tab, iTab) != 0)
+            {
+                return iTab;
+            }
+        }
+        return -1;
+    }
+
+    // Selects a tab as a click would: TCN_SELCHANGING to the parent (the sheet), then the selection, then TCN_SELCHANGE.
+    // The NMHDR goes by address in an int lParam, so it lives on the low heap.
+    internal static int SetActiveTab(CTabCtrlWithDisable* tab, uint iNewTab)
+    {
+        HWND__* parent = GetParent(HandleOf(tab));
+        int* nmhdr = (int*)@new(12u);
+        nmhdr[0] = (int)HandleOf(tab);
+        nmhdr[1] = aefw((CWnd*)tab);
+        nmhdr[2] = -552;
+        int result = 0;
+        if (SendMessageW(parent, 78u, (uint)nmhdr[1], (int)nmhdr) == 0)
+        {
+            SendMessageW(HandleOf(tab), 4876u, iNewTab, 0);
+            nmhdr[2] = -551;
+            SendMessageW(parent, 78u, (uint)nmhdr[1], (int)nmhdr);
+            result = 1;
+        }
+        delete((void*)nmhdr);
+        return result;
+    }
+}
+
+// The CCX diagnostics dialog's state (SetDialogState).
+internal enum _DialogState
+{
+    Idle = 0,
+    Busy = 1,
+}
+
+// Which EAP DLL an EapQuery asks for (InitEapQuery stores it at +20); the code names no member.
+internal enum QUERY_EAP_DLL_TYPE
+{
 }

@@ -881,3 +881,37 @@ internal partial class Module1 {
         return aaxw(node, rhs);
     }
 }
+
+// Helper O3b: string conversion (job 16) and the tooltips manager's clean-up (job 15).
+internal partial class Module1 {
+    // Twin of ConvertByteToTString for UTF-16 input: copies nChars wide characters into the CString.
+    internal static unsafe void ConvertWideToTString(char* pBuffer, int nChars, ATL.cj* strOutput) {
+        aedn((ATL.et*)strOutput);
+        if (nChars > 0) {
+            char* buffer = aeps((ATL.et*)strOutput, nChars + 1);
+            for (int i = 0; i < nChars; i++) {
+                buffer[i] = pBuffer[i];
+            }
+            buffer[nChars] = '\0';
+            aeem((ATL.et*)strOutput, -1);
+        }
+    }
+
+    // ToolTipsManager::RemoveAll: gives back every control that ToolTipsManagerAdd subclassed (aekw),
+    // frees its CWndToolTip (136 bytes from @new) and empties the list.
+    internal static unsafe void aaju(ToolTipsManager* manager) {
+        __POSITION* position = *(__POSITION**)((nint)manager + 4);
+        while (position != null) {
+            CPtrList.CNode* node = (CPtrList.CNode*)position;
+            position = *(__POSITION**)node;
+            CWndToolTip* toolTip = *(CWndToolTip**)((nint)node + 8);
+            if (toolTip != null) {
+                if (*(int*)((nint)toolTip + 32) != 0) {
+                    aekx((CWnd*)toolTip);
+                }
+                delete((void*)toolTip);
+            }
+        }
+        aepd((CPtrList*)manager);
+    }
+}

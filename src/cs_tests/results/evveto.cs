@@ -315,7 +315,7 @@ internal unsafe partial class Module1
                       xrt()) !=
                   0) {
                     xsu(
-                      selData,
+                      (ProfilesDlg*)selData,
                       bEnable);
                 } else if (
                   aend(
@@ -1637,5 +1637,346 @@ internal unsafe partial class Module1
       CMWizardSheet* that)
     {
         return *(int*)((nint)that + 392);
+    }
+
+    // ---- helper O3a: the base dialog, class objects and constructors of the action/container dialogs ----
+
+    // CBaseDlg::OnInitDialog: the dialog's own, then the translation of its texts when asked for (+148, xkc).
+    internal static int qzx(CBaseDlg* that)
+    {
+        DialogOnInitDialog((CDialog*)that);
+        if (*(int*)((nint)that + 148) != 0) {
+            LocalizeDialog((CWnd*)that, 1);
+        }
+
+        return 1;
+    }
+
+    private static int rcActContDlg, rcActDlg, rcContDlg, rcProfilesDlg;
+
+    // RUNTIME_CLASS(ActContDlg): the base of ActDlg and ContDlg.
+    internal static CRuntimeClass* wor()
+    {
+        return MakeRuntimeClass(ref rcActContDlg, "ActContDlg", 0, aeeg());
+    }
+
+    // RUNTIME_CLASS(ActDlg): the base of the action dialogs.
+    internal static CRuntimeClass* wph()
+    {
+        return MakeRuntimeClass(ref rcActDlg, "ActDlg", 212, wor());
+    }
+
+    // RUNTIME_CLASS(ContDlg): the base of ContainerMainDlg.
+    internal static CRuntimeClass* wpt()
+    {
+        return MakeRuntimeClass(ref rcContDlg, "ContDlg", 0, wor());
+    }
+
+    // RUNTIME_CLASS(ProfilesDlg): the parent that ActContDlg::woz tells from an ActionPage.
+    internal static CRuntimeClass* xrt()
+    {
+        return MakeRuntimeClass(ref rcProfilesDlg, "ProfilesDlg", 0, aeeg());
+    }
+
+    // ActContDlg members: CDialog (148 bytes, the MFC stand-in's AfxConstructDialog), +148 translate texts (CBaseDlg),
+    // +152 parent (ProfilesDlg or ActionPage), +160 initialised, +164 CString, +168 mode, +172 node data
+    // (tagACT_NODE_DATA / tagCONT_NODE_DATA: name at +12), +188 CString: the name when the dialog was made
+    // (wsk, wsz, wts, wvi compare it). The dialog templates are not in the first commit: template id 0.
+    internal static void ActContDlgInit(
+      ActContDlg* that,
+      CWnd* pParent,
+      void* pData,
+      int nMode)
+    {
+        AfxConstructDialog((CDialog*)that, 0, pParent);
+        *(int*)((nint)that + 148) = 1;
+        *(int*)((nint)that + 152) = (int)pParent;
+        *(int*)((nint)that + 160) = 0;
+        aedc((ATL.cj*)((nint)that + 164));
+        *(int*)((nint)that + 168) = nMode;
+        *(int*)((nint)that + 172) = (int)pData;
+        aedc((ATL.cj*)((nint)that + 188));
+        if (pData != null) {
+            aedq(
+              (ATL.cj*)((nint)that + 188),
+              (ATL.cj*)((nint)pData + 12));
+        }
+    }
+
+    // The virtuals of ActContDlg: its map and DDX, OnInitDialog woy, and OnOK/OnCancel wpd/wpe, which do nothing
+    // (the dialog lives inside its parent and does not end on Enter or Esc).
+    internal static AfxVtbl* NewActContDlgVtbl()
+    {
+        AfxVtbl* v = AfxNewVtbl();
+        v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ActContDlg*, AFX_MSGMAP*>)&wpb;
+        v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ActContDlg*, CDataExchange*, void>)&wow;
+        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ActContDlg*, int>)&woy;
+        v->OnOK = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&wpd;
+        v->OnCancel = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&wpe;
+        return v;
+    }
+
+    private static int rcIntrinsicActDlg, vtIntrinsicActDlg;
+
+    internal static CRuntimeClass* IntrinsicActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcIntrinsicActDlg, "IntrinsicActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* IntrinsicActDlgVtbl()
+    {
+        if (vtIntrinsicActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &IntrinsicActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<IntrinsicActDlg*, AFX_MSGMAP*>)&wql;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<IntrinsicActDlg*, CDataExchange*, void>)&wqk;
+            vtIntrinsicActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtIntrinsicActDlg;
+    }
+
+    private static int rcVpnActDlg, vtVpnActDlg;
+
+    internal static CRuntimeClass* VpnActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcVpnActDlg, "VpnActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* VpnActDlgVtbl()
+    {
+        if (vtVpnActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &VpnActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<VpnActDlg*, AFX_MSGMAP*>)&wqv;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<VpnActDlg*, CDataExchange*, void>)&wqu;
+            vtVpnActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtVpnActDlg;
+    }
+
+    private static int rcMapDriveActDlg, vtMapDriveActDlg;
+
+    internal static CRuntimeClass* MapDriveActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcMapDriveActDlg, "MapDriveActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* MapDriveActDlgVtbl()
+    {
+        if (vtMapDriveActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &MapDriveActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<MapDriveActDlg*, AFX_MSGMAP*>)&wtp;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<MapDriveActDlg*, CDataExchange*, void>)&wto;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<MapDriveActDlg*, int>)&wtu;
+            vtMapDriveActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtMapDriveActDlg;
+    }
+
+    private static int rcPrinterActDlg, vtPrinterActDlg;
+
+    internal static CRuntimeClass* PrinterActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcPrinterActDlg, "PrinterActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* PrinterActDlgVtbl()
+    {
+        if (vtPrinterActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &PrinterActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<PrinterActDlg*, AFX_MSGMAP*>)&wsi;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<PrinterActDlg*, CDataExchange*, void>)&wsh;
+            vtPrinterActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtPrinterActDlg;
+    }
+
+    private static int rcScriptActDlg, vtScriptActDlg;
+
+    internal static CRuntimeClass* ScriptActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcScriptActDlg, "ScriptActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* ScriptActDlgVtbl()
+    {
+        if (vtScriptActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &ScriptActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ScriptActDlg*, AFX_MSGMAP*>)&wsx;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ScriptActDlg*, CDataExchange*, void>)&wsw;
+            vtScriptActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtScriptActDlg;
+    }
+
+    private static int rcShareActDlg, vtShareActDlg;
+
+    internal static CRuntimeClass* ShareActDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcShareActDlg, "ShareActDlg", 0, wph());
+    }
+
+    internal static AfxVtbl* ShareActDlgVtbl()
+    {
+        if (vtShareActDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &ShareActDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ShareActDlg*, AFX_MSGMAP*>)&wvf;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ShareActDlg*, CDataExchange*, void>)&wve;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ShareActDlg*, int>)&wvk;
+            vtShareActDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtShareActDlg;
+    }
+
+    private static int rcContainerMainDlg, vtContainerMainDlg;
+
+    internal static CRuntimeClass* ContainerMainDlgGetRuntimeClass(CObject* that)
+    {
+        return MakeRuntimeClass(ref rcContainerMainDlg, "ContainerMainDlg", 0, wpt());
+    }
+
+    internal static AfxVtbl* ContainerMainDlgVtbl()
+    {
+        if (vtContainerMainDlg == 0) {
+            AfxVtbl* v = NewActContDlgVtbl();
+            v->GetRuntimeClass = &ContainerMainDlgGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ContainerMainDlg*, AFX_MSGMAP*>)&wwv;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ContainerMainDlg*, CDataExchange*, void>)&wwu;
+            vtContainerMainDlg = (int)v;
+        }
+
+        return (AfxVtbl*)vtContainerMainDlg;
+    }
+
+    internal static IntrinsicActDlg* wqh(
+      IntrinsicActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, IntrinsicActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        return that;
+    }
+
+    internal static VpnActDlg* wqr(
+      VpnActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, VpnActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        return that;
+    }
+
+    internal static MapDriveActDlg* wtl(
+      MapDriveActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, MapDriveActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        return that;
+    }
+
+    internal static PrinterActDlg* wse(
+      PrinterActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, PrinterActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        return that;
+    }
+
+    // ScriptActDlg: +212 and +216 the two script paths (emptied by wtf/wtg), +220/+224 their check boxes.
+    internal static ScriptActDlg* wst(
+      ScriptActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, ScriptActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        aedc((ATL.cj*)((nint)that + 212));
+        aedc((ATL.cj*)((nint)that + 216));
+        return that;
+    }
+
+    // ShareActDlg (684 bytes): the session value after its controls, at +680.
+    internal static ShareActDlg* wvb(
+      ShareActDlg* that,
+      CWnd* pParent,
+      tagACT_NODE_DATA* pData,
+      int nSession)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
+        AfxSetVtbl(that, ShareActDlgVtbl());
+        *(int*)((nint)that + 208) = 0;
+        *(int*)((nint)that + 680) = nSession;
+        return that;
+    }
+
+    // ContainerMainDlg: the mode (+168) is the edit mode.
+    internal static ContainerMainDlg* wwr(
+      ContainerMainDlg* that,
+      CWnd* pParent,
+      tagCONT_NODE_DATA* pData,
+      int bEditMode)
+    {
+        ActContDlgInit((ActContDlg*)that, pParent, pData, bEditMode);
+        AfxSetVtbl(that, ContainerMainDlgVtbl());
+        return that;
+    }
+
+    // ContainerMainDlg: move the selected entry of the list (+620, window +652) one up (1) or down (0).
+    internal static void wxs(
+      ContainerMainDlg* that,
+      int bUp)
+    {
+        HWND__* wnd = *(HWND__**)((nint)that + 652);
+        int selection = SendMessageW(wnd, 392, 0, 0);
+        int count = SendMessageW(wnd, 395, 0, 0);
+        if (selection < 0) {
+            return;
+        }
+
+        int target = bUp != 0 ? selection - 1 : selection + 1;
+        if (target < 0 || target >= count) {
+            return;
+        }
+
+        int length = SendMessageW(wnd, 394, (uint)selection, 0);
+        if (length < 0) {
+            return;
+        }
+
+        char* text = (char*)@new((uint)(length + 1) * 2u);
+        if (text == null) {
+            return;
+        }
+
+        SendMessageW(wnd, 393, (uint)selection, (int)text);
+        int data = SendMessageW(wnd, 409, (uint)selection, 0);
+        SendMessageW(wnd, 386, (uint)selection, 0);
+        int index = SendMessageW(wnd, 385, (uint)target, (int)text);
+        SendMessageW(wnd, 410, (uint)index, data);
+        SendMessageW(wnd, 390, (uint)index, 0);
+        delete((void*)text);
+        wxo(that);
+        woz((ActContDlg*)that, 1);
     }
 }

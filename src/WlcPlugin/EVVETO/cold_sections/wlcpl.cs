@@ -1163,4 +1163,386 @@ internal partial class Module1
     {
         return SendMessageW(*(int*)((nint)a + 32), 4100u, 0u, 0);
     }
+
+    // The applet's session with the WLAN service (WlApplet+68), made on first use.
+    internal static unsafe Session* tlh(WlApplet* a)
+    {
+        Session* session = (Session*)(*(int*)((nint)a + 68));
+        if (session == null)
+        {
+            Session* memory = (Session*)@new(48u);
+            if (memory != null)
+            {
+                session = SessionConstruct(memory, WLRemoting.ServerAppObject.Instance);
+                *(int*)((nint)a + 68) = (int)session;
+            }
+        }
+
+        return session;
+    }
+
+    // CArray::SetSize on the raw layout (+4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy), for elements of
+    // elementSize bytes; construct/destroy are the element's constructor and destructor (null when it has none).
+    internal static unsafe void ArraySetSizeRaw(void* a, int nNewSize, int nGrowBy, int elementSize, delegate*<void*, void> construct, delegate*<void*, void> destroy)
+    {
+        if (nNewSize < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+
+        if (nGrowBy >= 0)
+        {
+            *(int*)((nint)a + 16) = nGrowBy;
+        }
+
+        byte* data = (byte*)(*(int*)((nint)a + 4));
+        int size = *(int*)((nint)a + 8);
+        int maxSize = *(int*)((nint)a + 12);
+        if (nNewSize == 0)
+        {
+            if (data != null)
+            {
+                if (destroy != null)
+                {
+                    for (int i = 0; i < size; i++)
+                    {
+                        destroy(data + i * elementSize);
+                    }
+                }
+
+                delete((void*)data);
+                *(int*)((nint)a + 4) = 0;
+            }
+
+            *(int*)((nint)a + 8) = 0;
+            *(int*)((nint)a + 12) = 0;
+            return;
+        }
+
+        if (data == null)
+        {
+            int allocSize = System.Math.Max(nNewSize, *(int*)((nint)a + 16));
+            data = (byte*)@new((uint)(allocSize * elementSize));
+            for (int i = 0; i < nNewSize; i++)
+            {
+                if (construct != null)
+                {
+                    construct(data + i * elementSize);
+                }
+            }
+
+            *(int*)((nint)a + 4) = (int)data;
+            *(int*)((nint)a + 8) = nNewSize;
+            *(int*)((nint)a + 12) = allocSize;
+            return;
+        }
+
+        if (nNewSize <= maxSize)
+        {
+            if (nNewSize > size)
+            {
+                for (int i = size; i < nNewSize; i++)
+                {
+                    for (int b = 0; b < elementSize; b++)
+                    {
+                        data[i * elementSize + b] = 0;
+                    }
+
+                    if (construct != null)
+                    {
+                        construct(data + i * elementSize);
+                    }
+                }
+            }
+            else if (destroy != null)
+            {
+                for (int i = nNewSize; i < size; i++)
+                {
+                    destroy(data + i * elementSize);
+                }
+            }
+
+            *(int*)((nint)a + 8) = nNewSize;
+            return;
+        }
+
+        int grow = *(int*)((nint)a + 16);
+        if (grow == 0)
+        {
+            grow = System.Math.Min(1024, System.Math.Max(4, size / 8));
+        }
+
+        int newMax = System.Math.Max(nNewSize, maxSize + grow);
+        byte* newData = (byte*)@new((uint)(newMax * elementSize));
+        System.Buffer.MemoryCopy(data, newData, (long)newMax * elementSize, (long)size * elementSize);
+        for (int i = size; i < nNewSize; i++)
+        {
+            if (construct != null)
+            {
+                construct(newData + i * elementSize);
+            }
+        }
+
+        delete((void*)data);
+        *(int*)((nint)a + 4) = (int)newData;
+        *(int*)((nint)a + 8) = nNewSize;
+        *(int*)((nint)a + 12) = newMax;
+    }
+
+    internal static unsafe void ArrayConstructString(void* p)
+    {
+        aedc((ATL.cj*)p);
+    }
+
+    internal static unsafe void ArrayDestroyString(void* p)
+    {
+        aedd((ATL.cj*)p);
+    }
+
+    // CArray<CString> (sb): destructor and SetSize.
+    internal static unsafe void tiv(sb* a)
+    {
+        ArraySetSizeRaw(a, 0, -1, 4, &ArrayConstructString, &ArrayDestroyString);
+    }
+
+    internal static unsafe void tiy(sb* a, int nNewSize, int nGrowBy)
+    {
+        ArraySetSizeRaw(a, nNewSize, nGrowBy, 4, &ArrayConstructString, &ArrayDestroyString);
+    }
+
+    // CArray<CRuntimeClass*> (gi): SetSize and SetAtGrow.
+    internal static unsafe void tls(gi* a, int nNewSize, int nGrowBy)
+    {
+        ArraySetSizeRaw(a, nNewSize, nGrowBy, 4, null, null);
+    }
+
+    internal static unsafe void tlt(gi* a, int nIndex, CRuntimeClass* newElement)
+    {
+        if (nIndex < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+
+        if (nIndex >= *(int*)((nint)a + 8))
+        {
+            tls(a, nIndex + 1, -1);
+        }
+
+        *(int*)(nIndex * 4 + *(int*)((nint)a + 4)) = (int)newElement;
+    }
+
+    // The sheet's tab bar (PropTab at +276) is a CTabCtrlWithDisable: the Ctrl+Tab/PgUp/PgDn keys.
+    internal static unsafe int rvr(CTabCtrlWithDisable* a, tagMSG* pMsg) => TabWithDisableTranslateKeys(a, pMsg);
+
+    internal static unsafe int qzp(CDialog* a, uint nIDTemplate, CWnd* pParentWnd) => DialogCreate(a, nIDTemplate, pParentWnd);
+
+    // IsTabEnabled of the sheet's tab iTab: the tabs are the pages in the order tfk adds them; a page's
+    // enabled flag is WlPropPage+204 (ter/smu).
+    internal static unsafe int tft(UserSheet* a, int iTab)
+    {
+        if (a == null)
+        {
+            return 1;
+        }
+
+        int offset;
+        switch (iTab)
+        {
+            case 0:
+                offset = 252;
+                break;
+            case 1:
+                offset = 272;
+                break;
+            case 2:
+                offset = 256;
+                break;
+            case 3:
+                offset = 260;
+                break;
+            case 4:
+                offset = 264;
+                break;
+            case 5:
+                offset = 268;
+                break;
+            default:
+                return 0;
+        }
+
+        WlPropPage* page = (WlPropPage*)(*(int*)((nint)a + offset));
+        if (page == null)
+        {
+            return 0;
+        }
+
+        return smu(page);
+    }
+
+    // ---- UserSheet (392 bytes): WlPropSheet, the pages +252 status, +256 site monitor, +260 diagnostics, +264 information,
+    // +268 connection management, +272 statistics (tfk), and the tab bar PropTab (a CTabCtrlWithDisable) at +276.
+    internal static unsafe UserSheet* tff(UserSheet* a)
+    {
+        sna((WlPropSheet*)a);
+        AfxSetVtbl((void*)((nint)a + 276), PropTabVtbl());
+        AfxSetVtbl(a, UserSheetVtbl());
+        return a;
+    }
+
+    private static unsafe AfxVtbl* userSheetVtbl;
+
+    internal static unsafe AfxVtbl* UserSheetVtbl()
+    {
+        if (userSheetVtbl == null)
+        {
+            AfxVtbl* v = AfxNewVtbl();
+            *v = *WlPropSheetVtbl();
+            v->GetRuntimeClass = &UserSheetGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<UserSheet*, AFX_MSGMAP*>)(&tfi);
+            v->PreTranslateMessage = (delegate*<CWnd*, tagMSG*, int>)(delegate*<UserSheet*, tagMSG*, int>)(&tfs);
+            userSheetVtbl = v;
+        }
+
+        return userSheetVtbl;
+    }
+
+    internal static unsafe CRuntimeClass* UserSheetGetRuntimeClass(CObject* obj) => UserSheetGetThisClass();
+
+    private static unsafe CRuntimeClass* userSheetClass;
+
+    // UserSheet's runtime class (CreateObject tfb, base WlPropSheet).
+    internal static unsafe CRuntimeClass* UserSheetGetThisClass()
+    {
+        if (userSheetClass == null)
+        {
+            userSheetClass = AfxNewRuntimeClass("UserSheet", 392, 0xFFFFu, tfc(), &tfb);
+        }
+
+        return userSheetClass;
+    }
+
+    private static unsafe AFX_MSGMAP* userSheetMap;
+
+    // UserSheet's message map: no entry is shown by the code (tfr, tgb, tgf answer messages whose ids it does not name);
+    // the rest goes to WlPropSheet's map.
+    internal static unsafe AFX_MSGMAP* tfj()
+    {
+        if (userSheetMap == null)
+        {
+            userSheetMap = AfxNewMessageMap(&snf, 0);
+        }
+
+        return userSheetMap;
+    }
+
+    private static unsafe AfxVtbl* propTabVtbl;
+
+    // PropTab / CTabCtrlWithDisable: its map and its arrow keys (TabWithDisablePreTranslateMessage).
+    internal static unsafe AfxVtbl* PropTabVtbl()
+    {
+        if (propTabVtbl == null)
+        {
+            AfxVtbl* v = AfxNewVtbl();
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CTabCtrlWithDisable*, AFX_MSGMAP*>)(&TabWithDisableGetMessageMap);
+            v->PreTranslateMessage = (delegate*<CWnd*, tagMSG*, int>)(delegate*<CTabCtrlWithDisable*, tagMSG*, int>)(&TabWithDisablePreTranslateMessage);
+            propTabVtbl = v;
+        }
+
+        return propTabVtbl;
+    }
+
+    // ---- WlDialog (164 bytes): CDialog, +148 created (tpc), +152 parent window, +156 template id, +160 applet (tko).
+    internal static unsafe WlDialog* tov(WlDialog* a, uint nIDTemplate, int pParentWnd)
+    {
+        AfxConstructDialog((CDialog*)a, nIDTemplate, (CWnd*)pParentWnd);
+        *(int*)((nint)a + 148) = 0;
+        *(int*)((nint)a + 152) = pParentWnd;
+        *(int*)((nint)a + 156) = (int)nIDTemplate;
+        *(int*)((nint)a + 160) = 0;
+        AfxSetVtbl(a, WlDialogVtbl());
+        return a;
+    }
+
+    private static unsafe AfxVtbl* wlDialogVtbl;
+
+    internal static unsafe AfxVtbl* WlDialogVtbl()
+    {
+        if (wlDialogVtbl == null)
+        {
+            AfxVtbl* v = AfxNewVtbl();
+            v->GetRuntimeClass = &WlDialogGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlDialog*, AFX_MSGMAP*>)(&toz);
+            wlDialogVtbl = v;
+        }
+
+        return wlDialogVtbl;
+    }
+
+    internal static unsafe CRuntimeClass* WlDialogGetRuntimeClass(CObject* obj) => WlDialogGetThisClass();
+
+    private static unsafe CRuntimeClass* wlDialogClass;
+
+    // WlDialog's runtime class (CreateObject tor, base CDialog).
+    internal static unsafe CRuntimeClass* WlDialogGetThisClass()
+    {
+        if (wlDialogClass == null)
+        {
+            wlDialogClass = AfxNewRuntimeClass("WlDialog", 164, 0xFFFFu, tos(), &tor);
+        }
+
+        return wlDialogClass;
+    }
+
+    private static unsafe AFX_MSGMAP* wlDialogMap;
+
+    // WlDialog's message map: no entry is shown by the code.
+    internal static unsafe AFX_MSGMAP* tpa()
+    {
+        if (wlDialogMap == null)
+        {
+            wlDialogMap = AfxNewMessageMap(null, 0);
+        }
+
+        return wlDialogMap;
+    }
+
+    private static unsafe AFX_MSGMAP* statusGraphMap;
+
+    // StatusGraphCtrl's message map: its handlers (ttc a message, tti a mouse message) do not show which message.
+    internal static unsafe AFX_MSGMAP* tsj()
+    {
+        if (statusGraphMap == null)
+        {
+            statusGraphMap = AfxNewMessageMap(null, 0);
+        }
+
+        return statusGraphMap;
+    }
+
+    private static unsafe AFX_MSGMAP* autoStatusGraphMap;
+
+    // AutoStatusGraphCtrl's message map: no entry is shown by the code; the rest goes to StatusGraphCtrl's map.
+    internal static unsafe AFX_MSGMAP* tto()
+    {
+        if (autoStatusGraphMap == null)
+        {
+            autoStatusGraphMap = AfxNewMessageMap(&tsj, 0);
+        }
+
+        return autoStatusGraphMap;
+    }
+
+    private static unsafe CRuntimeClass* wlAppletClass;
+
+    // WlApplet's runtime class (UserApplet's base, tes); a CCmdTarget. WlApplet: +32 the app, +44 visible,
+    // +60/+64 flags (ten/teo), +68 its Session (tlh); 72 bytes.
+    internal static unsafe CRuntimeClass* tkq()
+    {
+        if (wlAppletClass == null)
+        {
+            wlAppletClass = AfxNewRuntimeClass("WlApplet", 72, 0xFFFFu, AfxClass("CCmdTarget"), null);
+        }
+
+        return wlAppletClass;
+    }
 }

@@ -641,7 +641,7 @@ internal partial class Module1
     {
         uint length, index;
         char* cursor;
-        var password = *(char**)info;
+        var password = (char*)*(int*)info;
         cursor = password;
         if (*(short*)password != 0)
         {
@@ -1139,5 +1139,156 @@ internal partial class Module1
 
         abyu(target, Info);
         return target;
+    }
+}
+
+// Helper O3b: IEEnumerator stepping (job 13), Registry::SetValue by path (job 14), the PSK hex digits.
+internal partial class Module1
+{
+    // Characters a 64-digit PSK (hex form) may hold: ValidatePSKPassword looks each one up with wcschr.
+    internal static readonly unsafe char* oeb = (char*)GCHandle.Alloc("0123456789abcdefABCDEF", GCHandleType.Pinned).AddrOfPinnedObject();
+
+    // IEEnumerator is a CByteArray of information elements (+4 data, +8 size) with the current element's
+    // offset at +20 (-1: before the first). Each element is id, length, then length bytes.
+    // Next: steps to the following element; 0 (position at the end) when no whole element follows.
+    internal static unsafe int abdf(IEEnumerator* enumerator)
+    {
+        var data = (byte*)*(int*)((nint)enumerator + 4);
+        var size = *(int*)((nint)enumerator + 8);
+        var position = *(int*)((nint)enumerator + 20);
+        int next;
+        if (position < 0)
+        {
+            next = 0;
+        }
+        else if (position + 2 <= size)
+        {
+            next = position + data[position + 1] + 2;
+        }
+        else
+        {
+            next = size;
+        }
+
+        if (data == null || next + 2 > size || next + 2 + data[next + 1] > size)
+        {
+            *(int*)((nint)enumerator + 20) = size;
+            return 0;
+        }
+
+        *(int*)((nint)enumerator + 20) = next;
+        return 1;
+    }
+
+    // The id of the current element (0 when there is none).
+    internal static unsafe byte abdh(IEEnumerator* enumerator)
+    {
+        var position = *(int*)((nint)enumerator + 20);
+        if (position >= 0 && position + 2 <= *(int*)((nint)enumerator + 8))
+        {
+            return *(byte*)(*(int*)((nint)enumerator + 4) + position);
+        }
+
+        return 0;
+    }
+
+    // The SSID element (id 0) as a new zero-terminated string (the caller frees it with aede), or null.
+    // The current position is kept.
+    internal static unsafe sbyte* abdv(IEEnumerator* enumerator)
+    {
+        var savedPosition = *(int*)((nint)enumerator + 20);
+        ResetElementPosition(enumerator);
+        sbyte* ssid = null;
+        if (FindElement(enumerator, 0) != 0)
+        {
+            var element = (byte*)(*(int*)((nint)enumerator + 4) + *(int*)((nint)enumerator + 20));
+            int length = element[1];
+            ssid = (sbyte*)@new((uint)(length + 1));
+            if (ssid != null)
+            {
+                for (var index = 0; index < length; index++)
+                {
+                    ssid[index] = (sbyte)element[2 + index];
+                }
+
+                ssid[length] = 0;
+            }
+        }
+
+        *(int*)((nint)enumerator + 20) = savedPosition;
+        return ssid;
+    }
+
+    // Writes a value given by a path below the registry's key ("Sub\Key\Value"): the keys on the path are
+    // opened one by one (SplitRegistryPath), the last part names the value. The data is stored as REG_BINARY
+    // (WriteRegistryString hands in the string with its terminator, WriteRegistryBinary the array's bytes).
+    // The result goes to +4 like every other Registry call.
+    internal static unsafe void aazz(Registry* registry, ATL.cj* path, byte* data, uint dataLength)
+    {
+        var pathText = aedf((ATL.et*)path);
+        var pathLength = 0;
+        if (pathText != null)
+        {
+            while (pathText[pathLength] != '\0')
+            {
+                pathLength = pathLength + 1;
+            }
+        }
+
+        var key = *(HKEY__**)((nint)registry + 8);
+        if (key == null || pathLength == 0)
+        {
+            // ERROR_INVALID_HANDLE / ERROR_INVALID_PARAMETER
+            *(int*)((nint)registry + 4) = key == null ? 6 : 87;
+            return;
+        }
+
+        var access = GetRegistryView(registry) | 983103U;
+        var component = (char*)@new((uint)((pathLength + 1) * 2));
+        HKEY__* opened = null;
+        int status;
+        var current = pathText;
+        while (true)
+        {
+            char* next;
+            var componentSize = (uint)(pathLength + 1);
+            status = (int)SplitRegistryPath(current, &next, component, &componentSize);
+            if (status != 0)
+            {
+                break;
+            }
+
+            if (*(ushort*)next == 0)
+            {
+                // SplitRegistryPath hands out the last part: the value name.
+                status = RegSetValueExW(key, component, 0U, 3U, data, dataLength);
+                break;
+            }
+
+            HKEY__* child = null;
+            status = RegOpenKeyExW(key, component, 0U, access, &child);
+            if (opened != null)
+            {
+                RegCloseKey(opened);
+                opened = null;
+            }
+
+            if (status != 0)
+            {
+                break;
+            }
+
+            opened = child;
+            key = child;
+            current = next;
+        }
+
+        if (opened != null)
+        {
+            RegCloseKey(opened);
+        }
+
+        delete(component);
+        *(int*)((nint)registry + 4) = status;
     }
 }

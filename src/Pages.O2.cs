@@ -1,0 +1,858 @@
+using System;
+using System.Runtime.InteropServices;
+
+// Members of the pages Status, Statistics, Site Monitor, Diagnostics, Information and
+// Connection management (helper O2): the element arrays (CArray SetSize/SetAtGrow/element copy),
+// the std containers they use, the list and header items, and the joins to twins defined elsewhere.
+// Native layout is the 32-bit one: CArray is +0 vtable, +4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy.
+internal unsafe partial class Module1
+{
+	// ---------------------------------------------------------------- CArray helpers
+
+	static void O2Zero(byte* p, int n)
+	{
+		for (int i = 0; i < n; i++)
+			p[i] = 0;
+	}
+
+	// CArray<TYPE>::SetSize(nNewSize, nGrowBy) for an element of elemSize bytes; ctor/dtor may be null (plain data).
+	static void O2ArraySetSize(void* array, int nNewSize, int nGrowBy, int elemSize, delegate*<byte*, void> ctor, delegate*<byte*, void> dtor)
+	{
+		byte* a = (byte*)array;
+		if (nNewSize < 0)
+		{
+			AfxThrowInvalidArgException();
+			return;
+		}
+		if (nGrowBy >= 0)
+			*(int*)(a + 16) = nGrowBy;
+		byte* data = (byte*)*(int*)(a + 4);
+		int size = *(int*)(a + 8);
+		if (nNewSize == 0)
+		{
+			if (data != null)
+			{
+				if (dtor != null)
+					for (int i = 0; i < size; i++)
+						dtor(data + i * elemSize);
+				delete((void*)data);
+				*(int*)(a + 4) = 0;
+			}
+			*(int*)(a + 8) = 0;
+			*(int*)(a + 12) = 0;
+			return;
+		}
+		if (data == null)
+		{
+			int alloc = nNewSize > *(int*)(a + 16) ? nNewSize : *(int*)(a + 16);
+			data = (byte*)@new((uint)(alloc * elemSize));
+			O2Zero(data, alloc * elemSize);
+			if (ctor != null)
+				for (int i = 0; i < nNewSize; i++)
+					ctor(data + i * elemSize);
+			*(int*)(a + 4) = (int)data;
+			*(int*)(a + 8) = nNewSize;
+			*(int*)(a + 12) = alloc;
+			return;
+		}
+		if (nNewSize <= *(int*)(a + 12))
+		{
+			if (nNewSize > size)
+			{
+				O2Zero(data + size * elemSize, (nNewSize - size) * elemSize);
+				if (ctor != null)
+					for (int i = size; i < nNewSize; i++)
+						ctor(data + i * elemSize);
+			}
+			else if (size > nNewSize && dtor != null)
+			{
+				for (int i = nNewSize; i < size; i++)
+					dtor(data + i * elemSize);
+			}
+			*(int*)(a + 8) = nNewSize;
+			return;
+		}
+		int grow = *(int*)(a + 16);
+		if (grow == 0)
+		{
+			grow = size / 8;
+			grow = grow < 4 ? 4 : (grow > 1024 ? 1024 : grow);
+		}
+		int newMax = *(int*)(a + 12) + grow;
+		if (newMax < nNewSize)
+			newMax = nNewSize;
+		byte* newData = (byte*)@new((uint)(newMax * elemSize));
+		O2Zero(newData, newMax * elemSize);
+		Buffer.MemoryCopy(data, newData, (long)newMax * elemSize, (long)size * elemSize);
+		if (ctor != null)
+			for (int i = size; i < nNewSize; i++)
+				ctor(newData + i * elemSize);
+		delete((void*)data);
+		*(int*)(a + 4) = (int)newData;
+		*(int*)(a + 8) = nNewSize;
+		*(int*)(a + 12) = newMax;
+	}
+
+	static void O2CtorStringAt0(byte* p) => aedc((ATL.cj*)p);
+	static void O2DtorStringAt0(byte* p) => aedd((ATL.cj*)p);
+	static void O2CtorStringAt4(byte* p) => aedc((ATL.cj*)(p + 4));
+	static void O2DtorStringAt4(byte* p) => aedd((ATL.cj*)(p + 4));
+	static void O2CtorStringAt8(byte* p) => aedc((ATL.cj*)(p + 8));
+	static void O2DtorStringAt8(byte* p) => aedd((ATL.cj*)(p + 8));
+	static void O2DtorColumnSpec(byte* p) => aeke((DPTDisplayListCtrl.ColumnSpec*)p);
+	static void O2DtorColSpecAdv(byte* p) => aekv((ColSpecAdv*)p);
+
+	// CArray<DPTNode> (ado = DptNodeArray, Aliases.cs), 36-byte plain nodes.
+	internal static void tbl(ado* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 36, null, null);
+
+	// DPTNode assignment: the node is plain data (Serialize writes its 36 bytes as they are).
+	internal static DPTNode* aaxu(DPTNode* dst, DPTNode* src)
+	{
+		if (dst != src)
+			Buffer.MemoryCopy(src, dst, 36, 36);
+		return dst;
+	}
+
+	internal static int aaxw(DPTNode* node, DPTNode* other) => IsSameNodeAddress(node, other);
+
+	// CArray<DPTDisplayListCtrl::ColumnSpec> (adq): int + CString, 8 bytes.
+	internal static void udp(adq* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 8, &O2CtorStringAt4, &O2DtorColumnSpec);
+
+	// CArray<int> of the status graph history (adp).
+	internal static void tuc(adp* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+
+	internal static void tuk(adp* array, int nIndex, int newElement)
+	{
+		if (nIndex < 0)
+			AfxThrowInvalidArgException();
+		if (nIndex >= *(int*)((byte*)array + 8))
+			tuc(array, nIndex + 1, -1);
+		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = newElement;
+	}
+
+	// CArray<CWlNet> (ayk = WlNetArray): +0 vtable, +4 mode, +8 CString name; 12 bytes.
+	internal static void syv(WlNetArray* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 12, &O2CtorStringAt8, &O2DtorStringAt8);
+
+	internal static CWlNet* aawf(CWlNet* net, CWlNet* other) => WlNetAssign(net, other);
+
+	// CArray<CAvailNet> (ayl = AvailNetArray): a CWlNet followed by plain data; 100 bytes.
+	internal static void syx(AvailNetArray* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 100, &O2CtorStringAt8, &O2DtorStringAt8);
+
+	// CAvailNet assignment: the CWlNet part, then the plain fields +12..+100.
+	internal static CAvailNet* aatp(CAvailNet* net, CAvailNet* other)
+	{
+		if (net != other)
+		{
+			WlNetAssign((CWlNet*)net, (CWlNet*)other);
+			Buffer.MemoryCopy((byte*)other + 12, (byte*)net + 12, 88, 88);
+		}
+		return net;
+	}
+
+	// CAvailNet destructor: its CString name.
+	internal static void aato(CAvailNet* net) => aedd((ATL.cj*)((byte*)net + 8));
+
+	// CArray<SiteNet> (ayp): a CAvailNet plus an int at +100; 104 bytes.
+	internal static void vos(ayp* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 104, &O2CtorStringAt8, &O2DtorStringAt8);
+
+	// CArray<CNetDisplayList::CNetData> (ayn): +4 CString, the rest plain; 76 bytes.
+	internal static void urw(ayn* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 76, &O2CtorStringAt4, &O2DtorStringAt4);
+
+	// CopyElements for CNetData.
+	internal static void utb(CNetDisplayList.CNetData* pDest, CNetDisplayList.CNetData* pSrc, int nCount)
+	{
+		if (nCount != 0 && (pDest == null || pSrc == null))
+			AfxThrowInvalidArgException();
+		for (int i = 0; i < nCount; i++)
+		{
+			byte* d = (byte*)pDest + i * 76;
+			byte* s = (byte*)pSrc + i * 76;
+			if (d == s)
+				continue;
+			*(int*)d = *(int*)s;
+			aedq((ATL.cj*)(d + 4), (ATL.cj*)(s + 4));
+			Buffer.MemoryCopy(s + 8, d + 8, 68, 68);
+		}
+	}
+
+	// CArray<ColSpecAdv> (ayo): +4 CString, the rest plain; 36 bytes.
+	internal static void utd(ayo* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 36, &O2CtorStringAt4, &O2DtorColSpecAdv);
+
+	// CArray<int> (bxx, ayq).
+	internal static void uti(bxx* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+
+	internal static void utk(bxx* array, int nIndex, int* newElement)
+	{
+		if (nIndex < 0)
+			AfxThrowInvalidArgException();
+		if (nIndex >= *(int*)((byte*)array + 8))
+			uti(array, nIndex + 1, -1);
+		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = *newElement;
+	}
+
+	internal static void vzv(ayq* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+
+	internal static void vzx(ayq* array, int nIndex, int* newElement)
+	{
+		if (nIndex < 0)
+			AfxThrowInvalidArgException();
+		if (nIndex >= *(int*)((byte*)array + 8))
+			vzv(array, nIndex + 1, -1);
+		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = *newElement;
+	}
+
+	internal static void utl(CArchive* ar, int* pElements, int nCount) => SerializeIntElements(ar, pElements, nCount);
+
+	// memmove_s on addresses kept in ints (evveto.cs udh).
+	internal static void tpg(int dest, uint destSize, int src, uint count) => tpg((void*)dest, destSize, (void*)src, count);
+
+	// ---------------------------------------------------------------- joins
+
+	internal static int ucj(DPTDisplayListCtrl* list, uint wParam, int lParam) => uch(list, wParam, lParam);
+
+	internal static int qxl(AdapterData* data) => IsAdapterValid(data);
+
+	internal static int uqk(CNetDisplayList* list, uint wParam, int lParam) => CNetDisplayList_HandleMessage(list, wParam, lParam);
+
+	internal static void xtx(ProfTreeCtrl* tree, tagNODE_DATA* data) => DeleteNodeData(tree, data);
+
+	internal static void vzs(ATL.cjj* buffer, uint nBytes) => AllocateAnsiBufferHeap(buffer, nBytes);
+	internal static void vzt(ATL.cjk* buffer, uint nBytes) => AllocateCharBufferHeap(buffer, nBytes);
+	internal static void vzp(ATL.cjk* buffer) => FreeCharBufferHeap(buffer);
+
+	// ATL::AtlThrow(hr).
+	internal static void qux(int hr)
+	{
+		throw new COMException("ATL error", hr);
+	}
+
+	// CWnd::ScreenToClient(LPRECT).
+	internal static void rut(CWnd* wnd, tagRECT* rect)
+	{
+		WndScreenToClient(wnd, (tagPOINT*)rect);
+		WndScreenToClient(wnd, (tagPOINT*)((byte*)rect + 8));
+	}
+
+	// SiteMonCtlrBase start/stop called with the controller kept in an int.
+	internal static void vjl(int controller) => vjl((SiteMonCtlrBase*)controller);
+	internal static void vjm(int controller) => vjm((SiteMonCtlrBase*)controller);
+	internal static void vjm(uint controller) => vjm((SiteMonCtlrBase*)controller);
+
+	// ---------------------------------------------------------------- Statistics page
+
+	// StatisticsData constructor (256 bytes, zero-filled by @new).
+	internal static StatisticsData* tbe(StatisticsData* memory, Session* session, int visible)
+	{
+		byte* p = (byte*)memory;
+		*(int*)(p + 4) = (int)session;
+		*(int*)(p + 8) = visible;
+		aedc((ATL.cj*)(p + 168));
+		*(long*)(p + 184) = 0;
+		*(int*)(p + 192) = 0;
+		aedc((ATL.cj*)(p + 240));
+		return memory;
+	}
+
+	// ---------------------------------------------------------------- Status page
+
+	// Kill the page's timers. The code that sets them is not in the files; the Statistics page beside it
+	// refreshes with timers 1 and 2, so those two ids are killed on the page's window (killing an id that
+	// is not set does nothing).
+	internal static void wiz(CStatusPage* page)
+	{
+		HWND__* hWnd = (HWND__*)*(int*)((nint)page + 32);
+		if (hWnd == null || IsWindow(hWnd) == 0)
+			return;
+		KillTimer(hWnd, 1u);
+		KillTimer(hWnd, 2u);
+	}
+
+	// ---------------------------------------------------------------- std::map<int, tagRECT*> of the Statistics page
+	// node: +0 left, +4 parent, +8 right, +12 key, +16 value, +20 color, +21 isnil; map: +4 head, +8 size.
+
+	static byte* O2Left(byte* n) => (byte*)*(int*)n;
+	static byte* O2Parent(byte* n) => (byte*)*(int*)(n + 4);
+	static byte* O2Right(byte* n) => (byte*)*(int*)(n + 8);
+	static bool O2IsNil(byte* n) => *(sbyte*)(n + 21) != 0;
+
+	// _Allocate nodes of 24 bytes.
+	internal static std.cls._Node* wfl(uint count, int unused) => (std.cls._Node*)@new(count * 24u);
+
+	// map constructor: the head node.
+	internal static std.clm* wdi(std.clm* map)
+	{
+		byte* head = (byte*)wfl(1u, 0);
+		*(int*)head = (int)head;
+		*(int*)(head + 4) = (int)head;
+		*(int*)(head + 8) = (int)head;
+		*(sbyte*)(head + 20) = 1;
+		*(sbyte*)(head + 21) = 1;
+		*(int*)((byte*)map + 4) = (int)head;
+		*(int*)((byte*)map + 8) = 0;
+		return map;
+	}
+
+	// map destructor.
+	internal static void wdf(std.clm* map)
+	{
+		byte* head = (byte*)*(int*)((byte*)map + 4);
+		if (head == null)
+			return;
+		RectMapEraseSubtree(map, (std.cls._Node*)O2Parent(head));
+		delete((void*)head);
+		*(int*)((byte*)map + 4) = 0;
+		*(int*)((byte*)map + 8) = 0;
+	}
+
+	// lower_bound.
+	internal static std.cls._Node* weg(std.clm* map, int* key)
+	{
+		byte* head = (byte*)*(int*)((byte*)map + 4);
+		byte* node = O2Parent(head);
+		byte* where = head;
+		while (!O2IsNil(node))
+		{
+			if (*(int*)(node + 12) < *key)
+				node = O2Right(node);
+			else
+			{
+				where = node;
+				node = O2Left(node);
+			}
+		}
+		return (std.cls._Node*)where;
+	}
+
+	// iterator ++.
+	internal static void wew(std.clu* iterator)
+	{
+		byte* node = (byte*)*(int*)iterator;
+		if (O2IsNil(node))
+			return;
+		if (!O2IsNil(O2Right(node)))
+		{
+			node = O2Right(node);
+			while (!O2IsNil(O2Left(node)))
+				node = O2Left(node);
+		}
+		else
+		{
+			byte* parent;
+			while (!O2IsNil(parent = O2Parent(node)) && node == O2Right(parent))
+				node = parent;
+			node = parent;
+		}
+		*(int*)iterator = (int)node;
+	}
+
+	// iterator --.
+	internal static void wft(std.clu* iterator)
+	{
+		byte* node = (byte*)*(int*)iterator;
+		if (O2IsNil(node))
+			node = O2Right(node);
+		else if (!O2IsNil(O2Left(node)))
+		{
+			node = O2Left(node);
+			while (!O2IsNil(O2Right(node)))
+				node = O2Right(node);
+		}
+		else
+		{
+			byte* parent;
+			while (!O2IsNil(parent = O2Parent(node)) && node == O2Left(parent))
+				node = parent;
+			if (!O2IsNil(node))
+				node = parent;
+		}
+		*(int*)iterator = (int)node;
+	}
+
+	static std.cls._Node* O2BuyNode(std.clt* tree, int key, int value)
+	{
+		byte* head = (byte*)*(int*)((byte*)tree + 4);
+		byte* node = (byte*)wfl(1u, 0);
+		*(int*)node = (int)head;
+		*(int*)(node + 4) = (int)head;
+		*(int*)(node + 8) = (int)head;
+		*(int*)(node + 12) = key;
+		*(int*)(node + 16) = value;
+		*(sbyte*)(node + 20) = 0;
+		*(sbyte*)(node + 21) = 0;
+		return (std.cls._Node*)node;
+	}
+
+	internal static std.cls._Node* wfy(std.clt* tree, std.clv* val) => O2BuyNode(tree, *(int*)val, *(int*)((byte*)val + 4));
+	internal static std.cls._Node* wga(std.clt* tree, std.clo* val) => O2BuyNode(tree, *(int*)val, *(int*)((byte*)val + 4));
+
+	// insert(hint, node): the node goes to its ordered place (the hint is only a speed-up); an equal key keeps the old node.
+	internal static std.cln* wfm(std.clm* map, std.cln* result, std.ckq where, std.cls._Node* newNode)
+	{
+		byte* head = (byte*)*(int*)((byte*)map + 4);
+		byte* node = (byte*)newNode;
+		int key = *(int*)(node + 12);
+		byte* parent = head;
+		byte* cur = O2Parent(head);
+		bool left = true;
+		while (!O2IsNil(cur))
+		{
+			int k = *(int*)(cur + 12);
+			if (key == k)
+			{
+				delete((void*)node);
+				*(int*)result = (int)cur;
+				return result;
+			}
+			parent = cur;
+			left = key < k;
+			cur = left ? O2Left(cur) : O2Right(cur);
+		}
+		*(int*)node = (int)head;
+		*(int*)(node + 8) = (int)head;
+		*(int*)(node + 4) = (int)parent;
+		*(sbyte*)(node + 20) = 1;
+		if (parent == head)
+		{
+			*(int*)(head + 4) = (int)node;
+			*(int*)head = (int)node;
+			*(int*)(head + 8) = (int)node;
+		}
+		else if (left)
+		{
+			*(int*)parent = (int)node;
+			if (parent == O2Left(head))
+				*(int*)head = (int)node;
+		}
+		else
+		{
+			*(int*)(parent + 8) = (int)node;
+			if (parent == O2Right(head))
+				*(int*)(head + 8) = (int)node;
+		}
+		*(int*)((byte*)map + 8) += 1;
+		*(int*)result = (int)node;
+		return result;
+	}
+
+	// ---------------------------------------------------------------- std::vector<SUPPLICANT_INFO_t> (4 CStrings, 16 bytes)
+
+	// copy-construct.
+	internal static void rxr(SUPPLICANT_INFO_t* dest, SUPPLICANT_INFO_t* src)
+	{
+		for (int i = 0; i < 16; i += 4)
+		{
+			aedc((ATL.cj*)((byte*)dest + i));
+			aedq((ATL.cj*)((byte*)dest + i), (ATL.cj*)((byte*)src + i));
+		}
+	}
+
+	// destroy.
+	internal static void rxs(SUPPLICANT_INFO_t* item)
+	{
+		for (int i = 0; i < 16; i += 4)
+			aedd((ATL.cj*)((byte*)item + i));
+	}
+
+	// allocate.
+	internal static SUPPLICANT_INFO_t* ryx(uint count, SUPPLICANT_INFO_t* unused)
+	{
+		if (count > 268435455u)
+			throw new OutOfMemoryException();
+		return (SUPPLICANT_INFO_t*)@new(count * 16u);
+	}
+
+	// uninitialized copy.
+	internal static SUPPLICANT_INFO_t* rzi(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.ahh* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		for (; first != last; first = (SUPPLICANT_INFO_t*)((byte*)first + 16), dest = (SUPPLICANT_INFO_t*)((byte*)dest + 16))
+			rxr(dest, first);
+		return dest;
+	}
+
+	// _Reserve(count): make room for count more elements.
+	internal static void rya(std.ahf* vec, uint count)
+	{
+		byte* v = (byte*)vec;
+		byte* first = (byte*)*(int*)v;
+		byte* last = (byte*)*(int*)(v + 4);
+		byte* end = (byte*)*(int*)(v + 8);
+		uint size = (uint)((last - first) / 16);
+		uint capacity = (uint)((end - first) / 16);
+		if (capacity - size >= count)
+			return;
+		if (268435455u - size < count)
+			throw new InvalidOperationException("vector<T> too long");
+		uint newCapacity = capacity + capacity / 2;
+		if (newCapacity < size + count)
+			newCapacity = size + count;
+		SUPPLICANT_INFO_t* buffer = ryx(newCapacity, null);
+		rzi((SUPPLICANT_INFO_t*)first, (SUPPLICANT_INFO_t*)last, buffer, (std.ahh*)(v + 12), null, default);
+		if (first != null)
+		{
+			for (byte* p = first; p != last; p += 16)
+				rxs((SUPPLICANT_INFO_t*)p);
+			delete((void*)first);
+		}
+		*(int*)v = (int)buffer;
+		*(int*)(v + 4) = (int)((byte*)buffer + size * 16);
+		*(int*)(v + 8) = (int)((byte*)buffer + newCapacity * 16);
+	}
+
+	// ---------------------------------------------------------------- std::vector<DScanSsid> (CString + int, 8 bytes)
+
+	static DScanSsid* O2CopySsids(DScanSsid* first, DScanSsid* last, DScanSsid* dest)
+	{
+		for (; first != last; first++, dest++)
+		{
+			aedc((ATL.cj*)dest);
+			vpl(dest, first);
+		}
+		return dest;
+	}
+
+	internal static DScanSsid* vpq(DScanSsid* first, DScanSsid* last, DScanSsid* dest, std.cfp* al, DScanSsid* unused, std._Nonscalar_ptr_iterator_tag tag) => O2CopySsids(first, last, dest);
+	internal static DScanSsid* vpq(DScanSsid* first, DScanSsid* last, DScanSsid* dest, std.cfp* al, int unused, std._Nonscalar_ptr_iterator_tag tag) => O2CopySsids(first, last, dest);
+
+	// vector assignment: dest = src.
+	internal static void vko(std.cfl* dest, std.cfl* src)
+	{
+		if (dest == src)
+			return;
+		byte* d = (byte*)dest;
+		byte* s = (byte*)src;
+		DScanSsid* first = (DScanSsid*)*(int*)d;
+		DScanSsid* last = (DScanSsid*)*(int*)(d + 4);
+		for (DScanSsid* p = first; p != last; p++)
+			aedd((ATL.cj*)p);
+		DScanSsid* srcFirst = (DScanSsid*)*(int*)s;
+		DScanSsid* srcLast = (DScanSsid*)*(int*)(s + 4);
+		int count = (int)(srcLast - srcFirst);
+		int capacity = (int)((DScanSsid*)*(int*)(d + 8) - first);
+		if (count > capacity)
+		{
+			if (first != null)
+				delete((void*)first);
+			first = (DScanSsid*)@new((uint)(count * 8));
+			*(int*)d = (int)first;
+			*(int*)(d + 8) = (int)(first + count);
+		}
+		DScanSsid* end = O2CopySsids(srcFirst, srcLast, first);
+		*(int*)(d + 4) = (int)end;
+	}
+
+	// ---------------------------------------------------------------- list-view and header items (32-bit LVITEMW / HDITEMW)
+
+	// LVITEMW: +0 mask, +4 iItem, +8 iSubItem, +12 state, +16 stateMask, +20 pszText, +24 cchTextMax, +28 iImage, +32 lParam.
+	static int O2SendListItem(int hWnd, uint message, uint wParam, uint mask, int item, int subItem, uint state, uint stateMask, char* text, int image, int lParam, int* outParam)
+	{
+		byte* lv = (byte*)@new(60u);
+		*(uint*)lv = mask;
+		*(int*)(lv + 4) = item;
+		*(int*)(lv + 8) = subItem;
+		*(uint*)(lv + 12) = state;
+		*(uint*)(lv + 16) = stateMask;
+		*(int*)(lv + 20) = (int)text;
+		*(int*)(lv + 28) = image;
+		*(int*)(lv + 32) = lParam;
+		int result = SendMessageW((HWND__*)hWnd, message, wParam, (int)lv);
+		if (outParam != null)
+			*outParam = *(int*)(lv + 32);
+		delete((void*)lv);
+		return result;
+	}
+
+	// CListCtrl::InsertItem(nMask, nItem, lpszItem, nState, nStateMask, nImage, lParam): LVM_INSERTITEMW.
+	internal static int twg(CListCtrl* list, uint nMask, int nItem, char* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
+	{
+		return O2SendListItem(*(int*)((byte*)list + 32), 4173u, 0u, nMask, nItem, 0, nState, nStateMask, lpszItem, nImage, lParam, null);
+	}
+
+	internal static int twg(CListCtrl* list, uint nMask, int nItem, int lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
+	{
+		return twg(list, nMask, nItem, (char*)lpszItem, nState, nStateMask, nImage, lParam);
+	}
+
+	static int O2ListItemText(CListCtrl* list, int item, int subItem, char* text)
+	{
+		return O2SendListItem(*(int*)((byte*)list + 32), 4212u, (uint)item, 1u, item, subItem, 0u, 0u, text, 0, 0, null);
+	}
+
+	static int O2ListItemData(int hWnd, int item)
+	{
+		int data = 0;
+		if (O2SendListItem(hWnd, 4171u, 0u, 4u, item, 0, 0u, 0u, null, 0, 0, &data) == 0)
+			return 0;
+		return data;
+	}
+
+	// HDITEMW: +0 mask, +4 cxy, +8 pszText, +12 hbm, +16 cchTextMax, +20 fmt, +24 lParam, +28 iImage, +32 iOrder; 48 bytes.
+	static int O2HeaderItem(void* header, uint message, int index, uint mask, int* cxy, int* fmt, int* lParam)
+	{
+		byte* hd = (byte*)@new(48u);
+		*(uint*)hd = mask;
+		if (cxy != null) *(int*)(hd + 4) = *cxy;
+		if (fmt != null) *(int*)(hd + 20) = *fmt;
+		if (lParam != null) *(int*)(hd + 24) = *lParam;
+		int result = SendMessageW((HWND__*)*(int*)((byte*)header + 32), message, (uint)index, (int)hd);
+		if (message == 4619u)
+		{
+			if (cxy != null) *cxy = *(int*)(hd + 4);
+			if (fmt != null) *fmt = *(int*)(hd + 20);
+			if (lParam != null) *lParam = *(int*)(hd + 24);
+		}
+		delete((void*)hd);
+		return result;
+	}
+
+	// HeaderCtrlEx: item data kept in the item's lParam.
+	internal static HeaderCtrlEx.ItemData* upb(HeaderCtrlEx* header, int index)
+	{
+		int data = 0;
+		O2HeaderItem(header, 4619u, index, 8u, null, null, &data);
+		return (HeaderCtrlEx.ItemData*)data;
+	}
+
+	internal static int upa(HeaderCtrlEx* header, int index, uint data)
+	{
+		int value = (int)data;
+		return O2HeaderItem(header, 4620u, index, 8u, null, null, &value);
+	}
+
+	// width of a column.
+	internal static int uoz(HeaderCtrlEx* header, int index)
+	{
+		int cx = 0;
+		O2HeaderItem(header, 4619u, index, 1u, &cx, null, null);
+		return cx;
+	}
+
+	internal static int uoy(HeaderCtrlEx* header, int index, int cx)
+	{
+		return O2HeaderItem(header, 4620u, index, 1u, &cx, null, null);
+	}
+
+	// SortableHeaderCtrl (CNetDisplayList +316): mark the sort column (+272 in the list) up or down (+276 ascending).
+	internal static void uor(SortableHeaderCtrl* header, int index)
+	{
+		byte* list = (byte*)header - 316;
+		int fmt = 0;
+		O2HeaderItem(header, 4619u, index, 4u, null, &fmt, null);
+		fmt &= ~(0x400 | 0x200);
+		if (index == *(int*)(list + 272))
+			fmt |= *(int*)(list + 276) != 0 ? 0x400 : 0x200;
+		O2HeaderItem(header, 4620u, index, 4u, null, &fmt, null);
+	}
+
+	// ---------------------------------------------------------------- Site Monitor
+
+	// the network index (into the page's SiteNet array) of a list row: the row's item data.
+	internal static int urc(CNetDisplayList* list, int item)
+	{
+		if (item < 0)
+			return -1;
+		if (item >= SendMessageW((HWND__*)*(int*)((byte*)list + 32), 4100u, 0u, 0))
+			return -1;
+		return O2ListItemData(*(int*)((byte*)list + 32), item);
+	}
+
+	// rebuild the list from the networks: one row per SiteNet, its name as text, its index as item data.
+	internal static void vwj(SMNetDisplayList* list, ayp* nets)
+	{
+		CListCtrl* listCtrl = (CListCtrl*)list;
+		int hWnd = *(int*)((byte*)list + 32);
+		SendMessageW((HWND__*)hWnd, 4105u, 0u, 0);
+		int count = *(int*)((byte*)nets + 8);
+		for (int i = 0; i < count; i++)
+		{
+			SiteNet* net = vts(nets, i);
+			twg(listCtrl, 1u | 4u, i, vhn((CWlNet*)net), 0u, 0u, 0, i);
+		}
+	}
+
+	// show the selected network: the action button (4105, +1496) is enabled only while one is selected.
+	internal static void vsm(SiteMonPage* page, CAvailNet* net)
+	{
+		CWnd* button = (CWnd*)((byte*)page + 1496);
+		if (*(int*)((byte*)button + 32) != 0)
+			aeed(button, net != null ? 1 : 0);
+	}
+
+	// fill the view selector with the networks of the list (after the MRU entries): item text = network name.
+	internal static void vxb(SiteMonViewSelector* selector, int netArray)
+	{
+		int hWnd = *(int*)((byte*)selector + 32);
+		int keep = *(int*)((byte*)selector + 152) + *(int*)((byte*)selector + 156);
+		for (int i = SendMessageW((HWND__*)hWnd, 326u, 0u, 0) - 1; i >= keep && i >= 0; i--)
+			vxd(selector, i);
+		WlNetArray* array = (WlNetArray*)netArray;
+		int count = *(int*)((byte*)array + 8);
+		for (int i = 0; i < count; i++)
+		{
+			CWlNet* net = vyt((ayk*)array, i);
+			vxc(selector, -1, (ATL.cj*)((byte*)net + 8), 0, -1);
+		}
+	}
+
+	// SiteMonViewSelector constructor (180 bytes from @new, zero-filled): no MRU entry yet (+152 first MRU item,
+	// +156 count). The MRU size (+160, read by vwd/vxl) is set nowhere in the files: 4 is this stand-in's choice.
+	internal static SiteMonViewSelector* vwu(SiteMonViewSelector* selector)
+	{
+		byte* p = (byte*)selector;
+		*(int*)(p + 152) = 0;
+		*(int*)(p + 156) = 0;
+		*(int*)(p + 160) = 4;
+		return selector;
+	}
+
+	// ---------------------------------------------------------------- CQuickList
+
+	// rect of the item's cell: LVM_GETSUBITEMRECT (LVIR_BOUNDS).
+	internal static void vbb(CQuickList* list, CQuickList.CListItemData* id, CRect* rect)
+	{
+		int* r = (int*)@new(16u);
+		r[0] = 0;
+		r[1] = *(int*)((byte*)id + 0x8C);
+		SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4152u, (uint)*(int*)((byte*)id + 0x88), (int)r);
+		*(int*)rect = r[0];
+		*(int*)((byte*)rect + 4) = r[1];
+		*(int*)((byte*)rect + 8) = r[2];
+		*(int*)((byte*)rect + 12) = r[3];
+		delete((void*)r);
+	}
+
+	// DrawText alignment of a column from its LVCOLUMN format (LVCFMT_RIGHT -> DT_RIGHT, LVCFMT_CENTER -> DT_CENTER).
+	internal static uint vbp(CQuickList* list, int subitem)
+	{
+		byte* col = (byte*)@new(48u);
+		*(uint*)col = 1u;
+		SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4191u, (uint)subitem, (int)col);
+		int fmt = *(int*)(col + 4) & 3;
+		delete((void*)col);
+		return fmt == 1 ? 2u : (fmt == 2 ? 1u : 0u);
+	}
+
+	// select the edit column (keyboard left/right), kept within the columns.
+	internal static void vcf(CQuickList* list, int column)
+	{
+		int header = SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4127u, 0u, 0);
+		int columns = header != 0 ? SendMessageW((HWND__*)header, 0x1200u, 0u, 0) : 0;
+		if (column >= columns)
+			column = columns - 1;
+		if (column < 0)
+			column = 0;
+		*(int*)((byte*)list + 0x7C) = column;
+		InvalidateRect((HWND__*)*(int*)((byte*)list + 0x20), null, 0);
+	}
+
+	// RedrawSubitems(top, bottom, column, part, erase): invalidate the cells.
+	internal static void vbv(CQuickList* list, int topitem, int bottomitem, int column, int part, int erase)
+	{
+		int hWnd = *(int*)((byte*)list + 0x20);
+		int count = SendMessageW((HWND__*)hWnd, 4100u, 0u, 0);
+		if (topitem < 0) topitem = 0;
+		if (bottomitem >= count) bottomitem = count - 1;
+		int* r = (int*)@new(16u);
+		for (int item = topitem; item <= bottomitem; item++)
+		{
+			r[0] = 0;
+			r[1] = column;
+			if (SendMessageW((HWND__*)hWnd, 4152u, (uint)item, (int)r) != 0)
+				InvalidateRect((HWND__*)hWnd, (tagRECT*)r, erase);
+		}
+		delete((void*)r);
+	}
+
+	// HitTest(point, item, subitem, onCheck, onImage): LVM_SUBITEMHITTEST.
+	internal static bool vbs(CQuickList* list, tagPOINT* point, int* item, int* subitem, bool* onCheck, bool* onImage)
+	{
+		int* hit = (int*)@new(24u);
+		hit[0] = *(int*)point;
+		hit[1] = *((int*)point + 1);
+		SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4153u, 0u, (int)hit);
+		int flags = hit[2];
+		*item = hit[3];
+		*subitem = hit[4];
+		delete((void*)hit);
+		if (onImage != null)
+			*onImage = (flags & 2) != 0;
+		if (onCheck != null)
+			*onCheck = (flags & 8) != 0;
+		return *item >= 0;
+	}
+
+	// ---------------------------------------------------------------- Diagnostics
+
+	static _DialogState s_O2DialogState;
+
+	// CCX diagnostics dialog state (busy while a run is going).
+	internal static void SetDialogState(_DialogState state)
+	{
+		s_O2DialogState = state;
+	}
+
+	// CWlanRegisterNotification: +4 is the registration (tio/tip); unregistering clears it.
+	internal static void UnregisterNotification(CWlanRegisterNotification* notification)
+	{
+		*(int*)((byte*)notification + 4) = 0;
+	}
+
+	// DiagsProcDataBase default IsReady.
+	internal static int DiagsBaseIsReady(DiagsProcDataBase* data) => 1;
+
+	// ---------------------------------------------------------------- Connection management
+
+	static CPtrList* s_O2EmptyRuleList;
+
+	// The rule list of the connection-management data (+444 of the page): a CPtrList after its 52-byte base.
+	internal static CPtrList* ackt(int data)
+	{
+		if (data == 0)
+		{
+			if (s_O2EmptyRuleList == null)
+				s_O2EmptyRuleList = (CPtrList*)@new(28u);
+			return s_O2EmptyRuleList;
+		}
+		return (CPtrList*)(data + 52);
+	}
+
+	// keep the selected row (+452) for the timer that marks it (xhk).
+	internal static void xgr(ConnMgmtPage* page)
+	{
+		*(int*)((nint)page + 452) = xgo(page);
+	}
+
+	// texts of a rule row: name (+24), profile (+52).
+	internal static void xgu(ConnMgmtPage* page, int nItem)
+	{
+		ConnRuleInfo* rule = xgq(page, nItem);
+		if (rule == null)
+			return;
+		CListCtrl* list = (CListCtrl*)((nint)page + 208);
+		O2ListItemText(list, nItem, 0, aedf((ATL.et*)((nint)rule + 24)));
+		O2ListItemText(list, nItem, 1, aedf((ATL.et*)((nint)rule + 52)));
+	}
+
+	// mark a rule row on or off: its state image (LVIS_STATEIMAGEMASK, image 1 = off, 2 = on).
+	internal static void xho(ConnMgmtPage* page, int iIndex, tagUSER_STATE state)
+	{
+		if (iIndex < 0)
+			return;
+		uint image = (uint)((int)state + 1) << 12;
+		O2SendListItem(*(int*)((nint)page + 240), 4139u, (uint)iIndex, 8u, iIndex, 0, image, 0xF000u, null, 0, 0, null);
+	}
+
+	// stop the page's timers: the selection timer (+456, id 1) and the mark timer (id 2).
+	internal static void xhv(ConnMgmtPage* page)
+	{
+		int hWnd = *(int*)((nint)page + 32);
+		if (hWnd == 0)
+			return;
+		uint timer = (uint)*(int*)((nint)page + 456);
+		if (timer != 0)
+		{
+			KillTimer((HWND__*)hWnd, timer);
+			*(int*)((nint)page + 456) = 0;
+		}
+		KillTimer((HWND__*)hWnd, 2u);
+	}
+}

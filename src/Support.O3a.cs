@@ -1,0 +1,96 @@
+// Members of the support code (api/evveto) that fell to helper O3a: OS version checks, the UINT array,
+// the log's static objects, the tooltip window's construction, and a join.
+
+using System;
+
+internal unsafe partial class Module1
+{
+	internal static int IsVista()
+	{
+		OperatingSystem os = Environment.OSVersion;
+		return os.Platform == PlatformID.Win32NT && os.Version.Major >= 6 ? 1 : 0;
+	}
+
+	internal static int Is2K()
+	{
+		OperatingSystem os = Environment.OSVersion;
+		return os.Platform == PlatformID.Win32NT && os.Version.Major == 5 && os.Version.Minor == 0 ? 1 : 0;
+	}
+
+	// CArray<UINT> (aym): SetSize and SetAtGrow.
+	internal static void aauq(aym* array, int nNewSize, int nGrowBy)
+	{
+		ArraySetSize((void*)array, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void aaur(aym* array, int nIndex, uint newElement)
+	{
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+			return;
+		}
+		if (nIndex >= *(int*)((byte*)array + 8))
+		{
+			ArraySetSize((void*)array, nIndex + 1, -1, 4);
+		}
+		(*(uint**)((byte*)array + 4))[nIndex] = newElement;
+	}
+
+	// The log's lock: a CEvent (+4 its handle), auto-reset and signalled (LockLog waits, UnlockLog sets).
+	private static byte* logLock;
+	internal static byte* nkd
+	{
+		get
+		{
+			if (logLock == null)
+			{
+				byte* lockObject = (byte*)@new(16u);
+				*(void**)(lockObject + 4) = (void*)CreateEventW(null, 0, 1, null);
+				logLock = lockObject;
+			}
+			return logLock;
+		}
+	}
+
+	// The log's lines: a CPtrList of CString* (ClearLog).
+	private static byte* logLines;
+	internal static byte* njl
+	{
+		get
+		{
+			if (logLines == null)
+			{
+				byte* list = (byte*)@new(28u);
+				aepb((CPtrList*)list, 10);
+				logLines = list;
+			}
+			return logLines;
+		}
+	}
+
+	// The log's text (ClearLog empties it).
+	private static byte* logText;
+	internal static byte* njq
+	{
+		get
+		{
+			if (logText == null)
+			{
+				byte* text = (byte*)@new(4u);
+				aedc((ATL.cj*)text);
+				logText = text;
+			}
+			return logText;
+		}
+	}
+
+	internal static int abfz(int level) => SignalToPercent(level);
+
+	// CWndToolTip (136 bytes): +116 client rectangle, +132 text state; the rest is the window's (zero until created).
+	internal static CWndToolTip* aajd(CWndToolTip* toolTip)
+	{
+		*(int*)((byte*)toolTip + 132) = 0;
+		return toolTip;
+	}
+}

@@ -1,0 +1,118 @@
+// Info tooltips (job 15): members of InfoToolTipCtrl, InfoTool, IconInfoTool, BitmapInfoTool and
+// InfoToolsManager that evveto/Module1.cs calls but no file defines.
+// InfoToolTipCtrl layout used: +32 HWND, +148 text (CString), +152 bHasTitleAndIcon, +156 bAutoAdjustVisib.
+// Each tool keeps its InfoToolTipCtrl*: InfoTool at +120, IconInfoTool at +116, BitmapInfoTool at +148.
+
+internal unsafe partial class Module1
+{
+	// InfoToolTipCtrl::SetText(LPCTSTR)
+	internal static void yyt(InfoToolTipCtrl* toolTip, char* lpStrText)
+	{
+		if (toolTip == null)
+		{
+			return;
+		}
+		ATL.cj* text = (ATL.cj*)((byte*)toolTip + 148);
+		if (lpStrText != null)
+		{
+			aedq(text, lpStrText);
+		}
+		else
+		{
+			aedn((ATL.et*)text);
+		}
+		// the tooltip window shows the tip as its text
+		if (WindowHandle(toolTip) != null)
+		{
+			SetWindowTextW(WindowHandle(toolTip), aedf((ATL.et*)text));
+		}
+	}
+
+	// InfoToolTipCtrl::SetText(UINT idString): the text from the string table.
+	internal static void yyt(InfoToolTipCtrl* toolTip, uint idString)
+	{
+		if (toolTip == null)
+		{
+			return;
+		}
+		char* buffer = stackalloc char[512];
+		buffer[0] = '\0';
+		HINSTANCE__* resources = *(HINSTANCE__**)((byte*)AfxGetModuleState() + 12);
+		if (LoadStringW(resources, idString, buffer, 512) <= 0)
+		{
+			buffer[0] = '\0';
+		}
+		yyt(toolTip, buffer);
+	}
+
+	// InfoToolTipCtrl for a tool window (pWndTool): allocated and set up with its style
+	// (see InfoToolTipSetStyle for the order of the two flags).
+	internal static InfoToolTipCtrl* yyu(CWnd* pWndTool, int bHasTitleAndIcon, int bAutoAdjustVisib)
+	{
+		if (pWndTool == null)
+		{
+			return null;
+		}
+		InfoToolTipCtrl* toolTip = (InfoToolTipCtrl*)@new(160u);
+		if (toolTip == null)
+		{
+			return null;
+		}
+		// a CToolTipCtrl: MFC's base virtuals, its window (a popup tooltips_class32 owned by the tool:
+		// WS_POPUP | TTS_NOPREFIX | TTS_ALWAYSTIP) attached to the object
+		*(int*)toolTip = (int)AfxNewVtbl();
+		aedc((ATL.cj*)((byte*)toolTip + 148));
+		InfoToolTipSetStyle(toolTip, bHasTitleAndIcon, bAutoAdjustVisib);
+		int hWndOwner = (int)(nint)WindowHandle(pWndTool);
+		if (hWndOwner != 0)
+		{
+			int hWndTip = AfxWndCreate(hWndOwner, 0, "tooltips_class32", "", 0x80000003u);
+			if (hWndTip != 0)
+			{
+				AfxAttach((CWnd*)toolTip, hWndTip);
+			}
+		}
+		return toolTip;
+	}
+
+	// Relays the message being handled (mouse messages of the tool) to the tool's tooltip.
+	private static void InfoToolRelayCurrentMessage(InfoToolTipCtrl* toolTip)
+	{
+		if (toolTip == null || WindowHandle(toolTip) == null)
+		{
+			return;
+		}
+		tagMSG* message = GetCurrentMessage();
+		if (message != null)
+		{
+			ToolTipRelayEvent((CToolTipCtrl*)toolTip, message);
+		}
+	}
+
+	internal static void yzh(BitmapInfoTool* tool)
+	{
+		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 148));
+	}
+
+	internal static void yzz(IconInfoTool* tool)
+	{
+		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 116));
+	}
+
+	internal static void zba(InfoTool* tool)
+	{
+		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 120));
+	}
+
+	// The tool that belongs to a control of the parent (InfoToolsManagerSetText): tools keep the control id
+	// at +152; the parent itself stands for idCtrl -1.
+	internal static InfoTool* zda(InfoToolsManager* manager, CWnd* pWndCtrl)
+	{
+		if (pWndCtrl == null)
+		{
+			return null;
+		}
+		int idCtrl = pWndCtrl == *(CWnd**)((byte*)manager + 32) ? -1 : aefw(pWndCtrl);
+		return InfoToolsManagerFindToolByControl(manager, idCtrl);
+	}
+}

@@ -1,0 +1,2 @@
+// Type aliases: one C++ type that the decompiled code names two ways (global using aliases; helpers append lines).
+global using allocator = std.aod; // std::allocator<CString>: module1.cs names it std.aod, evveto/evveto.cs allocator
