@@ -300,7 +300,7 @@ internal unsafe partial class Module1 {
         }
     }
     internal static CQuickList.CListItemData* vbo(CQuickList* self, int item, int subitem) {
-        CQuickList.CListItemData* id = *(CQuickList.CListItemData**)((nint)self + 0x84);
+        CQuickList.CListItemData* id = ((CQuickList.CListItemData*)*(int*)((nint)self + 0x84));
         vac(id);
         *(int*)((nint)id + 0x88) = item;
         *(int*)((nint)id + 0x8C) = subitem;
@@ -308,7 +308,7 @@ internal unsafe partial class Module1 {
         int nRowIndex = SendMessageW(*(int*)((nint)self + 0x20), 4157u, 0u, 0);
         *(sbyte*)((nint)id + 0x91) = (sbyte)(nRowIndex == *(int*)((nint)id + 0x88) ? 1 : 0);
         int image = SendMessageW(*(int*)((nint)self + 0x20), 4098u, 1u, 0);
-        *(CImageList**)((nint)id + 0x40) = aegf(image);
+        *(int*)((nint)id + 0x40) = (int)(aegf(image));
         if (!vbq(self)) {
             *(sbyte*)((nint)id + 0x44) = 1;
         }

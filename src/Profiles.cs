@@ -96,7 +96,7 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
             }
         }
-        *(IntrinsicActDlg**)((nint)tree + 128) = dlg;
+        *(int*)((nint)tree + 128) = (int)(dlg);
         return wox((ActContDlg*)dlg, 4296u);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ContTreeCtrl* tree) {
@@ -195,11 +195,11 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
             }
         }
-        *(ContainerMainDlg**)((nint)tree + 128) = dlg;
+        *(int*)((nint)tree + 128) = (int)(dlg);
         return wox((ActContDlg*)dlg, 4296u);
     }
     internal static unsafe tagPARENT_ATTRIBUTE_ST** GetNextParentAttribute(dav* list, __POSITION** rPosition) {
-        CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+        CPtrList.CNode* node = ((CPtrList.CNode*)*(int*)(rPosition));
         if (node == null) {
             AfxThrowInvalidArgException();
         }
@@ -207,7 +207,7 @@ internal partial class Module1 {
         return (tagPARENT_ATTRIBUTE_ST**)((nint)node + 8);
     }
     internal static unsafe tagACTION_ATTRIBUTE_ST** GetNextActionAttribute(daw* list, __POSITION** rPosition) {
-        CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+        CPtrList.CNode* node = ((CPtrList.CNode*)*(int*)(rPosition));
         if (node == null) {
             AfxThrowInvalidArgException();
         }
@@ -345,10 +345,10 @@ internal partial class Module1 {
         _atexit_m((delegate*<void>)(&ygj));
     }
     internal static unsafe void SetPlaceHolder(InfoToolsManager* manager, CWnd* pWndPlaceHolder) {
-        *(CWnd**)((nint)manager + 40) = pWndPlaceHolder;
+        *(int*)((nint)manager + 40) = (int)(pWndPlaceHolder);
     }
     internal static unsafe WizardSheet* GetSheet(WizardPage* page) {
-        return *(WizardSheet**)((nint)page + 188);
+        return ((WizardSheet*)*(int*)((nint)page + 188));
     }
     internal static unsafe int GetEnabled(WizardPage* page) {
         return *(int*)((nint)page + 200);
@@ -460,10 +460,10 @@ internal partial class Module1 {
         *(int*)((nint)sheet + 392) = result;
     }
     internal static unsafe Session* GetSession(CMWizardSheet* sheet) {
-        return *(Session**)((nint)sheet + 272);
+        return ((Session*)*(int*)((nint)sheet + 272));
     }
     internal static unsafe ConnRuleInfo* GetConnRuleInfo(CMWizardSheet* sheet) {
-        return *(ConnRuleInfo**)((nint)sheet + 280);
+        return ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
     }
     internal static unsafe CRuntimeClass* ChooseProfilePageBaseRuntimeClass() {
         return zum();
@@ -558,7 +558,7 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)startMemory);
             }
         }
-        *(ProfWizardStartUpPage**)((nint)sheet + 396) = startPage;
+        *(int*)((nint)sheet + 396) = (int)(startPage);
         ztz((WizardSheet*)sheet, (WizardPage*)startPage);
         ChooseEditProfilePage* editMemory = (ChooseEditProfilePage*)@new(496u);
         ChooseEditProfilePage* editPage = null;
@@ -573,7 +573,7 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)editMemory);
             }
         }
-        *(ChooseEditProfilePage**)((nint)sheet + 400) = editPage;
+        *(int*)((nint)sheet + 400) = (int)(editPage);
         ztz((WizardSheet*)sheet, (WizardPage*)editPage);
         ChooseRemoveProfilePage* removeMemory = (ChooseRemoveProfilePage*)@new(496u);
         ChooseRemoveProfilePage* removePage = null;
@@ -588,7 +588,7 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)removeMemory);
             }
         }
-        *(ChooseRemoveProfilePage**)((nint)sheet + 404) = removePage;
+        *(int*)((nint)sheet + 404) = (int)(removePage);
         ztz((WizardSheet*)sheet, (WizardPage*)removePage);
         zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
@@ -627,7 +627,7 @@ internal partial class Module1 {
         zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
     internal static unsafe void SetProfileId(CMWizardSheet* sheet, ATL.cj* strProfileID) {
-        ConnRuleInfo* rule = *(ConnRuleInfo**)((nint)sheet + 280);
+        ConnRuleInfo* rule = ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
         if (rule != null) {
             aedq((ATL.cj*)((nint)rule + 52), strProfileID);
         }
@@ -649,10 +649,10 @@ internal partial class Module1 {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
             }
         }
-        __POSITION* position = *(__POSITION**)((nint)sheet + 368);
+        __POSITION* position = ((__POSITION*)*(int*)((nint)sheet + 368));
         while (position != null) {
             CStringList.CNode* node = (CStringList.CNode*)position;
-            position = *(__POSITION**)position;
+            position = ((__POSITION*)*(int*)(position));
             aegt(list, (ATL.cj*)((nint)node + 8));
         }
         return list;
@@ -694,7 +694,7 @@ internal partial class Module1 {
         return result;
     }
     internal static unsafe int CommitProfile(CommitNewProfilePage* page) {
-        CMWizardSheet* sheet = *(CMWizardSheet**)((nint)page + 188);
+        CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((nint)page + 188));
         if (sheet == null) {
             return 0;
         }
@@ -900,7 +900,7 @@ internal partial class Module1 {
         __POSITION* position = *(__POSITION**)((nint)source + 4);
         while (position != null) {
             CStringList.CNode* node = (CStringList.CNode*)position;
-            position = *(__POSITION**)position;
+            position = ((__POSITION*)*(int*)(position));
             aegt(list, (ATL.cj*)((nint)node + 8));
         }
     }

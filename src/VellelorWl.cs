@@ -551,8 +551,8 @@ internal partial class Module1
 			_Alval = _Tmp2;
 			do
 			{
-				adrf(a, *(std.hbz._Node**)((int)_Root + 8));
-				_Root = *(std.hbz._Node**)(_Root);
+				adrf(a, ((std.hbz._Node*)*(int*)((int)_Root + 8)));
+				_Root = ((std.hbz._Node*)*(int*)(_Root));
 				adtw((std.hbv*)_Alval, (std.hbq*)((int)_Rootnode + 12));
 				delete((void*)_Rootnode);
 				_Rootnode = _Root;

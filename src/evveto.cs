@@ -248,8 +248,8 @@ internal partial class Module1
       return;
     tbl(self, *(int*) ((IntPtr) src + 8), -1);
     int count = *(int*) ((IntPtr) src + 8);
-    DPTNode* source = *(DPTNode**) ((IntPtr) src + 4);
-    DPTNode* target = *(DPTNode**) ((IntPtr) self + 4);
+    DPTNode* source = ((DPTNode*)*(int*)((IntPtr) src + 4));
+    DPTNode* target = ((DPTNode*)*(int*)((IntPtr) self + 4));
     if (count == 0)
       return;
     if (target == null || source == null)
@@ -284,7 +284,7 @@ internal partial class Module1
       uint nOldCount = aeih(ar);
       tbl(self, (int) nOldCount, -1);
     }
-    udo(ar, *(DPTNode**) ((IntPtr) self + 4), *(int*) ((IntPtr) self + 8));
+    udo(ar, ((DPTNode*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
   }
 
   internal static unsafe int udd(adq* self) => *(int*) ((IntPtr) self + 8);
@@ -345,7 +345,7 @@ internal partial class Module1
       uint nOldCount = aeih(ar);
       udp(self, (int) nOldCount, -1);
     }
-    uds(ar, *(DPTDisplayListCtrl.ColumnSpec**) ((IntPtr) self + 4), *(int*) ((IntPtr) self + 8));
+    uds(ar, ((DPTDisplayListCtrl.ColumnSpec*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
   }
 
   internal static unsafe void* udm(DPTDisplayListCtrl.ColumnSpec* self, uint flags)
@@ -452,7 +452,7 @@ internal partial class Module1
 
   internal static unsafe int uez(CByteArray* self) => *(int*) ((IntPtr) self + 8);
 
-  internal static unsafe byte* ufa(CByteArray* self) => *(byte**) ((IntPtr) self + 4);
+  internal static unsafe byte* ufa(CByteArray* self) => ((byte*)*(int*)((IntPtr) self + 4));
 
   internal static unsafe void ufb() => _atexit_m((delegate*<void>) &ufc);
 
@@ -586,8 +586,8 @@ internal partial class Module1
     if (*(int*) self != 0)
     {
       aegi((std._Container_base0*) self);
-      SUPPLICANT_INFO_t* last = *(SUPPLICANT_INFO_t**) ((IntPtr) self + 4);
-      SUPPLICANT_INFO_t* pointer = *(SUPPLICANT_INFO_t**) (void*) self;
+      SUPPLICANT_INFO_t* last = ((SUPPLICANT_INFO_t*)*(int*)((IntPtr) self + 4));
+      SUPPLICANT_INFO_t* pointer = ((SUPPLICANT_INFO_t*)*(int*)(void*) self);
       if (pointer != last)
       {
         std.ahf* alloc = (std.ahf*) ((IntPtr) self + 12);
@@ -598,7 +598,7 @@ internal partial class Module1
         }
         while (pointer != last);
       }
-      delete(*(SUPPLICANT_INFO_t**) self);
+      delete(((SUPPLICANT_INFO_t*)*(int*)(self)));
     }
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -715,7 +715,7 @@ internal partial class Module1
 
   internal static unsafe _IMAGELIST* une(CImageList* self)
   {
-    return self == null ? (_IMAGELIST*) 0 : *(_IMAGELIST**) ((IntPtr) self + 4);
+    return self == null ? (_IMAGELIST*) 0 : ((_IMAGELIST*)*(int*)((IntPtr) self + 4));
   }
 
   internal static unsafe int ung(CMenu* self)

@@ -17,7 +17,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ptr2 = *(void**)((nint)(void*)prgnUpdate + 4);
+			ptr2 = ((void*)*(int*)((nint)(void*)prgnUpdate + 4));
 		}
 		return RedrawWindow(wnd->m_hWnd, lpRectUpdate, (HRGN__*)ptr2, flags);
 	}

@@ -56,10 +56,10 @@ internal partial class Module1
     /// Return type: void
     internal static unsafe void acxh(ghi* list)
     {
-        ghi.CNode* node = *(ghi.CNode**)((byte*)list + 4);
+        ghi.CNode* node = ((ghi.CNode*)*(int*)((byte*)list + 4));
         while (node != null)
         {
-            node = *(ghi.CNode**)node;
+            node = ((ghi.CNode*)*(int*)(node));
         }
         *(int*)((byte*)list + 12) = 0;
         *(int*)((byte*)list + 16) = 0;
@@ -72,7 +72,7 @@ internal partial class Module1
     /// Return type: POSITION*
     internal static unsafe __POSITION* acxi(ghi* list)
     {
-        return *(__POSITION**)((byte*)list + 4);
+        return ((__POSITION*)*(int*)((byte*)list + 4));
     }
 
     /// Return type: wchar_t*
@@ -80,7 +80,7 @@ internal partial class Module1
     internal static unsafe ushort* acxj(ghi* list, __POSITION** rPosition)
     {
         ghi.CNode* node = (ghi.CNode*)*rPosition;
-        *rPosition = *(__POSITION**)node;
+        *rPosition = ((__POSITION*)*(int*)(node));
         return (ushort*)((byte*)node + 8);
     }
 
@@ -92,11 +92,11 @@ internal partial class Module1
         ghi.CNode* node;
         if (startAfter == null)
         {
-            node = *(ghi.CNode**)((byte*)list + 4);
+            node = ((ghi.CNode*)*(int*)((byte*)list + 4));
         }
         else
         {
-            node = *(ghi.CNode**)startAfter;
+            node = ((ghi.CNode*)*(int*)(startAfter));
         }
         while (node != null)
         {
@@ -110,7 +110,7 @@ internal partial class Module1
             {
                 return (__POSITION*)node;
             }
-            node = *(ghi.CNode**)node;
+            node = ((ghi.CNode*)*(int*)(node));
         }
         return null;
     }
@@ -140,7 +140,7 @@ internal partial class Module1
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
-            return (ActionRecord.diff_t*)(*(byte**)((byte*)array + 4) + nIndex * 8);
+            return (ActionRecord.diff_t*)(((byte*)*(int*)((byte*)array + 4)) + nIndex * 8);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -159,22 +159,22 @@ internal partial class Module1
             uint count = aeih(ar);
             acyb(array, (int)count, -1);
         }
-        acye(ar, *(ActionRecord.diff_t**)((byte*)array + 4), *(int*)((byte*)array + 8));
+        acye(ar, ((ActionRecord.diff_t*)*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
 
     /// Return type: void
     ///pNode: Node*
     internal static unsafe void acxy(ghi* list, ghi.CNode* pNode)
     {
-        *(ghi.CNode**)pNode = *(ghi.CNode**)((byte*)list + 16);
-        *(ghi.CNode**)((byte*)list + 16) = pNode;
+        *(int*)(pNode) = (int)(((ghi.CNode*)*(int*)((byte*)list + 16)));
+        *(int*)((byte*)list + 16) = (int)(pNode);
         *(int*)((byte*)list + 12) = *(int*)((byte*)list + 12) - 1;
         if (*(int*)((byte*)list + 12) == 0)
         {
-            ghi.CNode* node = *(ghi.CNode**)((byte*)list + 4);
+            ghi.CNode* node = ((ghi.CNode*)*(int*)((byte*)list + 4));
             while (node != null)
             {
-                node = *(ghi.CNode**)node;
+                node = ((ghi.CNode*)*(int*)(node));
             }
             *(int*)((byte*)list + 12) = 0;
             *(int*)((byte*)list + 16) = 0;
@@ -242,7 +242,7 @@ internal partial class Module1
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
-            return (ActionRecord.diff_t*)(*(byte**)((byte*)array + 4) + nIndex * 8);
+            return (ActionRecord.diff_t*)(((byte*)*(int*)((byte*)array + 4)) + nIndex * 8);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -479,7 +479,7 @@ internal partial class Module1
     /// Return type: VPNInfo*
     internal static unsafe VPNInfo* adcq(VpnMgr* mgr)
     {
-        return (VPNInfo*)(*(byte**)((byte*)mgr + 4) + 4);
+        return (VPNInfo*)(((byte*)*(int*)((byte*)mgr + 4)) + 4);
     }
 
     /// Return type: basic_string*
@@ -515,7 +515,7 @@ internal partial class Module1
     {
         if (8u <= (uint)*(int*)((byte*)str + 20))
         {
-            delete(*(void**)str);
+            delete(((void*)*(int*)(str)));
         }
         *(int*)((byte*)str + 20) = 7;
         *(int*)((byte*)str + 16) = 0;
@@ -581,7 +581,7 @@ internal partial class Module1
         char* buffer;
         if (8u <= (uint)*(int*)((byte*)str + 20))
         {
-            buffer = *(char**)str;
+            buffer = ((char*)*(int*)(str));
         }
         else
         {
@@ -724,7 +724,7 @@ internal partial class Module1
         {
             return 0;
         }
-        COleMessageFilter* filter = *(COleMessageFilter**)((byte*)AfxGetThread() + 64);
+        COleMessageFilter* filter = ((COleMessageFilter*)*(int*)((byte*)AfxGetThread() + 64));
         if (filter != null)
         {
             *(int*)((byte*)filter + 40) = 0;
@@ -830,7 +830,7 @@ internal partial class Module1
     {
         if (16u <= (uint)*(int*)((byte*)str + 20))
         {
-            delete(*(void**)str);
+            delete(((void*)*(int*)(str)));
         }
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -961,7 +961,7 @@ internal partial class Module1
     /// Return type: pair*
     internal static unsafe std.gzl* adkf(std.gzk* iter)
     {
-        return (std.gzl*)(*(byte**)iter + 12);
+        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: bool
@@ -1024,25 +1024,25 @@ internal partial class Module1
     /// Return type: _Node**
     internal static unsafe std.gzq._Node** adkn(std.gzj* tree)
     {
-        return (std.gzq._Node**)*(byte**)((byte*)tree + 4);
+        return (std.gzq._Node**)((byte*)*(int*)((byte*)tree + 4));
     }
 
     /// Return type: _Node**
     internal static unsafe std.gzq._Node** adkp(std.gzj* tree)
     {
-        return (std.gzq._Node**)(*(byte**)((byte*)tree + 4) + 8);
+        return (std.gzq._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 8);
     }
 
     /// Return type: _Node**
     internal static unsafe std.gzq._Node** adkq(std.gzj* tree)
     {
-        return (std.gzq._Node**)(*(byte**)((byte*)tree + 4) + 4);
+        return (std.gzq._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 4);
     }
 
     /// Return type: void
     internal static unsafe void adkt(std.gzr* tree)
     {
-        delete(*(void**)((byte*)tree + 4));
+        delete(((void*)*(int*)((byte*)tree + 4)));
     }
 
     /// Return type: sbyte*
@@ -1121,14 +1121,14 @@ internal partial class Module1
     ///_Plist: _Alloc*
     internal static unsafe std.gzk* adke(std.gzk* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
     {
-        *(std.gzq._Node**)iter = _Pnode;
+        *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
     internal static unsafe std.gzl* adlg(std.gzk* iter)
     {
-        return (std.gzl*)(*(byte**)iter + 12);
+        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_iterator*
@@ -1155,7 +1155,7 @@ internal partial class Module1
     /// Return type: _Node*
     internal static unsafe std.gzq._Node* adlj(std.gzt* iter)
     {
-        return *(std.gzq._Node**)iter;
+        return ((std.gzq._Node*)*(int*)(iter));
     }
 
     /// Return type: _Alty*
@@ -1170,14 +1170,14 @@ internal partial class Module1
     ///_Plist: _Alloc*
     internal static unsafe std.gze* adlh(std.gze* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
     {
-        *(std.gzq._Node**)iter = _Pnode;
+        *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
     internal static unsafe std.gzl* adln(std.gze* iter)
     {
-        return (std.gzl*)(*(byte**)iter + 12);
+        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_const_iterator*
@@ -1232,7 +1232,7 @@ internal partial class Module1
     ///_Plist: _Alloc*
     internal static unsafe std.gzt* adlo(std.gzt* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
     {
-        *(std.gzq._Node**)iter = _Pnode;
+        *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
@@ -1243,8 +1243,8 @@ internal partial class Module1
         std.gzq._Node* node = _Rootnode;
         while (*((sbyte*)node + 21) == 0)
         {
-            adlu(tree, *(std.gzq._Node**)((byte*)node + 8));
-            node = *(std.gzq._Node**)node;
+            adlu(tree, ((std.gzq._Node*)*(int*)((byte*)node + 8)));
+            node = ((std.gzq._Node*)*(int*)(node));
             delete((void*)_Rootnode);
             _Rootnode = node;
         }

@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        *(InfoToolTipCtrl**)((byte*)tool + 148) = yyu((CWnd*)tool, 0, 1);
+        *(int*)((byte*)tool + 148) = (int)(yyu((CWnd*)tool, 0, 1));
         // IMAGE_BITMAP, LR_CREATEDIBSECTION | LR_SHARED
         HBITMAP__* bitmap = (HBITMAP__*)LoadImageW(*(HINSTANCE__**)((byte*)AfxGetModuleState() + 12), (char*)4485, 0u, 0, 0, 40960u);
         if (bitmap != null)
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 
     internal static void BitmapInfoToolSetText(BitmapInfoTool* tool, char* lpStrText)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 148);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
         if (toolTip != null)
         {
             yyt(toolTip, lpStrText);
@@ -121,7 +121,7 @@ internal unsafe partial class Module1
 
     internal static void BitmapInfoToolSetText(BitmapInfoTool* tool, uint idString)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 148);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
         if (toolTip != null)
         {
             yyt(toolTip, idString);
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        *(InfoToolTipCtrl**)((byte*)tool + 116) = yyu((CWnd*)tool, 0, 1);
+        *(int*)((byte*)tool + 116) = (int)(yyu((CWnd*)tool, 0, 1));
         // IDI_INFORMATION, IMAGE_ICON, LR_SHARED
         HICON__* icon = (HICON__*)LoadImageW(null, (char*)32516, 1u, 0, 0, 32768u);
         SendMessageW(WindowHandle(tool), 368u, (uint)icon, 0);
@@ -195,7 +195,7 @@ internal unsafe partial class Module1
 
     internal static void IconInfoToolSetText(IconInfoTool* tool, char* lpStrText)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 116);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
         if (toolTip != null)
         {
             yyt(toolTip, lpStrText);
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
 
     internal static void IconInfoToolSetText(IconInfoTool* tool, uint idString)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 116);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
         if (toolTip != null)
         {
             yyt(toolTip, idString);
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
 
     internal static void InfoToolSetText(InfoTool* tool, char* lpStrText)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
             yyt(toolTip, lpStrText);
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
 
     internal static void InfoToolSetText(InfoTool* tool, uint idString)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
             yyt(toolTip, idString);
@@ -298,7 +298,7 @@ internal unsafe partial class Module1
 
     internal static int InfoToolIsTextEmpty(InfoTool* tool)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
             return aedp((ATL.et*)((byte*)toolTip + 148)) ? 1 : 0;
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
 
     internal static void InfoToolSetStyle(InfoTool* tool, int bHasTitleAndIcon, int bAutoAdjustVisib)
     {
-        InfoToolTipCtrl* toolTip = *(InfoToolTipCtrl**)((byte*)tool + 120);
+        InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
             *(int*)((byte*)toolTip + 152) = bHasTitleAndIcon;
@@ -379,9 +379,9 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        *(CWnd**)((byte*)manager + 32) = pWndParent;
+        *(int*)((byte*)manager + 32) = (int)(pWndParent);
         *(int*)((byte*)manager + 36) = bSingleVisib;
-        *(CWnd**)((byte*)manager + 40) = pWndRootToolPlaceHolder;
+        *(int*)((byte*)manager + 40) = (int)(pWndRootToolPlaceHolder);
         return 1;
     }
 
@@ -392,12 +392,12 @@ internal unsafe partial class Module1
 
     internal static InfoTool* InfoToolsManagerFindTool(InfoToolsManager* manager, uint idTool)
     {
-        void* position = *(void**)((byte*)manager + 4);
+        void* position = ((void*)*(int*)((byte*)manager + 4));
         while (position != null)
         {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(void**)node;
-            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            position = ((void*)*(int*)(node));
+            InfoTool* tool = ((InfoTool*)*(int*)((byte*)node + 8));
             if (tool != null && aefw((CWnd*)tool) == (int)idTool)
             {
                 return tool;
@@ -408,12 +408,12 @@ internal unsafe partial class Module1
 
     internal static InfoTool* InfoToolsManagerFindToolByControl(InfoToolsManager* manager, int idCtrl)
     {
-        void* position = *(void**)((byte*)manager + 4);
+        void* position = ((void*)*(int*)((byte*)manager + 4));
         while (position != null)
         {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(void**)node;
-            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            position = ((void*)*(int*)(node));
+            InfoTool* tool = ((InfoTool*)*(int*)((byte*)node + 8));
             if (tool != null && *(int*)((byte*)tool + 152) == idCtrl)
             {
                 return tool;
@@ -424,7 +424,7 @@ internal unsafe partial class Module1
 
     internal static void InfoToolsManagerSetText(InfoToolsManager* manager, int idCtrl, char* lpStrText)
     {
-        CWnd* parent = *(CWnd**)((byte*)manager + 32);
+        CWnd* parent = ((CWnd*)*(int*)((byte*)manager + 32));
         if (parent != null)
         {
             CWnd* control;
@@ -455,12 +455,12 @@ internal unsafe partial class Module1
             return;
         }
         int shownOne = 0;
-        void* position = *(void**)((byte*)manager + 4);
+        void* position = ((void*)*(int*)((byte*)manager + 4));
         while (position != null)
         {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(void**)node;
-            InfoTool* tool = *(InfoTool**)((byte*)node + 8);
+            position = ((void*)*(int*)(node));
+            InfoTool* tool = ((InfoTool*)*(int*)((byte*)node + 8));
             if (tool != null)
             {
                 int visible = 0;
@@ -647,10 +647,10 @@ internal unsafe partial class Module1
     internal static ActDlg* ShareActionPageCreateDialog(ShareActionPage* page)
     {
         int sessionValue = 0;
-        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
-            Session* session = *(Session**)((byte*)sheet + 272);
+            Session* session = ((Session*)*(int*)((byte*)sheet + 272));
             if (session != null)
             {
                 sessionValue = svl(session);
@@ -752,7 +752,7 @@ internal unsafe partial class Module1
     internal static int StartUpPageBaseOnSetActive(StartUpPageBase* page)
     {
         int result = zva((WizardPage*)page);
-        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
             // PSM_SETWIZBUTTONS
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
 
     internal static void StartUpPageBaseGoToNextPage(StartUpPageBase* page)
     {
-        WizardSheet* sheet = *(WizardSheet**)((byte*)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
             if (*(int*)((byte*)page + 224) != 0)
@@ -801,7 +801,7 @@ internal unsafe partial class Module1
 
     internal static void StartUpPageBaseShowHelp(StartUpPageBase* page)
     {
-        WizardSheet* sheet = *(WizardSheet**)((byte*)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
             zuj(sheet, 1015u);
@@ -825,7 +825,7 @@ internal unsafe partial class Module1
 
     internal static int StartUpPageOnInitDialog(StartUpPage* page)
     {
-        CMWizardSheet* sheet = *(CMWizardSheet**)((byte*)page + 188);
+        CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
             WizardPage* targetPage = zua((WizardSheet*)sheet, 3);
@@ -942,7 +942,7 @@ internal unsafe partial class Module1
 
     internal static void WizardPageSetSheet(WizardPage* page, WizardSheet* pSheet)
     {
-        *(WizardSheet**)((byte*)page + 188) = pSheet;
+        *(int*)((byte*)page + 188) = (int)(pSheet);
     }
 
     internal static int WizardPageGetPreviousPageId(WizardPage* page)
@@ -987,7 +987,7 @@ internal unsafe partial class Module1
         aehw((CPropertySheet*)sheet, (CPropertyPage*)pPage);
         int pageCount = *(int*)((byte*)sheet + 208 + 8);
         aeon((CPtrArray*)((byte*)sheet + 208), pageCount, pPage);
-        *(WizardSheet**)((byte*)pPage + 188) = sheet;
+        *(int*)((byte*)pPage + 188) = (int)(sheet);
     }
 
     internal static void WizardSheetSetStyle(WizardSheet* sheet, WizardSheet.WizardStyle style, uint idBmpWatermark, uint idBmpHeader)
@@ -1249,7 +1249,7 @@ internal unsafe partial class Module1
     internal static void zdd(uint tools, int idCtrl, int messageId)
     {
         InfoToolsManager* manager = (InfoToolsManager*)(nint)tools;
-        CWnd* parent = *(CWnd**)((byte*)manager + 32);
+        CWnd* parent = ((CWnd*)*(int*)((byte*)manager + 32));
         if (parent == null)
         {
             return;

@@ -15,7 +15,7 @@ internal partial class Module1
 
 	internal unsafe static CString* teg(CStringList* list, __POSITION** rPosition)
 	{
-		CStringList.CNode* pNode = *(CStringList.CNode**)rPosition;
+		CStringList.CNode* pNode = ((CStringList.CNode*)*(int*)(rPosition));
 		if (pNode == null)
 		{
 			AfxThrowInvalidArgException();

@@ -35,7 +35,7 @@ internal unsafe partial class Module1
 
     internal static ATL.CComBSTR* CopyBstr(ATL.CComBSTR* target, ATL.CComBSTR* src)
     {
-        char* source = *(char**)src;
+        char* source = ((char*)*(int*)(src));
         char* copy;
         if (source == null)
         {
@@ -45,8 +45,8 @@ internal unsafe partial class Module1
         {
             copy = SysAllocStringByteLen((sbyte*)source, SysStringByteLen(source));
         }
-        *(char**)target = copy;
-        if (*(char**)src != null && copy == null)
+        *(int*)(target) = (int)(copy);
+        if (((char*)*(int*)(src)) != null && copy == null)
         {
             AtlThrow(OutOfMemoryResult);
         }
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
 
     internal static char* BstrCopy(ATL.CComBSTR* bstr)
     {
-        char* source = *(char**)bstr;
+        char* source = ((char*)*(int*)(bstr));
         if (source == null)
         {
             return null;
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
 
     internal static bool BstrIsNull(ATL.CComBSTR* bstr)
     {
-        return *(char**)bstr == null;
+        return ((char*)*(int*)(bstr)) == null;
     }
 
     internal static ATL.CComVariant* CopyVariant(ATL.CComVariant* target, ATL.CComVariant* varSrc)
@@ -121,21 +121,21 @@ internal unsafe partial class Module1
 
     internal static ATL.CHandle* TransferHandle(ATL.CHandle* target, ATL.CHandle* h)
     {
-        void* handle = *(void**)h;
-        *(void**)h = null;
-        *(void**)target = handle;
+        void* handle = ((void*)*(int*)(h));
+        *(int*)(h) = 0;
+        *(int*)(target) = (int)(handle);
         return target;
     }
 
     internal static void AttachHandle(ATL.CHandle* target, void* h)
     {
-        *(void**)target = h;
+        *(int*)(target) = (int)(h);
     }
 
     internal static void* DetachHandle(ATL.CHandle* target)
     {
-        void* handle = *(void**)target;
-        *(void**)target = null;
+        void* handle = ((void*)*(int*)(target));
+        *(int*)(target) = 0;
         return handle;
     }
 
@@ -294,7 +294,7 @@ internal unsafe partial class Module1
 
     internal static CWinApp* AfxGetApp()
     {
-        return *(CWinApp**)((byte*)AfxGetModuleState() + 4);
+        return ((CWinApp*)*(int*)((byte*)AfxGetModuleState() + 4));
     }
 
     internal static int WndKillTimer(CWnd* window, uint nIDEvent)
@@ -362,7 +362,7 @@ internal unsafe partial class Module1
     {
         if (_Parent != null)
         {
-            *(void**)iterator = *(void**)_Parent;
+            *(int*)(iterator) = (int)(((void*)*(int*)(_Parent)));
         }
     }
 
@@ -586,7 +586,7 @@ internal unsafe partial class Module1
 
     internal static bool IsInitCommonControlsMissing(CComCtlWrapper.InitCommonControls_Type* function)
     {
-        return *(void**)function == null;
+        return ((void*)*(int*)(function)) == null;
     }
 
     internal static int AppSupportsRestartManager(CWinApp* app)
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
 
     internal static COleMessageFilter* AfxOleGetMessageFilter()
     {
-        return *(COleMessageFilter**)((byte*)AfxGetThread() + 64);
+        return ((COleMessageFilter*)*(int*)((byte*)AfxGetThread() + 64));
     }
 
     internal static void FilterEnableBusyDialog(COleMessageFilter* filter, int bEnableBusy)
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
 
     internal static AppParam* AppGetParam(WlControlPanelApp* app)
     {
-        return *(AppParam**)((byte*)app + 216);
+        return ((AppParam*)*(int*)((byte*)app + 216));
     }
 
     internal static CRuntimeClass* WlAppGetBaseClass()
@@ -676,7 +676,7 @@ internal unsafe partial class Module1
 
     internal static __POSITION* ListGetHeadPosition(CObList* list)
     {
-        return *(__POSITION**)((byte*)list + 4);
+        return ((__POSITION*)*(int*)((byte*)list + 4));
     }
 
     internal static CObject** ListGetNext(CObList* list, __POSITION** rPosition)
@@ -686,7 +686,7 @@ internal unsafe partial class Module1
         {
             AfxThrowInvalidArgException();
         }
-        *rPosition = *(__POSITION**)node;
+        *rPosition = ((__POSITION*)*(int*)(node));
         return (CObject**)((byte*)node + 8);
     }
 
@@ -706,7 +706,7 @@ internal unsafe partial class Module1
 
     internal static void AppletSetApp(WlApplet* applet, ControlPanelApp* pApp)
     {
-        *(ControlPanelApp**)((byte*)applet + 32) = pApp;
+        *(int*)((byte*)applet + 32) = (int)(pApp);
     }
 
     internal static CRuntimeClass* AppletGetBaseClass()
@@ -716,12 +716,12 @@ internal unsafe partial class Module1
 
     internal static void ControlPanelAppDestroyApplets(ControlPanelApp* app)
     {
-        __POSITION* position = *(__POSITION**)((byte*)app + AppletListHeadOffset);
+        __POSITION* position = ((__POSITION*)*(int*)((byte*)app + AppletListHeadOffset));
         while (position != null)
         {
             CObList.CNode* node = (CObList.CNode*)position;
-            position = *(__POSITION**)position;
-            WlApplet* applet = *(WlApplet**)((byte*)node + 8);
+            position = ((__POSITION*)*(int*)(position));
+            WlApplet* applet = ((WlApplet*)*(int*)((byte*)node + 8));
             if (applet != null)
             {
                 DestroyApplet(applet);
@@ -735,12 +735,12 @@ internal unsafe partial class Module1
         if (bVisibOnly != 0)
         {
             uint visibleIndex = 0u;
-            __POSITION* position = *(__POSITION**)((byte*)app + AppletListHeadOffset);
+            __POSITION* position = ((__POSITION*)*(int*)((byte*)app + AppletListHeadOffset));
             while (position != null)
             {
                 CObList.CNode* node = (CObList.CNode*)position;
-                position = *(__POSITION**)position;
-                applet = *(WlApplet**)((byte*)node + 8);
+                position = ((__POSITION*)*(int*)(position));
+                applet = ((WlApplet*)*(int*)((byte*)node + 8));
                 if (*(int*)((byte*)applet + AppletVisibleOffset) != 0)
                 {
                     if (visibleIndex == dwAppletIdx)
@@ -757,7 +757,7 @@ internal unsafe partial class Module1
         {
             AfxThrowInvalidArgException();
         }
-        return *(WlApplet**)((byte*)found + 8);
+        return ((WlApplet*)*(int*)((byte*)found + 8));
     }
 
     internal static void DestroySingleLock(CSingleLock* singleLock)
@@ -767,7 +767,7 @@ internal unsafe partial class Module1
 
     internal static Session* AdapterGetSession(AdapterData* data)
     {
-        return *(Session**)((byte*)data + 4);
+        return ((Session*)*(int*)((byte*)data + 4));
     }
 
     internal static int DiagsCanRun(DiagsProcData* data)
@@ -900,12 +900,12 @@ internal unsafe partial class Module1
 
     internal static bool IsImageListDrawMissing(CComCtlWrapper.ImageList_Draw_Type* function)
     {
-        return *(void**)function == null;
+        return ((void*)*(int*)(function)) == null;
     }
 
     internal static bool IsImageListGetImageInfoMissing(CComCtlWrapper.ImageList_GetImageInfo_Type* function)
     {
-        return *(void**)function == null;
+        return ((void*)*(int*)(function)) == null;
     }
 
     internal static HDC__* DcGetSafeHdc(CDC* dc)

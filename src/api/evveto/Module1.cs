@@ -20,7 +20,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int WizardPageFindPage(WizardPage* page, int bForward) {
-        WizardSheet* sheet = *(WizardSheet**)((nint)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((nint)page + 188));
         while (sheet != null) {
             int pageId;
             if (bForward != 0) {
@@ -50,7 +50,7 @@ internal partial class Module1 {
                 return index;
             }
             page = target;
-            sheet = *(WizardSheet**)((nint)target + 188);
+            sheet = ((WizardSheet*)*(int*)((nint)target + 188));
         }
         return -1;
     }
@@ -64,7 +64,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int WizardPageOnWizardBack(WizardPage* page) {
-        WizardSheet* sheet = *(WizardSheet**)((nint)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((nint)page + 188));
         if (sheet != null) {
             int index = WizardPageFindPreviousPage(page);
             if (index >= 0) {
@@ -75,7 +75,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int WizardPageOnWizardNext(WizardPage* page) {
-        WizardSheet* sheet = *(WizardSheet**)((nint)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((nint)page + 188));
         if (sheet != null) {
             int index = WizardPageFindNextPage(page);
             if (index > 0) {
@@ -102,7 +102,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void WizardPageUpdateButtons(WizardPage* page) {
-        WizardSheet* sheet = *(WizardSheet**)((nint)page + 188);
+        WizardSheet* sheet = ((WizardSheet*)*(int*)((nint)page + 188));
         if (sheet == null) {
             return;
         }
@@ -194,7 +194,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe byte* ByteArrayGetData(CByteArray* array) {
-        return *(byte**)((nint)array + 4);
+        return ((byte*)*(int*)((nint)array + 4));
     }
 
     internal static unsafe void RegisterStaticCleanup03() {
@@ -323,11 +323,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void LockLog() {
-        WaitForSingleObject(*(void**)((nint)nkd + 4), uint.MaxValue);
+        WaitForSingleObject(((void*)*(int*)((nint)nkd + 4)), uint.MaxValue);
     }
 
     internal static unsafe void UnlockLog() {
-        SetEvent(*(void**)((nint)nkd + 4));
+        SetEvent(((void*)*(int*)((nint)nkd + 4)));
     }
 
     internal static unsafe void InitLogFile(char* lpszLogFile, int bEnhanced, char* lpszPrefix) {
@@ -335,11 +335,11 @@ internal partial class Module1 {
 
     internal static unsafe void ClearLog() {
         LockLog();
-        __POSITION* position = *(__POSITION**)((nint)njl + 4);
+        __POSITION* position = ((__POSITION*)*(int*)((nint)njl + 4));
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(__POSITION**)node;
-            ATL.cj* entry = *(ATL.cj**)((nint)node + 8);
+            position = ((__POSITION*)*(int*)(node));
+            ATL.cj* entry = ((ATL.cj*)*(int*)((nint)node + 8));
             if (entry != null) {
                 aedd(entry);
                 delete((void*)entry);
@@ -371,7 +371,7 @@ internal partial class Module1 {
         if (node == null) {
             AfxThrowInvalidArgException();
         }
-        *rPosition = *(__POSITION**)node;
+        *rPosition = ((__POSITION*)*(int*)(node));
         return (ATL.cj**)((nint)node + 8);
     }
 
@@ -554,11 +554,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ToolTipsManagerUpdateAll(ToolTipsManager* manager) {
-        __POSITION* position = *(__POSITION**)((nint)manager + 4);
+        __POSITION* position = ((__POSITION*)*(int*)((nint)manager + 4));
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(__POSITION**)node;
-            CWndToolTip* toolTip = *(CWndToolTip**)((nint)node + 8);
+            position = ((__POSITION*)*(int*)(node));
+            CWndToolTip* toolTip = ((CWndToolTip*)*(int*)((nint)node + 8));
             if (toolTip != null) {
                 ToolTipUpdateText(toolTip);
             }
@@ -648,7 +648,7 @@ internal partial class Module1 {
 
     internal static unsafe char* BlobToString(_CRYPTOAPI_BLOB* pDataBlob) {
         uint byteCount = *(uint*)pDataBlob;
-        char* source = *(char**)((nint)pDataBlob + 4);
+        char* source = ((char*)*(int*)((nint)pDataBlob + 4));
         if (byteCount == 0u || source == null) {
             return null;
         }
@@ -765,8 +765,8 @@ internal partial class Module1 {
         if ((nint)array != (nint)src) {
             aauq(array, *(int*)((nint)src + 8), -1);
             int count = *(int*)((nint)src + 8);
-            uint* source = *(uint**)((nint)src + 4);
-            uint* destination = *(uint**)((nint)array + 4);
+            uint* source = ((uint*)*(int*)((nint)src + 4));
+            uint* destination = ((uint*)*(int*)((nint)array + 4));
             if (count != 0) {
                 if (destination == null || source == null) {
                     AfxThrowInvalidArgException();
@@ -789,7 +789,7 @@ internal partial class Module1 {
             uint count = aeih(archive);
             aauq(array, (int)count, -1);
         }
-        SerializeUIntElements(archive, *(uint**)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeUIntElements(archive, ((uint*)*(int*)((nint)array + 4)), *(int*)((nint)array + 8));
     }
 
     internal static unsafe void CopyUIntElements(uint* pDest, uint* pSrc, int nCount) {
@@ -900,11 +900,11 @@ internal partial class Module1 {
     // ToolTipsManager::RemoveAll: gives back every control that ToolTipsManagerAdd subclassed (aekw),
     // frees its CWndToolTip (136 bytes from @new) and empties the list.
     internal static unsafe void aaju(ToolTipsManager* manager) {
-        __POSITION* position = *(__POSITION**)((nint)manager + 4);
+        __POSITION* position = ((__POSITION*)*(int*)((nint)manager + 4));
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(__POSITION**)node;
-            CWndToolTip* toolTip = *(CWndToolTip**)((nint)node + 8);
+            position = ((__POSITION*)*(int*)(node));
+            CWndToolTip* toolTip = ((CWndToolTip*)*(int*)((nint)node + 8));
             if (toolTip != null) {
                 if (*(int*)((nint)toolTip + 32) != 0) {
                     aekx((CWnd*)toolTip);

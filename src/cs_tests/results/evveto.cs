@@ -228,7 +228,7 @@ internal unsafe partial class Module1
 
     internal static ActionData* wna(WlControlPanelApp* that)
     {
-        return *(ActionData**)((nint)that + 220);
+        return ((ActionData*)*(int*)((nint)that + 220));
     }
 
     internal static int wnr(
@@ -252,14 +252,14 @@ internal unsafe partial class Module1
       CImageComboBox* that,
       CImageList* imageList)
     {
-        *(CImageList**)((nint)that + 116) = imageList;
+        *(int*)((nint)that + 116) = (int)(imageList);
     }
 
     internal static void woa(
       CImageListBox* that,
       CImageList* imageList)
     {
-        *(CImageList**)((nint)that + 116) = imageList;
+        *(int*)((nint)that + 116) = (int)(imageList);
     }
 
     internal static int wof(ActContDlg* that)
@@ -307,7 +307,7 @@ internal unsafe partial class Module1
       ActContDlg* that,
       int bEnable)
     {
-        CObject* selData = *(CObject**)((nint)that + 152);
+        CObject* selData = ((CObject*)*(int*)((nint)that + 152));
         if (selData != null) {
             if (*(int*)((nint)that + 160) != 0) {
                 if (aend(
@@ -1258,7 +1258,7 @@ internal unsafe partial class Module1
 
     internal static __POSITION* wyd(xy* that)
     {
-        return *(__POSITION**)((nint)that + 4);
+        return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
     internal static MapDriveData* wye(
@@ -1266,14 +1266,14 @@ internal unsafe partial class Module1
       __POSITION** rPosition)
     {
         xy.CNode* position;
-        position = *(xy.CNode**)rPosition;
-        *rPosition = *(__POSITION**)position;
+        position = ((xy.CNode*)*(int*)(rPosition));
+        *rPosition = ((__POSITION*)*(int*)(position));
         return (MapDriveData*)((nint)position + 8);
     }
 
     internal static __POSITION* wyh(xz* that)
     {
-        return *(__POSITION**)((nint)that + 4);
+        return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
     internal static ShareData* wyi(
@@ -1281,8 +1281,8 @@ internal unsafe partial class Module1
       __POSITION** rPosition)
     {
         xz.CNode* position;
-        position = *(xz.CNode**)rPosition;
-        *rPosition = *(__POSITION**)position;
+        position = ((xz.CNode*)*(int*)(rPosition));
+        *rPosition = ((__POSITION*)*(int*)(position));
         return (ShareData*)((nint)position + 8);
     }
 
@@ -1480,7 +1480,7 @@ internal unsafe partial class Module1
 
     internal static __POSITION* xeg(CPtrList* that)
     {
-        return *(__POSITION**)((nint)that + 4);
+        return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
     internal static void** xeh(
@@ -1488,12 +1488,12 @@ internal unsafe partial class Module1
       __POSITION** rPosition)
     {
         CPtrList.CNode* position;
-        position = *(CPtrList.CNode**)rPosition;
+        position = ((CPtrList.CNode*)*(int*)(rPosition));
         if (position == null) {
             AfxThrowInvalidArgException();
         }
 
-        *rPosition = *(__POSITION**)position;
+        *rPosition = ((__POSITION*)*(int*)(position));
         return (void**)((nint)position + 8);
     }
 
@@ -1630,7 +1630,7 @@ internal unsafe partial class Module1
 
     internal static CStringList* xfi(NewRuleDlg* that)
     {
-        return *(CStringList**)((nint)that + 324);
+        return ((CStringList*)*(int*)((nint)that + 324));
     }
 
     internal static int xfj(

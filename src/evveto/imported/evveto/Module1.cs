@@ -154,7 +154,7 @@ internal partial class Module1
 
     internal static unsafe void CloseRegistry(Registry* registry)
     {
-        var changeEvent = *(void**)((nint)registry + 12);
+        var changeEvent = ((void*)*(int*)((nint)registry + 12));
         if (changeEvent != null)
         {
             CloseHandle(changeEvent);
@@ -186,7 +186,7 @@ internal partial class Module1
 
     internal static unsafe void WriteRegistryBinary(Registry* registry, ATL.cj* path, CByteArray* value)
     {
-        aazz(registry, path, *(byte**)((nint)value + 4), (uint)(*(int*)((nint)value + 8)));
+        aazz(registry, path, ((byte*)*(int*)((nint)value + 4)), (uint)(*(int*)((nint)value + 8)));
     }
 
     internal static unsafe void SetRegistryBinary(Registry* registry, HKEY__* hKey, char* vName, byte* pData, uint dwDataLen)
@@ -207,19 +207,19 @@ internal partial class Module1
     internal static unsafe void WatchRegistry(Registry* registry)
     {
         var changeEvent = CreateEventW(null, 0, 1, null);
-        *(void**)((nint)registry + 12) = changeEvent;
+        *(int*)((nint)registry + 12) = (int)(changeEvent);
         if (changeEvent != null)
         {
             var status = RegNotifyChangeKeyValue(*(HKEY__**)((nint)registry + 8), 1, 5U, changeEvent, 1);
             *(int*)((nint)registry + 4) = status;
             if (status != 0)
             {
-                CloseHandle(*(void**)((nint)registry + 12));
+                CloseHandle(((void*)*(int*)((nint)registry + 12)));
                 *(int*)((nint)registry + 12) = 0;
             }
             else
             {
-                SetEvent(*(void**)((nint)registry + 12));
+                SetEvent(((void*)*(int*)((nint)registry + 12)));
             }
         }
         else
@@ -230,18 +230,18 @@ internal partial class Module1
 
     internal static unsafe void* GetRegistryChangeEvent(Registry* registry)
     {
-        return *(void**)((nint)registry + 12);
+        return ((void*)*(int*)((nint)registry + 12));
     }
 
     internal static unsafe int HasRegistryChanged(Registry* registry)
     {
         void* changeEvent;
         var changed = 0;
-        changeEvent = *(void**)((nint)registry + 12);
+        changeEvent = ((void*)*(int*)((nint)registry + 12));
         if (changeEvent != null && WaitForSingleObject(changeEvent, 0U) == 0U)
         {
             changed = 1;
-            *(int*)((nint)registry + 4) = RegNotifyChangeKeyValue(*(HKEY__**)((nint)registry + 8), 1, 5U, *(void**)((nint)registry + 12), 1);
+            *(int*)((nint)registry + 4) = RegNotifyChangeKeyValue(*(HKEY__**)((nint)registry + 8), 1, 5U, ((void*)*(int*)((nint)registry + 12)), 1);
         }
 
         return changed;
@@ -405,7 +405,7 @@ internal partial class Module1
         bcm_tlv* element;
         int position, size, remaining;
         byte* following;
-        var data = *(byte**)((nint)enumerator + 4);
+        var data = ((byte*)*(int*)((nint)enumerator + 4));
         size = *(int*)((nint)enumerator + 8);
         position = *(int*)((nint)enumerator + 20);
         if ((position >= 0) && (position < (size - 2)))
@@ -439,10 +439,10 @@ internal partial class Module1
             int current;
             var tail = size - position;
             aeqn((CByteArray*)enumerator, *(int*)((nint)iedata + 8) + size, -1);
-            data = *(byte**)((nint)enumerator + 4);
+            data = ((byte*)*(int*)((nint)enumerator + 4));
             current = *(int*)((nint)enumerator + 20);
             memmove((void*)(*(int*)((nint)iedata + 8) + current + (nint)data), (void*)(current + (nint)data), (uint)tail);
-            memmove((void*)(*(int*)((nint)enumerator + 20) + (nint)data), *(void**)((nint)iedata + 4), (uint)(*(int*)((nint)iedata + 8)));
+            memmove((void*)(*(int*)((nint)enumerator + 20) + (nint)data), ((void*)*(int*)((nint)iedata + 4)), (uint)(*(int*)((nint)iedata + 8)));
         }
     }
 
@@ -717,13 +717,13 @@ internal partial class Module1
 
     internal static unsafe void FreeByteArrayMemory(CByteArrayFile* file, byte* lpMem)
     {
-        aeqn(*(CByteArray**)((nint)file + 48), 0, -1);
+        aeqn(((CByteArray*)*(int*)((nint)file + 48)), 0, -1);
     }
 
     internal static unsafe CByteArray* DetachByteArray(CByteArrayFile* file)
     {
-        aeqn(*(CByteArray**)((nint)file + 48), *(int*)((nint)file + 32), -1);
-        aequ(*(CByteArray**)((nint)file + 48));
+        aeqn(((CByteArray*)*(int*)((nint)file + 48)), *(int*)((nint)file + 32), -1);
+        aequ(((CByteArray*)*(int*)((nint)file + 48)));
         var array = *(int*)((nint)file + 48);
         *(int*)((nint)file + 48) = 0;
         *(int*)((nint)file + 36) = 0;
