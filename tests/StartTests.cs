@@ -20,7 +20,7 @@ public unsafe class StartTests
 		int step = 0;
 		Module1.AfxModalIdle = () =>
 		{
-			var sheetWindow = Module1.Win32Get(pageWindows.Count == 0 ? FindChild(cpl) : Module1.Win32Get(pageWindows[0]).Parent);
+			var sheetWindow = Module1.Win32Get(pageWindows.Count == 0 ? ControlPanelHost.SheetOf(cpl) : Module1.Win32Get(pageWindows[0]).Parent);
 			var sheet = (CPropertySheet*)(nint)sheetWindow.Object;
 			if (step == 0)
 			{
@@ -52,17 +52,5 @@ public unsafe class StartTests
 		Assert.All(pageWindows, h => Assert.Null(Module1.Win32Get(h)));
 		Assert.Equal(0, Module1.CPlApplet(cpl, 6, 0, 0));
 		Assert.Equal(0, Module1.CPlApplet(cpl, 7, 0, 0));
-	}
-
-	static int FindChild(int parent)
-	{
-		for (int h = parent + 1; h < parent + 10000; h++)
-		{
-			if (Module1.Win32Get(h)?.Parent == parent)
-			{
-				return h;
-			}
-		}
-		return 0;
 	}
 }
