@@ -39,17 +39,19 @@ internal unsafe partial class Module1
 	}
 
 	// ConnMgmtPage: help, the timers, and the rule list 4194 (selection change starts the selection timer,
-	// double click edits the rule, custom draw greys read-only rules).
+	// double click edits the rule, custom draw greys read-only rules); destroy (xhq: the base's OnDestroy, then
+	// stop the timers).
 	internal static AFX_MSGMAP* xga()
 	{
 		if (o2ConnMgmtMap != null)
 			return o2ConnMgmtMap;
-		AFX_MSGMAP* map = AfxNewMessageMap(null, 5);
+		AFX_MSGMAP* map = AfxNewMessageMap(null, 6);
 		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xgd);
 		AfxMapEntry(map, 1, O2_WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&xhk);
 		AfxMapEntry(map, 2, O2_WM_NOTIFY, O2_LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhl);
 		AfxMapEntry(map, 3, O2_WM_NOTIFY, O2_NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhm);
 		AfxMapEntry(map, 4, O2_WM_NOTIFY, O2_NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhn);
+		AfxMapEntry(map, 5, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xhq);
 		return o2ConnMgmtMap = map;
 	}
 

@@ -1175,6 +1175,37 @@ internal partial class Module1
         return aefx((CWnd*)button, pMsg);
     }
 
+    // Hit test of the button's drop-down part: the square at its right end (as wide as the button is high),
+    // where the arrow of its menu is.
+    internal static unsafe int uwo(PushMenuBtn* button, CPoint point)
+    {
+        tagRECT rect;
+        GetClientRect((HWND__*)(*(int*)((byte*)button + 32)), &rect);
+        int arrowLeft = rect.right - (rect.bottom - rect.top);
+        if ((point.x >= arrowLeft) && (point.x < rect.right) && (point.y >= rect.top) && (point.y < rect.bottom))
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+    // Shows the button's menu (+116, an HMENU) under the button; the chosen command goes to the parent as
+    // WM_COMMAND. A menu closed by a click (left button still down) lets that click on to the button: +180
+    // marks it, so that OnLButtonDown takes it as the end of the menu rather than as a new press.
+    internal static unsafe void uwf(PushMenuBtn* button)
+    {
+        HWND__* hWnd = (HWND__*)(*(int*)((byte*)button + 32));
+        tagRECT rect;
+        GetWindowRect(hWnd, &rect);
+        uint command = (uint)TrackPopupMenu(*(int*)((byte*)button + 116), 0x100U, rect.left, rect.bottom, 0, hWnd, null);
+        if (command != 0)
+        {
+            PostMessageW(GetParent(hWnd), 0x111U, command, 0);
+        }
+        *(int*)((byte*)button + 180) = ((command == 0) && (GetAsyncKeyState(1) < 0)) ? 1 : 0;
+        InvalidateRect(hWnd, null, 1);
+    }
+
     internal unsafe static int WideToMultiByte(sbyte* mbstr, char* wcstr, uint count)
     {
         if ((count == 0) && (mbstr != null))

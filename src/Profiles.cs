@@ -897,7 +897,7 @@ internal partial class Module1 {
     }
     // CStringList nodes: +0 next, +4 prev, +8 CString; the list: +4 head, +8 tail, +12 count.
     internal static unsafe void StringListAppend(CStringList* list, CStringList* source) {
-        __POSITION* position = *(__POSITION**)((nint)source + 4);
+        __POSITION* position = (__POSITION*)*(int*)((nint)source + 4);
         while (position != null) {
             CStringList.CNode* node = (CStringList.CNode*)position;
             position = ((__POSITION*)*(int*)(position));
@@ -953,7 +953,7 @@ internal partial class Module1 {
     }
     // Close the dialog shown for the previous selection: destroy its window, then delete it (its virtual destructor).
     internal static unsafe void xud(ProfTreeCtrl* tree) {
-        CWnd* dlg = *(CWnd**)((nint)tree + 128);
+        CWnd* dlg = (CWnd*)*(int*)((nint)tree + 128);
         if (dlg != null) {
             *(int*)((nint)tree + 128) = 0;
             HWND__* hwnd = *(HWND__**)((nint)dlg + 32);
@@ -980,7 +980,7 @@ internal partial class Module1 {
         if (dlg == null) {
             return 0;
         }
-        CWnd* parent = *(CWnd**)((nint)dlg + 152);
+        CWnd* parent = (CWnd*)*(int*)((nint)dlg + 152);
         int created = DialogCreate((CDialog*)dlg, (uint)*(int*)((nint)dlg + 116), parent);
         if (created == 0) {
             return 0;
@@ -1033,7 +1033,7 @@ internal partial class Module1 {
         AfxSetVtbl(sheet, CMWizardSheetVtbl());
         WizardSheetInit((WizardSheet*)sheet);
         *(int*)((nint)sheet + 268) = 0;
-        *(Session**)((nint)sheet + 272) = pSession;
+        *(int*)((nint)sheet + 272) = (int)pSession;
         *(int*)((nint)sheet + 280) = 0;
         abys((ContDBInfo*)((nint)sheet + 284));
         aehz((CStringList*)((nint)sheet + 364), 10);

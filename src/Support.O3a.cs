@@ -34,7 +34,7 @@ internal unsafe partial class Module1
 		{
 			ArraySetSize((void*)array, nIndex + 1, -1, 4);
 		}
-		(*(uint**)((byte*)array + 4))[nIndex] = newElement;
+		((uint*)*(int*)((byte*)array + 4))[nIndex] = newElement;
 	}
 
 	// The log's lock: a CEvent (+4 its handle), auto-reset and signalled (LockLog waits, UnlockLog sets).

@@ -108,8 +108,6 @@ internal unsafe partial class Module1
 	internal static void uqz(CNetDisplayList* list, uint wParam, int lParam) { }
 	internal static void urr(CNetDisplayList* list) { }
 	internal static void upq(HeaderCtrlEx* header) { }
-	internal static int uwo(PushMenuBtn* button, CPoint point) => 0;
-	internal static void uwf(PushMenuBtn* button) { }
 	internal static void vbf(CQuickList* list, int item, int subitem, CDC* pDC) { }
 
 	// ---- Diagnostics
@@ -127,6 +125,10 @@ internal unsafe partial class Module1
 	internal static int abwl(int adapter) => 0;
 
 	// ---- Connection management page
+	// acks: refreshes the rule list (ackt) before xgs reads it; where the rules come from is in no file (the data's
+	// virtuals xey..xfh are empty base defaults, WLRemoting has no rule call, nothing sets page+444).
+	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (xol is its message map,
+	// not a constructor), none fills it from a rule (xoi is the other way), none stores the edited rule.
 	internal static void acks(int data) { }
 	internal static void xhd(ConnMgmtPage* page) { }
 	internal static void xhe(ConnMgmtPage* page) { }

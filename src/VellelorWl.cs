@@ -12,11 +12,6 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe void* memmove(void* p0, void* p1, uint p2);
 
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[DllImport("libc", EntryPoint = "inet_ntoa", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-	[SuppressUnmanagedCodeSecurity]
-	internal extern static unsafe sbyte* inet_ntoa(in_addr p0);
-
 	internal unsafe static std.bidirectional_iterator_tag* admu(std.bidirectional_iterator_tag* a, std.gze* b)
 	{
 		return (std.bidirectional_iterator_tag*)(a);

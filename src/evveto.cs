@@ -268,7 +268,7 @@ internal partial class Module1
   internal static unsafe DPTNode* ucy(ado* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(int*) ((IntPtr) self + 4));
     AfxThrowInvalidArgException();
     return (DPTNode*) 0;
   }
@@ -578,7 +578,7 @@ internal partial class Module1
 
   internal static unsafe SUPPLICANT_INFO_t* uje(std.ahf* self, uint _Pos)
   {
-    return (SUPPLICANT_INFO_t*) (_Pos * 16U + (nuint) (*(UIntPtr*) (void*) self));
+    return (SUPPLICANT_INFO_t*) (_Pos * 16U + (nuint) (uint) *(int*) self);
   }
 
   internal static unsafe void ujf(std.ahf* self)

@@ -1,5 +1,5 @@
 // Stands in for the WLAN service, the server behind the WLRemoting interfaces that the applet reached over
-// an IPC channel. Headless and in-process: one server object that holds one wireless adapter with a settable status.
+// an IPC channel. Headless and in-process: one server object that holds one wireless adapter.
 // Only what the applet's code calls is here (the Session created in tlh asks the server for its adapter).
 using System;
 using System.Collections.Generic;
@@ -10,12 +10,6 @@ namespace WLRemoting
 	{
 		int AdapterCount { get; }
 		IAdapterObject GetAdapter(int index);
-	}
-
-	internal partial interface IAdapterObject
-	{
-		string Name { get; }
-		int Status { get; set; }
 	}
 
 	// The server object: the service's list of adapters.
@@ -31,7 +25,7 @@ namespace WLRemoting
 				if (instance == null)
 				{
 					instance = new ServerAppObject();
-					instance.adapters.Add(new AdapterObject("Wireless Network Adapter"));
+					instance.adapters.Add(new AdapterObject());
 				}
 				return instance;
 			}
@@ -48,13 +42,5 @@ namespace WLRemoting
 	// One adapter of the service; it is both the adapter object and its wireless view.
 	internal sealed class AdapterObject : MarshalByRefObject, IAdapterObject, IWlAdapterObject
 	{
-		internal AdapterObject(string name)
-		{
-			Name = name;
-		}
-
-		public string Name { get; }
-
-		public int Status { get; set; }
 	}
 }

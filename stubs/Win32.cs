@@ -1127,7 +1127,7 @@ internal unsafe partial class Module1
 				if (wp == 0) { w.Props.Remove("delay1"); w.Props.Remove("delay2"); w.Props.Remove("delay3"); }
 				else w.SetProp("delay" + wp, (short)(l & 0xFFFF));
 				return true;
-			case 0x407: return true;                                              // TTM_RELAYEVENT: no mouse here
+			case 0x407: if (lp != null) w.SetProp("relayed", *(int*)((byte*)lp + 4)); return true; // TTM_RELAYEVENT: keeps the message relayed
 			case 0x40D: r = w.Items.Count; return true;                           // TTM_GETTOOLCOUNT
 			case 0x415: r = w.Prop("delay" + wp, wp == 2 ? 5000 : wp == 1 ? 100 : 500); if (r < 0) r = wp == 2 ? 5000 : 500; return true; // TTM_GETDELAYTIME
 			case 0x418: r = w.SetProp("maxtipwidth", l); return true;           // TTM_SETMAXTIPWIDTH
@@ -1761,4 +1761,21 @@ internal unsafe partial class Module1
 	}
 
 	internal static int DrawMenuBar(W32Arg hWnd) => Win32Get(hWnd.I) != null ? 1 : 0;
+
+	// A popup menu (TrackPopupMenu). Headless, nobody picks an item: it gives the command that a host chose
+	// beforehand (Win32MenuChoice, used once) if the menu holds it enabled, else 0 (the menu was dismissed).
+	// With TPM_RETURNCMD the command is returned; otherwise it is posted to the owner as WM_COMMAND.
+	internal static uint Win32MenuChoice;
+
+	internal static int TrackPopupMenu(W32Arg hMenu, uint uFlags, int x, int y, int nReserved, W32Arg hWnd, tagRECT* prcRect)
+	{
+		var m = W32Menu(hMenu);
+		if (m == null) return 0;
+		uint cmd = Win32MenuChoice;
+		Win32MenuChoice = 0;
+		if (cmd != 0 && (!W32FindItem(m, cmd, 0u, out var owner, out int at) || (owner.Items[at].Flags & 3u) != 0)) cmd = 0;
+		if ((uFlags & 0x100u) != 0) return (int)cmd; // TPM_RETURNCMD
+		if (cmd != 0 && (uFlags & 0x80u) == 0) PostMessageW(hWnd, 0x111u, cmd, 0); // WM_COMMAND, unless TPM_NONOTIFY
+		return 1;
+	}
 }

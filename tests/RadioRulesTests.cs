@@ -144,4 +144,29 @@ public unsafe class RadioRulesTests
 		Assert.Equal(0, Module1.GetElementSsid(enumerator, ssid));
 		Assert.Equal("", Text(ssid));
 	}
+
+	[Fact]
+	public void AnElementRemovedAndInsertedBackRestoresTheBlob()
+	{
+		var enumerator = Enumerator(Elements);
+		Assert.Equal(1, Module1.FindElement(enumerator, 48));
+		var rsn = (CByteArray*)Alloc(20);
+		Module1.aeqn(rsn, 24, -1);
+		var rsnData = (byte*)*(int*)((byte*)rsn + 4);
+		for (int i = 0; i < 24; i++)
+		{
+			rsnData[i] = Elements[6 + i];
+		}
+		Assert.Equal(24U, Module1.RemoveCurrentElement(enumerator));
+		Assert.Equal(Elements.Length - 24, *(int*)((byte*)enumerator + 8));
+		Assert.Equal(221, Module1.abdh(enumerator));
+
+		Module1.InsertElementData(enumerator, rsn);
+		Assert.Equal(Elements.Length, *(int*)((byte*)enumerator + 8));
+		var data = (byte*)*(int*)((byte*)enumerator + 4);
+		for (int i = 0; i < Elements.Length; i++)
+		{
+			Assert.Equal(Elements[i], data[i]);
+		}
+	}
 }

@@ -91,17 +91,17 @@ internal unsafe partial class Module1
 
 	internal static void yzh(BitmapInfoTool* tool)
 	{
-		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 148));
+		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
 	}
 
 	internal static void yzz(IconInfoTool* tool)
 	{
-		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 116));
+		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
 	}
 
 	internal static void zba(InfoTool* tool)
 	{
-		InfoToolRelayCurrentMessage(*(InfoToolTipCtrl**)((byte*)tool + 120));
+		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
 	}
 
 	// The tool that belongs to a control of the parent (InfoToolsManagerSetText): tools keep the control id
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		int idCtrl = pWndCtrl == *(CWnd**)((byte*)manager + 32) ? -1 : aefw(pWndCtrl);
+		int idCtrl = pWndCtrl == (CWnd*)*(int*)((byte*)manager + 32) ? -1 : aefw(pWndCtrl);
 		return InfoToolsManagerFindToolByControl(manager, idCtrl);
 	}
 }

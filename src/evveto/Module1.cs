@@ -1165,13 +1165,13 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return *(WizardPage**)(*(byte**)((byte*)sheet + 212) + index * 4);
+        return (WizardPage*)*(int*)(*(int*)((byte*)sheet + 212) + index * 4);
     }
 
     internal static int zub(WizardSheet* sheet, WizardPage* page)
     {
         int count = *(int*)((byte*)sheet + 216);
-        int* pages = *(int**)((byte*)sheet + 212);
+        int* pages = (int*)*(int*)((byte*)sheet + 212);
         for (int i = 0; i < count; i++)
         {
             if (pages[i] == (int)page)
@@ -1185,7 +1185,7 @@ internal unsafe partial class Module1
     internal static int zuc(WizardSheet* sheet, int pageId)
     {
         int count = *(int*)((byte*)sheet + 216);
-        int* pages = *(int**)((byte*)sheet + 212);
+        int* pages = (int*)*(int*)((byte*)sheet + 212);
         for (int i = 0; i < count; i++)
         {
             if (pages[i] != 0 && *(int*)((nint)pages[i] + 192) == pageId)
@@ -1204,7 +1204,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return *(CPropertyPage**)(*(byte**)((byte*)sheet + 212) + index * 4);
+        return (CPropertyPage*)*(int*)(*(int*)((byte*)sheet + 212) + index * 4);
     }
 
     // Help topic of the wizard.

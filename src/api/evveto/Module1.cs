@@ -315,7 +315,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void** PtrListGetHead(CPtrList* list) {
-        return (void**)(*(nint*)((nint)list + 4) + 8);
+        return (void**)(*(int*)((nint)list + 4) + 8);
     }
 
     internal static unsafe void RegisterStaticCleanup04() {
@@ -359,7 +359,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe ATL.cj** StringListGetHead(eph* list) {
-        return (ATL.cj**)(*(nint*)((nint)list + 4) + 8);
+        return (ATL.cj**)(*(int*)((nint)list + 4) + 8);
     }
 
     internal static unsafe ATL.cj* StringListRemoveHead(eph* list) {

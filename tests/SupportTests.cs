@@ -1,0 +1,120 @@
+using Xunit;
+
+// Job 16: the support code of api/evveto: string conversions, lists and arrays, the log and the Http wrapper.
+public unsafe class SupportTests
+{
+	static ATL.cj* Str(string text)
+	{
+		var str = (ATL.cj*)Module1.malloc(4);
+		fixed (char* chars = text)
+		{
+			Module1.aedq(str, chars);
+		}
+		return str;
+	}
+
+	static string Text(ATL.cj* str) => new string(Module1.aedf((ATL.et*)str));
+
+	[Fact]
+	public void ANodeNameIsReadAsWideOrByteText()
+	{
+		var name = Str("stale");
+		byte[] wide = { (byte)'n', 0, (byte)'o', 0, (byte)'d', 0, (byte)'e', 0 };
+		fixed (byte* bytes = wide)
+		{
+			Module1.ReadNodeName(null, wide.Length, bytes, name);
+			Assert.Equal("node", Text(name));
+			Module1.ReadNodeName(null, 0, bytes, name);
+			Assert.Equal("", Text(name));
+		}
+		fixed (byte* ansi = new byte[] { (byte)'a', (byte)'p', (byte)'1' })
+		{
+			Module1.ReadNodeName(null, 3, ansi, name);
+		}
+		Assert.Equal("ap1", Text(name));
+	}
+
+	[Fact]
+	public void TextConvertsBetweenWideAndMultiByteAndFromABlob()
+	{
+		fixed (char* wide = "Ssid 1")
+		{
+			var bytes = Module1.GetMultiByteString(wide);
+			Assert.Equal("Ssid 1", new string(bytes));
+			Assert.Equal("Ssid 1", new string(Module1.GetWideCharString(bytes)));
+			var text = (char*)Module1.malloc(12);
+			for (int i = 0; i < 6; i++)
+			{
+				text[i] = wide[i];
+			}
+			var blob = stackalloc int[2];
+			blob[0] = 8;
+			blob[1] = (int)text;
+			Assert.Equal("Ssid", new string(Module1.BlobToString((_CRYPTOAPI_BLOB*)blob)));
+			blob[0] = 0;
+			Assert.True(Module1.BlobToString((_CRYPTOAPI_BLOB*)blob) == null);
+		}
+	}
+
+	[Fact]
+	public void ListsGiveTheirHeadAndArraysGrowByAdd()
+	{
+		var list = (CPtrList*)Module1.malloc(28);
+		Module1.aepb(list, 10);
+		ATL.cj* first = Str("first"), second = Str("second");
+		Module1.StringListAddTail((epg*)list, first);
+		Module1.StringListAddTail((epg*)list, second);
+		Assert.Equal(2, Module1.PtrListGetCount(list));
+		Assert.Equal((nint)first, (nint)(*Module1.PtrListGetHead(list)));
+		Assert.Equal("first", Text(*Module1.StringListGetHead((eph*)list)));
+		Assert.Equal("first", Text(Module1.StringListRemoveHead((eph*)list)));
+		Assert.Equal("second", Text(*Module1.StringListGetHead((eph*)list)));
+
+		var array = (aym*)Module1.malloc(20);
+		Assert.Equal(0, Module1.UIntArrayAdd(array, 7));
+		Assert.Equal(1, Module1.UIntArrayAdd(array, 9));
+		var data = (uint*)*(int*)((byte*)array + 4);
+		Assert.Equal(new uint[] { 7, 9 }, new[] { data[0], data[1] });
+	}
+
+	[Fact]
+	public void ClearLogEmptiesTheLinesAndText()
+	{
+		Module1.aepc((CPtrList*)Module1.njl, Str("line"));
+		Module1.aedq((ATL.cj*)Module1.njq, Str("text"));
+		Module1.ClearLog();
+		Assert.Equal(0, Module1.PtrListGetCount((CPtrList*)Module1.njl));
+		Assert.Equal("", Text((ATL.cj*)Module1.njq));
+		Module1.LockLog();
+		Module1.UnlockLog();
+	}
+
+	static HttpInfo* Info(byte* at, string server, int port)
+	{
+		foreach (int slot in new[] { 4, 12, 16, 20, 24 })
+		{
+			Module1.aedc((ATL.cj*)(at + slot));
+		}
+		Module1.aedq((ATL.cj*)(at + 4), Str(server));
+		*(int*)(at + 8) = port;
+		return (HttpInfo*)at;
+	}
+
+	[Fact]
+	public void AnHttpFileOperationTakesTheGivenConnectionInfo()
+	{
+		var http = (byte*)Module1.malloc(64);
+		Info(http + 4, "", 0);
+		var info = Info((byte*)Module1.malloc(28), "update.example", 8080);
+		fixed (char* file = "driver.cab")
+		{
+			Module1.HttpFileOperationFirst((Http*)http, null, info);
+			Assert.Equal(0, Module1.HttpInfoEquals((HttpInfo*)(http + 4), info));
+			Module1.HttpFileOperationSecond((Http*)http, file, info);
+		}
+		Assert.Equal(1, Module1.HttpInfoEquals((HttpInfo*)(http + 4), info));
+		Assert.Equal("update.example", Text((ATL.cj*)(http + 8)));
+		*(int*)((byte*)info + 8) = 80;
+		Assert.Equal(1, Module1.HttpInfoNotEquals((HttpInfo*)(http + 4), info));
+	}
+}
