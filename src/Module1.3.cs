@@ -562,14 +562,14 @@ internal unsafe partial class Module1 {
     }
     internal static ushort* vhh(CWordArray* self, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 0x8)) {
-            return (ushort*)(*(nint*)((nint)self + 4) + 2 * nIndex);
+            return (ushort*)(*(int*)((nint)self + 4) + 2 * nIndex);
         }
         AfxThrowInvalidArgException();
         return null;
     }
     internal static ushort* vhi(CWordArray* self, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 0x8)) {
-            return (ushort*)(*(nint*)((nint)self + 4) + 2 * nIndex);
+            return (ushort*)(*(int*)((nint)self + 4) + 2 * nIndex);
         }
         AfxThrowInvalidArgException();
         return null;

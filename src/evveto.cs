@@ -237,7 +237,7 @@ internal partial class Module1
   internal static unsafe DPTNode* ucw(ado* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) (uint) *(int*) ((IntPtr) self + 4));
     AfxThrowInvalidArgException();
     return (DPTNode*) 0;
   }
@@ -294,7 +294,7 @@ internal partial class Module1
   internal static unsafe DPTDisplayListCtrl.ColumnSpec* udg(adq* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
     AfxThrowInvalidArgException();
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
@@ -315,7 +315,7 @@ internal partial class Module1
           int remaining = nCount;
           do
           {
-            aeke((DPTDisplayListCtrl.ColumnSpec*) (*(UIntPtr*) (void*) data + offset));
+            aeke((DPTDisplayListCtrl.ColumnSpec*) ((nint) (uint) *(int*) (void*) data + offset));
             offset += 8;
             --remaining;
           }
@@ -409,7 +409,7 @@ internal partial class Module1
   internal static unsafe DPTDisplayListCtrl.ColumnSpec* udq(adq* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) *(UIntPtr*) ((IntPtr) self + 4));
+      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
     AfxThrowInvalidArgException();
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
@@ -458,8 +458,8 @@ internal partial class Module1
 
   internal static unsafe int ufd(CGdiObject* self, int nIndex)
   {
-    *(UIntPtr*) ((IntPtr) self + 4) = (UIntPtr) GetStockObject(nIndex);
-    return (long) *(UIntPtr*) ((IntPtr) self + 4) == 0L ? 0 : 1;
+    *(int*) ((IntPtr) self + 4) = (int) GetStockObject(nIndex);
+    return *(int*) ((IntPtr) self + 4) == 0 ? 0 : 1;
   }
 
   internal static unsafe void ufh(CWnd* self, CFont* pFont, int bRedraw)

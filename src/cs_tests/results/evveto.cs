@@ -589,7 +589,7 @@ internal unsafe partial class Module1
         int matchStatus;
         int result;
         if (aedz(
-              (ATL.cj*)(*(nint*)((nint)that + 172) + 12),
+              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
               aedf(
                 (ATL.et*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
@@ -650,7 +650,7 @@ internal unsafe partial class Module1
         int matchStatus;
         int result;
         if (aedz(
-              (ATL.cj*)(*(nint*)((nint)that + 172) + 12),
+              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
               aedf(
                 (ATL.et*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
@@ -784,7 +784,7 @@ internal unsafe partial class Module1
         int matchStatus;
         int result;
         if (aedz(
-              (ATL.cj*)(*(nint*)((nint)that + 172) + 12),
+              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
               aedf(
                 (ATL.et*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
@@ -820,7 +820,7 @@ internal unsafe partial class Module1
         aedg(
           (CWnd*)((nint)(that) + 328),
           aedf(
-            (ATL.et*)(*(nint*)((nint)that + 172) + 12)));
+            (ATL.et*)(*(int*)((nint)that + 172) + 12)));
         wtv(that);
         *(int*)((nint)that + 160) = 1;
         return 1;
@@ -939,7 +939,7 @@ internal unsafe partial class Module1
         int matchStatus;
         int result;
         if (aedz(
-              (ATL.cj*)(*(nint*)((nint)that + 172) + 12),
+              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
               aedf(
                 (ATL.et*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
@@ -962,7 +962,7 @@ internal unsafe partial class Module1
         aedg(
           (CWnd*)((nint)(that) + 328),
           aedf(
-            (ATL.et*)(*(nint*)((nint)that + 172) + 12)));
+            (ATL.et*)(*(int*)((nint)that + 172) + 12)));
         wvn(that);
         wvl(that);
         *(int*)((nint)that + 160) = 1;
