@@ -46,7 +46,7 @@ internal unsafe partial class Module1
 			if (logLock == null)
 			{
 				byte* lockObject = (byte*)@new(16u);
-				*(void**)(lockObject + 4) = (void*)CreateEventW(null, 0, 1, null);
+				*(int*)(lockObject + 4) = (int)CreateEventW(null, 0, 1, null);
 				logLock = lockObject;
 			}
 			return logLock;

@@ -37,7 +37,7 @@ internal unsafe partial class Module1
 		}
 		char* buffer = stackalloc char[512];
 		buffer[0] = '\0';
-		HINSTANCE__* resources = *(HINSTANCE__**)((byte*)AfxGetModuleState() + 12);
+		HINSTANCE__* resources = AfxGetResourceHandle();
 		if (LoadStringW(resources, idString, buffer, 512) <= 0)
 		{
 			buffer[0] = '\0';
