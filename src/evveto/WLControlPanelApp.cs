@@ -51,7 +51,7 @@ internal partial class Module1
 				return 0;
 			}
 			HINSTANCE__* instance = AfxGetResourceHandle();
-			info[0] = 476;
+			info[0] = 468;
 			info[4] = (int)(nint)LoadIconW(instance, brandInfo[0]);
 			LoadStringW(instance, (uint)brandInfo[1], (char*)(info + 5), 32);
 			LoadStringW(instance, (uint)brandInfo[2], (char*)(info + 21), 64);
