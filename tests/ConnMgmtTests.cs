@@ -1,53 +1,17 @@
 using System;
-using System.Runtime.ExceptionServices;
 using Xunit;
 
-// Opens the sheet as ControlPanelHost does, with the app's flags at +224/+228 set after CPL_INIT, so that tfk
-// adds the Connection Management page (the sixth); runs the steps with that page's object and window.
+// The sheet with the Connection Management page (the sixth): runs the steps with that page's object and window.
 internal static unsafe class ConnMgmtHost
 {
 	internal static void WithPage(Action<int, int> steps)
 	{
-		int cpl = Module1.Win32CreateWindow(0, 0, "CtrlPanel", "Control Panel", 0);
-		Module1.CPlApplet(cpl, 1, 0, 0);
-		*(int*)((byte*)Module1.theApp + 224) = 1;
-		*(int*)((byte*)Module1.theApp + 228) = 1;
-		Exception error = null;
-		bool ran = false;
-		Module1.AfxModalIdle = () =>
+		ControlPanelHost.WithSheet(sheetWindow =>
 		{
-			if (ran)
-			{
-				return false;
-			}
-			ran = true;
-			try
-			{
-				int sheetWindow = ControlPanelHost.SheetOf(cpl);
-				Assert.Equal(6, Module1.AfxSheetPageCount(ControlPanelHost.Sheet(sheetWindow)));
-				int pageWindow = ControlPanelHost.ShowPage(sheetWindow, 5);
-				steps((int)Module1.AfxSheetPage(ControlPanelHost.Sheet(sheetWindow), 5), pageWindow);
-			}
-			catch (Exception e)
-			{
-				error = e;
-			}
-			return true;
-		};
-		try
-		{
-			Module1.CPlApplet(cpl, 5, 0, 0);
-		}
-		finally
-		{
-			Module1.AfxModalIdle = null;
-			Module1.CPlApplet(cpl, 6, 0, 0);
-			Module1.CPlApplet(cpl, 7, 0, 0);
-		}
-		if (error != null)
-		{
-			ExceptionDispatchInfo.Capture(error).Throw();
-		}
+			Assert.Equal(6, Module1.AfxSheetPageCount(ControlPanelHost.Sheet(sheetWindow)));
+			int pageWindow = ControlPanelHost.ShowPage(sheetWindow, 5);
+			steps((int)Module1.AfxSheetPage(ControlPanelHost.Sheet(sheetWindow), 5), pageWindow);
+		}, connMgmt: true);
 	}
 }
 

@@ -3,12 +3,18 @@ using System.Runtime.ExceptionServices;
 
 // Opens the applet's sheet as the Control Panel does (CPL_INIT, CPL_DBLCLK) and runs a test's steps inside
 // the sheet's modal loop, with the sheet's window; the sheet then closes (Cancel), and CPL_STOP, CPL_EXIT follow.
+// With connMgmt, the app's flags at +224/+228 are set after CPL_INIT, so that tfk adds Connection Management.
 internal static unsafe class ControlPanelHost
 {
-	internal static void WithSheet(Action<int> steps)
+	internal static void WithSheet(Action<int> steps, bool connMgmt = false)
 	{
 		int cpl = Module1.Win32CreateWindow(0, 0, "CtrlPanel", "Control Panel", 0);
 		Module1.CPlApplet(cpl, 1, 0, 0);
+		if (connMgmt)
+		{
+			*(int*)((byte*)Module1.theApp + 224) = 1;
+			*(int*)((byte*)Module1.theApp + 228) = 1;
+		}
 		Exception error = null;
 		bool ran = false;
 		Module1.AfxModalIdle = () =>
