@@ -13,55 +13,15 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial struct CPlex { [FieldOffset(0)] internal int pNext; }
 
-internal unsafe partial struct CPtrList
-{
-	[FieldOffset(4)] internal int m_pNodeHead;
-	[FieldOffset(8)] internal int m_pNodeTail;
-	[FieldOffset(12)] internal int m_nCount;
-	[FieldOffset(16)] internal int m_pNodeFree;
-	[FieldOffset(20)] internal int m_pBlocks;
-	[FieldOffset(24)] internal int m_nBlockSize;
-	[StructLayout(LayoutKind.Explicit)]
-	internal unsafe partial struct CNode
-	{
-		[FieldOffset(0)] internal int pNext;
-		[FieldOffset(4)] internal int pPrev;
-		[FieldOffset(8)] internal int data;
-	}
-}
-
-internal unsafe partial struct CObList
-{
-	[FieldOffset(4)] internal int m_pNodeHead;
-	[FieldOffset(8)] internal int m_pNodeTail;
-	[FieldOffset(12)] internal int m_nCount;
-	[FieldOffset(16)] internal int m_pNodeFree;
-	[FieldOffset(20)] internal int m_pBlocks;
-	[FieldOffset(24)] internal int m_nBlockSize;
-	[StructLayout(LayoutKind.Explicit)]
-	internal unsafe partial struct CNode
-	{
-		[FieldOffset(0)] internal int pNext;
-		[FieldOffset(4)] internal int pPrev;
-		[FieldOffset(8)] internal int data;
-	}
-}
+// The fields that are read by name; the rest of the layout is in the header.
+internal unsafe partial struct CPtrList { [FieldOffset(4)] internal int m_pNodeHead; }
 
 internal unsafe partial struct CStringList
 {
 	[FieldOffset(4)] internal int m_pNodeHead;
-	[FieldOffset(8)] internal int m_pNodeTail;
 	[FieldOffset(12)] internal int m_nCount;
-	[FieldOffset(16)] internal int m_pNodeFree;
-	[FieldOffset(20)] internal int m_pBlocks;
-	[FieldOffset(24)] internal int m_nBlockSize;
 	[StructLayout(LayoutKind.Explicit)]
-	internal unsafe partial struct CNode
-	{
-		[FieldOffset(0)] internal int pNext;
-		[FieldOffset(4)] internal int pPrev;
-		[FieldOffset(8)] internal ATL.cj data;
-	}
+	internal unsafe partial struct CNode { [FieldOffset(0)] internal int pNext; }
 }
 
 internal unsafe partial struct CPtrArray
