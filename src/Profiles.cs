@@ -811,7 +811,7 @@ internal partial class Module1 {
         return DrawIcon(*(int*)((nint)dc + 4), x, y, hIcon);
     }
 
-    // ---- helper O3a: members of the profiles dialogs, trees, combos and wizard sheets ----
+    // ---- members of the profiles dialogs, trees, combos and wizard sheets ----
 
     // A class object of the project (RUNTIME_CLASS), made once through the MFC stand-in; slot keeps its address.
     internal static unsafe CRuntimeClass* MakeRuntimeClass(ref int slot, string name, int objectSize, CRuntimeClass* baseClass, delegate*<CObject*> create = null) {

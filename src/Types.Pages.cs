@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 // Own types of the pages Status, Statistics, Site Monitor, Diagnostics, Information and
-// Connection management (helper O2): enums and the fields the code names.
+// Connection management: enums and the fields the code names.
 
 // Chart types of StatusGraphCtrl (+128); a click cycles Vertical -> PieChart -> Horizontal.
 internal enum StatusGraphType

@@ -1,4 +1,4 @@
-// Enum-like types of the profiles, wizards and profile actions area (helper O3a).
+// Enum-like types of the profiles, wizards and profile actions area.
 // Members are the ones the code names; values where the code shows them, else declaration order.
 
 internal unsafe partial struct WizardSheet

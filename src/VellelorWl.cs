@@ -1129,7 +1129,7 @@ internal partial class Module1
 	}
 }
 
-// Helper O3b: the std::string (std.ry) overloads of assign (addc), append (adoi) and insert (adoo)
+// The std::string (std.ry) overloads of assign (addc), append (adoi) and insert (adoo)
 // that the code calls with a pointer and count, or with a string, offset and count.
 // Layout (32-bit MSVC): +0 16-byte buffer, or the pointer to the text once +20 (capacity) is 16 or more;
 // +16 size; +20 capacity. Long texts live on the CRT stand-in's heap (@new/delete).

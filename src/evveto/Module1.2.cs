@@ -1366,7 +1366,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    // ---- helper O3a: ActionRecord construction, the diff_t array ----
+    // ---- ActionRecord construction, the diff_t array ----
 
     /// Return type: ActionRecord*
     /// ActionRecord (112 bytes): +12 CString name, +20 flags, +40 kind, +72/+73, +84 list of wchar_t (CList, block size +108).

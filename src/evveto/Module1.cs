@@ -1078,7 +1078,7 @@ internal unsafe partial class Module1
         return zuu();
     }
 
-    // ---- helper O3a: wizard sheet and page members, action page class objects, the action list box ----
+    // ---- wizard sheet and page members, action page class objects, the action list box ----
 
     private static int rcActionPage, rcStartUpPageBase;
 

@@ -277,7 +277,7 @@ internal partial class Module1
 	}
 }
 
-// Helper O3b: std::_Uninitialized_copy for the CString vector (4-byte elements).
+// std::_Uninitialized_copy for the CString vector (4-byte elements).
 internal partial class Module1
 {
 	// Copy-constructs [_First, _Last) into the raw memory at _Dest; returns the end of the copies.

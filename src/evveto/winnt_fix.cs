@@ -1137,7 +1137,7 @@ internal partial class Module1
     }
 }
 
-// Helper O3b: the vector members that vkt/vkz (push_back) and the allocators need:
+// The vector members that vkt/vkz (push_back) and the allocators need:
 // std::vector<DScanSsid> (std.cfl, 8-byte elements) and std::vector<CWnd*> (std.cfn, 4-byte elements),
 // both laid out as first +0, last +4, end +8, allocator +12.
 internal partial class Module1

@@ -1639,7 +1639,7 @@ internal unsafe partial class Module1
         return *(int*)((nint)that + 392);
     }
 
-    // ---- helper O3a: the base dialog, class objects and constructors of the action/container dialogs ----
+    // ---- the base dialog, class objects and constructors of the action/container dialogs ----
 
     // CBaseDlg::OnInitDialog: the dialog's own, then the translation of its texts when asked for (+148, xkc).
     internal static int qzx(CBaseDlg* that)

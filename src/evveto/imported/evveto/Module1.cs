@@ -1142,7 +1142,7 @@ internal partial class Module1
     }
 }
 
-// Helper O3b: IEEnumerator stepping (job 13), Registry::SetValue by path (job 14), the PSK hex digits.
+// IEEnumerator stepping (job 13), Registry::SetValue by path (job 14), the PSK hex digits.
 internal partial class Module1
 {
     // Characters a 64-digit PSK (hex form) may hold: ValidatePSKPassword looks each one up with wcschr.

@@ -1,7 +1,7 @@
 using System;
 
 // Message maps and class objects of the pages Status, Statistics, Site Monitor, Diagnostics, Information and
-// Connection management and their controls (helper O2), in the MFC stand-in's form (stubs/MFC.cs:
+// Connection management and their controls, in the MFC stand-in's form (stubs/MFC.cs:
 // AfxNewMessageMap/AfxMapEntry, AfxNewRuntimeClass). Only the entries the files prove: the handler's form
 // (OnCreate is WM_CREATE, OnDestroy WM_DESTROY, (uint nFlags, CPoint) a mouse message, (tagNMHDR*, int*) a
 // notification of the control the code names) and ID_HELP for the pages' help handlers. Each map is made once.

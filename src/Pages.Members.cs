@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 // Members of the pages Status, Statistics, Site Monitor, Diagnostics, Information and
-// Connection management (helper O2): the element arrays (CArray SetSize/SetAtGrow/element copy),
+// Connection management: the element arrays (CArray SetSize/SetAtGrow/element copy),
 // the std containers they use, the list and header items, and the joins to twins defined elsewhere.
 // Native layout is the 32-bit one: CArray is +0 vtable, +4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy.
 internal unsafe partial class Module1

@@ -1,4 +1,4 @@
-// Members of the connection-rule list editors (job 8) written by helper O3a.
+// Members of the connection-rule list editors (job 8).
 
 internal unsafe partial class Module1
 {

@@ -1,4 +1,4 @@
-// Message maps of the classes of jobs 8-11 (helper O3a), in the MFC stand-in's form (AfxNewMessageMap, AfxMapEntry).
+// Message maps of the classes of jobs 8-11, in the MFC stand-in's form (AfxNewMessageMap, AfxMapEntry).
 // Only the entries that the code proves: the handler's form fixes the message (OnCreate is WM_CREATE, OnDestroy
 // WM_DESTROY, OnSetFocus/OnKillFocus WM_SETFOCUS/WM_KILLFOCUS, the mouse handlers their WM_ messages), and a command
 // handler is tied to a control only where the code names the control next to it (the check box whose DDX value the
