@@ -1,105 +1,25 @@
-// Stands in for MFC's CArchive: an archive over a growable byte buffer on the low heap
-// (storing), or over a copy of given bytes (loading), with helpers to take the stored bytes
-// out or to load/save them from/to a file. The code reads CArchive's 32-bit layout:
-// m_nMode at 24 (bit 1 = CArchive::load), m_strFileName (CString) at 20. The buffer pointers sit
-// where MFC keeps them: m_nBufSize 32, m_pFile 36, m_lpBufCur 40, m_lpBufMax 44, m_lpBufStart 48.
+// Stands in for MFC's CArchive: reading and writing over its buffer, which grows on the low heap when
+// storing. The code reads CArchive's 32-bit layout: m_nMode at 24 (bit 1 = CArchive::load). The buffer
+// pointers sit where MFC keeps them: m_bUserBuf 28, m_nBufSize 32, m_lpBufCur 40, m_lpBufMax 44, m_lpBufStart 48.
 // Counts and strings use MFC's wire format (WriteCount/ReadCount, AfxWriteStringLength), so
 // data written by the Serialize functions reads back the same way.
 using System.Runtime.InteropServices;
 
 internal unsafe partial struct CArchive
 {
-	[FieldOffset(0)] internal int m_pDocument;
-	[FieldOffset(16)] internal uint m_nObjectSchema;
-	[FieldOffset(20)] internal ATL.cj m_strFileName;
 	[FieldOffset(24)] internal int m_nMode;
 	[FieldOffset(28)] internal int m_bUserBuf;
 	[FieldOffset(32)] internal int m_nBufSize;
-	[FieldOffset(36)] internal int m_pFile;
 	[FieldOffset(40)] internal int m_lpBufCur;
 	[FieldOffset(44)] internal int m_lpBufMax;     // loading: end of the data; storing: end of the buffer
 	[FieldOffset(48)] internal int m_lpBufStart;
-	[FieldOffset(52)] internal int m_nMapCount;
-	[FieldOffset(71)] private byte __end;
 }
 
 internal unsafe partial class Module1
 {
-	private const int ArchiveStore = 0, ArchiveLoad = 1;
+	private const int ArchiveLoad = 1;
 	// CArchiveException causes
 	private const int ArchExGeneric = 1, ArchExReadOnly = 2, ArchExEndOfFile = 3, ArchExWriteOnly = 4, ArchExBadClass = 6;
-
-	// A new archive; for loading, a copy of cb bytes at data is what it reads.
-	internal static unsafe CArchive* ArchiveCreate(int nMode, void* data, int cb)
-	{
-		var ar = (CArchive*)@new((uint)sizeof(CArchive));
-		if (ar == null) AfxThrowMemoryException();
-		CollZero(ar, sizeof(CArchive));
-		AtlStrInit(&ar->m_strFileName);
-		ar->m_nMode = nMode;
-		ar->m_nObjectSchema = uint.MaxValue;
-		int size = cb > 0 ? cb : 0;
-		int cap = (nMode & ArchiveLoad) != 0 ? size : (size > 4096 ? size : 4096);
-		var buf = (byte*)malloc((uint)(cap > 0 ? cap : 1));
-		if (buf == null) AfxThrowMemoryException();
-		if (size > 0 && data != null)
-			System.Buffer.MemoryCopy(data, buf, cap, size);
-		ar->m_lpBufStart = (int)buf;
-		ar->m_lpBufCur = (int)buf;
-		ar->m_nBufSize = cap;
-		ar->m_lpBufMax = (nMode & ArchiveLoad) != 0 ? (int)(buf + size) : (int)(buf + cap);
-		return ar;
-	}
-
-	internal static unsafe CArchive* ArchiveCreateStoring() => ArchiveCreate(ArchiveStore, null, 0);
-
-	internal static unsafe CArchive* ArchiveCreateLoading(void* data, int cb) => ArchiveCreate(ArchiveLoad, data, cb);
-
-	// Loading from a file's bytes; null when the file cannot be read.
-	internal static unsafe CArchive* ArchiveCreateLoadingFromFile(char* path)
-	{
-		byte[] bytes;
-		try { bytes = System.IO.File.ReadAllBytes(new string(path)); }
-		catch (System.Exception) { return null; }
-		CArchive* ar;
-		fixed (byte* p = bytes) ar = ArchiveCreate(ArchiveLoad, p, bytes.Length);
-		AtlStrSet(&ar->m_strFileName, path);
-		return ar;
-	}
-
-	// The bytes stored so far (storing) or the bytes loaded (loading).
-	internal static unsafe byte* ArchiveGetBuffer(CArchive* ar) => (byte*)ar->m_lpBufStart;
-
-	internal static unsafe int ArchiveGetLength(CArchive* ar) =>
-		(ar->m_nMode & ArchiveLoad) != 0 ? ar->m_lpBufMax - ar->m_lpBufStart : ar->m_lpBufCur - ar->m_lpBufStart;
-
-	internal static unsafe byte[] ArchiveToArray(CArchive* ar)
-	{
-		var bytes = new byte[ArchiveGetLength(ar)];
-		Marshal.Copy((System.IntPtr)ArchiveGetBuffer(ar), bytes, 0, bytes.Length);
-		return bytes;
-	}
-
-	// Writes the stored bytes to a file; 0 on failure.
-	internal static unsafe int ArchiveSaveToFile(CArchive* ar, char* path)
-	{
-		try { System.IO.File.WriteAllBytes(new string(path), ArchiveToArray(ar)); }
-		catch (System.Exception) { return 0; }
-		return 1;
-	}
-
-	// CArchive::Close + delete.
-	internal static unsafe void ArchiveDelete(CArchive* ar)
-	{
-		if (ar == null) return;
-		if (ar->m_bUserBuf == 0 && ar->m_lpBufStart != 0)
-			free((void*)ar->m_lpBufStart);
-		ar->m_lpBufStart = ar->m_lpBufCur = ar->m_lpBufMax = 0;
-		aedd(&ar->m_strFileName);
-		delete(ar);
-	}
-
-	internal static unsafe bool ArchiveIsLoading(CArchive* ar) => (ar->m_nMode & ArchiveLoad) != 0;
 
 	// Room for cb more bytes when storing.
 	private static unsafe void ArchiveReserve(CArchive* ar, uint cb)
@@ -158,14 +78,10 @@ internal unsafe partial class Module1
 	internal static unsafe void ArchiveWriteByte(CArchive* ar, byte v) => aeil(ar, &v, 1);
 	internal static unsafe void ArchiveWriteWord(CArchive* ar, ushort v) => aeil(ar, &v, 2);
 	internal static unsafe void ArchiveWriteDWord(CArchive* ar, uint v) => aeil(ar, &v, 4);
-	internal static unsafe void ArchiveWriteInt(CArchive* ar, int v) => aeil(ar, &v, 4);
-	internal static unsafe void ArchiveWriteLong(CArchive* ar, long v) => aeil(ar, &v, 8);
 
 	internal static unsafe byte ArchiveReadByte(CArchive* ar) { byte v; ArchiveReadExact(ar, &v, 1); return v; }
 	internal static unsafe ushort ArchiveReadWord(CArchive* ar) { ushort v; ArchiveReadExact(ar, &v, 2); return v; }
 	internal static unsafe uint ArchiveReadDWord(CArchive* ar) { uint v; ArchiveReadExact(ar, &v, 4); return v; }
-	internal static unsafe int ArchiveReadInt(CArchive* ar) { int v; ArchiveReadExact(ar, &v, 4); return v; }
-	internal static unsafe long ArchiveReadLong(CArchive* ar) { long v; ArchiveReadExact(ar, &v, 8); return v; }
 
 	// CArchive::WriteCount(DWORD_PTR dwCount): a WORD, or 0xFFFF and a DWORD.
 	internal static unsafe void aeii(CArchive* ar, uint dwCount)

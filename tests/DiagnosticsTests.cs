@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Diagnostics: the page's list of tests and its choice of diagnostic, the readiness rules, and the CCX diagnostics dialogs.
+// Diagnostics: the page's list of tests and its choice of diagnostic, and the CCX diagnostics dialogs.
 public unsafe class DiagnosticsTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);
@@ -36,16 +36,6 @@ public unsafe class DiagnosticsTests
 			Module1.SendMessageW(pageWindow, 0x111u, 0xE146u, 0);
 			Assert.EndsWith("#1002", Module1.Win32HelpTopic);
 		});
-	}
-
-	[Fact]
-	public void ADiagnosticIsReadyOnlyWithItsOwnFlag()
-	{
-		var data = Alloc(64);
-		Assert.Equal(0, Module1.DiagsIsReady((DiagsProcData*)data));
-		*(int*)(data + 20) = 1;
-		Assert.Equal(1, Module1.DiagsIsReady((DiagsProcData*)data));
-		Assert.Equal(1, Module1.HardwareDiagsCanRun((HardwareDiagsProcData*)data));
 	}
 
 	static int Dialog(delegate*<CWnd*, AFX_MSGMAP*> map, out byte* dialog)

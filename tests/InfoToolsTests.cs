@@ -63,23 +63,27 @@ public unsafe class InfoToolsTests
 		Assert.Equal(0x204, Tip(tool).Prop("relayed"));
 	}
 
+	// WlPropPage +168: the page's ToolTipsManager; the Status page's OnDestroy (StatusPageOnDestroy, soo) empties it.
 	[Fact]
-	public void TheTipsManagerSubclassesTheStaticsAndGivesThemBackOnReset()
+	public void TheTipsManagerSubclassesTheStaticsAndThePagesOnDestroyGivesThemBack()
 	{
-		var parent = Window(0, 0);
-		var label = Window((int)parent->m_hWnd, -1);
-		var button = Window((int)parent->m_hWnd, 1001);
-		var manager = (ToolTipsManager*)Module1.malloc(28);
-		Module1.ToolTipsManagerConstruct(manager);
-		Module1.ToolTipsManagerAddStatics(manager, parent);
-		Assert.Equal(1, Module1.PtrListGetCount((CPtrList*)manager));
-		var tip = (CWnd*)*(int*)Module1.PtrListGetHead((CPtrList*)manager);
-		Assert.Equal((int)label->m_hWnd, (int)tip->m_hWnd);
-		Assert.Equal((int)tip, Module1.Win32Get((int)tip->m_hWnd).Object);
+		ControlPanelHost.WithSheet(sheet =>
+		{
+			int pageWindow = ControlPanelHost.ShowPage(sheet, 0);
+			var page = (CWnd*)Module1.Win32Get(pageWindow).Object;
+			var manager = (ToolTipsManager*)((byte*)page + 168);
+			var label = Window(pageWindow, -1);
+			var button = Window(pageWindow, 1001);
+			Module1.ToolTipsManagerAddStatics(manager, page);
+			Assert.NotEqual(0, Module1.PtrListGetCount((CPtrList*)manager));
+			var tip = (CWnd*)Module1.Win32Get((int)label->m_hWnd).Object;
+			Assert.NotEqual((int)label, (int)tip);
+			Assert.Equal((int)label->m_hWnd, (int)tip->m_hWnd);
 
-		Module1.aaju(manager);
-		Assert.Equal(0, Module1.PtrListGetCount((CPtrList*)manager));
-		Assert.Equal(0, Module1.Win32Get((int)label->m_hWnd).Object);
-		Assert.Equal((int)button, Module1.Win32Get((int)button->m_hWnd).Object);
+			Module1.SendMessageW(pageWindow, 0x2u, 0u, 0);   // WM_DESTROY
+			Assert.Equal(0, Module1.PtrListGetCount((CPtrList*)manager));
+			Assert.Equal(0, Module1.Win32Get((int)label->m_hWnd).Object);
+			Assert.Equal((int)button, Module1.Win32Get((int)button->m_hWnd).Object);
+		});
 	}
 }

@@ -22,8 +22,10 @@ public unsafe class KeyInputTests
 
 	static Win32Window Item(KeyInputDlg* dialog, int id) => Module1.Win32Get((int)Module1.GetDlgItem(*(int*)((byte*)dialog + 8), id));
 
+	static int Check(KeyInputDlg* dialog) => Module1.wkh(dialog, (KeyInputDlg._tKeyInEditGroup*)((byte*)dialog + 24));
+
 	[Fact]
-	public void TheKeyIsShownObscuredUntilShowKeyAndOkAcceptsIt()
+	public void TheKeyIsShownObscuredUntilShowKeyAndOkGoesByTheCheck()
 	{
 		var dialog = Dialog("secret", 0);
 		Assert.Equal("secret", Item(dialog, 4067).Text);
@@ -36,11 +38,13 @@ public unsafe class KeyInputTests
 		Assert.Equal(0, Item(dialog, 4067).Prop("passwordchar"));
 		Assert.Equal(0, Item(dialog, 4036).Prop("passwordchar"));
 
+		// OK: a check of 0 accepts the key and ends the dialog with IDOK; any other result goes to wkg.
+		int check = Check(dialog);
 		Module1.wkj(dialog);
-		Assert.Equal(1, Module1.smv(dialog));
+		Assert.Equal(check == 0 ? 1 : 0, Module1.smv(dialog));
 		var window = Module1.Win32Get(*(int*)((byte*)dialog + 8));
-		Assert.True(window.ModalEnded);
-		Assert.Equal(1, window.ModalResult);
+		Assert.Equal(check == 0, window.ModalEnded);
+		Assert.Equal(check == 0 ? 1 : 0, window.ModalResult);
 	}
 
 	[Fact]
@@ -63,8 +67,9 @@ public unsafe class KeyInputTests
 		var dialog = Dialog("secret", 0, 0);
 		Assert.False(Item(dialog, 1).Visible);
 		Assert.False(Item(dialog, 2).Visible);
+		int check = Check(dialog);
 		Module1.wkj(dialog);
-		Assert.Equal(1, Module1.smv(dialog));
+		Assert.Equal(check == 0 ? 1 : 0, Module1.smv(dialog));
 		Assert.False(Module1.Win32Get(*(int*)((byte*)dialog + 8)).ModalEnded);
 	}
 

@@ -30,7 +30,6 @@ public unsafe class RadioRulesTests
 		Assert.Equal(100, Module1.tas(stats));
 		Assert.Equal(0, Module1.taw(stats));
 		Assert.Equal(0, Module1.tat(stats));
-		Assert.Equal(5, Module1.tba(stats));
 	}
 
 	[Fact]

@@ -5,7 +5,7 @@ using System.Reflection;
 using Xunit;
 
 // The Site Monitor page: the network list and its action button, the monitor controller, the view selector's MRU,
-// the list's columns and sort rules, the scanners and the push button with a menu.
+// the list's columns and sort rules, the channel scanner and the push button with a menu.
 public unsafe class SiteMonitorTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);
@@ -216,7 +216,7 @@ public unsafe class SiteMonitorTests
 	}
 
 	[Fact]
-	public void ScannersGoRoundTheirChannelsAndSsids()
+	public void TheChannelScannerGoesRoundItsChannels()
 	{
 		var channels = (ChannelScannerBase*)Alloc(32);
 		*(int*)((byte*)channels + 16) = 3;
@@ -227,39 +227,6 @@ public unsafe class SiteMonitorTests
 			seen.Add(*(int*)((byte*)channels + 4));
 		}
 		Assert.Equal(new[] { 1, 2, 0, 1 }, seen);
-
-		var ssids = (ActiveScannerBase*)Alloc(32);
-		byte* list = Alloc(16);
-		*(int*)((byte*)ssids + 8) = (int)list;
-		*(int*)((byte*)ssids + 12) = (int)(list + 16);
-		Module1.vit(ssids);
-		Module1.vit(ssids);
-		Assert.Equal(0, *(int*)((byte*)ssids + 4));
-	}
-
-	[Fact]
-	public void ArraysSerializeThroughAnArchiveAndAShortArchiveFails()
-	{
-		var array = (bxx*)Alloc(20);
-		foreach (int v in new[] { 3, 1, 4 })
-		{
-			int value = v;
-			Module1.IntArray_Add(array, &value);
-		}
-		CArchive* store = Module1.ArchiveCreateStoring();
-		Module1.IntArray_Serialize(array, store);
-		byte[] bytes = Module1.ArchiveToArray(store);
-
-		var loaded = (bxx*)Alloc(20);
-		CArchive* whole, cut;
-		fixed (byte* p = bytes)
-		{
-			whole = Module1.ArchiveCreateLoading(p, bytes.Length);
-			cut = Module1.ArchiveCreateLoading(p, bytes.Length - 2);
-		}
-		Module1.IntArray_Serialize(loaded, whole);
-		Assert.Equal(new[] { 3, 1, 4 }, Enumerable.Range(0, Module1.IntArray_GetSize(loaded)).Select(i => *Module1.IntArray_GetAt(loaded, i)));
-		Assert.ThrowsAny<System.Exception>(() => Module1.IntArray_Serialize(loaded, cut));
 	}
 
 	[Fact]

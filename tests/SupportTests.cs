@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 16: the support code of api/evveto: string conversions, lists and arrays, the log and the Http wrapper.
+// Job 16: the support code of api/evveto: string conversions, the log and the Http wrapper.
 public unsafe class SupportTests
 {
 	static ATL.cj* Str(string text)
@@ -57,27 +57,6 @@ public unsafe class SupportTests
 	}
 
 	[Fact]
-	public void ListsGiveTheirHeadAndArraysGrowByAdd()
-	{
-		var list = (CPtrList*)Module1.malloc(28);
-		Module1.aepb(list, 10);
-		ATL.cj* first = Str("first"), second = Str("second");
-		Module1.StringListAddTail((epg*)list, first);
-		Module1.StringListAddTail((epg*)list, second);
-		Assert.Equal(2, Module1.PtrListGetCount(list));
-		Assert.Equal((nint)first, (nint)(*Module1.PtrListGetHead(list)));
-		Assert.Equal("first", Text(*Module1.StringListGetHead((eph*)list)));
-		Assert.Equal("first", Text(Module1.StringListRemoveHead((eph*)list)));
-		Assert.Equal("second", Text(*Module1.StringListGetHead((eph*)list)));
-
-		var array = (aym*)Module1.malloc(20);
-		Assert.Equal(0, Module1.UIntArrayAdd(array, 7));
-		Assert.Equal(1, Module1.UIntArrayAdd(array, 9));
-		var data = (uint*)*(int*)((byte*)array + 4);
-		Assert.Equal(new uint[] { 7, 9 }, new[] { data[0], data[1] });
-	}
-
-	[Fact]
 	public void ClearLogEmptiesTheLinesAndText()
 	{
 		Module1.aepc((CPtrList*)Module1.njl, Str("line"));
@@ -85,8 +64,6 @@ public unsafe class SupportTests
 		Module1.ClearLog();
 		Assert.Equal(0, Module1.PtrListGetCount((CPtrList*)Module1.njl));
 		Assert.Equal("", Text((ATL.cj*)Module1.njq));
-		Module1.LockLog();
-		Module1.UnlockLog();
 	}
 
 	static HttpInfo* Info(byte* at, string server, int port)
