@@ -191,8 +191,8 @@ internal unsafe struct AfxItemData
 	public static implicit operator int(AfxItemData d) => d.V;
 }
 
-// The library members that fell to this list: CWordArray, CStringList, CMapStringToPtr, CByteArray, CPlex,
-// CFile::Remove, CArchive string helpers (on helper L's collection and archive code), std::locale.
+// More of MFC and std: CWordArray, CStringList, CMapStringToPtr, CByteArray, CPlex,
+// CFile::Remove, CArchive string helpers (over the collection and archive code), std::locale.
 internal unsafe partial class Module1
 {
 	// CWordArray::SetSize / SetAtGrow

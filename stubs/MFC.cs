@@ -174,7 +174,7 @@ internal unsafe class AfxException : Exception
 
 internal unsafe partial class Module1
 {
-	// ---- window model (helper W): the only places that touch it ----
+	// ---- window model: the only places that touch it ----
 	internal static int AfxWndCreate(int parent, int id, string className, string text, uint style)
 		=> Win32CreateWindow(parent, id, className, text, style);
 	internal static CWnd* AfxWndObject(int h)

@@ -1,7 +1,7 @@
 // Stand-in for user32 (windows, messages, timers, dialogs, menus, input) and htmlhelp (the HTML help viewer).
 // Windows is a host here: headless. It keeps a model of the windows (class, parent, id, text, style, states,
 // an item list with a selection, the attached MFC object), answers the control messages that the code sends
-// on that model, and passes every other message to the window's MFC object through AfxDispatch (helper M).
+// on that model, and passes every other message to the window's MFC object through AfxDispatch.
 // Handles are small positive integers, so a handle slot read as 8 bytes still reads right.
 using System;
 using System.Collections.Generic;
