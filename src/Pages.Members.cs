@@ -3,107 +3,21 @@ using System.Runtime.InteropServices;
 
 // Members of the pages Status, Statistics, Site Monitor, Diagnostics, Information and
 // Connection management: the element arrays (CArray SetSize/SetAtGrow/element copy),
-// the std containers they use, the list and header items, and the joins to twins defined elsewhere.
+// the elements of their std vectors, the list and header items, and the joins to twins defined elsewhere.
 // Native layout is the 32-bit one: CArray is +0 vtable, +4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy.
 internal unsafe partial class Module1
 {
-	// ---------------------------------------------------------------- CArray helpers
+	// ---------------------------------------------------------------- CArray element constructors and destructors
 
-	static void O2Zero(byte* p, int n)
-	{
-		for (int i = 0; i < n; i++)
-			p[i] = 0;
-	}
-
-	// CArray<TYPE>::SetSize(nNewSize, nGrowBy) for an element of elemSize bytes; ctor/dtor may be null (plain data).
-	static void O2ArraySetSize(void* array, int nNewSize, int nGrowBy, int elemSize, delegate*<byte*, void> ctor, delegate*<byte*, void> dtor)
-	{
-		byte* a = (byte*)array;
-		if (nNewSize < 0)
-		{
-			AfxThrowInvalidArgException();
-			return;
-		}
-		if (nGrowBy >= 0)
-			*(int*)(a + 16) = nGrowBy;
-		byte* data = (byte*)*(int*)(a + 4);
-		int size = *(int*)(a + 8);
-		if (nNewSize == 0)
-		{
-			if (data != null)
-			{
-				if (dtor != null)
-					for (int i = 0; i < size; i++)
-						dtor(data + i * elemSize);
-				delete((void*)data);
-				*(int*)(a + 4) = 0;
-			}
-			*(int*)(a + 8) = 0;
-			*(int*)(a + 12) = 0;
-			return;
-		}
-		if (data == null)
-		{
-			int alloc = nNewSize > *(int*)(a + 16) ? nNewSize : *(int*)(a + 16);
-			data = (byte*)@new((uint)(alloc * elemSize));
-			O2Zero(data, alloc * elemSize);
-			if (ctor != null)
-				for (int i = 0; i < nNewSize; i++)
-					ctor(data + i * elemSize);
-			*(int*)(a + 4) = (int)data;
-			*(int*)(a + 8) = nNewSize;
-			*(int*)(a + 12) = alloc;
-			return;
-		}
-		if (nNewSize <= *(int*)(a + 12))
-		{
-			if (nNewSize > size)
-			{
-				O2Zero(data + size * elemSize, (nNewSize - size) * elemSize);
-				if (ctor != null)
-					for (int i = size; i < nNewSize; i++)
-						ctor(data + i * elemSize);
-			}
-			else if (size > nNewSize && dtor != null)
-			{
-				for (int i = nNewSize; i < size; i++)
-					dtor(data + i * elemSize);
-			}
-			*(int*)(a + 8) = nNewSize;
-			return;
-		}
-		int grow = *(int*)(a + 16);
-		if (grow == 0)
-		{
-			grow = size / 8;
-			grow = grow < 4 ? 4 : (grow > 1024 ? 1024 : grow);
-		}
-		int newMax = *(int*)(a + 12) + grow;
-		if (newMax < nNewSize)
-			newMax = nNewSize;
-		byte* newData = (byte*)@new((uint)(newMax * elemSize));
-		O2Zero(newData, newMax * elemSize);
-		Buffer.MemoryCopy(data, newData, (long)newMax * elemSize, (long)size * elemSize);
-		if (ctor != null)
-			for (int i = size; i < nNewSize; i++)
-				ctor(newData + i * elemSize);
-		delete((void*)data);
-		*(int*)(a + 4) = (int)newData;
-		*(int*)(a + 8) = nNewSize;
-		*(int*)(a + 12) = newMax;
-	}
-
-	static void O2CtorStringAt0(byte* p) => aedc((ATL.cj*)p);
-	static void O2DtorStringAt0(byte* p) => aedd((ATL.cj*)p);
-	static void O2CtorStringAt4(byte* p) => aedc((ATL.cj*)(p + 4));
-	static void O2DtorStringAt4(byte* p) => aedd((ATL.cj*)(p + 4));
-	static void O2CtorStringAt8(byte* p) => aedc((ATL.cj*)(p + 8));
-	static void O2DtorStringAt8(byte* p) => aedd((ATL.cj*)(p + 8));
-	static void O2DtorColumnSpec(byte* p) => aeke((DPTDisplayListCtrl.ColumnSpec*)p);
-	static void O2DtorColSpecAdv(byte* p) => aekv((ColSpecAdv*)p);
+	static void ConstructStringAt4(void* p) => aedc((ATL.cj*)((byte*)p + 4));
+	static void DestroyStringAt4(void* p) => aedd((ATL.cj*)((byte*)p + 4));
+	static void ConstructStringAt8(void* p) => aedc((ATL.cj*)((byte*)p + 8));
+	static void DestroyStringAt8(void* p) => aedd((ATL.cj*)((byte*)p + 8));
+	static void DestroyColumnSpec(void* p) => aeke((DPTDisplayListCtrl.ColumnSpec*)p);
+	static void DestroyColSpecAdv(void* p) => aekv((ColSpecAdv*)p);
 
 	// CArray<DPTNode> (ado = DptNodeArray, Aliases.cs), 36-byte plain nodes.
-	internal static void tbl(ado* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 36, null, null);
+	internal static void tbl(ado* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36);
 
 	// DPTNode assignment: the node is plain data (Serialize writes its 36 bytes as they are).
 	internal static DPTNode* aaxu(DPTNode* dst, DPTNode* src)
@@ -116,27 +30,20 @@ internal unsafe partial class Module1
 	internal static int aaxw(DPTNode* node, DPTNode* other) => IsSameNodeAddress(node, other);
 
 	// CArray<DPTDisplayListCtrl::ColumnSpec> (adq): int + CString, 8 bytes.
-	internal static void udp(adq* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 8, &O2CtorStringAt4, &O2DtorColumnSpec);
+	internal static void udp(adq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 8, &ConstructStringAt4, &DestroyColumnSpec);
 
 	// CArray<int> of the status graph history (adp).
-	internal static void tuc(adp* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+	internal static void tuc(adp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void tuk(adp* array, int nIndex, int newElement)
-	{
-		if (nIndex < 0)
-			AfxThrowInvalidArgException();
-		if (nIndex >= *(int*)((byte*)array + 8))
-			tuc(array, nIndex + 1, -1);
-		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = newElement;
-	}
+	internal static void tuk(adp* array, int nIndex, int newElement) => aeon((CPtrArray*)array, nIndex, (void*)newElement);
 
 	// CArray<CWlNet> (ayk = WlNetArray): +0 vtable, +4 mode, +8 CString name; 12 bytes.
-	internal static void syv(WlNetArray* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 12, &O2CtorStringAt8, &O2DtorStringAt8);
+	internal static void syv(WlNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 12, &ConstructStringAt8, &DestroyStringAt8);
 
 	internal static CWlNet* aawf(CWlNet* net, CWlNet* other) => WlNetAssign(net, other);
 
 	// CArray<CAvailNet> (ayl = AvailNetArray): a CWlNet followed by plain data; 100 bytes.
-	internal static void syx(AvailNetArray* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 100, &O2CtorStringAt8, &O2DtorStringAt8);
+	internal static void syx(AvailNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 100, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CAvailNet assignment: the CWlNet part, then the plain fields +12..+100.
 	internal static CAvailNet* aatp(CAvailNet* net, CAvailNet* other)
@@ -153,10 +60,10 @@ internal unsafe partial class Module1
 	internal static void aato(CAvailNet* net) => aedd((ATL.cj*)((byte*)net + 8));
 
 	// CArray<SiteNet> (ayp): a CAvailNet plus an int at +100; 104 bytes.
-	internal static void vos(ayp* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 104, &O2CtorStringAt8, &O2DtorStringAt8);
+	internal static void vos(ayp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 104, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CArray<CNetDisplayList::CNetData> (ayn): +4 CString, the rest plain; 76 bytes.
-	internal static void urw(ayn* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 76, &O2CtorStringAt4, &O2DtorStringAt4);
+	internal static void urw(ayn* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 76, &ConstructStringAt4, &DestroyStringAt4);
 
 	// CopyElements for CNetData.
 	internal static void utb(CNetDisplayList.CNetData* pDest, CNetDisplayList.CNetData* pSrc, int nCount)
@@ -176,30 +83,16 @@ internal unsafe partial class Module1
 	}
 
 	// CArray<ColSpecAdv> (ayo): +4 CString, the rest plain; 36 bytes.
-	internal static void utd(ayo* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 36, &O2CtorStringAt4, &O2DtorColSpecAdv);
+	internal static void utd(ayo* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36, &ConstructStringAt4, &DestroyColSpecAdv);
 
 	// CArray<int> (bxx, ayq).
-	internal static void uti(bxx* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+	internal static void uti(bxx* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void utk(bxx* array, int nIndex, int* newElement)
-	{
-		if (nIndex < 0)
-			AfxThrowInvalidArgException();
-		if (nIndex >= *(int*)((byte*)array + 8))
-			uti(array, nIndex + 1, -1);
-		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = *newElement;
-	}
+	internal static void utk(bxx* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
 
-	internal static void vzv(ayq* array, int nNewSize, int nGrowBy) => O2ArraySetSize(array, nNewSize, nGrowBy, 4, null, null);
+	internal static void vzv(ayq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void vzx(ayq* array, int nIndex, int* newElement)
-	{
-		if (nIndex < 0)
-			AfxThrowInvalidArgException();
-		if (nIndex >= *(int*)((byte*)array + 8))
-			vzv(array, nIndex + 1, -1);
-		*(int*)(*(int*)((byte*)array + 4) + nIndex * 4) = *newElement;
-	}
+	internal static void vzx(ayq* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
 
 	internal static void utl(CArchive* ar, int* pElements, int nCount) => SerializeIntElements(ar, pElements, nCount);
 
@@ -267,174 +160,7 @@ internal unsafe partial class Module1
 		KillTimer(hWnd, 2u);
 	}
 
-	// ---------------------------------------------------------------- std::map<int, tagRECT*> of the Statistics page
-	// node: +0 left, +4 parent, +8 right, +12 key, +16 value, +20 color, +21 isnil; map: +4 head, +8 size.
-
-	static byte* O2Left(byte* n) => (byte*)*(int*)n;
-	static byte* O2Parent(byte* n) => (byte*)*(int*)(n + 4);
-	static byte* O2Right(byte* n) => (byte*)*(int*)(n + 8);
-	static bool O2IsNil(byte* n) => *(sbyte*)(n + 21) != 0;
-
-	// _Allocate nodes of 24 bytes.
-	internal static std.cls._Node* wfl(uint count, int unused) => (std.cls._Node*)@new(count * 24u);
-
-	// map constructor: the head node.
-	internal static std.clm* wdi(std.clm* map)
-	{
-		byte* head = (byte*)wfl(1u, 0);
-		*(int*)head = (int)head;
-		*(int*)(head + 4) = (int)head;
-		*(int*)(head + 8) = (int)head;
-		*(sbyte*)(head + 20) = 1;
-		*(sbyte*)(head + 21) = 1;
-		*(int*)((byte*)map + 4) = (int)head;
-		*(int*)((byte*)map + 8) = 0;
-		return map;
-	}
-
-	// map destructor.
-	internal static void wdf(std.clm* map)
-	{
-		byte* head = (byte*)*(int*)((byte*)map + 4);
-		if (head == null)
-			return;
-		RectMapEraseSubtree(map, (std.cls._Node*)O2Parent(head));
-		delete((void*)head);
-		*(int*)((byte*)map + 4) = 0;
-		*(int*)((byte*)map + 8) = 0;
-	}
-
-	// lower_bound.
-	internal static std.cls._Node* weg(std.clm* map, int* key)
-	{
-		byte* head = (byte*)*(int*)((byte*)map + 4);
-		byte* node = O2Parent(head);
-		byte* where = head;
-		while (!O2IsNil(node))
-		{
-			if (*(int*)(node + 12) < *key)
-				node = O2Right(node);
-			else
-			{
-				where = node;
-				node = O2Left(node);
-			}
-		}
-		return (std.cls._Node*)where;
-	}
-
-	// iterator ++.
-	internal static void wew(std.clu* iterator)
-	{
-		byte* node = (byte*)*(int*)iterator;
-		if (O2IsNil(node))
-			return;
-		if (!O2IsNil(O2Right(node)))
-		{
-			node = O2Right(node);
-			while (!O2IsNil(O2Left(node)))
-				node = O2Left(node);
-		}
-		else
-		{
-			byte* parent;
-			while (!O2IsNil(parent = O2Parent(node)) && node == O2Right(parent))
-				node = parent;
-			node = parent;
-		}
-		*(int*)iterator = (int)node;
-	}
-
-	// iterator --.
-	internal static void wft(std.clu* iterator)
-	{
-		byte* node = (byte*)*(int*)iterator;
-		if (O2IsNil(node))
-			node = O2Right(node);
-		else if (!O2IsNil(O2Left(node)))
-		{
-			node = O2Left(node);
-			while (!O2IsNil(O2Right(node)))
-				node = O2Right(node);
-		}
-		else
-		{
-			byte* parent;
-			while (!O2IsNil(parent = O2Parent(node)) && node == O2Left(parent))
-				node = parent;
-			if (!O2IsNil(node))
-				node = parent;
-		}
-		*(int*)iterator = (int)node;
-	}
-
-	static std.cls._Node* O2BuyNode(std.clt* tree, int key, int value)
-	{
-		byte* head = (byte*)*(int*)((byte*)tree + 4);
-		byte* node = (byte*)wfl(1u, 0);
-		*(int*)node = (int)head;
-		*(int*)(node + 4) = (int)head;
-		*(int*)(node + 8) = (int)head;
-		*(int*)(node + 12) = key;
-		*(int*)(node + 16) = value;
-		*(sbyte*)(node + 20) = 0;
-		*(sbyte*)(node + 21) = 0;
-		return (std.cls._Node*)node;
-	}
-
-	internal static std.cls._Node* wfy(std.clt* tree, std.clv* val) => O2BuyNode(tree, *(int*)val, *(int*)((byte*)val + 4));
-	internal static std.cls._Node* wga(std.clt* tree, std.clo* val) => O2BuyNode(tree, *(int*)val, *(int*)((byte*)val + 4));
-
-	// insert(hint, node): the node goes to its ordered place (the hint is only a speed-up); an equal key keeps the old node.
-	internal static std.cln* wfm(std.clm* map, std.cln* result, std.ckq where, std.cls._Node* newNode)
-	{
-		byte* head = (byte*)*(int*)((byte*)map + 4);
-		byte* node = (byte*)newNode;
-		int key = *(int*)(node + 12);
-		byte* parent = head;
-		byte* cur = O2Parent(head);
-		bool left = true;
-		while (!O2IsNil(cur))
-		{
-			int k = *(int*)(cur + 12);
-			if (key == k)
-			{
-				delete((void*)node);
-				*(int*)result = (int)cur;
-				return result;
-			}
-			parent = cur;
-			left = key < k;
-			cur = left ? O2Left(cur) : O2Right(cur);
-		}
-		*(int*)node = (int)head;
-		*(int*)(node + 8) = (int)head;
-		*(int*)(node + 4) = (int)parent;
-		*(sbyte*)(node + 20) = 1;
-		if (parent == head)
-		{
-			*(int*)(head + 4) = (int)node;
-			*(int*)head = (int)node;
-			*(int*)(head + 8) = (int)node;
-		}
-		else if (left)
-		{
-			*(int*)parent = (int)node;
-			if (parent == O2Left(head))
-				*(int*)head = (int)node;
-		}
-		else
-		{
-			*(int*)(parent + 8) = (int)node;
-			if (parent == O2Right(head))
-				*(int*)(head + 8) = (int)node;
-		}
-		*(int*)((byte*)map + 8) += 1;
-		*(int*)result = (int)node;
-		return result;
-	}
-
-	// ---------------------------------------------------------------- std::vector<SUPPLICANT_INFO_t> (4 CStrings, 16 bytes)
+	// ---------------------------------------------------------------- std::vector<SUPPLICANT_INFO_t> elements (4 CStrings, 16 bytes)
 
 	// copy-construct.
 	internal static void rxr(SUPPLICANT_INFO_t* dest, SUPPLICANT_INFO_t* src)
@@ -453,97 +179,10 @@ internal unsafe partial class Module1
 			aedd((ATL.cj*)((byte*)item + i));
 	}
 
-	// allocate.
-	internal static SUPPLICANT_INFO_t* ryx(uint count, SUPPLICANT_INFO_t* unused)
-	{
-		if (count > 268435455u)
-			throw new OutOfMemoryException();
-		return (SUPPLICANT_INFO_t*)@new(count * 16u);
-	}
-
-	// uninitialized copy.
-	internal static SUPPLICANT_INFO_t* rzi(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.ahh* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
-	{
-		for (; first != last; first = (SUPPLICANT_INFO_t*)((byte*)first + 16), dest = (SUPPLICANT_INFO_t*)((byte*)dest + 16))
-			rxr(dest, first);
-		return dest;
-	}
-
-	// _Reserve(count): make room for count more elements.
-	internal static void rya(std.ahf* vec, uint count)
-	{
-		byte* v = (byte*)vec;
-		byte* first = (byte*)*(int*)v;
-		byte* last = (byte*)*(int*)(v + 4);
-		byte* end = (byte*)*(int*)(v + 8);
-		uint size = (uint)((last - first) / 16);
-		uint capacity = (uint)((end - first) / 16);
-		if (capacity - size >= count)
-			return;
-		if (268435455u - size < count)
-			throw new InvalidOperationException("vector<T> too long");
-		uint newCapacity = capacity + capacity / 2;
-		if (newCapacity < size + count)
-			newCapacity = size + count;
-		SUPPLICANT_INFO_t* buffer = ryx(newCapacity, null);
-		rzi((SUPPLICANT_INFO_t*)first, (SUPPLICANT_INFO_t*)last, buffer, (std.ahh*)(v + 12), null, default);
-		if (first != null)
-		{
-			for (byte* p = first; p != last; p += 16)
-				rxs((SUPPLICANT_INFO_t*)p);
-			delete((void*)first);
-		}
-		*(int*)v = (int)buffer;
-		*(int*)(v + 4) = (int)((byte*)buffer + size * 16);
-		*(int*)(v + 8) = (int)((byte*)buffer + newCapacity * 16);
-	}
-
-	// ---------------------------------------------------------------- std::vector<DScanSsid> (CString + int, 8 bytes)
-
-	static DScanSsid* O2CopySsids(DScanSsid* first, DScanSsid* last, DScanSsid* dest)
-	{
-		for (; first != last; first++, dest++)
-		{
-			aedc((ATL.cj*)dest);
-			vpl(dest, first);
-		}
-		return dest;
-	}
-
-	internal static DScanSsid* vpq(DScanSsid* first, DScanSsid* last, DScanSsid* dest, std.cfp* al, DScanSsid* unused, std._Nonscalar_ptr_iterator_tag tag) => O2CopySsids(first, last, dest);
-	internal static DScanSsid* vpq(DScanSsid* first, DScanSsid* last, DScanSsid* dest, std.cfp* al, int unused, std._Nonscalar_ptr_iterator_tag tag) => O2CopySsids(first, last, dest);
-
-	// vector assignment: dest = src.
-	internal static void vko(std.cfl* dest, std.cfl* src)
-	{
-		if (dest == src)
-			return;
-		byte* d = (byte*)dest;
-		byte* s = (byte*)src;
-		DScanSsid* first = (DScanSsid*)*(int*)d;
-		DScanSsid* last = (DScanSsid*)*(int*)(d + 4);
-		for (DScanSsid* p = first; p != last; p++)
-			aedd((ATL.cj*)p);
-		DScanSsid* srcFirst = (DScanSsid*)*(int*)s;
-		DScanSsid* srcLast = (DScanSsid*)*(int*)(s + 4);
-		int count = (int)(srcLast - srcFirst);
-		int capacity = (int)((DScanSsid*)*(int*)(d + 8) - first);
-		if (count > capacity)
-		{
-			if (first != null)
-				delete((void*)first);
-			first = (DScanSsid*)@new((uint)(count * 8));
-			*(int*)d = (int)first;
-			*(int*)(d + 8) = (int)(first + count);
-		}
-		DScanSsid* end = O2CopySsids(srcFirst, srcLast, first);
-		*(int*)(d + 4) = (int)end;
-	}
-
 	// ---------------------------------------------------------------- list-view and header items (32-bit LVITEMW / HDITEMW)
 
 	// LVITEMW: +0 mask, +4 iItem, +8 iSubItem, +12 state, +16 stateMask, +20 pszText, +24 cchTextMax, +28 iImage, +32 lParam.
-	static int O2SendListItem(int hWnd, uint message, uint wParam, uint mask, int item, int subItem, uint state, uint stateMask, char* text, int image, int lParam, int* outParam)
+	static int SendListItem(int hWnd, uint message, uint wParam, uint mask, int item, int subItem, uint state, uint stateMask, char* text, int image, int lParam, int* outParam)
 	{
 		byte* lv = (byte*)@new(60u);
 		*(uint*)lv = mask;
@@ -564,7 +203,7 @@ internal unsafe partial class Module1
 	// CListCtrl::InsertItem(nMask, nItem, lpszItem, nState, nStateMask, nImage, lParam): LVM_INSERTITEMW.
 	internal static int twg(CListCtrl* list, uint nMask, int nItem, char* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
 	{
-		return O2SendListItem(*(int*)((byte*)list + 32), 4173u, 0u, nMask, nItem, 0, nState, nStateMask, lpszItem, nImage, lParam, null);
+		return SendListItem(*(int*)((byte*)list + 32), 4173u, 0u, nMask, nItem, 0, nState, nStateMask, lpszItem, nImage, lParam, null);
 	}
 
 	internal static int twg(CListCtrl* list, uint nMask, int nItem, int lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
@@ -572,21 +211,21 @@ internal unsafe partial class Module1
 		return twg(list, nMask, nItem, (char*)lpszItem, nState, nStateMask, nImage, lParam);
 	}
 
-	static int O2ListItemText(CListCtrl* list, int item, int subItem, char* text)
+	static int ListItemText(CListCtrl* list, int item, int subItem, char* text)
 	{
-		return O2SendListItem(*(int*)((byte*)list + 32), 4212u, (uint)item, 1u, item, subItem, 0u, 0u, text, 0, 0, null);
+		return SendListItem(*(int*)((byte*)list + 32), 4212u, (uint)item, 1u, item, subItem, 0u, 0u, text, 0, 0, null);
 	}
 
-	static int O2ListItemData(int hWnd, int item)
+	static int ListItemData(int hWnd, int item)
 	{
 		int data = 0;
-		if (O2SendListItem(hWnd, 4171u, 0u, 4u, item, 0, 0u, 0u, null, 0, 0, &data) == 0)
+		if (SendListItem(hWnd, 4171u, 0u, 4u, item, 0, 0u, 0u, null, 0, 0, &data) == 0)
 			return 0;
 		return data;
 	}
 
 	// HDITEMW: +0 mask, +4 cxy, +8 pszText, +12 hbm, +16 cchTextMax, +20 fmt, +24 lParam, +28 iImage, +32 iOrder; 48 bytes.
-	static int O2HeaderItem(void* header, uint message, int index, uint mask, int* cxy, int* fmt, int* lParam)
+	static int HeaderItem(void* header, uint message, int index, uint mask, int* cxy, int* fmt, int* lParam)
 	{
 		byte* hd = (byte*)@new(48u);
 		*(uint*)hd = mask;
@@ -608,27 +247,27 @@ internal unsafe partial class Module1
 	internal static HeaderCtrlEx.ItemData* upb(HeaderCtrlEx* header, int index)
 	{
 		int data = 0;
-		O2HeaderItem(header, 4619u, index, 8u, null, null, &data);
+		HeaderItem(header, 4619u, index, 8u, null, null, &data);
 		return (HeaderCtrlEx.ItemData*)data;
 	}
 
 	internal static int upa(HeaderCtrlEx* header, int index, uint data)
 	{
 		int value = (int)data;
-		return O2HeaderItem(header, 4620u, index, 8u, null, null, &value);
+		return HeaderItem(header, 4620u, index, 8u, null, null, &value);
 	}
 
 	// width of a column.
 	internal static int uoz(HeaderCtrlEx* header, int index)
 	{
 		int cx = 0;
-		O2HeaderItem(header, 4619u, index, 1u, &cx, null, null);
+		HeaderItem(header, 4619u, index, 1u, &cx, null, null);
 		return cx;
 	}
 
 	internal static int uoy(HeaderCtrlEx* header, int index, int cx)
 	{
-		return O2HeaderItem(header, 4620u, index, 1u, &cx, null, null);
+		return HeaderItem(header, 4620u, index, 1u, &cx, null, null);
 	}
 
 	// SortableHeaderCtrl (CNetDisplayList +316): mark the sort column (+272 in the list) up or down (+276 ascending).
@@ -636,11 +275,11 @@ internal unsafe partial class Module1
 	{
 		byte* list = (byte*)header - 316;
 		int fmt = 0;
-		O2HeaderItem(header, 4619u, index, 4u, null, &fmt, null);
+		HeaderItem(header, 4619u, index, 4u, null, &fmt, null);
 		fmt &= ~(0x400 | 0x200);
 		if (index == *(int*)(list + 272))
 			fmt |= *(int*)(list + 276) != 0 ? 0x400 : 0x200;
-		O2HeaderItem(header, 4620u, index, 4u, null, &fmt, null);
+		HeaderItem(header, 4620u, index, 4u, null, &fmt, null);
 	}
 
 	// ---------------------------------------------------------------- Site Monitor
@@ -652,7 +291,7 @@ internal unsafe partial class Module1
 			return -1;
 		if (item >= SendMessageW((HWND__*)*(int*)((byte*)list + 32), 4100u, 0u, 0))
 			return -1;
-		return O2ListItemData(*(int*)((byte*)list + 32), item);
+		return ListItemData(*(int*)((byte*)list + 32), item);
 	}
 
 	// rebuild the list from the networks: one row per SiteNet, its name as text, its index as item data.
@@ -782,14 +421,6 @@ internal unsafe partial class Module1
 
 	// ---------------------------------------------------------------- Diagnostics
 
-	static _DialogState s_O2DialogState;
-
-	// CCX diagnostics dialog state (busy while a run is going).
-	internal static void SetDialogState(_DialogState state)
-	{
-		s_O2DialogState = state;
-	}
-
 	// CWlanRegisterNotification: +4 is the registration (tio/tip); unregistering clears it.
 	internal static void UnregisterNotification(CWlanRegisterNotification* notification)
 	{
@@ -801,16 +432,16 @@ internal unsafe partial class Module1
 
 	// ---------------------------------------------------------------- Connection management
 
-	static CPtrList* s_O2EmptyRuleList;
+	static CPtrList* EmptyRuleList;
 
 	// The rule list of the connection-management data (+444 of the page): a CPtrList after its 52-byte base.
 	internal static CPtrList* ackt(int data)
 	{
 		if (data == 0)
 		{
-			if (s_O2EmptyRuleList == null)
-				s_O2EmptyRuleList = (CPtrList*)@new(28u);
-			return s_O2EmptyRuleList;
+			if (EmptyRuleList == null)
+				EmptyRuleList = (CPtrList*)@new(28u);
+			return EmptyRuleList;
 		}
 		return (CPtrList*)(data + 52);
 	}
@@ -828,8 +459,8 @@ internal unsafe partial class Module1
 		if (rule == null)
 			return;
 		CListCtrl* list = (CListCtrl*)((nint)page + 208);
-		O2ListItemText(list, nItem, 0, aedf((ATL.et*)((nint)rule + 24)));
-		O2ListItemText(list, nItem, 1, aedf((ATL.et*)((nint)rule + 52)));
+		ListItemText(list, nItem, 0, aedf((ATL.et*)((nint)rule + 24)));
+		ListItemText(list, nItem, 1, aedf((ATL.et*)((nint)rule + 52)));
 	}
 
 	// mark a rule row on or off: its state image (LVIS_STATEIMAGEMASK, image 1 = off, 2 = on).
@@ -838,7 +469,7 @@ internal unsafe partial class Module1
 		if (iIndex < 0)
 			return;
 		uint image = (uint)((int)state + 1) << 12;
-		O2SendListItem(*(int*)((nint)page + 240), 4139u, (uint)iIndex, 8u, iIndex, 0, image, 0xF000u, null, 0, 0, null);
+		SendListItem(*(int*)((nint)page + 240), 4139u, (uint)iIndex, 8u, iIndex, 0, image, 0xF000u, null, 0, 0, null);
 	}
 
 	// stop the page's timers: the selection timer (+456, id 1) and the mark timer (id 2).

@@ -7,35 +7,35 @@ using System;
 // notification of the control the code names) and ID_HELP for the pages' help handlers. Each map is made once.
 internal unsafe partial class Module1
 {
-	const uint O2_WM_CREATE = 0x0001, O2_WM_DESTROY = 0x0002, O2_WM_SETFOCUS = 0x0007, O2_WM_KILLFOCUS = 0x0008;
-	const uint O2_WM_GETDLGCODE = 0x0087, O2_WM_NOTIFY = 0x004E, O2_WM_COMMAND = 0x0111, O2_WM_TIMER = 0x0113;
-	const uint O2_WM_KEYUP = 0x0101, O2_WM_LBUTTONDOWN = 0x0201, O2_WM_LBUTTONUP = 0x0202, O2_WM_CAPTURECHANGED = 0x0215;
-	const uint O2_ID_HELP = 0xE146;
-	const uint O2_NM_DBLCLK = unchecked((uint)-3), O2_NM_CUSTOMDRAW = unchecked((uint)-12), O2_LVN_ITEMCHANGED = unchecked((uint)-101);
+	// WM_CREATE, WM_DESTROY, WM_NOTIFY, WM_COMMAND and WM_TIMER are the MFC stand-in's (stubs/MFC.cs).
+	const uint WM_SETFOCUS = 0x0007, WM_KILLFOCUS = 0x0008, WM_GETDLGCODE = 0x0087;
+	const uint WM_KEYUP = 0x0101, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_CAPTURECHANGED = 0x0215;
+	const uint ID_HELP = 0xE146;
+	const uint NM_DBLCLK = unchecked((uint)-3), NM_CUSTOMDRAW = unchecked((uint)-12), LVN_ITEMCHANGED = unchecked((uint)-101);
 
-	static AFX_MSGMAP* o2StatusMap, o2StatisticsMap, o2ConnMgmtMap, o2DiagsMap, o2InfoMap, o2SiteMonMap;
-	static AFX_MSGMAP* o2NetListMap, o2HeaderExMap, o2SortHeaderMap, o2PushMenuBtnMap, o2ViewSelectorMap, o2StatusBarMap, o2CtxMenuMap;
+	static AFX_MSGMAP* statusPageMap, statisticsPageMap, connMgmtPageMap, diagsPageMap, infoPageMap, siteMonPageMap;
+	static AFX_MSGMAP* netDisplayListMap, headerCtrlExMap, sortableHeaderMap, pushMenuBtnMap, viewSelectorMap, statusBarMap, siteMonCtxMenuMap;
 
 	// CStatusPage: help, destroy.
 	internal static AFX_MSGMAP* wiv()
 	{
-		if (o2StatusMap != null)
-			return o2StatusMap;
+		if (statusPageMap != null)
+			return statusPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnHelp);
-		AfxMapEntry(map, 1, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnDestroy);
-		return o2StatusMap = map;
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnHelp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnDestroy);
+		return statusPageMap = map;
 	}
 
 	// StatisticsPage: help, destroy (no OnTimer handler is in the files).
 	internal static AFX_MSGMAP* wck()
 	{
-		if (o2StatisticsMap != null)
-			return o2StatisticsMap;
+		if (statisticsPageMap != null)
+			return statisticsPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnHelp);
-		AfxMapEntry(map, 1, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnDestroy);
-		return o2StatisticsMap = map;
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnHelp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnDestroy);
+		return statisticsPageMap = map;
 	}
 
 	// ConnMgmtPage: help, the timers, and the rule list 4194 (selection change starts the selection timer,
@@ -43,149 +43,149 @@ internal unsafe partial class Module1
 	// stop the timers).
 	internal static AFX_MSGMAP* xga()
 	{
-		if (o2ConnMgmtMap != null)
-			return o2ConnMgmtMap;
+		if (connMgmtPageMap != null)
+			return connMgmtPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 6);
-		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xgd);
-		AfxMapEntry(map, 1, O2_WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&xhk);
-		AfxMapEntry(map, 2, O2_WM_NOTIFY, O2_LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhl);
-		AfxMapEntry(map, 3, O2_WM_NOTIFY, O2_NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhm);
-		AfxMapEntry(map, 4, O2_WM_NOTIFY, O2_NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhn);
-		AfxMapEntry(map, 5, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xhq);
-		return o2ConnMgmtMap = map;
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xgd);
+		AfxMapEntry(map, 1, WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&xhk);
+		AfxMapEntry(map, 2, WM_NOTIFY, LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhl);
+		AfxMapEntry(map, 3, WM_NOTIFY, NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhm);
+		AfxMapEntry(map, 4, WM_NOTIFY, NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhn);
+		AfxMapEntry(map, 5, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xhq);
+		return connMgmtPageMap = map;
 	}
 
 	// CDiagsPage: help (the buttons' ids are not in the files).
 	internal static AFX_MSGMAP* txn()
 	{
-		if (o2DiagsMap != null)
-			return o2DiagsMap;
+		if (diagsPageMap != null)
+			return diagsPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<CDiagsPage*, void>)&txx);
-		return o2DiagsMap = map;
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CDiagsPage*, void>)&txx);
+		return diagsPageMap = map;
 	}
 
 	// CInfoPage: help.
 	internal static AFX_MSGMAP* uit()
 	{
-		if (o2InfoMap != null)
-			return o2InfoMap;
+		if (infoPageMap != null)
+			return infoPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<CInfoPage*, void>)&uiw);
-		return o2InfoMap = map;
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CInfoPage*, void>)&uiw);
+		return infoPageMap = map;
 	}
 
 	// SiteMonPage: create, destroy, help, and the item changes of the network list 4104.
 	internal static AFX_MSGMAP* vsc()
 	{
-		if (o2SiteMonMap != null)
-			return o2SiteMonMap;
+		if (siteMonPageMap != null)
+			return siteMonPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-		AfxMapEntry(map, 0, O2_WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&vsf);
-		AfxMapEntry(map, 1, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vsg);
-		AfxMapEntry(map, 2, O2_WM_COMMAND, 0, O2_ID_HELP, O2_ID_HELP, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vta);
-		AfxMapEntry(map, 3, O2_WM_NOTIFY, O2_LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (void*)(delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&vsz);
-		return o2SiteMonMap = map;
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&vsf);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vsg);
+		AfxMapEntry(map, 2, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vta);
+		AfxMapEntry(map, 3, WM_NOTIFY, LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (void*)(delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&vsz);
+		return siteMonPageMap = map;
 	}
 
 	// CNetDisplayList: key up (passed to the parent), destroy.
 	internal static AFX_MSGMAP* upx()
 	{
-		if (o2NetListMap != null)
-			return o2NetListMap;
+		if (netDisplayListMap != null)
+			return netDisplayListMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, O2_WM_KEYUP, 0, 0, 0, AfxSig.vwww, (void*)(delegate*<CNetDisplayList*, uint, uint, uint, void>)&CNetDisplayList_OnKeyUp);
-		AfxMapEntry(map, 1, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CNetDisplayList*, void>)&CNetDisplayList_OnDestroy);
-		return o2NetListMap = map;
+		AfxMapEntry(map, 0, WM_KEYUP, 0, 0, 0, AfxSig.vwww, (void*)(delegate*<CNetDisplayList*, uint, uint, uint, void>)&CNetDisplayList_OnKeyUp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CNetDisplayList*, void>)&CNetDisplayList_OnDestroy);
+		return netDisplayListMap = map;
 	}
 
 	// HeaderCtrlEx: destroy, capture changed (ends a divider drag).
 	internal static AFX_MSGMAP* uox()
 	{
-		if (o2HeaderExMap != null)
-			return o2HeaderExMap;
+		if (headerCtrlExMap != null)
+			return headerCtrlExMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<HeaderCtrlEx*, void>)&HeaderCtrlEx_OnDestroy);
-		AfxMapEntry(map, 1, O2_WM_CAPTURECHANGED, 0, 0, 0, AfxSig.vW, (void*)(delegate*<HeaderCtrlEx*, CWnd*, void>)&HeaderCtrlEx_OnCaptureChanged);
-		return o2HeaderExMap = map;
+		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<HeaderCtrlEx*, void>)&HeaderCtrlEx_OnDestroy);
+		AfxMapEntry(map, 1, WM_CAPTURECHANGED, 0, 0, 0, AfxSig.vW, (void*)(delegate*<HeaderCtrlEx*, CWnd*, void>)&HeaderCtrlEx_OnCaptureChanged);
+		return headerCtrlExMap = map;
 	}
 
 	// SortableHeaderCtrl: a HeaderCtrlEx (CNetDisplayList +316 is used as both) with no entries of its own.
 	internal static AFX_MSGMAP* uop()
 	{
-		if (o2SortHeaderMap != null)
-			return o2SortHeaderMap;
-		return o2SortHeaderMap = AfxNewMessageMap(&uox, 0);
+		if (sortableHeaderMap != null)
+			return sortableHeaderMap;
+		return sortableHeaderMap = AfxNewMessageMap(&uox, 0);
 	}
 
 	// PushMenuBtn: dialog code, mouse buttons, focus.
 	internal static AFX_MSGMAP* uvy()
 	{
-		if (o2PushMenuBtnMap != null)
-			return o2PushMenuBtnMap;
+		if (pushMenuBtnMap != null)
+			return pushMenuBtnMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 5);
-		AfxMapEntry(map, 0, O2_WM_GETDLGCODE, 0, 0, 0, AfxSig.bv, (void*)(delegate*<PushMenuBtn*, uint>)&PushMenuBtn_OnGetDlgCode);
-		AfxMapEntry(map, 1, O2_WM_LBUTTONDOWN, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonDown);
-		AfxMapEntry(map, 2, O2_WM_LBUTTONUP, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonUp);
-		AfxMapEntry(map, 3, O2_WM_SETFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnSetFocus);
-		AfxMapEntry(map, 4, O2_WM_KILLFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnKillFocus);
-		return o2PushMenuBtnMap = map;
+		AfxMapEntry(map, 0, WM_GETDLGCODE, 0, 0, 0, AfxSig.bv, (void*)(delegate*<PushMenuBtn*, uint>)&PushMenuBtn_OnGetDlgCode);
+		AfxMapEntry(map, 1, WM_LBUTTONDOWN, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonDown);
+		AfxMapEntry(map, 2, WM_LBUTTONUP, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonUp);
+		AfxMapEntry(map, 3, WM_SETFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnSetFocus);
+		AfxMapEntry(map, 4, WM_KILLFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnKillFocus);
+		return pushMenuBtnMap = map;
 	}
 
 	// SiteMonViewSelector: destroy.
 	internal static AFX_MSGMAP* vwy()
 	{
-		if (o2ViewSelectorMap != null)
-			return o2ViewSelectorMap;
+		if (viewSelectorMap != null)
+			return viewSelectorMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonViewSelector*, void>)&vxv);
-		return o2ViewSelectorMap = map;
+		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonViewSelector*, void>)&vxv);
+		return viewSelectorMap = map;
 	}
 
 	// SiteMonStatusBar: no handler of its own in the files.
 	internal static AFX_MSGMAP* vxy()
 	{
-		if (o2StatusBarMap != null)
-			return o2StatusBarMap;
-		return o2StatusBarMap = AfxNewMessageMap(null, 0);
+		if (statusBarMap != null)
+			return statusBarMap;
+		return statusBarMap = AfxNewMessageMap(null, 0);
 	}
 
 	// SiteMonCtxMenuBase: create, destroy.
 	internal static AFX_MSGMAP* vyg()
 	{
-		if (o2CtxMenuMap != null)
-			return o2CtxMenuMap;
+		if (siteMonCtxMenuMap != null)
+			return siteMonCtxMenuMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, O2_WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&vyr);
-		AfxMapEntry(map, 1, O2_WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonCtxMenuBase*, void>)&vys);
-		return o2CtxMenuMap = map;
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&vyr);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonCtxMenuBase*, void>)&vys);
+		return siteMonCtxMenuMap = map;
 	}
 
 	// ---- class objects
 
-	static CRuntimeClass* o2StatusGraphClass, o2SignalClass, o2ViewSelectorClass;
+	static CRuntimeClass* statusGraphClass, signalCtrlClass, viewSelectorClass;
 
 	// StatusGraphCtrl (a CWnd, tsf; its history array ends at +160).
 	internal static CRuntimeClass* tsg()
 	{
-		if (o2StatusGraphClass == null)
-			o2StatusGraphClass = AfxNewRuntimeClass("StatusGraphCtrl", 160, 0xFFFF, tsf(), null);
-		return o2StatusGraphClass;
+		if (statusGraphClass == null)
+			statusGraphClass = AfxNewRuntimeClass("StatusGraphCtrl", 160, 0xFFFF, tsf(), null);
+		return statusGraphClass;
 	}
 
 	// SignalCtrl (a CWnd, veo; its fields end at +0xB4).
 	internal static CRuntimeClass* vep()
 	{
-		if (o2SignalClass == null)
-			o2SignalClass = AfxNewRuntimeClass("SignalCtrl", 180, 0xFFFF, veo(), null);
-		return o2SignalClass;
+		if (signalCtrlClass == null)
+			signalCtrlClass = AfxNewRuntimeClass("SignalCtrl", 180, 0xFFFF, veo(), null);
+		return signalCtrlClass;
 	}
 
 	// SiteMonViewSelector: serial (created by vwo, 180 bytes; its base class getter is vwp), schema 1.
 	internal static CRuntimeClass* vwq()
 	{
-		if (o2ViewSelectorClass == null)
-			o2ViewSelectorClass = AfxNewRuntimeClass("SiteMonViewSelector", 180, 1, vwp(), &vwo);
-		return o2ViewSelectorClass;
+		if (viewSelectorClass == null)
+			viewSelectorClass = AfxNewRuntimeClass("SiteMonViewSelector", 180, 1, vwp(), &vwo);
+		return viewSelectorClass;
 	}
 }

@@ -116,6 +116,8 @@ internal unsafe partial class Module1
 	internal static void* networkCheckContext;
 	internal static int IsNetworkAlive(int a, int b, void* context, int d) => 0;
 	internal static HWND__* hS64CPADlg;
+	// the CCX diagnostics dialog marks itself busy or idle; nothing reads the state.
+	internal static void SetDialogState(_DialogState state) { }
 
 	// ---- Information page: driver queries
 	internal static uint abvh(int adapter, ATL.cj* driverDate) => 0;

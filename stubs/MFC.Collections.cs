@@ -301,59 +301,65 @@ internal unsafe partial class Module1
 		ListFreeNode(list, pNode);
 	}
 
-	// ---- arrays: the generic core of CArray::SetSize (elements zero-filled, no element constructors) ----
+	// ---- arrays: the generic core of CArray::SetSize ----
 
 	private const int ArrData = 4, ArrSize = 8, ArrMaxSize = 12, ArrGrowBy = 16;
 
-	// CArray::SetSize for elements of cbElement bytes: new elements are zeroed; elements cut off are
-	// not destroyed (callers with element destructors destroy them first).
-	internal static unsafe void ArraySetSize(void* array, int nNewSize, int nGrowBy, int cbElement)
+	// CArray::SetSize for elements of cbElement bytes: elements cut off are destroyed by destroy; new elements
+	// are zeroed, then constructed by construct (both null for plain data). The allocation grows by m_nGrowBy,
+	// or by size / 8 (4 to 1024) when that is 0.
+	internal static unsafe void ArraySetSize(void* array, int nNewSize, int nGrowBy, int cbElement,
+		delegate*<void*, void> construct = null, delegate*<void*, void> destroy = null)
 	{
 		var b = (byte*)array;
 		if (nNewSize < 0) AfxThrowInvalidArgException();
 		if (nGrowBy >= 0) *(int*)(b + ArrGrowBy) = nGrowBy;
-		int data = *(int*)(b + ArrData), size = *(int*)(b + ArrSize), max = *(int*)(b + ArrMaxSize);
+		var data = (byte*)*(int*)(b + ArrData);
+		int size = data == null ? 0 : *(int*)(b + ArrSize), max = *(int*)(b + ArrMaxSize);
+		if (destroy != null)
+			for (int i = nNewSize; i < size; i++) destroy(data + i * cbElement);
 		if (nNewSize == 0)
 		{
-			if (data != 0) free((void*)data);
+			if (data != null) free(data);
 			*(int*)(b + ArrData) = 0;
 			*(int*)(b + ArrSize) = 0;
 			*(int*)(b + ArrMaxSize) = 0;
+			return;
 		}
-		else if (data == 0)
+		if (data == null || nNewSize > max)
 		{
-			int nAlloc = nNewSize > *(int*)(b + ArrGrowBy) ? nNewSize : *(int*)(b + ArrGrowBy);
-			var p = malloc((uint)((long)nAlloc * cbElement));
-			if (p == null) AfxThrowMemoryException();
-			CollZero(p, nAlloc * cbElement);
-			*(int*)(b + ArrData) = (int)p;
-			*(int*)(b + ArrSize) = nNewSize;
-			*(int*)(b + ArrMaxSize) = nAlloc;
-		}
-		else if (nNewSize <= max)
-		{
-			if (nNewSize > size)
-				CollZero((byte*)data + size * cbElement, (nNewSize - size) * cbElement);
-			*(int*)(b + ArrSize) = nNewSize;
-		}
-		else
-		{
-			int grow = *(int*)(b + ArrGrowBy);
-			if (grow == 0)
+			int grow = *(int*)(b + ArrGrowBy), nNewMax = nNewSize;
+			if (data == null)
 			{
-				grow = size / 8;
-				grow = grow < 4 ? 4 : (grow > 1024 ? 1024 : grow);
+				if (nNewMax < grow) nNewMax = grow;
 			}
-			int nNewMax = nNewSize < max + grow ? max + grow : nNewSize;
+			else
+			{
+				if (grow == 0)
+				{
+					grow = size / 8;
+					grow = grow < 4 ? 4 : (grow > 1024 ? 1024 : grow);
+				}
+				if (nNewMax < max + grow) nNewMax = max + grow;
+			}
 			var p = (byte*)malloc((uint)((long)nNewMax * cbElement));
 			if (p == null) AfxThrowMemoryException();
-			System.Buffer.MemoryCopy((void*)data, p, (long)nNewMax * cbElement, (long)size * cbElement);
-			CollZero(p + size * cbElement, (nNewMax - size) * cbElement);
-			free((void*)data);
+			if (data != null)
+			{
+				System.Buffer.MemoryCopy(data, p, (long)nNewMax * cbElement, (long)size * cbElement);
+				free(data);
+			}
 			*(int*)(b + ArrData) = (int)p;
-			*(int*)(b + ArrSize) = nNewSize;
 			*(int*)(b + ArrMaxSize) = nNewMax;
+			data = p;
 		}
+		if (nNewSize > size)
+		{
+			CollZero(data + size * cbElement, (long)(nNewSize - size) * cbElement);
+			if (construct != null)
+				for (int i = size; i < nNewSize; i++) construct(data + i * cbElement);
+		}
+		*(int*)(b + ArrSize) = nNewSize;
 	}
 
 	// CArray::FreeExtra: shrink the allocation to the size.

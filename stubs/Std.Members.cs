@@ -1,16 +1,18 @@
 // Stands in for the C++ standard library members (MSVC 2010, 32-bit layouts) that the code calls and the
-// first commit lacks: the red-black tree (_Tree) under std::map<ApiCbType, ApiConnectBase*> (gzj/gzr, nodes gzq)
-// and std::map<enum, std::string> (hbt/hby, nodes hbz), the pair<const enum, std::string> constructors from
-// char arrays (hbs), wstring::assign (sa) and the allocators' raw allocation.
+// first commit lacks: the red-black tree (_Tree) under std::map<ApiCbType, ApiConnectBase*> (gzj/gzr, nodes gzq),
+// std::map<int, tagRECT*> (clm/clt, nodes cls) and std::map<enum, std::string> (hbt/hby, nodes hbz), the
+// pair<const enum, std::string> constructors from char arrays (hbs), string assign/append/insert (ry),
+// wstring::assign (sa), the vector members _Reserve and _Uninitialized_copy, and the allocators' raw allocation.
 //
 // Layouts as the code reads them:
 //   _Tree: [+0 comparator/allocator slot][+4 _Myhead][+8 _Mysize]; the head node's _Left/_Parent/_Right are
 //          the leftmost node, the root and the rightmost node.
 //   node:  [+0 _Left][+4 _Parent][+8 _Right][+12 _Myval (key int first)] then _Color (_Red 0, _Black 1) and _Isnil:
-//          map<ApiCbType, ApiConnectBase*>: value 8 bytes, _Color +20, _Isnil +21, node 24 bytes;
+//          map<ApiCbType, ApiConnectBase*> and map<int, tagRECT*>: value 8 bytes, _Color +20, _Isnil +21, node 24 bytes;
 //          map<enum, string>: value 32 bytes (int, string), _Color +44, _Isnil +45, node 48 bytes.
 //   string/wstring: [+0 _Bx: 16 bytes of inline text or a pointer][+16 _Mysize][+20 _Myres][+24 allocator];
 //          inline while _Myres < 16 (string) / 8 (wstring).
+//   vector: [+0 _Myfirst][+4 _Mylast][+8 _Myend][+12 allocator].
 // Addresses are kept in 4-byte slots, so nodes come from the low CRT heap (@new).
 using System;
 
@@ -56,6 +58,13 @@ internal unsafe struct StdRbTree
 			}
 			return head;
 		}
+	}
+
+	// constructor: an empty tree with its head
+	internal void Construct()
+	{
+		Slot(tree, 4) = 0;
+		_ = Head;
 	}
 
 	// _Buynode: a red node whose links point at the head; the caller constructs the value at +12
@@ -282,14 +291,16 @@ internal unsafe struct StdRbTree
 		Parent(where) = p;
 	}
 
-	// erase(begin(), end()): free every node (after destroyValue on it), leave the head empty
-	internal void EraseAll(delegate*<int, void> destroyValue)
+	// ~_Tree: free every node (after destroyValue on it), then the head
+	internal void Destroy(delegate*<int, void> destroyValue)
 	{
 		int head = Slot(tree, 4);
-		if (head == 0)
-			return;
-		Erase(Parent(head), destroyValue);
-		Left(head) = Parent(head) = Right(head) = head;
+		if (head != 0)
+		{
+			Erase(Parent(head), destroyValue);
+			Module1.delete((void*)(nint)head);
+		}
+		Slot(tree, 4) = 0;
 		Size = 0;
 	}
 
@@ -305,40 +316,36 @@ internal unsafe struct StdRbTree
 			node = next;
 		}
 	}
-
-	// _Tidy: release the head of an erased tree
-	internal void ReleaseHead()
-	{
-		int head = Slot(tree, 4);
-		if (head != 0)
-			Module1.delete((void*)(nint)head);
-		Slot(tree, 4) = 0;
-		Size = 0;
-	}
 }
 
 internal partial class Module1
 {
+	// ---- maps of an int key and a 4-byte value (24-byte nodes) ----
+
+	static unsafe StdRbTree StdIntMap(void* tree) => new StdRbTree(tree, 24, 20, 21);
+
+	// _Buynode(const value_type&): copies the key and the value into the node
+	static unsafe int StdBuyIntNode(void* tree, int* _Val)
+	{
+		int node = StdIntMap(tree).BuyNode();
+		*(int*)(nint)(node + 12) = _Val[0];
+		*(int*)(nint)(node + 16) = _Val[1];
+		return node;
+	}
+
 	// ---- std::map<VpnEnums::ApiCbType, ApiConnectBase*>: _Tree gzj/gzr, node gzq._Node ----
 
-	static unsafe StdRbTree StdApiMap(void* tree) => new StdRbTree(tree, 24, 20, 21);
-
 	// ~_Tree: erase every node, free the head
-	internal static unsafe void adjx(std.gzj* tree)
-	{
-		StdRbTree map = StdApiMap(tree);
-		map.EraseAll(null);
-		map.ReleaseHead();
-	}
+	internal static unsafe void adjx(std.gzj* tree) => StdIntMap(tree).Destroy(null);
 
 	// _Lbound
 	internal static unsafe std.gzq._Node* adll(std.gzj* tree, VpnEnums.ApiCbType* _Keyval)
-		=> (std.gzq._Node*)(nint)StdApiMap(tree).LowerBound(*(int*)_Keyval);
+		=> (std.gzq._Node*)(nint)StdIntMap(tree).LowerBound(*(int*)_Keyval);
 
 	// equal_range: pair<iterator, iterator>
 	internal static unsafe std.gzp* adlk(std.gzj* tree, std.gzp* result, VpnEnums.ApiCbType* _Keyval)
 	{
-		StdRbTree map = StdApiMap(tree);
+		StdRbTree map = StdIntMap(tree);
 		*(int*)result = map.LowerBound(*(int*)_Keyval);
 		*(int*)((byte*)result + 4) = map.UpperBound(*(int*)_Keyval);
 		return result;
@@ -353,22 +360,52 @@ internal partial class Module1
 	internal static unsafe std.gzq._Node* adme(uint _Count, std.gzq._Node* _Unused) => (std.gzq._Node*)@new(_Count * 24u);
 
 	// _Buynode(const value_type&)
-	internal static unsafe std.gzq._Node* admt(std.gzr* tree, std.gzl* _Val)
-	{
-		int node = StdApiMap(tree).BuyNode();
-		*(int*)(nint)(node + 12) = *(int*)_Val;
-		*(int*)(nint)(node + 16) = *(int*)((byte*)_Val + 4);
-		return (std.gzq._Node*)(nint)node;
-	}
+	internal static unsafe std.gzq._Node* admt(std.gzr* tree, std.gzl* _Val) => (std.gzq._Node*)(nint)StdBuyIntNode(tree, (int*)_Val);
 
 	// _Linsert: _Pairib = [iterator][bool]
 	internal static unsafe std.gzv* admf(std.gzj* tree, std.gzv* result, std.gzq._Node* _Node, bool _Leftish)
 	{
-		int where = StdApiMap(tree).Insert((int)(nint)_Node, _Leftish, out bool inserted);
+		int where = StdIntMap(tree).Insert((int)(nint)_Node, _Leftish, out bool inserted);
 		if (!inserted)
 			delete((void*)_Node);
 		*(int*)result = where;
 		*((byte*)result + 4) = (byte)(inserted ? 1 : 0);
+		return result;
+	}
+
+	// ---- std::map<int, tagRECT*> of the Statistics page: _Tree clm/clt, node cls._Node, iterator clu ----
+
+	// allocator<_Node>::allocate
+	internal static unsafe std.cls._Node* wfl(uint count, int unused) => (std.cls._Node*)@new(count * 24u);
+
+	// constructor: the head node
+	internal static unsafe std.clm* wdi(std.clm* map)
+	{
+		StdIntMap(map).Construct();
+		return map;
+	}
+
+	// ~_Tree
+	internal static unsafe void wdf(std.clm* map) => StdIntMap(map).Destroy(null);
+
+	// lower_bound
+	internal static unsafe std.cls._Node* weg(std.clm* map, int* key) => (std.cls._Node*)(nint)StdIntMap(map).LowerBound(*key);
+
+	// iterator ++ / --
+	internal static unsafe void wew(std.clu* iterator) => StdRbTree.Inc((int*)iterator, 21);
+
+	internal static unsafe void wft(std.clu* iterator) => StdRbTree.Dec((int*)iterator, 21);
+
+	// _Buynode from the two pair types of value_type
+	internal static unsafe std.cls._Node* wfy(std.clt* tree, std.clv* val) => (std.cls._Node*)(nint)StdBuyIntNode(tree, (int*)val);
+	internal static unsafe std.cls._Node* wga(std.clt* tree, std.clo* val) => (std.cls._Node*)(nint)StdBuyIntNode(tree, (int*)val);
+
+	// insert(hint, node): the node goes to its ordered place (the hint is only a speed-up); an equal key keeps the old node.
+	internal static unsafe std.cln* wfm(std.clm* map, std.cln* result, std.ckq where, std.cls._Node* newNode)
+	{
+		*(int*)result = StdIntMap(map).Insert((int)(nint)newNode, false, out bool inserted);
+		if (!inserted)
+			delete((void*)newNode);
 		return result;
 	}
 
@@ -377,12 +414,7 @@ internal partial class Module1
 	static unsafe StdRbTree StdTextMap(void* tree) => new StdRbTree(tree, 48, 44, 45);
 
 	// ~_Tree: erase every node (destroying its string), free the head
-	internal static unsafe void adpu(std.hbt* a)
-	{
-		StdRbTree map = StdTextMap(a);
-		map.EraseAll(&StdDestroyTextNode);
-		map.ReleaseHead();
-	}
+	internal static unsafe void adpu(std.hbt* a) => StdTextMap(a).Destroy(&StdDestroyTextNode);
 
 	static unsafe void StdDestroyTextNode(int node) => adtw(null, (std.hbq*)(nint)(node + 12));
 
@@ -400,8 +432,9 @@ internal partial class Module1
 	{
 		int node = StdTextMap(a).BuyNode();
 		*(int*)(nint)(node + 12) = *(int*)_Val;
-		std.ry* src = (std.ry*)((byte*)_Val + 4);
-		StdStringAssign((byte*)(nint)(node + 16), StdStringText(src), *(uint*)((byte*)src + 16));
+		std.ry* src = (std.ry*)((byte*)_Val + 4), str = (std.ry*)(nint)(node + 16);
+		*(uint*)((byte*)str + 20) = 15u;   // an empty string in the zeroed node
+		addc(str, StdStringText(src), *(uint*)((byte*)src + 16));
 		return (std.hbz._Node*)(nint)node;
 	}
 
@@ -430,7 +463,7 @@ internal partial class Module1
 		uint length = 0;
 		while (text[length] != 0)
 			length++;
-		StdStringAssign(str, (byte*)text, length);
+		addc((std.ry*)str, text, length);
 		return a;
 	}
 
@@ -489,33 +522,201 @@ internal partial class Module1
 	internal static unsafe std.hbs* adyq(std.hbs* a, vpn_compress_t* _Val1, d.am* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
 	internal static unsafe std.hbs* adys(std.hbs* a, vpn_compress_t* _Val1, d.bi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
 
+	// ---- std::vector ----
+	// Its elements are made and unmade by the allocator's members that the code has: construct(al, dest, src)
+	// copy-constructs, destroy(al, p) destroys (null where the element needs nothing).
+
+	// std::_Allocate: raw memory for count elements of size bytes
+	static unsafe void* StdAllocate(uint count, uint size)
+	{
+		if (count > uint.MaxValue / size)
+			throw new OutOfMemoryException("bad_alloc");
+		return @new(count * size);
+	}
+
+	static unsafe void StdDestroyRange(byte* first, byte* last, uint size, void* al, delegate*<void*, void*, void> destroy)
+	{
+		if (destroy != null)
+			for (; first != last; first += size)
+				destroy(al, first);
+	}
+
+	// std::_Uninitialized_copy: copy-constructs [first, last) at dest and returns the end of the copies;
+	// on an exception the copies made so far are destroyed again.
+	static unsafe byte* StdUninitializedCopy(void* first, void* last, void* dest, uint size, void* al,
+		delegate*<void*, void*, void*, void> construct, delegate*<void*, void*, void> destroy)
+	{
+		byte* next = (byte*)dest;
+		bool copied = false;
+		try
+		{
+			for (byte* p = (byte*)first; p != last; p += size, next += size)
+				construct(al, next, p);
+			copied = true;
+		}
+		finally
+		{
+			if (!copied)
+				StdDestroyRange((byte*)dest, next, size, al, destroy);
+		}
+		return next;
+	}
+
+	// vector::_Reserve(count): room for count more elements; the capacity grows by half, or to what is needed.
+	static unsafe void StdVectorReserve(void* vector, uint count, uint size,
+		delegate*<void*, void*, void*, void> construct, delegate*<void*, void*, void> destroy)
+	{
+		byte* v = (byte*)vector, first = (byte*)*(int*)v, last = (byte*)*(int*)(v + 4);
+		uint used = (uint)(last - first) / size, capacity = (uint)(*(int*)(v + 8) - *(int*)v) / size;
+		if (capacity - used >= count)
+			return;
+		uint max = uint.MaxValue / size;
+		if (max - used < count)
+			throw new InvalidOperationException("vector<T> too long");
+		uint grown = max - capacity / 2 < capacity ? 0u : capacity + capacity / 2;
+		if (grown < used + count)
+			grown = used + count;
+		byte* block = (byte*)StdAllocate(grown, size);
+		StdUninitializedCopy(first, last, block, size, v + 12, construct, destroy);
+		if (first != null)
+		{
+			StdDestroyRange(first, last, size, v + 12, destroy);
+			delete(first);
+		}
+		*(int*)v = (int)block;
+		*(int*)(v + 4) = (int)(block + used * size);
+		*(int*)(v + 8) = (int)(block + grown * size);
+	}
+
+	// vector<DScanSsid> (cfl, allocator cfp; 8-byte elements): construct voa, destroy vpo
+	static unsafe delegate*<void*, void*, void*, void> StdSsidConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, DScanSsid*, void>)&voa;
+	static unsafe delegate*<void*, void*, void> StdSsidDestroy => (delegate*<void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, void>)&vpo;
+
+	internal static unsafe void vlp(std.cfl* vector, uint _Count) => StdVectorReserve(vector, _Count, 8u, StdSsidConstruct, StdSsidDestroy);
+
+	internal static unsafe DScanSsid* vok(uint _Count, int _Unused) => (DScanSsid*)StdAllocate(_Count, 8u);
+
+	internal static unsafe DScanSsid* vpm(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag tag)
+		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, StdSsidConstruct, StdSsidDestroy);
+
+	internal static unsafe DScanSsid* vpq(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, DScanSsid* _Unused, std._Nonscalar_ptr_iterator_tag tag)
+		=> vpm(_First, _Last, _Dest, _Al, tag);
+
+	internal static unsafe DScanSsid* vpq(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
+		=> vpm(_First, _Last, _Dest, _Al, tag);
+
+	// operator=(const vector&): the old elements are destroyed, the other's copied in
+	internal static unsafe void vko(std.cfl* dest, std.cfl* src)
+	{
+		if (dest == src)
+			return;
+		byte* d = (byte*)dest, s = (byte*)src;
+		StdDestroyRange((byte*)*(int*)d, (byte*)*(int*)(d + 4), 8u, d + 12, StdSsidDestroy);
+		*(int*)(d + 4) = *(int*)d;
+		StdVectorReserve(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u, 8u, StdSsidConstruct, StdSsidDestroy);
+		*(int*)(d + 4) = (int)StdUninitializedCopy((void*)*(int*)s, (void*)*(int*)(s + 4), (void*)*(int*)d, 8u, d + 12, StdSsidConstruct, StdSsidDestroy);
+	}
+
+	// vector<CWnd*> (cfn, allocator cfr; 4-byte elements): construct vor
+	internal static unsafe void vlz(std.cfn* vector, uint _Count)
+		=> StdVectorReserve(vector, _Count, 4u, (delegate*<void*, void*, void*, void>)(delegate*<std.cfr*, CWnd**, CWnd**, void>)&vor, null);
+
+	internal static unsafe CWnd** vom(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
+
+	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct ryy, destroy rzk
+	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.ahh*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&ryy;
+	static unsafe delegate*<void*, void*, void> StdSupplicantDestroy => (delegate*<void*, void*, void>)(delegate*<std.ahh*, SUPPLICANT_INFO_t*, void>)&rzk;
+
+	internal static unsafe void rya(std.ahf* vec, uint count) => StdVectorReserve(vec, count, 16u, StdSupplicantConstruct, StdSupplicantDestroy);
+
+	internal static unsafe SUPPLICANT_INFO_t* ryx(uint count, SUPPLICANT_INFO_t* unused) => (SUPPLICANT_INFO_t*)StdAllocate(count, 16u);
+
+	internal static unsafe SUPPLICANT_INFO_t* rzi(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.ahh* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
+		=> (SUPPLICANT_INFO_t*)StdUninitializedCopy(first, last, dest, 16u, al, StdSupplicantConstruct, StdSupplicantDestroy);
+
+	// vector<CString> (allocator aod): _Uninitialized_copy, construct skc, destroy skk
+	internal static unsafe CString* skm(CString* _First, CString* _Last, CString* _Dest, allocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag _Tag)
+		=> (CString*)StdUninitializedCopy(_First, _Last, _Dest, 4u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<allocator*, CString*, CString*, void>)&skc,
+			(delegate*<void*, void*, void>)(delegate*<allocator*, CString*, void>)&skk);
+
 	// ---- std::string / std::wstring storage ----
 
-	static unsafe byte* StdStringText(std.ry* s)
-		=> 16u <= *(uint*)((byte*)s + 20) ? (byte*)(nint)(*(int*)s) : (byte*)s;
+	static unsafe sbyte* StdStringText(std.ry* str)
+		=> 16u <= *(uint*)((byte*)str + 20) ? (sbyte*)(nint)(*(int*)str) : (sbyte*)str;
 
-	// assign n chars to a string: inline up to 15, else a heap buffer of capacity n | 15
-	static unsafe void StdStringAssign(byte* s, byte* text, uint n)
+	// Replaces _Count0 characters at _Off with _Count characters from _Src (which may lie in the string itself).
+	// A text that outgrows the capacity moves to a heap buffer of capacity newSize | 15, at least half as much again.
+	static unsafe std.ry* StdStringReplace(std.ry* str, uint _Off, uint _Count0, sbyte* _Src, uint _Count)
 	{
-		byte[] copy = new byte[n];
-		for (uint i = 0; i < n; i++)
-			copy[i] = text[i];
-		if (16u <= *(uint*)(s + 20))
-			delete((void*)(nint)(*(int*)s));
-		uint res = n < 16 ? 15u : n | 15u;
-		byte* buf = s;
-		if (res >= 16)
+		uint size = *(uint*)((byte*)str + 16);
+		if (_Off > size)
+			throw new ArgumentOutOfRangeException(nameof(_Off), "invalid string position");
+		if (_Count0 > size - _Off)
+			_Count0 = size - _Off;
+		byte[] insert = new byte[_Count];
+		for (uint i = 0; i < _Count; i++)
+			insert[i] = (byte)_Src[i];
+		uint newSize = size - _Count0 + _Count;
+		uint capacity = *(uint*)((byte*)str + 20);
+		sbyte* text = StdStringText(str);
+		if (newSize > capacity)
 		{
-			buf = (byte*)@new(res + 1);
-			*(int*)s = (int)(nint)buf;
-			*(int*)(s + 4) = 0;   // upper half clear, for code that reads the pointer slot as 8 bytes
+			uint newCapacity = newSize | 15u;
+			if (newCapacity < capacity + capacity / 2u)
+				newCapacity = capacity + capacity / 2u;
+			sbyte* block = (sbyte*)@new(newCapacity + 1u);
+			Buffer.MemoryCopy(text, block, newCapacity + 1u, size + 1u);
+			if (capacity >= 16u)
+				delete((void*)text);
+			*(int*)str = (int)block;
+			*(int*)((byte*)str + 4) = 0;   // upper half clear, for code that reads the pointer slot as 8 bytes
+			*(uint*)((byte*)str + 20) = newCapacity;
+			text = block;
 		}
-		for (uint i = 0; i < n; i++)
-			buf[i] = copy[i];
-		buf[n] = 0;
-		*(uint*)(s + 16) = n;
-		*(uint*)(s + 20) = res;
+		uint tail = size - _Off - _Count0;
+		if (tail != 0u && _Count != _Count0)
+			memmove(text + _Off + _Count, text + _Off + _Count0, tail);
+		for (uint i = 0; i < _Count; i++)
+			text[_Off + i] = (sbyte)insert[i];
+		*(uint*)((byte*)str + 16) = newSize;
+		text[newSize] = 0;
+		return str;
 	}
+
+	// The part of _Right from _Roff, at most _Count characters.
+	static unsafe sbyte* StdStringPart(std.ry* _Right, uint _Roff, ref uint _Count)
+	{
+		uint size = *(uint*)((byte*)_Right + 16);
+		if (_Roff > size)
+			throw new ArgumentOutOfRangeException(nameof(_Roff), "invalid string position");
+		if (_Count > size - _Roff)
+			_Count = size - _Roff;
+		return StdStringText(_Right) + _Roff;
+	}
+
+	// string::assign(const char*, size_type)
+	internal static unsafe std.ry* addc(std.ry* a, sbyte* _Ptr, uint _Count)
+		=> StdStringReplace(a, 0u, *(uint*)((byte*)a + 16), _Ptr, _Count);
+
+	// string::assign(const string&, size_type, size_type)
+	internal static unsafe std.ry* addc(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
+		=> addc(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
+
+	// string::append(const char*, size_type)
+	internal static unsafe std.ry* adoi(std.ry* a, sbyte* _Ptr, uint _Count)
+		=> StdStringReplace(a, *(uint*)((byte*)a + 16), 0u, _Ptr, _Count);
+
+	// string::append(const string&, size_type, size_type)
+	internal static unsafe std.ry* adoi(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
+		=> adoi(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
+
+	// string::insert(size_type, const char*, size_type)
+	internal static unsafe std.ry* adoo(std.ry* a, uint _Off, sbyte* _Ptr, uint _Count)
+		=> StdStringReplace(a, _Off, 0u, _Ptr, _Count);
+
+	// string::insert(size_type, const string&, size_type, size_type)
+	internal static unsafe std.ry* adoo(std.ry* a, uint _Off, std.ry* _Right, uint _Roff, uint _Count)
+		=> adoo(a, _Off, StdStringPart(_Right, _Roff, ref _Count), _Count);
 
 	// basic_string<wchar_t>::assign(const wstring& _Right, size_type _Roff, size_type _Count)
 	internal static unsafe std.sa* addi(std.sa* str, std.sa* _Right, uint _Roff, uint _Count)

@@ -276,33 +276,3 @@ internal partial class Module1
 		return LoadIconW(hInst, (ushort*)(nint)nIDResource2);
 	}
 }
-
-// std::_Uninitialized_copy for the CString vector (4-byte elements).
-internal partial class Module1
-{
-	// Copy-constructs [_First, _Last) into the raw memory at _Dest; returns the end of the copies.
-	// On an exception the copies made so far are destroyed again.
-	internal unsafe static CString* skm(CString* _First, CString* _Last, CString* _Dest, allocator* _Al, int _Unused, _Nonscalar_ptr_iterator_tag _Tag)
-	{
-		CString* next = _Dest;
-		bool copied = false;
-		try
-		{
-			while (_First != _Last)
-			{
-				skc(_Al, next, _First);
-				next = (CString*)((byte*)next + 4);
-				_First = (CString*)((byte*)_First + 4);
-			}
-			copied = true;
-		}
-		finally
-		{
-			if (!copied)
-			{
-				sjz(_Dest, next, _Al);
-			}
-		}
-		return next;
-	}
-}

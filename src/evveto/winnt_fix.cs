@@ -1137,70 +1137,9 @@ internal partial class Module1
     }
 }
 
-// The vector members that vkt/vkz (push_back) and the allocators need:
-// std::vector<DScanSsid> (std.cfl, 8-byte elements) and std::vector<CWnd*> (std.cfn, 4-byte elements),
-// both laid out as first +0, last +4, end +8, allocator +12.
+// allocator<DScanSsid>::construct (voa, vob): copy-constructs *_Val at _Ptr (CString +0, int +4).
 internal partial class Module1
 {
-    // vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (vmn).
-    internal static unsafe void vlp(std.cfl* vector, uint _Count)
-    {
-        DScanSsid* first = (DScanSsid*)*(int*)vector;
-        DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
-        uint size = (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 3);
-        uint unused = (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 3);
-        if (unused >= _Count)
-        {
-            return;
-        }
-        if (vmm(vector) - size < _Count)
-        {
-            throw new System.InvalidOperationException("vector<T> too long");
-        }
-        uint capacity = vmn(vector, size + _Count);
-        std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
-        DScanSsid* block = vmp(allocator, capacity);
-        vny(vector, first, last, block);
-        if (first != null)
-        {
-            vln(vector, first, last);
-            vlv(allocator, first, vlk(vector));
-        }
-        *(int*)vector = (int)block;
-        *(int*)((byte*)vector + 4) = (int)block + (int)(size * 8u);
-        *(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 8u);
-    }
-
-    // vector<CWnd*>::_Reserve, the same for 4-byte elements.
-    internal static unsafe void vlz(std.cfn* vector, uint _Count)
-    {
-        CWnd** first = (CWnd**)*(int*)vector;
-        CWnd** last = (CWnd**)*(int*)((byte*)vector + 4);
-        uint size = vms(vector);
-        uint unused = (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 2);
-        if (unused >= _Count)
-        {
-            return;
-        }
-        if (vmt(vector) - size < _Count)
-        {
-            throw new System.InvalidOperationException("vector<T> too long");
-        }
-        uint capacity = vmu(vector, size + _Count);
-        std.cfr* allocator = (std.cfr*)((byte*)vector + 12);
-        CWnd** block = vnb(allocator, capacity);
-        vol(vector, first, last, block);
-        if (first != null)
-        {
-            vlx(vector, first, last);
-            vmw(allocator, first, vmr(vector));
-        }
-        *(int*)vector = (int)block;
-        *(int*)((byte*)vector + 4) = (int)block + (int)(size * 4u);
-        *(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 4u);
-    }
-
-    // allocator<DScanSsid>::construct: copy-constructs *_Val at _Ptr (CString +0, int +4).
     internal static unsafe void voa(std.cfp* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
     {
         if (_Ptr != null)
@@ -1213,51 +1152,5 @@ internal partial class Module1
     internal static unsafe void vob(std.cfp* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
     {
         voa(allocator, _Ptr, _Val);
-    }
-
-    // std::_Allocate<DScanSsid>: raw memory for _Count elements.
-    internal static unsafe DScanSsid* vok(uint _Count, int _Unused)
-    {
-        if (_Count > 536870911u)
-        {
-            AfxThrowMemoryException();
-        }
-        return (DScanSsid*)@new(_Count * 8u);
-    }
-
-    // std::_Allocate<CWnd*>
-    internal static unsafe CWnd** vom(uint _Count, int _Unused)
-    {
-        if (_Count > 1073741823u)
-        {
-            AfxThrowMemoryException();
-        }
-        return (CWnd**)@new(_Count * 4u);
-    }
-
-    // std::_Uninitialized_copy for DScanSsid: copy-constructs [_First, _Last) at _Dest, returns the end;
-    // on an exception the copies made so far are destroyed again.
-    internal static unsafe DScanSsid* vpm(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag tag)
-    {
-        DScanSsid* next = _Dest;
-        bool copied = false;
-        try
-        {
-            while (_First != _Last)
-            {
-                voa(_Al, next, _First);
-                next = (DScanSsid*)((byte*)next + 8);
-                _First = (DScanSsid*)((byte*)_First + 8);
-            }
-            copied = true;
-        }
-        finally
-        {
-            if (!copied)
-            {
-                voh(_Dest, next, _Al);
-            }
-        }
-        return next;
     }
 }

@@ -1181,114 +1181,6 @@ internal partial class Module1
         return session;
     }
 
-    // CArray::SetSize on the raw layout (+4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy), for elements of
-    // elementSize bytes; construct/destroy are the element's constructor and destructor (null when it has none).
-    internal static unsafe void ArraySetSizeRaw(void* a, int nNewSize, int nGrowBy, int elementSize, delegate*<void*, void> construct, delegate*<void*, void> destroy)
-    {
-        if (nNewSize < 0)
-        {
-            AfxThrowInvalidArgException();
-        }
-
-        if (nGrowBy >= 0)
-        {
-            *(int*)((nint)a + 16) = nGrowBy;
-        }
-
-        byte* data = (byte*)(*(int*)((nint)a + 4));
-        int size = *(int*)((nint)a + 8);
-        int maxSize = *(int*)((nint)a + 12);
-        if (nNewSize == 0)
-        {
-            if (data != null)
-            {
-                if (destroy != null)
-                {
-                    for (int i = 0; i < size; i++)
-                    {
-                        destroy(data + i * elementSize);
-                    }
-                }
-
-                delete((void*)data);
-                *(int*)((nint)a + 4) = 0;
-            }
-
-            *(int*)((nint)a + 8) = 0;
-            *(int*)((nint)a + 12) = 0;
-            return;
-        }
-
-        if (data == null)
-        {
-            int allocSize = System.Math.Max(nNewSize, *(int*)((nint)a + 16));
-            data = (byte*)@new((uint)(allocSize * elementSize));
-            for (int i = 0; i < nNewSize; i++)
-            {
-                if (construct != null)
-                {
-                    construct(data + i * elementSize);
-                }
-            }
-
-            *(int*)((nint)a + 4) = (int)data;
-            *(int*)((nint)a + 8) = nNewSize;
-            *(int*)((nint)a + 12) = allocSize;
-            return;
-        }
-
-        if (nNewSize <= maxSize)
-        {
-            if (nNewSize > size)
-            {
-                for (int i = size; i < nNewSize; i++)
-                {
-                    for (int b = 0; b < elementSize; b++)
-                    {
-                        data[i * elementSize + b] = 0;
-                    }
-
-                    if (construct != null)
-                    {
-                        construct(data + i * elementSize);
-                    }
-                }
-            }
-            else if (destroy != null)
-            {
-                for (int i = nNewSize; i < size; i++)
-                {
-                    destroy(data + i * elementSize);
-                }
-            }
-
-            *(int*)((nint)a + 8) = nNewSize;
-            return;
-        }
-
-        int grow = *(int*)((nint)a + 16);
-        if (grow == 0)
-        {
-            grow = System.Math.Min(1024, System.Math.Max(4, size / 8));
-        }
-
-        int newMax = System.Math.Max(nNewSize, maxSize + grow);
-        byte* newData = (byte*)@new((uint)(newMax * elementSize));
-        System.Buffer.MemoryCopy(data, newData, (long)newMax * elementSize, (long)size * elementSize);
-        for (int i = size; i < nNewSize; i++)
-        {
-            if (construct != null)
-            {
-                construct(newData + i * elementSize);
-            }
-        }
-
-        delete((void*)data);
-        *(int*)((nint)a + 4) = (int)newData;
-        *(int*)((nint)a + 8) = nNewSize;
-        *(int*)((nint)a + 12) = newMax;
-    }
-
     internal static unsafe void ArrayConstructString(void* p)
     {
         aedc((ATL.cj*)p);
@@ -1302,18 +1194,18 @@ internal partial class Module1
     // CArray<CString> (sb): destructor and SetSize.
     internal static unsafe void tiv(sb* a)
     {
-        ArraySetSizeRaw(a, 0, -1, 4, &ArrayConstructString, &ArrayDestroyString);
+        ArraySetSize(a, 0, -1, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
     internal static unsafe void tiy(sb* a, int nNewSize, int nGrowBy)
     {
-        ArraySetSizeRaw(a, nNewSize, nGrowBy, 4, &ArrayConstructString, &ArrayDestroyString);
+        ArraySetSize(a, nNewSize, nGrowBy, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
     // CArray<CRuntimeClass*> (gi): SetSize and SetAtGrow.
     internal static unsafe void tls(gi* a, int nNewSize, int nGrowBy)
     {
-        ArraySetSizeRaw(a, nNewSize, nGrowBy, 4, null, null);
+        ArraySetSize(a, nNewSize, nGrowBy, 4);
     }
 
     internal static unsafe void tlt(gi* a, int nIndex, CRuntimeClass* newElement)
