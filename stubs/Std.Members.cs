@@ -385,8 +385,18 @@ internal partial class Module1
 		return map;
 	}
 
-	// ~_Tree
-	internal static unsafe void wdf(std.clm* map) => StdIntMap(map).Destroy(null);
+	// ~_Tree: the map's own _Erase (RectMapEraseSubtree) from the root, then the head
+	internal static unsafe void wdf(std.clm* map)
+	{
+		int head = *(int*)((byte*)map + 4);
+		if (head != 0)
+		{
+			RectMapEraseSubtree(map, (std.cls._Node*)*(int*)(nint)(head + 4));
+			RectMapFreeHead((std.clt*)map);
+		}
+		*(int*)((byte*)map + 4) = 0;
+		*(int*)((byte*)map + 8) = 0;
+	}
 
 	// lower_bound
 	internal static unsafe std.cls._Node* weg(std.clm* map, int* key) => (std.cls._Node*)(nint)StdIntMap(map).LowerBound(*key);
@@ -523,8 +533,8 @@ internal partial class Module1
 	internal static unsafe std.hbs* adys(std.hbs* a, vpn_compress_t* _Val1, d.bi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
 
 	// ---- std::vector ----
-	// Its elements are made and unmade by the allocator's members that the code has: construct(al, dest, src)
-	// copy-constructs, destroy(al, p) destroys (null where the element needs nothing).
+	// Its elements are made by the allocator's construct(al, dest, src) that the code has; a range is unmade by
+	// the code's own _Destroy_range(first, last, al).
 
 	// std::_Allocate: raw memory for count elements of size bytes
 	static unsafe void* StdAllocate(uint count, uint size)
@@ -534,17 +544,10 @@ internal partial class Module1
 		return @new(count * size);
 	}
 
-	static unsafe void StdDestroyRange(byte* first, byte* last, uint size, void* al, delegate*<void*, void*, void> destroy)
-	{
-		if (destroy != null)
-			for (; first != last; first += size)
-				destroy(al, first);
-	}
-
 	// std::_Uninitialized_copy: copy-constructs [first, last) at dest and returns the end of the copies;
 	// on an exception the copies made so far are destroyed again.
 	static unsafe byte* StdUninitializedCopy(void* first, void* last, void* dest, uint size, void* al,
-		delegate*<void*, void*, void*, void> construct, delegate*<void*, void*, void> destroy)
+		delegate*<void*, void*, void*, void> construct, delegate*<void*, void*, void*, void> destroyRange)
 	{
 		byte* next = (byte*)dest;
 		bool copied = false;
@@ -557,47 +560,47 @@ internal partial class Module1
 		finally
 		{
 			if (!copied)
-				StdDestroyRange((byte*)dest, next, size, al, destroy);
+				destroyRange(dest, next, al);
 		}
 		return next;
 	}
 
-	// vector::_Reserve(count): room for count more elements; the capacity grows by half, or to what is needed.
-	static unsafe void StdVectorReserve(void* vector, uint count, uint size,
-		delegate*<void*, void*, void*, void> construct, delegate*<void*, void*, void> destroy)
+	// ---- vector<DScanSsid> (cfl, allocator cfp; 8-byte elements) ----
+
+	// vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (vmn).
+	internal static unsafe void vlp(std.cfl* vector, uint _Count)
 	{
-		byte* v = (byte*)vector, first = (byte*)*(int*)v, last = (byte*)*(int*)(v + 4);
-		uint used = (uint)(last - first) / size, capacity = (uint)(*(int*)(v + 8) - *(int*)v) / size;
-		if (capacity - used >= count)
+		DScanSsid* first = (DScanSsid*)*(int*)vector;
+		DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
+		uint size = (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 3);
+		uint unused = (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 3);
+		if (unused >= _Count)
+		{
 			return;
-		uint max = uint.MaxValue / size;
-		if (max - used < count)
-			throw new InvalidOperationException("vector<T> too long");
-		uint grown = max - capacity / 2 < capacity ? 0u : capacity + capacity / 2;
-		if (grown < used + count)
-			grown = used + count;
-		byte* block = (byte*)StdAllocate(grown, size);
-		StdUninitializedCopy(first, last, block, size, v + 12, construct, destroy);
+		}
+		if (vmm(vector) - size < _Count)
+		{
+			throw new System.InvalidOperationException("vector<T> too long");
+		}
+		uint capacity = vmn(vector, size + _Count);
+		std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+		DScanSsid* block = vmp(allocator, capacity);
+		vny(vector, first, last, block);
 		if (first != null)
 		{
-			StdDestroyRange(first, last, size, v + 12, destroy);
-			delete(first);
+			vln(vector, first, last);
+			vlv(allocator, first, vlk(vector));
 		}
-		*(int*)v = (int)block;
-		*(int*)(v + 4) = (int)(block + used * size);
-		*(int*)(v + 8) = (int)(block + grown * size);
+		*(int*)vector = (int)block;
+		*(int*)((byte*)vector + 4) = (int)block + (int)(size * 8u);
+		*(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 8u);
 	}
-
-	// vector<DScanSsid> (cfl, allocator cfp; 8-byte elements): construct voa, destroy vpo
-	static unsafe delegate*<void*, void*, void*, void> StdSsidConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, DScanSsid*, void>)&voa;
-	static unsafe delegate*<void*, void*, void> StdSsidDestroy => (delegate*<void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, void>)&vpo;
-
-	internal static unsafe void vlp(std.cfl* vector, uint _Count) => StdVectorReserve(vector, _Count, 8u, StdSsidConstruct, StdSsidDestroy);
 
 	internal static unsafe DScanSsid* vok(uint _Count, int _Unused) => (DScanSsid*)StdAllocate(_Count, 8u);
 
 	internal static unsafe DScanSsid* vpm(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag tag)
-		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, StdSsidConstruct, StdSsidDestroy);
+		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, DScanSsid*, void>)&voa,
+			(delegate*<void*, void*, void*, void>)(delegate*<DScanSsid*, DScanSsid*, std.cfp*, void>)&voh);
 
 	internal static unsafe DScanSsid* vpq(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, DScanSsid* _Unused, std._Nonscalar_ptr_iterator_tag tag)
 		=> vpm(_First, _Last, _Dest, _Al, tag);
@@ -611,33 +614,83 @@ internal partial class Module1
 		if (dest == src)
 			return;
 		byte* d = (byte*)dest, s = (byte*)src;
-		StdDestroyRange((byte*)*(int*)d, (byte*)*(int*)(d + 4), 8u, d + 12, StdSsidDestroy);
+		vln(dest, (DScanSsid*)*(int*)d, (DScanSsid*)*(int*)(d + 4));
 		*(int*)(d + 4) = *(int*)d;
-		StdVectorReserve(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u, 8u, StdSsidConstruct, StdSsidDestroy);
-		*(int*)(d + 4) = (int)StdUninitializedCopy((void*)*(int*)s, (void*)*(int*)(s + 4), (void*)*(int*)d, 8u, d + 12, StdSsidConstruct, StdSsidDestroy);
+		vlp(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u);
+		*(int*)(d + 4) = (int)vpm((DScanSsid*)*(int*)s, (DScanSsid*)*(int*)(s + 4), (DScanSsid*)*(int*)d, (std.cfp*)(d + 12), default);
 	}
 
-	// vector<CWnd*> (cfn, allocator cfr; 4-byte elements): construct vor
+	// vector<CWnd*>::_Reserve, the same for 4-byte elements.
 	internal static unsafe void vlz(std.cfn* vector, uint _Count)
-		=> StdVectorReserve(vector, _Count, 4u, (delegate*<void*, void*, void*, void>)(delegate*<std.cfr*, CWnd**, CWnd**, void>)&vor, null);
+	{
+		CWnd** first = (CWnd**)*(int*)vector;
+		CWnd** last = (CWnd**)*(int*)((byte*)vector + 4);
+		uint size = vms(vector);
+		uint unused = (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 2);
+		if (unused >= _Count)
+		{
+			return;
+		}
+		if (vmt(vector) - size < _Count)
+		{
+			throw new System.InvalidOperationException("vector<T> too long");
+		}
+		uint capacity = vmu(vector, size + _Count);
+		std.cfr* allocator = (std.cfr*)((byte*)vector + 12);
+		CWnd** block = vnb(allocator, capacity);
+		vol(vector, first, last, block);
+		if (first != null)
+		{
+			vlx(vector, first, last);
+			vmw(allocator, first, vmr(vector));
+		}
+		*(int*)vector = (int)block;
+		*(int*)((byte*)vector + 4) = (int)block + (int)(size * 4u);
+		*(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 4u);
+	}
 
 	internal static unsafe CWnd** vom(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
 
 	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct ryy, destroy rzk
 	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.ahh*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&ryy;
-	static unsafe delegate*<void*, void*, void> StdSupplicantDestroy => (delegate*<void*, void*, void>)(delegate*<std.ahh*, SUPPLICANT_INFO_t*, void>)&rzk;
 
-	internal static unsafe void rya(std.ahf* vec, uint count) => StdVectorReserve(vec, count, 16u, StdSupplicantConstruct, StdSupplicantDestroy);
+	static unsafe void StdSupplicantDestroy(void* first, void* last, void* al)
+	{
+		for (byte* p = (byte*)first; p != last; p += 16)
+			rzk((std.ahh*)al, (SUPPLICANT_INFO_t*)p);
+	}
+
+	// _Reserve(count): the capacity grows by half, or to what is needed
+	internal static unsafe void rya(std.ahf* vec, uint count)
+	{
+		byte* v = (byte*)vec, first = (byte*)*(int*)v, last = (byte*)*(int*)(v + 4);
+		uint used = (uint)(last - first) / 16u, capacity = (uint)(*(int*)(v + 8) - (int)first) / 16u;
+		if (capacity - used >= count)
+			return;
+		if (268435455u - used < count)
+			throw new InvalidOperationException("vector<T> too long");
+		uint grown = Math.Max(capacity + capacity / 2, used + count);
+		byte* block = (byte*)ryx(grown, null);
+		rzi((SUPPLICANT_INFO_t*)first, (SUPPLICANT_INFO_t*)last, (SUPPLICANT_INFO_t*)block, (std.ahh*)(v + 12), null, default);
+		if (first != null)
+		{
+			StdSupplicantDestroy(first, last, v + 12);
+			delete(first);
+		}
+		*(int*)v = (int)block;
+		*(int*)(v + 4) = (int)(block + used * 16);
+		*(int*)(v + 8) = (int)(block + grown * 16);
+	}
 
 	internal static unsafe SUPPLICANT_INFO_t* ryx(uint count, SUPPLICANT_INFO_t* unused) => (SUPPLICANT_INFO_t*)StdAllocate(count, 16u);
 
 	internal static unsafe SUPPLICANT_INFO_t* rzi(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.ahh* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
-		=> (SUPPLICANT_INFO_t*)StdUninitializedCopy(first, last, dest, 16u, al, StdSupplicantConstruct, StdSupplicantDestroy);
+		=> (SUPPLICANT_INFO_t*)StdUninitializedCopy(first, last, dest, 16u, al, StdSupplicantConstruct, &StdSupplicantDestroy);
 
-	// vector<CString> (allocator aod): _Uninitialized_copy, construct skc, destroy skk
+	// vector<CString> (allocator aod): _Uninitialized_copy, construct skc, _Destroy_range sjz
 	internal static unsafe CString* skm(CString* _First, CString* _Last, CString* _Dest, allocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag _Tag)
 		=> (CString*)StdUninitializedCopy(_First, _Last, _Dest, 4u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<allocator*, CString*, CString*, void>)&skc,
-			(delegate*<void*, void*, void>)(delegate*<allocator*, CString*, void>)&skk);
+			(delegate*<void*, void*, void*, void>)(delegate*<CString*, CString*, allocator*, void>)&sjz);
 
 	// ---- std::string / std::wstring storage ----
 
