@@ -13,9 +13,7 @@ internal sealed class Win32GdiObject
 	public uint Color;          // pen / brush color
 	public int Style, PenWidth; // pen style and width, brush style
 	public byte[] LogFont;      // font: its LOGFONTW (92 bytes)
-	public int Hwnd;            // DC: its window
 	public uint BkColor = 0xFFFFFF, TextColor = 0;
-	public int BkMode = 2;      // OPAQUE
 	public Dictionary<int, int> Selected; // DC: kind -> selected object
 }
 
@@ -40,9 +38,9 @@ internal unsafe partial class Module1
 	private static int W32GdiNew(int kind, int w, int h, int bpp)
 		=> W32GdiAdd(new Win32GdiObject { Kind = kind == 3 ? 7 : kind, Width = w, Height = h, BitsPixel = bpp });
 
-	private static int W32NewDC(int hwnd, int kind)
+	private static int W32NewDC(int kind)
 	{
-		var dc = new Win32GdiObject { Kind = kind, Hwnd = hwnd, Selected = new Dictionary<int, int>() };
+		var dc = new Win32GdiObject { Kind = kind, Selected = new Dictionary<int, int>() };
 		dc.Selected[1] = W32StockHandle(7);  // BLACK_PEN
 		dc.Selected[2] = W32StockHandle(0);  // WHITE_BRUSH
 		dc.Selected[6] = W32StockHandle(13); // SYSTEM_FONT
@@ -95,25 +93,17 @@ internal unsafe partial class Module1
 
 	internal static void* GetStockObject(int i) => (void*)W32StockHandle(i);
 
-	// A device context for a window (BeginPaint, GetDC), for the MFC stand-in.
-	internal static int Win32CreateDC(int hwnd) => W32NewDC(hwnd, 3);
-
 	// ---- DCs ----
-	internal static HDC__* GetDC(W32Arg hWnd) => (HDC__*)W32NewDC(hWnd.I, 3);
+	internal static HDC__* GetDC(W32Arg hWnd) => (HDC__*)W32NewDC(3);
 
-	internal static HDC__* GetDCEx(W32Arg hWnd, W32Arg hrgnClip, uint flags) => (HDC__*)W32NewDC(hWnd.I, 3);
+	internal static HDC__* GetDCEx(W32Arg hWnd, W32Arg hrgnClip, uint flags) => (HDC__*)W32NewDC(3);
 
 	internal static int ReleaseDC(W32Arg hWnd, W32Arg hDC)
 	{
 		lock (w32Gdi) return w32Gdi.Remove(hDC.I) ? 1 : 0;
 	}
 
-	internal static HDC__* CreateCompatibleDC(W32Arg hdc) => (HDC__*)W32NewDC(0, 10);
-
-	internal static int DeleteDC(W32Arg hdc)
-	{
-		lock (w32Gdi) return w32Gdi.Remove(hdc.I) ? 1 : 0;
-	}
+	internal static HDC__* CreateCompatibleDC(W32Arg hdc) => (HDC__*)W32NewDC(10);
 
 	internal static void* SelectObject(W32Arg hdc, W32Arg h)
 	{
@@ -148,20 +138,6 @@ internal unsafe partial class Module1
 		var dc = W32DC(hdc);
 		if (dc == null) return 0xFFFFFFFFu;
 		uint old = dc.BkColor; dc.BkColor = color; return old;
-	}
-
-	internal static uint SetTextColor(W32Arg hdc, uint color)
-	{
-		var dc = W32DC(hdc);
-		if (dc == null) return 0xFFFFFFFFu;
-		uint old = dc.TextColor; dc.TextColor = color; return old;
-	}
-
-	internal static int SetBkMode(W32Arg hdc, int mode)
-	{
-		var dc = W32DC(hdc);
-		if (dc == null) return 0;
-		int old = dc.BkMode; dc.BkMode = mode; return old;
 	}
 
 	// A screen of 1024 x 768, 32 bits, 96 dpi.
@@ -215,8 +191,6 @@ internal unsafe partial class Module1
 	internal static HBRUSH__* CreatePatternBrush(W32Arg hbm) => Win32GetGdi(hbm.I) == null ? null : (HBRUSH__*)W32GdiAdd(new Win32GdiObject { Kind = 2, Style = 3 }); // BS_PATTERN
 
 	internal static void* CreatePen(int iStyle, int cWidth, uint color) => (void*)W32GdiAdd(new Win32GdiObject { Kind = 1, Style = iStyle, PenWidth = cWidth, Color = color });
-
-	internal static HBRUSH__* CreateSolidBrush(uint color) => (HBRUSH__*)W32GdiAdd(new Win32GdiObject { Kind = 2, Color = color });
 
 	// GetObjectW: BITMAP (24 bytes), LOGFONTW (92), LOGPEN (16), LOGBRUSH (12); with no buffer, the size.
 	internal static int GetObjectW(W32Arg h, int c, void* pv)
@@ -411,8 +385,6 @@ internal unsafe partial class Module1
 	}
 
 	private static bool W32Empty(tagRECT* r) => r->left >= r->right || r->top >= r->bottom;
-
-	internal static int IsRectEmpty(tagRECT* lprc) => lprc == null || W32Empty(lprc) ? 1 : 0;
 
 	internal static int PtInRect(tagRECT* lprc, tagPOINT pt)
 		=> lprc != null && pt.x >= lprc->left && pt.x < lprc->right && pt.y >= lprc->top && pt.y < lprc->bottom ? 1 : 0;

@@ -39,7 +39,6 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void InitializeCriticalSection(_RTL_CRITICAL_SECTION* cs) => W32CritSec(cs);
 	internal static void EnterCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Enter(W32CritSec(cs));
 	internal static void LeaveCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Exit(W32CritSec(cs));
 	internal static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* cs)
@@ -83,9 +82,6 @@ internal unsafe partial class Module1
 		ev.Reset();
 		return 1;
 	}
-
-	// A thread made by the MFC/CRT stand-in, under a handle (suspended until ResumeThread when not started).
-	internal static int Win32AddThread(Thread thread) => W32KernelAdd(thread);
 
 	internal static uint ResumeThread(W32Arg hThread)
 	{
@@ -407,7 +403,6 @@ internal unsafe partial class Module1
 		public readonly Dictionary<string, W32RegKey> Keys = new Dictionary<string, W32RegKey>(StringComparer.OrdinalIgnoreCase);
 		public readonly Dictionary<string, KeyValuePair<uint, byte[]>> Values = new Dictionary<string, KeyValuePair<uint, byte[]>>(StringComparer.OrdinalIgnoreCase);
 		public long LastWrite = DateTime.UtcNow.ToFileTimeUtc();
-		public readonly List<string> Order = new List<string>(); // value names in the order written
 	}
 
 	private sealed class W32RegWatch { public W32RegKey Key; public int Handle; public bool Subtree; public uint Filter; public int Event; }
@@ -475,7 +470,6 @@ internal unsafe partial class Module1
 
 	private static void W32RegPut(W32RegKey key, string name, uint type, byte[] data)
 	{
-		if (!key.Values.ContainsKey(name)) key.Order.Add(name);
 		key.Values[name] = new KeyValuePair<uint, byte[]>(type, data);
 		W32RegChanged(key, 4u); // REG_NOTIFY_CHANGE_LAST_SET
 	}
@@ -531,7 +525,6 @@ internal unsafe partial class Module1
 			if (key.Deleted) return 1018;
 			string name = W32Str(lpValueName) ?? "";
 			if (!key.Values.Remove(name)) return 2;
-			key.Order.RemoveAll(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
 			W32RegChanged(key, 4u);
 			return 0;
 		}
@@ -607,16 +600,6 @@ internal unsafe partial class Module1
 	}
 
 	internal static uint SysStringByteLen(char* bstr) => bstr == null ? 0u : *(uint*)((byte*)bstr - 4);
-
-	internal static uint SysStringLen(char* bstr) => SysStringByteLen(bstr) / 2;
-
-	internal static char* SysAllocString(char* psz)
-	{
-		if (psz == null) return null;
-		int n = 0;
-		while (psz[n] != 0) n++;
-		return SysAllocStringByteLen((sbyte*)psz, (uint)n * 2);
-	}
 
 	internal static void SysFreeString(char* bstr)
 	{

@@ -11,8 +11,6 @@
 // Nothing in the code calls through the vtable slot at 0, so it stays 0.
 using System.Runtime.InteropServices;
 
-internal unsafe partial struct CPlex { [FieldOffset(0)] internal int pNext; }
-
 // The fields that are read by name; the rest of the layout is in the header.
 internal unsafe partial struct CPtrList { [FieldOffset(4)] internal int m_pNodeHead; }
 
@@ -29,31 +27,18 @@ internal unsafe partial struct CPtrArray
 	[FieldOffset(4)] internal int m_pData;
 	[FieldOffset(8)] internal int m_nSize;
 	[FieldOffset(12)] internal int m_nMaxSize;
-	[FieldOffset(16)] internal int m_nGrowBy;
 }
 
 internal unsafe partial struct CByteArray
 {
 	[FieldOffset(4)] internal int m_pData;
 	[FieldOffset(8)] internal int m_nSize;
-	[FieldOffset(12)] internal int m_nMaxSize;
-	[FieldOffset(16)] internal int m_nGrowBy;
 }
 
 internal unsafe partial struct CWordArray
 {
 	[FieldOffset(4)] internal int m_pData;
 	[FieldOffset(8)] internal int m_nSize;
-	[FieldOffset(12)] internal int m_nMaxSize;
-	[FieldOffset(16)] internal int m_nGrowBy;
-}
-
-internal unsafe partial struct CDWordArray
-{
-	[FieldOffset(4)] internal int m_pData;
-	[FieldOffset(8)] internal int m_nSize;
-	[FieldOffset(12)] internal int m_nMaxSize;
-	[FieldOffset(16)] internal int m_nGrowBy;
 }
 
 internal unsafe partial struct CMapStringToPtr
@@ -199,24 +184,6 @@ internal unsafe partial class Module1
 		else
 			*(int*)((byte*)list + ListHead) = pNode;
 		return pNode;
-	}
-
-	// AddHead
-	internal static unsafe int ListAddHeadNode(void* list)
-	{
-		int pNode = ListNewNode(list, *(int*)((byte*)list + ListHead));
-		*(int*)((byte*)list + ListHead) = pNode;
-		return pNode;
-	}
-
-	// InsertAfter(position): a new node after pNode (at the tail when pNode is 0).
-	internal static unsafe int ListInsertAfterNode(void* list, int pNode)
-	{
-		if (pNode == 0)
-			return ListAddTailNode(list);
-		int pNew = ListNewNode(list, *(int*)pNode);
-		*(int*)pNode = pNew;
-		return pNew;
 	}
 
 	// Unlink a node (RemoveAt without freeing).
@@ -421,18 +388,6 @@ internal unsafe partial class Module1
 			while (*key != '\0')
 				nHash = (nHash << 5) + nHash + *key++;
 		return nHash;
-	}
-
-	// CMapStringToPtr::CMapStringToPtr(INT_PTR nBlockSize = 10)
-	internal static unsafe void MapStringToPtrInit(CMapStringToPtr* map, int nBlockSize)
-	{
-		*(int*)map = 0;
-		map->m_pHashTable = 0;
-		map->m_nHashTableSize = 17;
-		map->m_nCount = 0;
-		map->m_pFreeList = 0;
-		map->m_pBlocks = 0;
-		map->m_nBlockSize = nBlockSize > 0 ? nBlockSize : 10;
 	}
 
 	// The association for key, or 0.

@@ -26,7 +26,6 @@ internal unsafe partial struct CPropertySheet
 	[FieldOffset(188)] internal int m_strCaption;
 	[FieldOffset(192)] internal int m_pParentWnd;
 	[FieldOffset(196)] internal int m_bStacked;
-	[FieldOffset(200)] internal int m_bModeless;
 }
 
 internal enum AfxKind { Wnd, Dialog, Page, Sheet }
@@ -39,7 +38,6 @@ internal sealed class AfxWndInfo
 	internal int Result;
 	internal bool FirstSetActive = true;
 	internal int ActivePage = -1;
-	internal nint Sheet;
 }
 
 internal unsafe partial class Module1
@@ -144,16 +142,6 @@ internal unsafe partial class Module1
 		info.Result = nResult;
 		int h = AfxHandleOf(obj);
 		if (h != 0) EndDialog((HWND__*)(nint)h, nResult);
-	}
-
-	// The window model tells the MFC side that EndDialog was called on a window.
-	internal static void AfxOnEndDialog(int hwnd, int nResult)
-	{
-		CWnd* obj = AfxWndObject(hwnd);
-		if (obj == null) return;
-		AfxWndInfo info = AfxInfo(obj);
-		info.Ended = true;
-		info.Result = nResult;
 	}
 
 	// CDialog::DoModal
@@ -370,11 +358,6 @@ internal unsafe partial class Module1
 	internal static int AfxSheetPageCount(CPropertySheet* sheet) => sheet->m_pages.m_nSize;
 	internal static CPropertyPage* AfxSheetPage(CPropertySheet* sheet, int i)
 		=> i < 0 || i >= sheet->m_pages.m_nSize ? null : (CPropertyPage*)(nint)(uint)((int*)(nint)(uint)sheet->m_pages.m_pData)[i];
-	internal static int AfxSheetIndexOf(CPropertySheet* sheet, CPropertyPage* page)
-	{
-		for (int i = 0; i < sheet->m_pages.m_nSize; i++) if (AfxSheetPage(sheet, i) == page) return i;
-		return -1;
-	}
 
 	// CPropertySheet::AddPage
 	internal static void aehw(CPropertySheet* sheet, CPropertyPage* page)
@@ -394,7 +377,6 @@ internal unsafe partial class Module1
 		sinfo.Kind = AfxKind.Sheet;
 		AfxWndInfo pinfo = AfxInfo(page);
 		pinfo.Kind = AfxKind.Page;
-		pinfo.Sheet = (nint)sheet;
 		int h = AfxHandleOf(sheet);
 		if (h != 0) AfxSheetAddTab(sheet, a->m_nSize - 1);
 	}
@@ -427,7 +409,6 @@ internal unsafe partial class Module1
 		if (((CWnd*)page)->m_hWnd != null) return;
 		AfxWndInfo info = AfxInfo(page);
 		info.Kind = AfxKind.Page;
-		info.Sheet = (nint)sheet;
 		info.FirstSetActive = true;
 		int* psp = (int*)aegz(page);
 		AfxCreateDialogWindow((CWnd*)page, AfxHandleOf(sheet), psp[3], "", WS_CHILD);
@@ -461,10 +442,9 @@ internal unsafe partial class Module1
 		return 1;
 	}
 
-	// CPropertySheet::SetActivePage (by index, by page)
+	// CPropertySheet::SetActivePage (by index)
 	internal static int aehg(CPropertySheet* sheet, int nPage) => AfxSheetActivate(sheet, nPage);
 	internal static int aehg(CPropertySheet* sheet, uint nPage) => AfxSheetActivate(sheet, (int)nPage);
-	internal static int aehg(CPropertySheet* sheet, CPropertyPage* pPage) => AfxSheetActivate(sheet, AfxSheetIndexOf(sheet, pPage));
 
 	// CPropertySheet::GetActivePage
 	internal static CPropertyPage* aehe(CPropertySheet* sheet)

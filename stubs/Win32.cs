@@ -1,7 +1,7 @@
 // Stand-in for user32 (windows, messages, timers, dialogs, menus, input) and htmlhelp (the HTML help viewer).
 // Windows is a host here: headless. It keeps a model of the windows (class, parent, id, text, style, states,
 // an item list with a selection, the attached MFC object), answers the control messages that the code sends
-// on that model, and passes every other message to the window's MFC object through AfxDispatch (helper M).
+// on that model, and passes every other message to the window's MFC object through AfxDispatch.
 // Handles are small positive integers, so a handle slot read as 8 bytes still reads right.
 using System;
 using System.Collections.Generic;
@@ -56,7 +56,7 @@ internal sealed class Win32Window
 	public int Object;     // the address of the attached MFC object (CWnd*), 0 if none
 	public List<int> Children = new List<int>();
 	public int X, Y, Width, Height;
-	public int Font, Icon, BigIcon, Menu;
+	public int Font, Icon, BigIcon;
 	public bool Invalid, Modified, ModalEnded;
 	public int ModalResult;
 	public int SelStart, SelEnd; // edit / combo edit selection
@@ -78,13 +78,11 @@ internal sealed class Win32MenuItem
 	public string Text = "";
 	public uint Flags;    // MF_ type and state bits (MF_GRAYED, MF_CHECKED, MF_SEPARATOR, MF_POPUP ...)
 	public int SubMenu;   // handle of the popup menu, 0 if none
-	public int CheckedBitmap, UncheckedBitmap;
 }
 
 internal sealed class Win32Menu
 {
 	public int Handle;
-	public int ResourceId;
 	public List<Win32MenuItem> Items = new List<Win32MenuItem>();
 }
 
@@ -101,16 +99,10 @@ internal unsafe partial class Module1
 	internal static int Win32CaptureHwnd;
 	internal static int Win32ForegroundHwnd;
 	internal static int Win32Cursor;
-	internal static bool Win32QuitPosted;
-	internal static int Win32QuitCode;
 	internal static readonly HashSet<int> Win32KeysDown = new HashSet<int>();
-	// The last help request (HtmlHelpW): file (with its ::/topic part), command and data.
+	// The last help request (HtmlHelpW): file (with its ::/topic part) and data.
 	internal static string Win32HelpTopic;
-	internal static uint Win32HelpCommand;
 	internal static uint Win32HelpData;
-	// The last message box shown, and the answer to give (null: the default button, as if Enter were pressed).
-	internal static string Win32LastMessageBoxText, Win32LastMessageBoxCaption;
-	internal static int? Win32MessageBoxAnswer;
 
 	internal const int Win32CellWidth = 8, Win32CellHeight = 16;
 
@@ -253,7 +245,7 @@ internal unsafe partial class Module1
 				m = new W32Msg { Hwnd = due.Hwnd, Msg = 0x113u, WParam = due.Id, LParam = 0 }; // WM_TIMER
 			}
 		}
-		if (m.Msg == 0x12u) { Win32QuitPosted = true; Win32QuitCode = (int)m.WParam; return true; } // WM_QUIT
+		if (m.Msg == 0x12u) return true; // WM_QUIT
 		W32Send(m.Hwnd, m.Msg, m.WParam, m.LParam);
 		return true;
 	}
@@ -1380,9 +1372,6 @@ internal unsafe partial class Module1
 
 	internal static int MessageBoxW(W32Arg hWnd, char* lpText, char* lpCaption, uint uType)
 	{
-		Win32LastMessageBoxText = W32Str(lpText) ?? "";
-		Win32LastMessageBoxCaption = W32Str(lpCaption) ?? "";
-		if (Win32MessageBoxAnswer.HasValue) return Win32MessageBoxAnswer.Value;
 		// The buttons of each MB_ type, and MB_DEFBUTTONn picks the default one.
 		int[][] buttons = { new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 }, new[] { 2, 10, 11 } };
 		var set = buttons[Math.Min((int)(uType & 15u), buttons.Length - 1)];
@@ -1393,7 +1382,6 @@ internal unsafe partial class Module1
 	internal static HWND__* HtmlHelpW(W32Arg hwndCaller, char* pszFile, uint uCommand, W32Arg dwData)
 	{
 		string file = W32Str(pszFile) ?? "";
-		Win32HelpCommand = uCommand;
 		Win32HelpData = dwData.U;
 		switch (uCommand)
 		{
@@ -1584,19 +1572,17 @@ internal unsafe partial class Module1
 		lock (w32Menus) return w32Menus.TryGetValue(h.I, out var m) ? m : null;
 	}
 
-	internal static Win32Menu Win32GetMenu(int hmenu) => W32Menu(hmenu);
-
-	private static int W32NewMenu(int resourceId)
+	private static int W32NewMenu()
 	{
-		var m = new Win32Menu { Handle = Win32NewHandle(), ResourceId = resourceId };
+		var m = new Win32Menu { Handle = Win32NewHandle() };
 		lock (w32Menus) w32Menus[m.Handle] = m;
 		return m.Handle;
 	}
 
-	internal static HMENU__* CreatePopupMenu() => (HMENU__*)W32NewMenu(0);
+	internal static HMENU__* CreatePopupMenu() => (HMENU__*)W32NewMenu();
 
 	// The menu resources are not in the first commit: a loaded menu is a blank placeholder (no items).
-	internal static HMENU__* LoadMenuW(W32Arg hInstance, W32Arg lpMenuName) => (HMENU__*)W32NewMenu((ulong)lpMenuName.V < 0x10000 ? lpMenuName.I : 0);
+	internal static HMENU__* LoadMenuW(W32Arg hInstance, W32Arg lpMenuName) => (HMENU__*)W32NewMenu();
 
 	internal static int IsMenu(W32Arg hMenu) => W32Menu(hMenu) != null ? 1 : 0;
 
@@ -1657,7 +1643,6 @@ internal unsafe partial class Module1
 		var old = owner.Items[at];
 		var it = W32MenuItemFrom(uFlags, uIDNewItem, lpNewItem);
 		if ((uFlags & 0x10u) == 0 && old.SubMenu != 0) W32DestroyMenu(old.SubMenu);
-		it.CheckedBitmap = old.CheckedBitmap; it.UncheckedBitmap = old.UncheckedBitmap;
 		owner.Items[at] = it;
 		return 1;
 	}
@@ -1668,13 +1653,6 @@ internal unsafe partial class Module1
 		if (m == null) return;
 		foreach (var it in m.Items) if (it.SubMenu != 0) W32DestroyMenu(it.SubMenu);
 		lock (w32Menus) w32Menus.Remove(h);
-	}
-
-	internal static int DestroyMenu(W32Arg hMenu)
-	{
-		if (W32Menu(hMenu) == null) return 0;
-		W32DestroyMenu(hMenu.I);
-		return 1;
 	}
 
 	internal static int DeleteMenu(W32Arg hMenu, uint uPosition, uint uFlags)
@@ -1753,12 +1731,7 @@ internal unsafe partial class Module1
 	}
 
 	internal static int SetMenuItemBitmaps(W32Arg hMenu, uint uPosition, uint uFlags, HBITMAP__* hBitmapUnchecked, HBITMAP__* hBitmapChecked)
-	{
-		if (!W32FindItem(W32Menu(hMenu), uPosition, uFlags, out var owner, out int at)) return 0;
-		owner.Items[at].UncheckedBitmap = (int)(nint)hBitmapUnchecked;
-		owner.Items[at].CheckedBitmap = (int)(nint)hBitmapChecked;
-		return 1;
-	}
+		=> W32FindItem(W32Menu(hMenu), uPosition, uFlags, out _, out _) ? 1 : 0;
 
 	internal static int DrawMenuBar(W32Arg hWnd) => Win32Get(hWnd.I) != null ? 1 : 0;
 
