@@ -205,7 +205,20 @@ internal unsafe partial class Module1
 		w.Visible = (style & 0x10000000u) != 0;
 		w.Enabled = (style & 0x08000000u) == 0;
 	}
-	internal static bool AfxPumpOne() => Win32PumpOne();
+	// One message of a modal loop (CWinThread::PumpMessage): the PreTranslateMessage of its window, then of each
+	// parent, may take it (CWnd::WalkPreTranslateTree); else it is dispatched.
+	internal static bool AfxPumpOne()
+	{
+		tagMSG msg;
+		if (!Win32PeekMessage(&msg)) return false;
+		for (int h = msg.hwnd; h != 0 && msg.message != 0x12u; h = Win32Get(h)?.Parent ?? 0)
+		{
+			CWnd* obj = AfxWndObject(h);
+			if (obj != null && AfxVtblOf(obj)->PreTranslateMessage(obj, &msg) != 0) return true;
+		}
+		if (msg.message != 0x12u) DispatchMessageW(&msg);
+		return true;
+	}
 
 	// Called when a modal loop finds nothing to do (headless): return true to keep waiting (a test may drive the
 	// dialog from here), false to end the loop with IDCANCEL.

@@ -236,7 +236,8 @@ internal unsafe partial class Module1
 	internal static long Win32ClockOffset;
 	private static long W32Now => Environment.TickCount + Win32ClockOffset;
 
-	internal static bool Win32PumpOne()
+	// PeekMessage with PM_REMOVE: the next posted message, or a due timer's WM_TIMER; false when there is none.
+	internal static bool Win32PeekMessage(tagMSG* msg)
 	{
 		W32Msg m;
 		lock (w32Queue)
@@ -253,8 +254,8 @@ internal unsafe partial class Module1
 				m = new W32Msg { Hwnd = due.Hwnd, Msg = 0x113u, WParam = due.Id, LParam = 0 }; // WM_TIMER
 			}
 		}
-		if (m.Msg == 0x12u) { Win32QuitPosted = true; Win32QuitCode = (int)m.WParam; return true; } // WM_QUIT
-		W32Send(m.Hwnd, m.Msg, m.WParam, m.LParam);
+		if (m.Msg == 0x12u) { Win32QuitPosted = true; Win32QuitCode = (int)m.WParam; } // WM_QUIT
+		msg->hwnd = m.Hwnd; msg->message = m.Msg; msg->wParam = m.WParam; msg->lParam = m.LParam;
 		return true;
 	}
 

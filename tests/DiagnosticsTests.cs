@@ -73,7 +73,7 @@ public unsafe class DiagnosticsTests
 
 		// the timer: every 30 s
 		Module1.Win32ClockOffset += 30000;
-		while (*(int*)(dialog + 2260) == 0 && Module1.Win32PumpOne())
+		while (*(int*)(dialog + 2260) == 0 && Module1.AfxPumpOne())
 		{
 		}
 		Assert.Equal(1, *(int*)(dialog + 2260));

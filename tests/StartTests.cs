@@ -53,4 +53,24 @@ public unsafe class StartTests
 		Assert.Equal(0, Module1.CPlApplet(cpl, 6, 0, 0));
 		Assert.Equal(0, Module1.CPlApplet(cpl, 7, 0, 0));
 	}
+
+	// The sheet's keys: tfs hands a posted Ctrl+Tab to its tab bar, which selects the next page; Ctrl+Shift+Tab goes back.
+	[Fact]
+	public void CtrlTabPostedToTheSheetSelectsTheNextPage()
+	{
+		ControlPanelHost.WithSheet(sheetWindow =>
+		{
+			var sheet = ControlPanelHost.Sheet(sheetWindow);
+			ControlPanelHost.ShowPage(sheetWindow, 1);
+			Module1.Win32KeysDown.Add(17);
+			Module1.PostMessageW(sheetWindow, 0x100u, 9u, 0);
+			Assert.True(Module1.AfxPumpOne());
+			Assert.Equal((int)Module1.AfxSheetPage(sheet, 2), (int)Module1.aehe(sheet));
+			Module1.Win32KeysDown.Add(16);
+			Module1.PostMessageW(sheetWindow, 0x100u, 9u, 0);
+			Module1.AfxPumpOne();
+			Module1.Win32KeysDown.Clear();
+			Assert.Equal((int)Module1.AfxSheetPage(sheet, 1), (int)Module1.aehe(sheet));
+		});
+	}
 }

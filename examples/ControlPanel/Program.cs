@@ -4,6 +4,7 @@
 //   tab:N          choose page N by its tab (PSM_SETCURSEL)
 //   click:ID       click control ID of the active page or the sheet (WM_COMMAND, BN_CLICKED)
 //   type:ID=TEXT   type into control ID (WM_SETTEXT, then WM_COMMAND, EN_CHANGE)
+//   key:NAME       press a key, e.g. ctrl+tab, ctrl+shift+tab, ctrl+pgdn, right (WM_KEYDOWN to the focus window)
 //   close          close the sheet (the sheet's OK button); the sheet closes also when the actions run out.
 using System;
 using System.Linq;
@@ -73,11 +74,18 @@ static unsafe class ControlPanel
 		case "type":
 			string[] idText = parts[1].Split(new[] { '=' }, 2);
 			int control = Find(sheet, int.Parse(idText[0]));
+			if (control == 0)
+			{
+				break;
+			}
 			fixed (char* text = idText[1])
 			{
 				Module1.SendMessageW(control, 0xCu, 0u, text);
 			}
 			Command(control, 0x300);
+			break;
+		case "key":
+			Key(sheet, parts[1]);
 			break;
 		case "close":
 			Command(Find(sheet, 1), 0);
@@ -85,20 +93,57 @@ static unsafe class ControlPanel
 		}
 	}
 
+	// The key's WM_KEYDOWN to the focus window (or the sheet), with its modifiers held while the modal loop takes it.
+	static void Key(int sheet, string name)
+	{
+		var codes = new System.Collections.Generic.Dictionary<string, int>
+		{
+			["ctrl"] = 17, ["shift"] = 16, ["tab"] = 9, ["pgup"] = 33, ["pgdn"] = 34, ["left"] = 37, ["right"] = 39,
+		};
+		string[] keys = name.ToLowerInvariant().Split('+');
+		if (!keys.All(codes.ContainsKey))
+		{
+			Console.WriteLine("no key " + name);
+			return;
+		}
+		foreach (string modifier in keys.Take(keys.Length - 1))
+		{
+			Module1.Win32KeysDown.Add(codes[modifier]);
+		}
+		int focus = (int)Module1.GetFocus();
+		Module1.PostMessageW(focus != 0 ? focus : sheet, 0x100u, (uint)codes[keys.Last()], 0);
+		Module1.AfxPumpOne();
+		Module1.Win32KeysDown.Clear();
+	}
+
 	// WM_COMMAND with the notification code, from the control to its parent.
 	static void Command(int control, int code)
 	{
+		if (control == 0)
+		{
+			return;
+		}
 		var w = Module1.Win32Get(control);
 		Module1.SendMessageW(w.Parent, 0x111u, (uint)(w.Id | code << 16), control);
 	}
 
 	// The visible control with this id, on the active page first.
-	static int Find(int hwnd, int id)
+	static int Find(int sheet, int id)
+	{
+		int control = FindIn(sheet, id);
+		if (control == 0)
+		{
+			Console.WriteLine("no control " + id);
+		}
+		return control;
+	}
+
+	static int FindIn(int hwnd, int id)
 	{
 		var w = Module1.Win32Get(hwnd);
 		foreach (int child in w.Children.Where(c => Module1.Win32Get(c).Visible))
 		{
-			int found = Find(child, id);
+			int found = FindIn(child, id);
 			if (found != 0)
 			{
 				return found;

@@ -1400,10 +1400,20 @@ internal partial class Module1
             v->GetRuntimeClass = &UserSheetGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<UserSheet*, AFX_MSGMAP*>)(&tfi);
             v->PreTranslateMessage = (delegate*<CWnd*, tagMSG*, int>)(delegate*<UserSheet*, tagMSG*, int>)(&tfs);
+            v->OnInitDialog = (delegate*<CWnd*, int>)(delegate*<UserSheet*, int>)(&UserSheetOnInitDialog);
             userSheetVtbl = v;
         }
 
         return userSheetVtbl;
+    }
+
+    // UserSheet::OnInitDialog: the sheet's own, then the tab bar PropTab (+276) subclasses the sheet's tab control
+    // (AFX_IDC_TAB_CONTROL), so that tfs hands it the keys.
+    internal static unsafe int UserSheetOnInitDialog(UserSheet* a)
+    {
+        int result = WlPropSheetVtbl()->OnInitDialog((CWnd*)a);
+        aekw((CWnd*)((nint)a + 276), GetDlgItem(((CWnd*)a)->m_hWnd, 12320));
+        return result;
     }
 
     internal static unsafe CRuntimeClass* UserSheetGetRuntimeClass(CObject* obj) => UserSheetGetThisClass();
