@@ -545,6 +545,7 @@ internal partial class Module1 {
     }
     internal static unsafe void InitProfWizardSheet(CMProfWizardSheet* sheet, Session* pSession) {
         ypi((CMWizardSheet*)sheet, pSession);
+        AfxSetVtbl(sheet, CMProfWizardSheetVtbl());
         ProfWizardStartUpPage* startMemory = (ProfWizardStartUpPage*)@new(232u);
         ProfWizardStartUpPage* startPage = null;
         bool startConstructed = false;
@@ -1050,6 +1051,19 @@ internal partial class Module1 {
             vtCMWizardSheet = (int)v;
         }
         return (AfxVtbl*)vtCMWizardSheet;
+    }
+    private static int vtCMProfWizardSheet, rcCMProfWizardSheet;
+    internal static unsafe CRuntimeClass* CMProfWizardSheetGetRuntimeClass(CObject* sheet) =>
+        MakeRuntimeClass(ref rcCMProfWizardSheet, "CMProfWizardSheet", 408, ProfWizardSheetRuntimeClass());
+    internal static unsafe AfxVtbl* CMProfWizardSheetVtbl() {
+        if (vtCMProfWizardSheet == 0) {
+            AfxVtbl* v = AfxNewVtbl();
+            *v = *CMWizardSheetVtbl();
+            v->GetRuntimeClass = &CMProfWizardSheetGetRuntimeClass;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<CMProfWizardSheet*, AFX_MSGMAP*>)&GetMessageMap;
+            vtCMProfWizardSheet = (int)v;
+        }
+        return (AfxVtbl*)vtCMProfWizardSheet;
     }
 
     // Pages of the edit/remove wizard (CMProfWizardSheet): ids as the start page's options name them (12 edit,

@@ -39,6 +39,10 @@ internal unsafe partial class Module1
 		}
 	}
 
+	internal static void InitializeCriticalSection(_RTL_CRITICAL_SECTION* cs)
+	{
+		lock (w32CritSecs) w32CritSecs[(long)cs] = new object();
+	}
 	internal static void EnterCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Enter(W32CritSec(cs));
 	internal static void LeaveCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Exit(W32CritSec(cs));
 	internal static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* cs)

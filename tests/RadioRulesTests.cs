@@ -43,6 +43,8 @@ public unsafe class RadioRulesTests
 		Assert.Equal(6U, Module1.FrequencyToChannel(2437));
 		Assert.Equal(14U, Module1.FrequencyToChannel(2484));
 		Assert.Equal(149U, Module1.FrequencyToChannel(5745));
+		// A 40 MHz chanspec centred on 38 with the upper sideband controls channel 40.
+		Assert.Equal(40, Module1.chspec_ctlchan(0xD926));
 	}
 
 	[Fact]
@@ -167,5 +169,10 @@ public unsafe class RadioRulesTests
 		{
 			Assert.Equal(Elements[i], data[i]);
 		}
+		// The last element comes off too.
+		Module1.ResetElementPosition(enumerator);
+		Assert.Equal(1, Module1.FindElement(enumerator, 221));
+		Assert.Equal(7U, Module1.RemoveCurrentElement(enumerator));
+		Assert.Equal(Elements.Length - 7, *(int*)((byte*)enumerator + 8));
 	}
 }

@@ -149,6 +149,6 @@ static unsafe class ControlPanel
 				return found;
 			}
 		}
-		return w.Children.FirstOrDefault(c => Module1.Win32Get(c).Id == id);
+		return w.Children.FirstOrDefault(c => Module1.Win32Get(c).Visible && Module1.Win32Get(c).Id == id);
 	}
 }

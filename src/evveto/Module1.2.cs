@@ -1373,7 +1373,7 @@ internal partial class Module1
     internal static unsafe ActionRecord* acvz(ActionRecord* record)
     {
         aedc((ATL.cj*)((byte*)record + 12));
-        *(int*)((byte*)record + 108) = 10;
+        ListInit((byte*)record + 84, 10);
         return record;
     }
 

@@ -212,6 +212,7 @@ internal partial class Module1
 		svs(svq((IServerAppObject_token*)((byte*)session + 8)), server);
 		IAdapterObject adapter = (server != null && server.AdapterCount > 0) ? server.GetAdapter(0) : null;
 		svw(svu((IAdapterObject_token*)((byte*)session + 12)), adapter);
+		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 		return session;
 	}
 
@@ -219,6 +220,7 @@ internal partial class Module1
 	{
 		svv((IAdapterObject_token*)((byte*)session + 12));
 		svr((IServerAppObject_token*)((byte*)session + 8));
+		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 		delete((void*)session);
 	}
 
@@ -246,7 +248,10 @@ internal partial class Module1
 	{
 		AfxConstructPropertySheet((CPropertySheet*)sheet, null, null, 0u);
 		*((int*)sheet + 51) = 0;
+		*((int*)sheet + 52) = 0;
 		*((int*)sheet + 53) = 0;
+		*((int*)sheet + 55) = 0;
+		*((int*)sheet + 57) = 0;
 		AfxSetVtbl(sheet, WlPropSheetVtbl());
 		return sheet;
 	}

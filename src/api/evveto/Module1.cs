@@ -512,6 +512,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ToolTipsManagerDestroy(ToolTipsManager* manager) {
+        aaju(manager);
         aepe((CPtrList*)manager);
     }
 

@@ -91,6 +91,7 @@ internal partial class Module1
                 access = nze;
             }
 
+            CloseRegistry(registry);
             status = RegOpenKeyExW(*(HKEY__**)((nint)reg + 8), null, 0U, access | 983103U, (HKEY__**)((nint)registry + 8));
             *(int*)((nint)registry + 4) = status;
             if (status != 0)
@@ -414,7 +415,7 @@ internal partial class Module1
             removed = *((byte*)element + 1) + 2;
             following = (byte*)((nint)element + removed);
             remaining = (int)((nint)size - (nint)following + (nint)data);
-            if (remaining > 0)
+            if (remaining >= 0)
             {
                 memmove(element, following, (uint)remaining);
                 aeqn((CByteArray*)enumerator, size - removed, -1);
@@ -552,7 +553,7 @@ internal partial class Module1
             }
             else
             {
-                frequency = (1256U - channel) * 5U;
+                frequency = (channel + 744U) * 5U;
             }
 
             return frequency;
@@ -834,7 +835,7 @@ internal partial class Module1
             lowChannel = (byte)((byte)chspec - 6U);
         }
 
-        return (byte)(((chspec & 0x700) * 4) + lowChannel);
+        return (byte)((((chspec & 0x700) >> 8) * 4) + lowChannel);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -867,7 +868,7 @@ internal partial class Module1
         if (bandwidth == 12288)
         {
             uint primary = chanspec & 0xFU;
-            uint secondary = chanspec & 0xF0U;
+            uint secondary = (chanspec & 0xF0U) >> 4;
             if ((primary < 6U) && (secondary < 6U))
             {
                 return secondary <= primary;
