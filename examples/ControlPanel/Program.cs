@@ -140,8 +140,8 @@ static unsafe class ControlPanel
 
 	static int FindIn(int hwnd, int id)
 	{
-		var w = Module1.Win32Get(hwnd);
-		foreach (int child in w.Children.Where(c => Module1.Win32Get(c).Visible))
+		var visible = Module1.Win32Get(hwnd).Children.Where(c => Module1.Win32Get(c).Visible).ToList();
+		foreach (int child in visible)
 		{
 			int found = FindIn(child, id);
 			if (found != 0)
@@ -149,6 +149,6 @@ static unsafe class ControlPanel
 				return found;
 			}
 		}
-		return w.Children.FirstOrDefault(c => Module1.Win32Get(c).Visible && Module1.Win32Get(c).Id == id);
+		return visible.FirstOrDefault(c => Module1.Win32Get(c).Id == id);
 	}
 }
