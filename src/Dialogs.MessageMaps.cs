@@ -1,9 +1,9 @@
-// Message maps of the classes of jobs 8-11, in the MFC stand-in's form (AfxNewMessageMap, AfxMapEntry).
+// Message maps of the rule, profile, wizard and action dialogs, in the MFC stand-in's form (AfxNewMessageMap, AfxMapEntry).
 // Only the entries that the code proves: the handler's form fixes the message (OnCreate is WM_CREATE, OnDestroy
 // WM_DESTROY, OnSetFocus/OnKillFocus WM_SETFOCUS/WM_KILLFOCUS, the mouse handlers their WM_ messages), and a command
 // handler is tied to a control only where the code names the control next to it (the check box whose DDX value the
 // handler reads, the button the page enables for it). Each map chains to its base class's map where the base is a
-// project class. Handlers whose control or notification is not shown have no entry (jobs 8-11 incomplete there).
+// project class. Handlers whose control or notification is not shown have no entry (incomplete there).
 
 internal unsafe partial class Module1
 {

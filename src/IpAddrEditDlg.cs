@@ -1,4 +1,4 @@
-// Members of the connection-rule list editors (job 8).
+// Members of the connection-rule list editors.
 
 internal unsafe partial class Module1
 {

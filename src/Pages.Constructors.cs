@@ -1,4 +1,4 @@
-// Constructors of the UserSheet's pages (job 1): the WlPropPage base (sog), the members that have
+// Constructors of the UserSheet's pages: the WlPropPage base (sog), the members that have
 // constructors, the fields the code reads, then the page's table of virtuals (its DoDataExchange, OnInitDialog,
 // OnSetActive, OnKillActive, OnReset and GetMessageMap, as its files define them) over WlPropPage's.
 // The dialog template ids were resources: only the Statistics page's (4373) shows in the code; the others are 0.

@@ -96,7 +96,7 @@ internal unsafe partial class Module1
 
 	internal static void utl(CArchive* ar, int* pElements, int nCount) => SerializeIntElements(ar, pElements, nCount);
 
-	// memmove_s on addresses kept in ints (evveto.cs udh).
+	// memmove_s on addresses kept in ints (DiagsAndInfoPages.cs udh).
 	internal static void tpg(int dest, uint destSize, int src, uint count) => tpg((void*)dest, destSize, (void*)src, count);
 
 	// ---------------------------------------------------------------- joins

@@ -37,7 +37,7 @@ internal enum tagUSER_STATE
 	USER_STATE_ON,
 }
 
-// StatisticsData (256 bytes, Func1.cs StatisticsPageOnInitDialog):
+// StatisticsData (256 bytes, StatisticsPage.cs StatisticsPageOnInitDialog):
 // +4 Session*, +8 visible flag, counters and their baselines, +168 CString text,
 // +184 CTimeSpan (tbc), +192 bRequireDPTQuery, +196 DPTListPruner, +220 DPT entries (ado), +240 CString copy.
 internal unsafe partial struct StatisticsDataBase

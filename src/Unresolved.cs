@@ -5,7 +5,7 @@ using System;
 
 internal unsafe partial class Module1
 {
-	// ==== job 1 (open the applet)
+	// ==== Open the applet
 	// Static destructors registered with _atexit_m: which static object each one destroys is not shown.
 	internal static void saw() { }
 
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	// LocalizeDialog(CWnd*, int): the HWND overload (api/evveto) hands the dialog's CWnd here. How the texts were
+	// LocalizeDialog(CWnd*, int): the HWND overload (Support.cs) hands the dialog's CWnd here. How the texts were
 	// translated (which table, keyed how) is not shown and the tables are not in the tree: the dialog keeps its texts.
 	internal static unsafe void LocalizeDialog(CWnd* dialog, int bAssertOnTranslationFailure)
 	{
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	// ==== jobs 2-7 (the pages)
+	// ==== The pages
 	// ---- static destructors registered with _atexit_m
 	internal static void tan() { }
 	internal static void tzx() { }
@@ -164,7 +164,7 @@ internal unsafe partial class Module1
 	internal static AFX_MSGMAP* xsa() => null; // ProfilesDlg
 	internal static AFX_MSGMAP* xas() => null; // CMOptions
 
-	// ==== jobs 8-11 (rules, profiles, wizards, actions)
+	// ==== Rules, profiles, wizards, actions
 	// Static destructors registered with _atexit_m: which static object each one destroys is not shown.
 	internal static void xxz() { }
 	internal static void yaa() { }
@@ -293,14 +293,14 @@ internal unsafe partial class Module1
 	internal static void adjc(ApiConnectBase* conn) { }
 	internal static void adjd(ApiConnectBase* conn, VpnEnums.OpType op, int result) { }
 
-	// Support code (api/evveto).
+	// Support code (Support.cs).
 	internal static int aaof() => 0;
 	internal static int nus;
 	internal static int nve;
 	internal static int odm;
 	internal static void FixOneCheckBoxFocusRect(CButton* button, uint boxImageWidth) { }
 
-	// ==== jobs 12-16 (key, security, registry, tooltips, support)
+	// ==== Key, security, registry, tooltips, support
 	// Static destructors registered with _atexit_m: which static object each one destroys is not shown.
 	internal static void sma() { }
 
@@ -310,33 +310,33 @@ internal unsafe partial class Module1
 
 	internal static void tei() { }
 
-	// Registry (job 14): the default WOW64 view used when a Registry has none of its own (+20 == 0).
+	// Registry: the default WOW64 view used when a Registry has none of its own (+20 == 0).
 	// Nothing sets it; 0 adds no KEY_WOW64_* flag to the access mask.
 	internal static uint nze;
 
-	// Http wrapper (job 16): the two file operations behind HttpFileOperationFirst/Second (download/upload?).
+	// Http wrapper: the two file operations behind HttpFileOperationFirst/Second (download/upload?).
 	// 0: nothing was transferred.
 	internal static int aaec(Http* http, char* pFile) => 0;
 
 	internal static int aaeb(Http* http, char* pFile) => 0;
 
-	// EncryptBuffer/DecryptBuffer (job 16): the cipher is not shown. 0: the buffer was not processed.
+	// EncryptBuffer/DecryptBuffer: the cipher is not shown. 0: the buffer was not processed.
 	internal static int aaoh(int bEncrypt, byte* data, uint* dataLength, uint bufferLength, char* pszKey) => 0;
 
-	// Time stamp text preferred over GetCurrentTimeString (job 16). null: the caller falls back.
+	// Time stamp text preferred over GetCurrentTimeString. null: the caller falls back.
 	internal static char* aaqo() => null;
 
-	// CWndToolTip::UpdateText (job 15): the value kept at +132 is not shown.
+	// CWndToolTip::UpdateText: the value kept at +132 is not shown.
 	internal static int aajk(CWndToolTip* toolTip) => 0;
 
-	// CAvailNet security (job 13): how auth/crypt are read from the net is not shown.
+	// CAvailNet security: how auth/crypt are read from the net is not shown.
 	// 0: not found; AvailNetGetSecurity then falls back on the privacy bit.
 	internal static int aaub(CAvailNet* net, E_AUTH* auth, E_CRYPT* crypt) => 0;
 
-	// CAvailNet::GetMappedMode (job 13): the mapping from the raw mode at +20 is not shown.
+	// CAvailNet::GetMappedMode: the mapping from the raw mode at +20 is not shown.
 	internal static int abgb(int mode) => 0;
 
-	// KeyInputDlg (job 12): edit group handlers whose behaviour is not shown.
+	// KeyInputDlg: edit group handlers whose behaviour is not shown.
 	// wju: on init, wjv: after "show key" was toggled, wjz: key edit changed, wka: confirm edit changed.
 	internal static void wju(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
 
@@ -370,7 +370,7 @@ internal unsafe partial class Module1
 	}
 
 	// ==== static destructor of the VPN tables
-	// static destructor that evveto/Module1.2.cs adhe() registers with _atexit_m; what it destroys is not shown
+	// static destructor that ActionRecords.cs adhe() registers with _atexit_m; what it destroys is not shown
 	internal static void adhf()
 	{
 	}

@@ -1,3 +1,3 @@
 // Type aliases: one C++ type that the decompiled code names two ways (global using aliases).
-global using allocator = std.aod; // std::allocator<CString>: module1.cs names it std.aod, evveto/evveto.cs allocator
+global using allocator = std.aod; // std::allocator<CString>: InfoAndStatusData.cs names it std.aod, StringVector.cs allocator
 global using CString = ATL.cj;   // MFC's CString is ATL's CStringT instance ATL.cj

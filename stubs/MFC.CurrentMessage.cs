@@ -1,4 +1,4 @@
-// Stands in for two small pieces of outside code that the info tooltips (job 15) use:
+// Stands in for two small pieces of outside code that the info tooltips use:
 // - MFC's CWnd::GetCurrentMessage (the message the window procedure is handling, AfxGetThreadState()->m_lastSentMsg).
 //   The MFC stand-in's message dispatch records each message with AfxSetCurrentMessage before calling the handler.
 // - user32 LoadStringW: the applet's string table was a resource that is not in the first commit, so no string

@@ -15,7 +15,7 @@ internal static unsafe class ConnMgmtHost
 	}
 }
 
-// Job 7: the Connection Management page (ConnMgmtPage): its rule list, the marks and colours of its rows, help.
+// The Connection Management page (ConnMgmtPage): its rule list, the marks and colours of its rows, help.
 public unsafe class ConnMgmtTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 6, the Information page: its help and the supplicants' list (vector<SUPPLICANT_INFO_t>, four CStrings each).
+// The Information page: its help and the supplicants' list (vector<SUPPLICANT_INFO_t>, four CStrings each).
 public unsafe class InfoPageTests
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 15: info tooltips. InfoTool (+120 its InfoToolTipCtrl, +148 visible, +152 the control it explains);
+// Info tooltips. InfoTool (+120 its InfoToolTipCtrl, +148 visible, +152 the control it explains);
 // InfoToolsManager (a CPtrList of tools, +32 the parent, +36 one tool visible at a time).
 public unsafe class InfoToolsTests
 {

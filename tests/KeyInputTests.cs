@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 12: entering a network key in KeyInputDlg (window at +8, show key +16, modal +20, accepted +192,
+// Entering a network key in KeyInputDlg (window at +8, show key +16, modal +20, accepted +192,
 // the given key +204 with its "encrypted" flag +196; the edit group from +24).
 public unsafe class KeyInputTests
 {

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 11: the action dialogs, the action list box, the action records and the VPN state events.
+// The action dialogs, the action list box, the action records and the VPN state events.
 public unsafe class ProfileActionsTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);

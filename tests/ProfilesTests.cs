@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Jobs 9 (the profiles and actions manager: its trees and the container dialog) and 10 (the profile wizards' navigation).
+// The profiles and actions manager (its trees and the container dialog) and the profile wizards' navigation.
 public unsafe class ProfilesTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 14: Registry (+4 last status, +8 its key, +12 the change event) on the in-memory registry.
+// Registry (+4 last status, +8 its key, +12 the change event) on the in-memory registry.
 public unsafe class RegistryTests
 {
 	static Registry* Open(string path)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// Job 8: the dialog that adds or edits a connection rule (NewRuleDlg) and the string-list editors.
+// The dialog that adds or edits a connection rule (NewRuleDlg) and the string-list editors.
 // No file constructs these dialogs (their constructors are missing): each test makes the object as its constructor
 // would (the CDialog base, the class's DoDataExchange and message map in its vtable) over a dialog window.
 public unsafe class RuleDialogsTests

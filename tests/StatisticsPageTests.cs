@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 3, the Statistics page: its data, its refresh timers, its help, and the DPT node list.
+// The Statistics page: its data, its refresh timers, its help, and the DPT node list.
 public unsafe class StatisticsPageTests
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 2, the Status page: its controls and help, the status graph and the signal meter.
+// The Status page: its controls and help, the status graph and the signal meter.
 public unsafe class StatusPageTests
 {
 	[Fact]

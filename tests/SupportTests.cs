@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 16: the support code of api/evveto: string conversions, the log and the Http wrapper.
+// The support code: string conversions, the log and the Http wrapper.
 public unsafe class SupportTests
 {
 	static ATL.cj* Str(string text)

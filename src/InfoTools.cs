@@ -1,5 +1,5 @@
-// Info tooltips (job 15): members of InfoToolTipCtrl, InfoTool, IconInfoTool, BitmapInfoTool and
-// InfoToolsManager that evveto/Module1.cs calls but no file defines.
+// Info tooltips: members of InfoToolTipCtrl, InfoTool, IconInfoTool, BitmapInfoTool and
+// InfoToolsManager that InfoToolsAndWizards.cs calls but no file defines.
 // InfoToolTipCtrl layout used: +32 HWND, +148 text (CString), +152 bHasTitleAndIcon, +156 bAutoAdjustVisib.
 // Each tool keeps its InfoToolTipCtrl*: InfoTool at +120, IconInfoTool at +116, BitmapInfoTool at +148.
 

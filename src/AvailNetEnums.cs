@@ -1,4 +1,4 @@
-// The C++ enums of the network records (job 13). The code stores them as 4-byte ints
+// The C++ enums of the network records. The code stores them as 4-byte ints
 // (CWlNet mode at +4, compared with *(int*) in WlNetModeEquals; AvailNetGetSecurity writes *(int*)auth/crypt).
 // No constant of them is named anywhere, so they declare no members.
 

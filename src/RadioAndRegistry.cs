@@ -1143,7 +1143,7 @@ internal partial class Module1
     }
 }
 
-// IEEnumerator stepping (job 13), Registry::SetValue by path (job 14), the PSK hex digits.
+// IEEnumerator stepping, Registry::SetValue by path, the PSK hex digits.
 internal partial class Module1
 {
     // Characters a 64-digit PSK (hex form) may hold: ValidatePSKPassword looks each one up with wcschr.

@@ -1,4 +1,4 @@
-// Members of the support code (api/evveto): OS version checks, the UINT array,
+// Members of the support code: OS version checks, the UINT array,
 // the log's static objects, the tooltip window's construction, and a join.
 
 using System;

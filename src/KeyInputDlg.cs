@@ -1,4 +1,4 @@
-// KeyInputDlg (job 12, enter a network key): members missing from Func1.cs.
+// KeyInputDlg (enter a network key): members missing from StatisticsPage.cs.
 // Layout used (offsets from the edit group at dialog+24): +4 key edit (4067), +8 confirm edit (4036),
 // +24 key is encrypted, +28 placeholder shown, +32 the key (65 wide chars).
 

@@ -1,4 +1,4 @@
-// Message maps of the CCX diagnostics dialogs, CBaseDlg, CTabCtrlWithDisable and the app (Managed/evveto/Module1.cs).
+// Message maps of the CCX diagnostics dialogs, CBaseDlg, CTabCtrlWithDisable and the app (CCXDiags.cs).
 // Only the entries that the code proves are written: a handler's form names its message (OnDestroy, OnSetCursor,
 // OnTimer). MainDlgOnRestore and MainDlgOnDiagsComplete (ON_MESSAGE) and BaseDlgOnMessageHandled take
 // (wParam, lParam), but nothing names their message ids, so they have no entry.

@@ -883,7 +883,7 @@ internal partial class Module1 {
     }
 }
 
-// String conversion (job 16) and the tooltips manager's clean-up (job 15).
+// String conversion and the tooltips manager's clean-up.
 internal partial class Module1 {
     // Twin of ConvertByteToTString for UTF-16 input: copies nChars wide characters into the CString.
     internal static unsafe void ConvertWideToTString(char* pBuffer, int nChars, ATL.cj* strOutput) {
