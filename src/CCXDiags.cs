@@ -1162,11 +1162,11 @@ internal unsafe partial class Module1
         nmhdr[1] = aefw((CWnd*)tab);
         nmhdr[2] = -552;
         int result = 0;
-        if (SendMessageW(parent, 78u, (uint)nmhdr[1], (int)nmhdr) == 0)
+        if (SendMessageW(parent, WM_NOTIFY, (uint)nmhdr[1], (int)nmhdr) == 0)
         {
             SendMessageW(HandleOf(tab), 4876u, iNewTab, 0);
             nmhdr[2] = -551;
-            SendMessageW(parent, 78u, (uint)nmhdr[1], (int)nmhdr);
+            SendMessageW(parent, WM_NOTIFY, (uint)nmhdr[1], (int)nmhdr);
             result = 1;
         }
         delete((void*)nmhdr);

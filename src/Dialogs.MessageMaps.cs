@@ -14,9 +14,9 @@ internal unsafe partial class Module1
 		if (map_xun == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
-			AfxMapEntry(map, 1, 8u, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
-			AfxMapEntry(map, 2, 7u, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
+			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
 			map_xun = (int)map;
 		}
 		return (AFX_MSGMAP*)map_xun;
@@ -29,9 +29,9 @@ internal unsafe partial class Module1
 		if (map_xvr == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
-			AfxMapEntry(map, 1, 8u, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
-			AfxMapEntry(map, 2, 7u, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
+			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);
 			map_xvr = (int)map;
 		}
 		return (AFX_MSGMAP*)map_xvr;
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
 		if (map_yen == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ActionCombo*, void>)&ActionComboOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ActionCombo*, void>)&ActionComboOnDestroy);
 			map_yen = (int)map;
 		}
 		return (AFX_MSGMAP*)map_yen;
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
 		if (map_ytp == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ContainerCombo*, void>)&ContainerComboOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ContainerCombo*, void>)&ContainerComboOnDestroy);
 			map_ytp = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ytp;
@@ -130,9 +130,9 @@ internal unsafe partial class Module1
 		if (map_zil == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 3);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ProfileActionListBox*, tagCREATESTRUCTW*, int>)&ProfileActionListBoxOnCreate);
-			AfxMapEntry(map, 1, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ProfileActionListBox*, void>)&ProfileActionListBoxOnDestroy);
-			AfxMapEntry(map, 2, 7u, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ProfileActionListBox*, CWnd*, void>)&ProfileActionListBoxOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ProfileActionListBox*, tagCREATESTRUCTW*, int>)&ProfileActionListBoxOnCreate);
+			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ProfileActionListBox*, void>)&ProfileActionListBoxOnDestroy);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ProfileActionListBox*, CWnd*, void>)&ProfileActionListBoxOnSetFocus);
 			map_zil = (int)map;
 		}
 		return (AFX_MSGMAP*)map_zil;
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
 		if (map_zuu == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPageOnCreate);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPageOnCreate);
 			map_zuu = (int)map;
 		}
 		return (AFX_MSGMAP*)map_zuu;
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
 		if (map_ztw == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WizardSheet*, void>)&WizardSheetOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WizardSheet*, void>)&WizardSheetOnDestroy);
 			map_ztw = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ztw;
@@ -351,7 +351,7 @@ internal unsafe partial class Module1
 		if (map_zpj == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&zor, 1);
-			AfxMapEntry(map, 0, 273u, 0u, 4457u, 4457u, AfxSig.vv, (void*)(delegate*<StartUpPage*, void>)&StartUpPageOnCreateProfile);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4457u, 4457u, AfxSig.vv, (void*)(delegate*<StartUpPage*, void>)&StartUpPageOnCreateProfile);
 			map_zpj = (int)map;
 		}
 		return (AFX_MSGMAP*)map_zpj;
@@ -364,8 +364,8 @@ internal unsafe partial class Module1
 		if (map_zpv == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&zor, 2);
-			AfxMapEntry(map, 0, 273u, 0u, 4478u, 4478u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnFirstOption);
-			AfxMapEntry(map, 1, 273u, 0u, 4479u, 4479u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnSecondOption);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4478u, 4478u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnFirstOption);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4479u, 4479u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnSecondOption);
 			map_zpv = (int)map;
 		}
 		return (AFX_MSGMAP*)map_zpv;
@@ -390,8 +390,8 @@ internal unsafe partial class Module1
 		if (map_yzd == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, 513u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, 514u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonUp);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonUp);
 			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDblClk);
 			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDown);
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonUp);
@@ -409,8 +409,8 @@ internal unsafe partial class Module1
 		if (map_yzw == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, 513u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, 514u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonUp);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonUp);
 			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDblClk);
 			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDown);
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonUp);
@@ -428,8 +428,8 @@ internal unsafe partial class Module1
 		if (map_zap == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, 513u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, 514u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonUp);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonUp);
 			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDblClk);
 			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDown);
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonUp);
@@ -531,8 +531,8 @@ internal unsafe partial class Module1
 		if (map_wsy == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 2);
-			AfxMapEntry(map, 0, 273u, 0u, 4262u, 4262u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtf);
-			AfxMapEntry(map, 1, 273u, 0u, 4263u, 4263u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtg);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4262u, 4262u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtf);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4263u, 4263u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtg);
 			map_wsy = (int)map;
 		}
 		return (AFX_MSGMAP*)map_wsy;
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
 		if (map_wul == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 273u, 0u, 4288u, 4288u, AfxSig.vv, (void*)(delegate*<CreateMappingsDlg*, void>)&wur);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4288u, 4288u, AfxSig.vv, (void*)(delegate*<CreateMappingsDlg*, void>)&wur);
 			map_wul = (int)map;
 		}
 		return (AFX_MSGMAP*)map_wul;
@@ -582,7 +582,7 @@ internal unsafe partial class Module1
 		if (map_wwd == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<CreateSharesDlg*, void>)&wwe);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<CreateSharesDlg*, void>)&wwe);
 			map_wwd = (int)map;
 		}
 		return (AFX_MSGMAP*)map_wwd;
@@ -595,7 +595,7 @@ internal unsafe partial class Module1
 		if (map_www == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&wqd, 1);
-			AfxMapEntry(map, 0, 273u, 1u, 4271u, 4271u, AfxSig.vv, (void*)(delegate*<ContainerMainDlg*, void>)&wxg);
+			AfxMapEntry(map, 0, WM_COMMAND, 1u, 4271u, 4271u, AfxSig.vv, (void*)(delegate*<ContainerMainDlg*, void>)&wxg);
 			map_www = (int)map;
 		}
 		return (AFX_MSGMAP*)map_www;
@@ -644,10 +644,10 @@ internal unsafe partial class Module1
 		if (map_xol == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-			AfxMapEntry(map, 0, 273u, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xov);
-			AfxMapEntry(map, 1, 273u, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xow);
-			AfxMapEntry(map, 2, 273u, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xox);
-			AfxMapEntry(map, 3, 273u, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xoy);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xov);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xow);
+			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xox);
+			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xoy);
 			map_xol = (int)map;
 		}
 		return (AFX_MSGMAP*)map_xol;
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
 		if (map_aaji == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<CWndToolTip*, tagCREATESTRUCTW*, int>)&ToolTipOnCreate);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<CWndToolTip*, tagCREATESTRUCTW*, int>)&ToolTipOnCreate);
 			map_aaji = (int)map;
 		}
 		return (AFX_MSGMAP*)map_aaji;

@@ -443,7 +443,7 @@ internal partial class Module1 {
     }
     internal static unsafe void PressButton(CPropertySheet* sheet, int nButton) {
         if (nButton == 2) {
-            *(int*)((nint)sheet + 96) = 12325;
+            *(int*)((nint)sheet + 96) = ID_WIZFINISH;
         }
         SendMessageW(*(int*)((nint)sheet + 32), 1137u, (uint)nButton, 0);
     }

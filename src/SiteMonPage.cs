@@ -640,7 +640,7 @@ internal unsafe partial class Module1
             var _Result = aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32)));
             if (_Result != null)
             {
-                PostMessageW((HWND__*)*(int*)((byte*)_Result + 32), 273u, 4105u, 0);
+                PostMessageW((HWND__*)*(int*)((byte*)_Result + 32), WM_COMMAND, 4105u, 0);
             }
             return 1;
         }
@@ -679,7 +679,7 @@ internal unsafe partial class Module1
         }
 
         vhw((SiteNet*)((byte*)@this + 124), selectedSiteNet);
-        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 273u, MenuResourceID, 0);
+        SendMessageW((HWND__*)*(int*)((byte*)@this + 32), WM_COMMAND, MenuResourceID, 0);
         return 1;
     }
     internal static int vyr(SiteMonCtxMenuBase* @this, tagCREATESTRUCTW* lpCreateStruct)

@@ -292,8 +292,8 @@ internal partial class Module1
 		if (wlPropSheetMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-			AfxMapEntry(map, 0, 1u, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&snm);
-			AfxMapEntry(map, 1, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&snl);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&snm);
+			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&snl);
 			wlPropSheetMap = map;
 		}
 		return wlPropSheetMap;
@@ -348,7 +348,7 @@ internal partial class Module1
 		if (wlPropPageMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, 2u, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&soq);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&soq);
 			wlPropPageMap = map;
 		}
 		return wlPropPageMap;

@@ -1304,7 +1304,7 @@ internal partial class Module1
     internal static unsafe int UserSheetOnInitDialog(UserSheet* a)
     {
         int result = WlPropSheetVtbl()->OnInitDialog((CWnd*)a);
-        aekw((CWnd*)((nint)a + 276), GetDlgItem(((CWnd*)a)->m_hWnd, 12320));
+        aekw((CWnd*)((nint)a + 276), GetDlgItem(((CWnd*)a)->m_hWnd, AFX_IDC_TAB_CONTROL));
         return result;
     }
 

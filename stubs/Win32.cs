@@ -801,7 +801,7 @@ internal unsafe partial class Module1
 			else switch (msg)
 			{
 				case 0x470: w.SetProp("wizbuttons", l); return 0;                    // PSM_SETWIZBUTTONS
-				case 0x474: return W32PartChild(w, "SysTabControl32", 0x3020).Handle; // PSM_GETTABCONTROL
+				case 0x474: return W32PartChild(w, "SysTabControl32", AFX_IDC_TAB_CONTROL).Handle; // PSM_GETTABCONTROL
 			}
 		}
 		return W32ToObject(w, msg, wParam, lParam);
