@@ -4,11 +4,11 @@ internal partial class Module1
 {
 	internal unsafe static void svb(Session* session)
 	{
-		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((Session*)((byte*)session + 24)));
+		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 	}
 
 	internal unsafe static void svc(Session* session)
 	{
-		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((Session*)((byte*)session + 24)));
+		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 	}
 }
