@@ -484,34 +484,34 @@ internal partial class Module1
 
     /// Return type: basic_string*
     ///_Right: basic_string*
-    internal static unsafe std.ry* adcx(std.ry* str, std.ry* _Right)
+    internal static unsafe std.StdString* adcx(std.StdString* str, std.StdString* _Right)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
         *(sbyte*)str = 0;
-        addc(str, _Right, 0u, uint.MaxValue);
+        StdStringAssign(str, _Right, 0u, uint.MaxValue);
         return str;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adcy(std.ry* str)
+    internal static unsafe uint adcy(std.StdString* str)
     {
         return (uint)*(int*)((byte*)str + 16);
     }
 
     /// Return type: basic_string*
     ///_Right: basic_string*
-    internal static unsafe std.sa* adcz(std.sa* str, std.sa* _Right)
+    internal static unsafe std.StdWString* adcz(std.StdWString* str, std.StdWString* _Right)
     {
         *(int*)((byte*)str + 20) = 7;
         *(int*)((byte*)str + 16) = 0;
         *(short*)str = 0;
-        addi(str, _Right, 0u, uint.MaxValue);
+        StdWStringAssign(str, _Right, 0u, uint.MaxValue);
         return str;
     }
 
     /// Return type: void
-    internal static unsafe void adda(std.sa* str)
+    internal static unsafe void adda(std.StdWString* str)
     {
         if (8u <= (uint)*(int*)((byte*)str + 20))
         {
@@ -523,59 +523,59 @@ internal partial class Module1
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint addb(std.sa* str)
+    internal static unsafe uint addb(std.StdWString* str)
     {
         return (uint)*(int*)((byte*)str + 16);
     }
 
     /// Return type: allocator*
     ///_Al: allocator*
-    internal static unsafe std.gwd* addf(std.gwd* holder, std.gvy* _Al)
+    internal static unsafe std.StdStringVal* addf(std.StdStringVal* holder, std.CharAllocator* _Al)
     {
         return holder;
     }
 
     /// Return type: void
-    internal static unsafe void addg(std.gwd* holder)
+    internal static unsafe void addg(std.StdStringVal* holder)
     {
     }
 
     /// Return type: allocator*
     ///_Right: allocator*
-    internal static unsafe std.gvy* addh(std.gvy* alloc, std.gvy* _Right)
+    internal static unsafe std.CharAllocator* addh(std.CharAllocator* alloc, std.CharAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: allocator_wchar_t*
     ///_Al: allocator<wchar_t>*
-    internal static unsafe std.gwg* addl(std.gwg* holder, std.gwa* _Al)
+    internal static unsafe std.StdWStringVal* addl(std.StdWStringVal* holder, std.WcharAllocator* _Al)
     {
         return holder;
     }
 
     /// Return type: void
-    internal static unsafe void addm(std.gwg* holder)
+    internal static unsafe void addm(std.StdWStringVal* holder)
     {
     }
 
     /// Return type: allocator_wchar_t*
     ///_Right: allocator<wchar_t>*
-    internal static unsafe std.gwa* addn(std.gwa* alloc, std.gwa* _Right)
+    internal static unsafe std.WcharAllocator* addn(std.WcharAllocator* alloc, std.WcharAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: void
     ///_Ptr: void*
-    internal static unsafe void addt(std.gvy* alloc, sbyte* _Ptr, uint count)
+    internal static unsafe void addt(std.CharAllocator* alloc, sbyte* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     /// Return type: void
     ///_Newsize: unsigned int
-    internal static unsafe void addv(std.sa* str, uint _Newsize)
+    internal static unsafe void addv(std.StdWString* str, uint _Newsize)
     {
         *(int*)((byte*)str + 16) = (int)_Newsize;
         char* buffer;
@@ -592,38 +592,38 @@ internal partial class Module1
 
     /// Return type: void
     ///_Ptr: void*
-    internal static unsafe void addy(std.gwa* alloc, char* _Ptr, uint count)
+    internal static unsafe void addy(std.WcharAllocator* alloc, char* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint addz(std.ry* str)
+    internal static unsafe uint addz(std.StdString* str)
     {
         return 4294967294u;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adec(std.sa* str)
+    internal static unsafe uint adec(std.StdWString* str)
     {
         return 2147483646u;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adeg(std.gvy* alloc)
+    internal static unsafe uint adeg(std.CharAllocator* alloc)
     {
         return uint.MaxValue;
     }
 
     /// Return type: wchar_t*
     ///_Count: unsigned int
-    internal static unsafe char* adeh(std.gwa* alloc, uint _Count)
+    internal static unsafe char* adeh(std.WcharAllocator* alloc, uint _Count)
     {
-        return adek(_Count, null);
+        return StdAllocateWchars(_Count, null);
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adei(std.gwa* alloc)
+    internal static unsafe uint adei(std.WcharAllocator* alloc)
     {
         return 2147483647u;
     }
@@ -826,7 +826,7 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void adia(std.ry* str)
+    internal static unsafe void adia(std.StdString* str)
     {
         if (16u <= (uint)*(int*)((byte*)str + 20))
         {
@@ -883,9 +883,9 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void adit(std.gwo* map)
+    internal static unsafe void adit(std.ApiCbMap* map)
     {
-        adjx((std.gzj*)map);
+        ApiCbMapTreeDestroy((std.ApiCbMapTree*)map);
     }
 
     /// Return type: void
@@ -899,7 +899,7 @@ internal partial class Module1
     }
 
     /// Return type: basic_string*
-    internal static unsafe std.ry* adcx(std.ry* str)
+    internal static unsafe std.StdString* adcx(std.StdString* str)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -909,7 +909,7 @@ internal partial class Module1
 
     /// Return type: basic_string*
     ///_Ptr: char*
-    internal static unsafe std.ry* adcx(std.ry* str, sbyte* _Ptr)
+    internal static unsafe std.StdString* adcx(std.StdString* str, sbyte* _Ptr)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -920,13 +920,13 @@ internal partial class Module1
             end++;
         }
         int length = (int)(end - _Ptr);
-        addc(str, _Ptr, (uint)length);
+        StdStringAssign(str, _Ptr, (uint)length);
         return str;
     }
 
     /// Return type: basic_string*
     ///_Ptr: char*
-    internal static unsafe std.ry* adjv(std.ry* str, sbyte* _Ptr)
+    internal static unsafe std.StdString* adjv(std.StdString* str, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         while (*end != 0)
@@ -934,11 +934,11 @@ internal partial class Module1
             end++;
         }
         int length = (int)(end - _Ptr);
-        return addc(str, _Ptr, (uint)length);
+        return StdStringAssign(str, _Ptr, (uint)length);
     }
 
     /// Return type: _Nodeptr*
-    internal static unsafe std.gzk* adjz(std.gzj* tree, std.gzk* result)
+    internal static unsafe std.ApiCbMapIterator* adjz(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result)
     {
         *(int*)result = *(int*)((byte*)tree + 4);
         return result;
@@ -946,28 +946,28 @@ internal partial class Module1
 
     /// Return type: bool
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adka(std.gzj* tree)
+    internal static unsafe bool adka(std.ApiCbMapTree* tree)
     {
         return *(int*)((byte*)tree + 8) == 0;
     }
 
     /// Return type: _Nodeptr*
-    internal static unsafe std.gzk* adke(std.gzk* iter)
+    internal static unsafe std.ApiCbMapIterator* adke(std.ApiCbMapIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.gzl* adkf(std.gzk* iter)
+    internal static unsafe std.ApiCbMapPair* adkf(std.ApiCbMapIterator* iter)
     {
-        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
+        return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: bool
     ///_Right: _Tree_const_iterator*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adkh(std.gze* iter, std.gze* _Right)
+    internal static unsafe bool adkh(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
     {
         return *(int*)iter == *(int*)_Right;
     }
@@ -975,14 +975,14 @@ internal partial class Module1
     /// Return type: bool
     ///_Right: _Tree_const_iterator*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adki(std.gze* iter, std.gze* _Right)
+    internal static unsafe bool adki(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
     {
         return !(*(int*)iter == *(int*)_Right);
     }
 
     /// Return type: basic_string*
     ///_Ptr: char*
-    internal static unsafe std.ry* addc(std.ry* str, sbyte* _Ptr)
+    internal static unsafe std.StdString* StdStringAssign(std.StdString* str, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         while (*end != 0)
@@ -990,112 +990,112 @@ internal partial class Module1
             end++;
         }
         int length = (int)(end - _Ptr);
-        return addc(str, _Ptr, (uint)length);
+        return StdStringAssign(str, _Ptr, (uint)length);
     }
 
     /// Return type: allocator*
-    internal static unsafe std.gvy* addh(std.gvy* alloc)
+    internal static unsafe std.CharAllocator* addh(std.CharAllocator* alloc)
     {
         return alloc;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adkk(std.gzj* tree)
+    internal static unsafe uint adkk(std.ApiCbMapTree* tree)
     {
         return (uint)*(int*)((byte*)tree + 8);
     }
 
     /// Return type: _Nodeptr*
     ///_Keyval: ApiCbType*
-    internal static unsafe std.gzk* adkl(std.gzj* tree, std.gzk* result, VpnEnums.ApiCbType* _Keyval)
+    internal static unsafe std.ApiCbMapIterator* adkl(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result, VpnEnums.ApiCbType* _Keyval)
     {
-        *(int*)result = (int)adll(tree, _Keyval);
+        *(int*)result = (int)ApiCbMapLbound(tree, _Keyval);
         return result;
     }
 
     /// Return type: _Nodeptr*
     ///_Keyval: ApiCbType*
-    internal static unsafe std.gzp* adkm(std.gzj* tree, std.gzp* result, VpnEnums.ApiCbType* _Keyval)
+    internal static unsafe std.ApiCbMapIteratorPair* adkm(std.ApiCbMapTree* tree, std.ApiCbMapIteratorPair* result, VpnEnums.ApiCbType* _Keyval)
     {
-        adlk(tree, result, _Keyval);
+        ApiCbMapEqualRange(tree, result, _Keyval);
         return result;
     }
 
     /// Return type: _Node**
-    internal static unsafe std.gzq._Node** adkn(std.gzj* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adkn(std.ApiCbMapTree* tree)
     {
-        return (std.gzq._Node**)((byte*)*(int*)((byte*)tree + 4));
+        return (std.ApiCbMapTreeNod._Node**)((byte*)*(int*)((byte*)tree + 4));
     }
 
     /// Return type: _Node**
-    internal static unsafe std.gzq._Node** adkp(std.gzj* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adkp(std.ApiCbMapTree* tree)
     {
-        return (std.gzq._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 8);
+        return (std.ApiCbMapTreeNod._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 8);
     }
 
     /// Return type: _Node**
-    internal static unsafe std.gzq._Node** adkq(std.gzj* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adkq(std.ApiCbMapTree* tree)
     {
-        return (std.gzq._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 4);
+        return (std.ApiCbMapTreeNod._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 4);
     }
 
     /// Return type: void
-    internal static unsafe void adkt(std.gzr* tree)
+    internal static unsafe void adkt(std.ApiCbMapTreeVal* tree)
     {
         delete(((void*)*(int*)((byte*)tree + 4)));
     }
 
     /// Return type: sbyte*
     ///_Pnode: _Node*
-    internal static unsafe sbyte* adku(std.gzq._Node* _Pnode)
+    internal static unsafe sbyte* adku(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
     /// Return type: sbyte*
     ///_Pnode: _Node*
-    internal static unsafe sbyte* adkv(std.gzq._Node* _Pnode)
+    internal static unsafe sbyte* adkv(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 21);
     }
 
     /// Return type: ApiCbType*
     ///_Pnode: _Node*
-    internal static unsafe VpnEnums.ApiCbType* adkw(std.gzq._Node* _Pnode)
+    internal static unsafe VpnEnums.ApiCbType* adkw(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (VpnEnums.ApiCbType*)((byte*)_Pnode + 12);
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.gzq._Node** adkx(std.gzq._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adkx(std.ApiCbMapTreeNod._Node* _Pnode)
     {
-        return (std.gzq._Node**)_Pnode;
+        return (std.ApiCbMapTreeNod._Node**)_Pnode;
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.gzq._Node** adky(std.gzq._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adky(std.ApiCbMapTreeNod._Node* _Pnode)
     {
-        return (std.gzq._Node**)((byte*)_Pnode + 4);
+        return (std.ApiCbMapTreeNod._Node**)((byte*)_Pnode + 4);
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.gzq._Node** adkz(std.gzq._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** adkz(std.ApiCbMapTreeNod._Node* _Pnode)
     {
-        return (std.gzq._Node**)((byte*)_Pnode + 8);
+        return (std.ApiCbMapTreeNod._Node**)((byte*)_Pnode + 8);
     }
 
     /// Return type: pair*
     ///_Pnode: _Node*
-    internal static unsafe std.gzl* adla(std.gzq._Node* _Pnode)
+    internal static unsafe std.ApiCbMapPair* adla(std.ApiCbMapTreeNod._Node* _Pnode)
     {
-        return (std.gzl*)((byte*)_Pnode + 12);
+        return (std.ApiCbMapPair*)((byte*)_Pnode + 12);
     }
 
     /// Return type: _Alty*
-    internal static unsafe std.gzm* adld(std.gzm* alloc)
+    internal static unsafe std.ApiCbMapPairAllocator* adld(std.ApiCbMapPairAllocator* alloc)
     {
         return alloc;
     }
@@ -1104,14 +1104,14 @@ internal partial class Module1
     ///_Left: ApiCbType*
     ///_Right: ApiCbType*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adle(std.gzi* comparer, VpnEnums.ApiCbType* _Left, VpnEnums.ApiCbType* _Right)
+    internal static unsafe bool adle(std.ApiCbTypeLess* comparer, VpnEnums.ApiCbType* _Left, VpnEnums.ApiCbType* _Right)
     {
         return *(int*)_Left < *(int*)_Right;
     }
 
     /// Return type: void
     ///_Ptr: _Node*
-    internal static unsafe void adlf(std.gzs* alloc, std.gzq._Node* _Ptr, uint count)
+    internal static unsafe void adlf(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapTreeNod._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -1119,48 +1119,48 @@ internal partial class Module1
     /// Return type: _Nodeptr*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.gzk* adke(std.gzk* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    internal static unsafe std.ApiCbMapIterator* adke(std.ApiCbMapIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.gzl* adlg(std.gzk* iter)
+    internal static unsafe std.ApiCbMapPair* adlg(std.ApiCbMapIterator* iter)
     {
-        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
+        return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_iterator*
-    internal static unsafe std.gzk* adkg(std.gzk* iter)
+    internal static unsafe std.ApiCbMapIterator* adkg(std.ApiCbMapIterator* iter)
     {
-        adlp((std.gzt*)iter);
+        ApiCbMapUncheckedIteratorIncrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.gze* adlh(std.gze* iter)
+    internal static unsafe std.ApiCbMapConstIterator* adlh(std.ApiCbMapConstIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.gze* adli(std.gze* iter)
+    internal static unsafe std.ApiCbMapConstIterator* adli(std.ApiCbMapConstIterator* iter)
     {
-        adlp((std.gzt*)iter);
+        ApiCbMapUncheckedIteratorIncrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: _Node*
-    internal static unsafe std.gzq._Node* adlj(std.gzt* iter)
+    internal static unsafe std.ApiCbMapTreeNod._Node* adlj(std.ApiCbMapUncheckedIterator* iter)
     {
-        return ((std.gzq._Node*)*(int*)(iter));
+        return ((std.ApiCbMapTreeNod._Node*)*(int*)(iter));
     }
 
     /// Return type: _Alty*
     ///_Right: _Alty*
-    internal static unsafe std.gzm* adld(std.gzm* alloc, std.gzm* _Right)
+    internal static unsafe std.ApiCbMapPairAllocator* adld(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
     {
         return alloc;
     }
@@ -1168,20 +1168,20 @@ internal partial class Module1
     /// Return type: _Tree_const_iterator*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.gze* adlh(std.gze* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    internal static unsafe std.ApiCbMapConstIterator* adlh(std.ApiCbMapConstIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.gzl* adln(std.gze* iter)
+    internal static unsafe std.ApiCbMapPair* adln(std.ApiCbMapConstIterator* iter)
     {
-        return (std.gzl*)(((byte*)*(int*)(iter)) + 12);
+        return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.gzt* adlo(std.gzt* iter)
+    internal static unsafe std.ApiCbMapUncheckedIterator* adlo(std.ApiCbMapUncheckedIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
@@ -1190,7 +1190,7 @@ internal partial class Module1
     /// Return type: bool
     ///_Ptr: char*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adlq(std.ry* str, sbyte* _Ptr)
+    internal static unsafe bool adlq(std.StdString* str, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -1215,22 +1215,22 @@ internal partial class Module1
     /// Return type: _Node**
     ///_Parg: comparer*
     ///_Al: _Alty*
-    internal static unsafe std.gzq* adls(std.gzq* tree, std.gzi* _Parg, std.gzm* _Al)
+    internal static unsafe std.ApiCbMapTreeNod* adls(std.ApiCbMapTreeNod* tree, std.ApiCbTypeLess* _Parg, std.ApiCbMapPairAllocator* _Al)
     {
         return tree;
     }
 
     /// Return type: _Node*
     ///_Count: unsigned int
-    internal static unsafe std.gzq._Node* adlt(std.gzs* alloc, uint _Count)
+    internal static unsafe std.ApiCbMapTreeNod._Node* adlt(std.ApiCbMapNodeAllocator* alloc, uint _Count)
     {
-        return adme(_Count, null);
+        return StdAllocateApiCbMapNodes(_Count, null);
     }
 
     /// Return type: _Tree_iterator*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.gzt* adlo(std.gzt* iter, std.gzq._Node* _Pnode, std.gzr* _Plist)
+    internal static unsafe std.ApiCbMapUncheckedIterator* adlo(std.ApiCbMapUncheckedIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
@@ -1238,13 +1238,13 @@ internal partial class Module1
 
     /// Return type: void
     ///_Rootnode: _Node*
-    internal static unsafe void adlu(std.gzj* tree, std.gzq._Node* _Rootnode)
+    internal static unsafe void adlu(std.ApiCbMapTree* tree, std.ApiCbMapTreeNod._Node* _Rootnode)
     {
-        std.gzq._Node* node = _Rootnode;
+        std.ApiCbMapTreeNod._Node* node = _Rootnode;
         while (*((sbyte*)node + 21) == 0)
         {
-            adlu(tree, ((std.gzq._Node*)*(int*)((byte*)node + 8)));
-            node = ((std.gzq._Node*)*(int*)(node));
+            adlu(tree, ((std.ApiCbMapTreeNod._Node*)*(int*)((byte*)node + 8)));
+            node = ((std.ApiCbMapTreeNod._Node*)*(int*)(node));
             delete((void*)_Rootnode);
             _Rootnode = node;
         }
@@ -1252,7 +1252,7 @@ internal partial class Module1
 
     /// Return type: _Node**
     ///_Parg: const ?$_Tmap_traits@W4ApiCbType@VpnEnums@@PAVApiConnectBase@@U?$less@W4ApiCbType@VpnEnums@@@std@@_N$0A@@std@@@_1@@std@@*
-    internal static unsafe std.gzu* adlv(std.gzu* tree, std.gzi _Parg)
+    internal static unsafe std.ApiCbMapTraits* adlv(std.ApiCbMapTraits* tree, std.ApiCbTypeLess _Parg)
     {
         return tree;
     }
@@ -1260,7 +1260,7 @@ internal partial class Module1
     /// Return type: pair*
     ///_Val1: ApiCbType*
     ///_Val2: ApiConnectBase**
-    internal static unsafe std.gzl* adlw(std.gzl* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    internal static unsafe std.ApiCbMapPair* adlw(std.ApiCbMapPair* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)((byte*)pair + 4) = *(int*)_Val2;
@@ -1269,15 +1269,15 @@ internal partial class Module1
 
     /// Return type: _Pairib*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe std.gzv* adlx(std.gzj* tree, std.gzv* result, std.gzl* _Val)
+    internal static unsafe std.ApiCbMapInsertResult* adlx(std.ApiCbMapTree* tree, std.ApiCbMapInsertResult* result, std.ApiCbMapPair* _Val)
     {
-        admf(tree, result, admt((std.gzr*)tree, _Val), false);
+        ApiCbMapLinsert(tree, result, ApiCbMapBuyNode((std.ApiCbMapTreeVal*)tree, _Val), false);
         return result;
     }
 
     /// Return type: pair*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe std.gzl* adly(std.gzl* _Val)
+    internal static unsafe std.ApiCbMapPair* adly(std.ApiCbMapPair* _Val)
     {
         return _Val;
     }
@@ -1285,52 +1285,52 @@ internal partial class Module1
     /// Return type: void
     ///_Alval: _Alty*
     ///_Pdest: _Alloc::value_type*
-    internal static unsafe void adlz(std.gzm* _Alval, std.gzl* _Pdest)
+    internal static unsafe void adlz(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest)
     {
     }
 
     /// Return type: std::_Tree_traits<ApiCbType, ApiConnectBase*, std::less<ApiCbType>, true>::value_type*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe VpnEnums.ApiCbType* admb(std.gzl* _Val)
+    internal static unsafe VpnEnums.ApiCbType* admb(std.ApiCbMapPair* _Val)
     {
         return (VpnEnums.ApiCbType*)_Val;
     }
 
     /// Return type: _Alty*
     ///_Right: _Alty*
-    internal static unsafe std.gzs* admd(std.gzs* alloc, std.gzm* _Right)
+    internal static unsafe std.ApiCbMapNodeAllocator* admd(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: void
     ///_Ptr: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe void admg(std.gzm* alloc, std.gzl* _Ptr)
+    internal static unsafe void admg(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPair* _Ptr)
     {
     }
 
     /// Return type: _Tree_iterator*
-    internal static unsafe std.gzk* admi(std.gzk* iter)
+    internal static unsafe std.ApiCbMapIterator* admi(std.ApiCbMapIterator* iter)
     {
-        admo((std.gzt*)iter);
+        ApiCbMapUncheckedIteratorDecrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint admk(std.gzj* tree)
+    internal static unsafe uint admk(std.ApiCbMapTree* tree)
     {
         return 536870911u;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.gze* adml(std.gze* iter)
+    internal static unsafe std.ApiCbMapConstIterator* adml(std.ApiCbMapConstIterator* iter)
     {
-        admo((std.gzt*)iter);
+        ApiCbMapUncheckedIteratorDecrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint admn(std.gzm* alloc)
+    internal static unsafe uint admn(std.ApiCbMapPairAllocator* alloc)
     {
         return 536870911u;
     }
@@ -1352,7 +1352,7 @@ internal partial class Module1
     /// Return type: _Val_types*
     ///_Val1: const ApiCbType*
     ///_Val2: ApiConnectBase*const *
-    internal static unsafe std.gzx* admr(std.gzx* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    internal static unsafe std.ApiCbMapPairBase* admr(std.ApiCbMapPairBase* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)((byte*)pair + 4) = *(int*)_Val2;
@@ -1361,7 +1361,7 @@ internal partial class Module1
 
     /// Return type: const _Alty::value_type&
     ///_Arg: const _Alty::value_type&
-    internal static unsafe std.gzl* adms(std.gzl* _Arg)
+    internal static unsafe std.ApiCbMapPair* adms(std.ApiCbMapPair* _Arg)
     {
         return _Arg;
     }

@@ -546,7 +546,7 @@ internal partial class Module1
     *(int*) ((IntPtr) self + 128) = bUseTransparentBk;
   }
 
-  internal static unsafe std.ahf* uig(InfoDataBase* self) => (std.ahf*) ((IntPtr) self + 96);
+  internal static unsafe std.SupplicantVector* uig(InfoDataBase* self) => (std.SupplicantVector*) ((IntPtr) self + 96);
 
   internal static unsafe int uih(CInfoPage* self) => *(int*) ((IntPtr) self + 360);
 
@@ -566,7 +566,7 @@ internal partial class Module1
     snn((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
   }
 
-  internal static unsafe std.ahf* ujc(std.ahf* self)
+  internal static unsafe std.SupplicantVector* ujc(std.SupplicantVector* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -574,14 +574,14 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void ujd(std.ahf* self) => ujf(self);
+  internal static unsafe void ujd(std.SupplicantVector* self) => ujf(self);
 
-  internal static unsafe SUPPLICANT_INFO_t* uje(std.ahf* self, uint _Pos)
+  internal static unsafe SUPPLICANT_INFO_t* uje(std.SupplicantVector* self, uint _Pos)
   {
     return (SUPPLICANT_INFO_t*) (_Pos * 16U + (nuint) (uint) *(int*) self);
   }
 
-  internal static unsafe void ujf(std.ahf* self)
+  internal static unsafe void ujf(std.SupplicantVector* self)
   {
     if (*(int*) self != 0)
     {
@@ -590,10 +590,10 @@ internal partial class Module1
       SUPPLICANT_INFO_t* pointer = ((SUPPLICANT_INFO_t*)*(int*)(void*) self);
       if (pointer != last)
       {
-        std.ahf* alloc = (std.ahf*) ((IntPtr) self + 12);
+        std.SupplicantVector* alloc = (std.SupplicantVector*) ((IntPtr) self + 12);
         do
         {
-          rzj((std.ahh*) alloc, pointer);
+          rzj((std.SupplicantAllocator*) alloc, pointer);
           pointer = (SUPPLICANT_INFO_t*) ((IntPtr) pointer + 16);
         }
         while (pointer != last);
@@ -605,7 +605,7 @@ internal partial class Module1
     *(int*) ((IntPtr) self + 8) = 0;
   }
 
-  internal static unsafe std.bul* ujg(std.bul* self, std.ahh* _Al)
+  internal static unsafe std.SupplicantVectorVal* ujg(std.SupplicantVectorVal* self, std.SupplicantAllocator* _Al)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -613,14 +613,14 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void ujh(std.bul* self)
+  internal static unsafe void ujh(std.SupplicantVectorVal* self)
   {
   }
 
-  internal static unsafe std.ahh* uji(std.ahh* self) => self;
+  internal static unsafe std.SupplicantAllocator* uji(std.SupplicantAllocator* self) => self;
 
   [System.Runtime.CompilerServices.SpecialName]
-  internal static unsafe std.ahh* uji(std.ahh* self, std.ahh* other) => self;
+  internal static unsafe std.SupplicantAllocator* uji(std.SupplicantAllocator* self, std.SupplicantAllocator* other) => self;
 
   internal static unsafe int GetObject(void* h, int c, void* pv) => GetObjectW(h, c, pv);
 

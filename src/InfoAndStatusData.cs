@@ -10,7 +10,7 @@ using WLRemoting;
 
 internal unsafe partial class Module1
 {
-	internal static void rxu(std.ahf *vec, SUPPLICANT_INFO_t *_Val)
+	internal static void rxu(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Val)
 	{
 		uint last = (uint)(*(int*)((nint)vec + 4));
 		int inside;
@@ -27,36 +27,36 @@ internal unsafe partial class Module1
 			uint index = (uint)(int)((nint)_Val - *(int*)vec >> 4);
 			if ((int)last == *(int*)((nint)vec + 8))
 			{
-				rya(vec, 1u);
+				SupplicantVectorReserve(vec, 1u);
 			}
-			rys((std.ahh*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), (SUPPLICANT_INFO_t*)((int)(index * 16u) + *(int*)vec));
+			rys((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), (SUPPLICANT_INFO_t*)((int)(index * 16u) + *(int*)vec));
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
 		}
 		else
 		{
 			if ((int)last == *(int*)((nint)vec + 8))
 			{
-				rya(vec, 1u);
+				SupplicantVectorReserve(vec, 1u);
 			}
-			ryt((std.ahh*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), _Val);
+			ryt((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), _Val);
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
 		}
 	}
 
-	internal static std.ahg *rxw(std.ahf *vec, std.ahg *result)
+	internal static std.SupplicantVectorIterator *rxw(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
 	{
 		*(int*)result = *(int*)vec;
 		return result;
 	}
 
-	internal static std.ahg *rxx(std.ahf *vec, std.ahg *result)
+	internal static std.SupplicantVectorIterator *rxx(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
 	{
 		*(int*)result = *(int*)((nint)vec + 4);
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool rxz(std.ahf *vec, SUPPLICANT_INFO_t *_Ptr)
+	internal static bool rxz(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Ptr)
 	{
 		int inside;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
@@ -70,36 +70,36 @@ internal unsafe partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal static void ryb(std.ahf *vec, SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
+	internal static void ryb(std.SupplicantVector *vec, SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
 	{
 	}
 
-	internal static uint ryd(std.ahf *vec)
+	internal static uint ryd(std.SupplicantVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
 	}
 
-	internal static uint ryf(std.ahf *vec)
+	internal static uint ryf(std.SupplicantVector *vec)
 	{
 		return 268435455u;
 	}
 
-	internal static void ryg(std.ahf *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last)
+	internal static void ryg(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last)
 	{
 		SUPPLICANT_INFO_t* current = _First;
 		if ((nint)_First != (nint)_Last)
 		{
-			std.ahf* allocator = (std.ahf*)((nint)vec + 12);
+			std.SupplicantVector* allocator = (std.SupplicantVector*)((nint)vec + 12);
 			do
 			{
-				rzj((std.ahh*)allocator, current);
+				rzj((std.SupplicantAllocator*)allocator, current);
 				current = (SUPPLICANT_INFO_t*)((nint)current + 16);
 			}
 			while ((nint)current != (nint)_Last);
 		}
 	}
 
-	internal static uint ryh(std.ahf *vec, uint _Count)
+	internal static uint ryh(std.SupplicantVector *vec, uint _Count)
 	{
 		uint grown;
 		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
@@ -120,14 +120,14 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static std.ahg *ryj(std.ahg *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	internal static std.SupplicantVectorIterator *ryj(std.SupplicantVectorIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ryk(std.agm *iter, std.agm *_Right)
+	internal static bool ryk(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
 	{
 		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
 		uint notEqual;
@@ -142,29 +142,29 @@ internal unsafe partial class Module1
 		return (byte)notEqual != 0;
 	}
 
-	internal static void ryl(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
+	internal static void ryl(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal static SUPPLICANT_INFO_t *rym(std.ahh *allocator, uint _Count)
+	internal static SUPPLICANT_INFO_t *rym(std.SupplicantAllocator *allocator, uint _Count)
 	{
-		return ryx(_Count, null);
+		return StdAllocateSupplicants(_Count, null);
 	}
 
-	internal static uint ryn(std.ahh *allocator)
+	internal static uint ryn(std.SupplicantAllocator *allocator)
 	{
 		return 268435455u;
 	}
 
-	internal static std.agm *ryo(std.agm *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	internal static std.SupplicantVectorConstIterator *ryo(std.SupplicantVectorConstIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ryp(std.agm *iter, std.agm *_Right)
+	internal static bool ryp(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
 	{
 		uint equal;
 		if (*(int*)iter == *(int*)_Right)
@@ -178,7 +178,7 @@ internal unsafe partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal static void ryq(std.agm *iter, std.agm *other)
+	internal static void ryq(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *other)
 	{
 	}
 
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static void rys(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	internal static void rys(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest = _Pdest;
 		bool constructed = false;
@@ -212,7 +212,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ryt(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	internal static void ryt(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest;
 		void* place = (void*)_Pdest;
@@ -245,13 +245,13 @@ internal unsafe partial class Module1
 		return ryu(_First, _Last, _Dest, tag);
 	}
 
-	internal static SUPPLICANT_INFO_t *ryv(std.ahf *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Ptr)
+	internal static SUPPLICANT_INFO_t *ryv(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return rzi(_First, _Last, _Ptr, (std.ahh*)((nint)vec + 12), null, tag);
+		return StdUninitMoveSupplicants(_First, _Last, _Ptr, (std.SupplicantAllocator*)((nint)vec + 12), null, tag);
 	}
 
-	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.ahh *_Al)
+	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al)
 	{
 		SUPPLICANT_INFO_t* current = _First;
 		if ((nint)_First != (nint)_Last)
@@ -265,7 +265,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ryy(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	internal static void ryy(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest;
 		void* place = (void*)_Ptr;
@@ -297,7 +297,7 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static void rza(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	internal static void rza(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest = _Ptr;
 		bool constructed = false;
@@ -351,13 +351,13 @@ internal unsafe partial class Module1
 		return _Dest;
 	}
 
-	internal static SUPPLICANT_INFO_t *rzd(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std.ahh *_Al)
+	internal static SUPPLICANT_INFO_t *rzd(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std.SupplicantAllocator *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return rzi(_First, _Last, _Dest, _Al, null, tag);
+		return StdUninitMoveSupplicants(_First, _Last, _Dest, _Al, null, tag);
 	}
 
-	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.ahh *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		if ((nint)_First != (nint)_Last)
 		{
@@ -416,17 +416,17 @@ internal unsafe partial class Module1
 		return null;
 	}
 
-	internal static void rzj(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest)
+	internal static void rzj(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest)
 	{
 		rxs(_Pdest);
 	}
 
-	internal static void rzk(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr)
+	internal static void rzk(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr)
 	{
 		rxs(_Ptr);
 	}
 
-	internal static void rzl(std.ahh *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	internal static void rzl(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest = _Pdest;
 		bool constructed = false;
@@ -466,7 +466,7 @@ internal unsafe partial class Module1
 		return (void*)item;
 	}
 
-	internal static void aetz(std.ahh *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	internal static void aetz(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest = _Ptr;
 		bool constructed = false;
@@ -914,7 +914,7 @@ internal unsafe partial class Module1
 		EnableMenuItem((HMENU__*)(*(int*)((nint)pMenu + 4)), 1u, (uint)(menuState | 1024));
 	}
 
-	internal static std.aob *sim(std.aob *vec)
+	internal static std.StringVector *sim(std.StringVector *vec)
 	{
 		*(int*)vec = 0;
 		*(int*)((nint)vec + 4) = 0;
@@ -922,34 +922,34 @@ internal unsafe partial class Module1
 		return vec;
 	}
 
-	internal static void sin(std.aob *vec)
+	internal static void sin(std.StringVector *vec)
 	{
 		sjc(vec);
 	}
 
-	internal static std.aoc *sio(std.aob *vec, std.aoc *result)
+	internal static std.StringVectorIterator *sio(std.StringVector *vec, std.StringVectorIterator *result)
 	{
 		*(int*)result = *(int*)vec;
 		return result;
 	}
 
-	internal static std.aoc *sip(std.aob *vec, std.aoc *result)
+	internal static std.StringVectorIterator *sip(std.StringVector *vec, std.StringVectorIterator *result)
 	{
 		*(int*)result = *(int*)((nint)vec + 4);
 		return result;
 	}
 
-	internal static uint siq(std.aob *vec)
+	internal static uint siq(std.StringVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
 	}
 
-	internal static ATL.cj *sir(std.aob *vec, uint _Pos)
+	internal static ATL.cj *sir(std.StringVector *vec, uint _Pos)
 	{
 		return (ATL.cj*)((int)(_Pos * 4u) + *(int*)vec);
 	}
 
-	internal static void sis(std.aob *vec, ATL.cj *_Val)
+	internal static void sis(std.StringVector *vec, ATL.cj *_Val)
 	{
 		uint last = (uint)(*(int*)((nint)vec + 4));
 		int inside;
@@ -968,7 +968,7 @@ internal unsafe partial class Module1
 			{
 				sjb(vec, 1u);
 			}
-			sjw((std.aod*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
+			sjw((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 		else
@@ -977,18 +977,18 @@ internal unsafe partial class Module1
 			{
 				sjb(vec, 1u);
 			}
-			sjx((std.aod*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), _Val);
+			StdConsValString((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), _Val);
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 	}
 
-	internal static ATL.cj *siv(std.aoc *iter)
+	internal static ATL.cj *siv(std.StringVectorIterator *iter)
 	{
 		return (ATL.cj*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool six(std.ani *iter, std.ani *_Right)
+	internal static bool six(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
 	{
 		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
 		uint notEqual;
@@ -1003,15 +1003,15 @@ internal unsafe partial class Module1
 		return (byte)notEqual != 0;
 	}
 
-	internal static void siz(std.aob *vec, ATL.cj *_First, ATL.cj *_Last)
+	internal static void siz(std.StringVector *vec, ATL.cj *_First, ATL.cj *_Last)
 	{
 		ATL.cj* current = _First;
 		if ((nint)_First != (nint)_Last)
 		{
-			std.aob* allocator = (std.aob*)((nint)vec + 12);
+			std.StringVector* allocator = (std.StringVector*)((nint)vec + 12);
 			do
 			{
-				skk((std.aod*)allocator, current);
+				StdDestValString((std.StringAllocator*)allocator, current);
 				current = (ATL.cj*)((nint)current + 4);
 			}
 			while ((nint)current != (nint)_Last);
@@ -1019,7 +1019,7 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sja(std.aob *vec, ATL.cj *_Ptr)
+	internal static bool sja(std.StringVector *vec, ATL.cj *_Ptr)
 	{
 		int inside;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
@@ -1033,7 +1033,7 @@ internal unsafe partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal static void sjc(std.aob *vec)
+	internal static void sjc(std.StringVector *vec)
 	{
 		if (*(int*)vec != 0)
 		{
@@ -1043,10 +1043,10 @@ internal unsafe partial class Module1
 			current = (ATL.cj*)(*(int*)vec);
 			if ((nint)current != (nint)last)
 			{
-				std.aob* allocator = (std.aob*)((nint)vec + 12);
+				std.StringVector* allocator = (std.StringVector*)((nint)vec + 12);
 				do
 				{
-					skk((std.aod*)allocator, current);
+					StdDestValString((std.StringAllocator*)allocator, current);
 					current = (ATL.cj*)((nint)current + 4);
 				}
 				while ((nint)current != (nint)last);
@@ -1058,11 +1058,11 @@ internal unsafe partial class Module1
 		*(int*)((nint)vec + 8) = 0;
 	}
 
-	internal static void sjd(std.aob *vec, ATL.cj *first, ATL.cj *last)
+	internal static void sjd(std.StringVector *vec, ATL.cj *first, ATL.cj *last)
 	{
 	}
 
-	internal static std.aof *sje(std.aof *value, std.aod *_Al)
+	internal static std.StringVectorVal *sje(std.StringVectorVal *value, std.StringAllocator *_Al)
 	{
 		*(int*)value = 0;
 		*(int*)((nint)value + 4) = 0;
@@ -1070,40 +1070,40 @@ internal unsafe partial class Module1
 		return value;
 	}
 
-	internal static void sjf(std.aof *value)
+	internal static void sjf(std.StringVectorVal *value)
 	{
 	}
 
-	internal static std.aod *sjg(std.aod *allocator)
+	internal static std.StringAllocator *sjg(std.StringAllocator *allocator)
 	{
 		return allocator;
 	}
 
 	[SpecialName]
-	internal static std.aod *sjg(std.aod *allocator, std.aod *other)
+	internal static std.StringAllocator *sjg(std.StringAllocator *allocator, std.StringAllocator *other)
 	{
 		return allocator;
 	}
 
-	internal static std.aoc *sjh(std.aoc *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorIterator *sjh(std.StringVectorIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
-	internal static std.aoc *siw(std.aoc *iter)
+	internal static std.StringVectorIterator *siw(std.StringVectorIterator *iter)
 	{
 		*(int*)iter = *(int*)iter + 4;
 		return iter;
 	}
 
-	internal static ATL.cj *sji(std.ani *iter)
+	internal static ATL.cj *sji(std.StringVectorConstIterator *iter)
 	{
 		return (ATL.cj*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sjj(std.ani *iter, std.ani *_Right)
+	internal static bool sjj(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
 	{
 		uint equal;
 		if (*(int*)iter == *(int*)_Right)
@@ -1117,17 +1117,17 @@ internal unsafe partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal static uint sjl(std.aob *vec)
+	internal static uint sjl(std.StringVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
 	}
 
-	internal static uint sjm(std.aob *vec)
+	internal static uint sjm(std.StringVector *vec)
 	{
 		return 1073741823u;
 	}
 
-	internal static uint sjn(std.aob *vec, uint _Count)
+	internal static uint sjn(std.StringVector *vec, uint _Count)
 	{
 		uint grown;
 		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
@@ -1148,33 +1148,33 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static void sjp(std.aod *allocator, ATL.cj *_Ptr, uint count)
+	internal static void sjp(std.StringAllocator *allocator, ATL.cj *_Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal static std.ani *sjq(std.ani *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorConstIterator *sjq(std.StringVectorConstIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
-	internal static std.ani *sjr(std.ani *iter)
+	internal static std.StringVectorConstIterator *sjr(std.StringVectorConstIterator *iter)
 	{
 		*(int*)iter = *(int*)iter + 4;
 		return iter;
 	}
 
-	internal static void sjs(std.ani *iter, std.ani *other)
+	internal static void sjs(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *other)
 	{
 	}
 
-	internal static ATL.cj *sjt(std.aod *allocator, uint _Count)
+	internal static ATL.cj *sjt(std.StringAllocator *allocator, uint _Count)
 	{
 		return skb(_Count, null);
 	}
 
-	internal static uint sju(std.aod *allocator)
+	internal static uint sju(std.StringAllocator *allocator)
 	{
 		return 1073741823u;
 	}
@@ -1184,7 +1184,7 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static void sjw(std.aod *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
+	internal static void sjw(std.StringAllocator *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
 	{
 		ATL.cj* dest = _Pdest;
 		bool constructed = false;
@@ -1209,7 +1209,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void sjb(std.aob *vec, uint _Count)
+	internal static void sjb(std.StringVector *vec, uint _Count)
 	{
 		uint size = (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
 		if (sjm(vec) - size < _Count)

@@ -641,11 +641,11 @@ internal unsafe partial class Module1 {
     internal static int viy(ActiveScannerBase* self) {
         return 3000;
     }
-    internal static void vja(ActiveScannerBase* self, std.cfl* ssidList) {
-        vko(ssidList, (std.cfl*)((nint)self + 8));
+    internal static void vja(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
+        DScanSsidVectorAssign(ssidList, (std.DScanSsidVector*)((nint)self + 8));
     }
-    internal static void vjb(ActiveScannerBase* self, std.cfl* ssidList) {
-        vko((std.cfl*)((nint)self + 8), ssidList);
+    internal static void vjb(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
+        DScanSsidVectorAssign((std.DScanSsidVector*)((nint)self + 8), ssidList);
         *(int*)((nint)self + 4) = 0;
     }
     internal static AFX_MSGMAP* vjf(SiteMonCtlrBase* self) {

@@ -122,19 +122,19 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe std.ani* sio(std.aob* fields, std.ani* result)
+    internal static unsafe std.StringVectorConstIterator* sio(std.StringVector* fields, std.StringVectorConstIterator* result)
     {
         *(int*)result = *(int*)fields;
         return result;
     }
 
-    internal static unsafe std.ani* sip(std.aob* fields, std.ani* result)
+    internal static unsafe std.StringVectorConstIterator* sip(std.StringVector* fields, std.StringVectorConstIterator* result)
     {
         *(int*)result = *(int*)((byte*)fields + 4);
         return result;
     }
 
-    internal static unsafe std.cfl* vkm(std.cfl* _this)
+    internal static unsafe std.DScanSsidVector* vkm(std.DScanSsidVector* _this)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -142,39 +142,39 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vkn(std.cfl* _this)
+    internal static unsafe void vkn(std.DScanSsidVector* _this)
     {
         vlq(_this);
     }
 
-    internal static unsafe std.cfm* vkp(std.cfl* vector, std.cfm* result)
+    internal static unsafe std.DScanSsidVectorIterator* vkp(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal static unsafe std.cfm* vkq(std.cfl* vector, std.cfm* result)
+    internal static unsafe std.DScanSsidVectorIterator* vkq(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal static unsafe uint vkr(std.cfl* _this)
+    internal static unsafe uint vkr(std.DScanSsidVector* _this)
     {
         return (uint)(*(int*)((byte*)_this + 4) - *(int*)_this >> 3);
     }
 
-    internal static unsafe DScanSsid* vks(std.cfl* _this, uint _Pos)
+    internal static unsafe DScanSsid* vks(std.DScanSsidVector* _this, uint _Pos)
     {
         return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
     }
 
-    internal static unsafe DScanSsid* aeuf(std.cfl* _this, uint _Pos)
+    internal static unsafe DScanSsid* aeuf(std.DScanSsidVector* _this, uint _Pos)
     {
         return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
     }
 
-    internal static unsafe void vkt(std.cfl* vector, DScanSsid* _Val)
+    internal static unsafe void vkt(std.DScanSsidVector* vector, DScanSsid* _Val)
     {
         uint last;
         uint index;
@@ -193,23 +193,23 @@ internal partial class Module1
             index = (uint)((int)_Val - *(int*)vector >> 3);
             if ((int)last == *(int*)((byte*)vector + 8))
             {
-                vlp(vector, 1u);
+                DScanSsidVectorReserve(vector, 1u);
             }
-            voa((std.cfp*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), (DScanSsid*)((int)(index * 8u) + *(int*)vector));
+            voa((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), (DScanSsid*)((int)(index * 8u) + *(int*)vector));
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
         }
         else
         {
             if ((int)last == *(int*)((byte*)vector + 8))
             {
-                vlp(vector, 1u);
+                DScanSsidVectorReserve(vector, 1u);
             }
-            vob((std.cfp*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), _Val);
+            vob((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), _Val);
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
         }
     }
 
-    internal static unsafe std.cfn* vkv(std.cfn* _this)
+    internal static unsafe std.WndPtrVector* vkv(std.WndPtrVector* _this)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -217,7 +217,7 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vkw(std.cfn* _this)
+    internal static unsafe void vkw(std.WndPtrVector* _this)
     {
         if (*(int*)_this != 0)
         {
@@ -229,19 +229,19 @@ internal partial class Module1
         *(int*)((byte*)_this + 8) = 0;
     }
 
-    internal static unsafe std.cfo* vkx(std.cfn* vector, std.cfo* result)
+    internal static unsafe std.WndPtrVectorIterator* vkx(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal static unsafe std.cfo* vky(std.cfn* vector, std.cfo* result)
+    internal static unsafe std.WndPtrVectorIterator* vky(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal static unsafe void vkz(std.cfn* vector, CWnd** _Val)
+    internal static unsafe void vkz(std.WndPtrVector* vector, CWnd** _Val)
     {
         uint last;
         uint index;
@@ -260,24 +260,24 @@ internal partial class Module1
             index = (uint)((int)_Val - *(int*)vector >> 2);
             if ((int)last == *(int*)((byte*)vector + 8))
             {
-                vlz(vector, 1u);
+                WndPtrVectorReserve(vector, 1u);
             }
-            vod((std.cfr*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), (CWnd**)((int)(index * 4u) + *(int*)vector));
+            vod((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), (CWnd**)((int)(index * 4u) + *(int*)vector));
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
         }
         else
         {
             if ((int)last == *(int*)((byte*)vector + 8))
             {
-                vlz(vector, 1u);
+                WndPtrVectorReserve(vector, 1u);
             }
-            voe((std.cfr*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), _Val);
+            voe((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), _Val);
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlb(std.ani* value, std.ani* _Right)
+    internal static unsafe bool vlb(std.StringVectorConstIterator* value, std.StringVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)value < (uint)*(int*)_Right)
@@ -291,13 +291,13 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe DScanSsid* vlc(std.ces* iterator)
+    internal static unsafe DScanSsid* vlc(std.DScanSsidVectorConstIterator* iterator)
     {
         return (DScanSsid*)*(int*)iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vle(std.ces* iterator, std.ces* _Right)
+    internal static unsafe bool vle(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)iterator < (uint)*(int*)_Right)
@@ -311,18 +311,18 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe CWnd** vlf(std.cfo* iterator)
+    internal static unsafe CWnd** vlf(std.WndPtrVectorIterator* iterator)
     {
         return (CWnd**)*(int*)iterator;
     }
 
-    internal static unsafe CWnd** vlh(std.cer* iterator)
+    internal static unsafe CWnd** vlh(std.WndPtrVectorConstIterator* iterator)
     {
         return (CWnd**)*(int*)iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlj(std.cer* iterator, std.cer* _Right)
+    internal static unsafe bool vlj(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)iterator < (uint)*(int*)_Right)
@@ -336,17 +336,17 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe uint vlk(std.cfl* _this)
+    internal static unsafe uint vlk(std.DScanSsidVector* _this)
     {
         return (uint)(*(int*)((byte*)_this + 8) - *(int*)_this >> 3);
     }
 
-    internal static unsafe void vln(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last)
+    internal static unsafe void vln(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last)
     {
         DScanSsid* current = _First;
         if (_First != _Last)
         {
-            std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+            std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
             do
             {
                 vpo(allocator, current);
@@ -356,7 +356,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlo(std.cfl* vector, DScanSsid* _Ptr)
+    internal static unsafe bool vlo(std.DScanSsidVector* vector, DScanSsid* _Ptr)
     {
         int result;
         if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
@@ -370,7 +370,7 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe void vlq(std.cfl* vector)
+    internal static unsafe void vlq(std.DScanSsidVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -379,7 +379,7 @@ internal partial class Module1
             DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
             if (current != last)
             {
-                std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+                std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
                 do
                 {
                     vpo(allocator, current);
@@ -393,11 +393,11 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void vlr(std.cfl* _this, DScanSsid* _Whereptr, DScanSsid* _Oldptr)
+    internal static unsafe void vlr(std.DScanSsidVector* _this, DScanSsid* _Whereptr, DScanSsid* _Oldptr)
     {
     }
 
-    internal static unsafe std.cft* vls(std.cft* _this, std.cfp* _Al)
+    internal static unsafe std.DScanSsidVectorVal* vls(std.DScanSsidVectorVal* _this, std.DScanSsidAllocator* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -405,32 +405,32 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vlt(std.cft* _this)
+    internal static unsafe void vlt(std.DScanSsidVectorVal* _this)
     {
     }
 
-    internal static unsafe std.cfp* vlu(std.cfp* allocator)
+    internal static unsafe std.DScanSsidAllocator* vlu(std.DScanSsidAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.cfp* vlu(std.cfp* allocator, std.cfp* other)
+    internal static unsafe std.DScanSsidAllocator* vlu(std.DScanSsidAllocator* allocator, std.DScanSsidAllocator* other)
     {
         return allocator;
     }
 
-    internal static unsafe void vlv(std.cfp* allocator, DScanSsid* _Ptr, uint count)
+    internal static unsafe void vlv(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void vlx(std.cfn* vector, CWnd** _First, CWnd** _Last)
+    internal static unsafe void vlx(std.WndPtrVector* vector, CWnd** _First, CWnd** _Last)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vly(std.cfn* vector, CWnd** _Ptr)
+    internal static unsafe bool vly(std.WndPtrVector* vector, CWnd** _Ptr)
     {
         int result;
         if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
@@ -444,7 +444,7 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe void vma(std.cfn* vector)
+    internal static unsafe void vma(std.WndPtrVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -456,11 +456,11 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void vmb(std.cfn* vector, CWnd** _Whereptr, CWnd** _Oldptr)
+    internal static unsafe void vmb(std.WndPtrVector* vector, CWnd** _Whereptr, CWnd** _Oldptr)
     {
     }
 
-    internal static unsafe std.cfu* vmc(std.cfu* _this, std.cfr* _Al)
+    internal static unsafe std.WndPtrVectorVal* vmc(std.WndPtrVectorVal* _this, std.WndPtrAllocator* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -468,70 +468,70 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vmd(std.cfu* _this)
+    internal static unsafe void vmd(std.WndPtrVectorVal* _this)
     {
     }
 
-    internal static unsafe std.cfr* vme(std.cfr* allocator)
+    internal static unsafe std.WndPtrAllocator* vme(std.WndPtrAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.cfr* vme(std.cfr* allocator, std.cfr* other)
+    internal static unsafe std.WndPtrAllocator* vme(std.WndPtrAllocator* allocator, std.WndPtrAllocator* other)
     {
         return allocator;
     }
 
-    internal static unsafe DScanSsid* vmf(std.ces* _this)
+    internal static unsafe DScanSsid* vmf(std.DScanSsidVectorConstIterator* _this)
     {
         return (DScanSsid*)*(int*)_this;
     }
 
-    internal static unsafe std.ces* vld(std.ces* _this)
+    internal static unsafe std.DScanSsidVectorConstIterator* vld(std.DScanSsidVectorConstIterator* _this)
     {
         *(int*)_this = *(int*)_this + 8;
         return _this;
     }
 
-    internal static unsafe void vmg(std.ces* iterator, std.ces* other)
+    internal static unsafe void vmg(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* other)
     {
     }
 
-    internal static unsafe std.cfm* vmh(std.cfm* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
-    {
-        *(int*)iterator = (int)_Parg;
-        return iterator;
-    }
-
-    internal static unsafe std.cfo* vmi(std.cfo* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DScanSsidVectorIterator* vmh(std.DScanSsidVectorIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
-    internal static unsafe std.cfo* vlg(std.cfo* iterator)
+    internal static unsafe std.WndPtrVectorIterator* vmi(std.WndPtrVectorIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    internal static unsafe std.WndPtrVectorIterator* vlg(std.WndPtrVectorIterator* iterator)
     {
         *(int*)iterator = *(int*)iterator + 4;
         return iterator;
     }
 
-    internal static unsafe std.cer* vli(std.cer* iterator)
+    internal static unsafe std.WndPtrVectorConstIterator* vli(std.WndPtrVectorConstIterator* iterator)
     {
         *(int*)iterator = *(int*)iterator + 4;
         return iterator;
     }
 
-    internal static unsafe void vmj(std.cer* iterator, std.cer* other)
+    internal static unsafe void vmj(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* other)
     {
     }
 
-    internal static unsafe uint vmm(std.cfl* vector)
+    internal static unsafe uint vmm(std.DScanSsidVector* vector)
     {
         return 536870911u;
     }
 
-    internal static unsafe uint vmn(std.cfl* vector, uint _Count)
+    internal static unsafe uint vmn(std.DScanSsidVector* vector, uint _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 3);
         uint half = capacity >> 1;
@@ -551,27 +551,27 @@ internal partial class Module1
         return newCapacity;
     }
 
-    internal static unsafe DScanSsid* vmp(std.cfp* allocator, uint _Count)
+    internal static unsafe DScanSsid* vmp(std.DScanSsidAllocator* allocator, uint _Count)
     {
-        return vok(_Count, 0);
+        return StdAllocateDScanSsids(_Count, 0);
     }
 
-    internal static unsafe uint vmr(std.cfn* vector)
+    internal static unsafe uint vmr(std.WndPtrVector* vector)
     {
         return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
     }
 
-    internal static unsafe uint vms(std.cfn* vector)
+    internal static unsafe uint vms(std.WndPtrVector* vector)
     {
         return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
     }
 
-    internal static unsafe uint vmt(std.cfn* vector)
+    internal static unsafe uint vmt(std.WndPtrVector* vector)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint vmu(std.cfn* vector, uint _Count)
+    internal static unsafe uint vmu(std.WndPtrVector* vector, uint _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         uint half = capacity >> 1;
@@ -591,19 +591,19 @@ internal partial class Module1
         return newCapacity;
     }
 
-    internal static unsafe void vmw(std.cfr* allocator, CWnd** _Ptr, uint count)
+    internal static unsafe void vmw(std.WndPtrAllocator* allocator, CWnd** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ces* vmx(std.ces* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DScanSsidVectorConstIterator* vmx(std.DScanSsidVectorConstIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vmy(std.ces* iterator, std.ces* _Right)
+    internal static unsafe bool vmy(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if (*(int*)iterator != *(int*)_Right)
@@ -617,29 +617,29 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe std.cer* vmz(std.cer* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.WndPtrVectorConstIterator* vmz(std.WndPtrVectorConstIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
-    internal static unsafe uint vna(std.cfp* allocator)
+    internal static unsafe uint vna(std.DScanSsidAllocator* allocator)
     {
         return 536870911u;
     }
 
-    internal static unsafe CWnd** vnb(std.cfr* allocator, uint _Count)
+    internal static unsafe CWnd** vnb(std.WndPtrAllocator* allocator, uint _Count)
     {
-        return vom(_Count, 0);
+        return StdAllocateWndPtrs(_Count, 0);
     }
 
-    internal static unsafe uint vnc(std.cfr* allocator)
+    internal static unsafe uint vnc(std.WndPtrAllocator* allocator)
     {
         return 1073741823u;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vnd(std.ces* iterator, std.ces* _Right)
+    internal static unsafe bool vnd(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if (*(int*)iterator != *(int*)_Right)
@@ -811,10 +811,10 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DScanSsid* vny(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    internal static unsafe DScanSsid* vny(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return vpm(_First, _Last, _Ptr, (std.cfp*)((byte*)vector + 12), tag);
+        return StdUninitCopyDScanSsids(_First, _Last, _Ptr, (std.DScanSsidAllocator*)((byte*)vector + 12), tag);
     }
 
     internal static unsafe DScanSsid* vnz(DScanSsid* _Val)
@@ -827,7 +827,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void vod(std.cfr* _Alval, CWnd** _Pdest, CWnd** _Src)
+    internal static unsafe void vod(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
     {
         CWnd** dest = _Pdest;
         bool constructed = false;
@@ -848,7 +848,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void voe(std.cfr* _Alval, CWnd** _Pdest, CWnd** _Src)
+    internal static unsafe void voe(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
     {
         CWnd** dest = _Pdest;
         void* place = (void*)_Pdest;
@@ -899,7 +899,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void voh(DScanSsid* _First, DScanSsid* _Last, std.cfp* _Al)
+    internal static unsafe void voh(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al)
     {
         DScanSsid* current;
         current = _First;
@@ -913,24 +913,24 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void voi(CWnd** _First, CWnd** _Last, std.cfr* _Al)
+    internal static unsafe void voi(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe DScanSsid* voj(std.cfl* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    internal static unsafe DScanSsid* voj(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return vpq(_First, _Last, _Ptr, (std.cfp*)((byte*)vector + 12), 0, tag);
+        return StdUninitMoveDScanSsids(_First, _Last, _Ptr, (std.DScanSsidAllocator*)((byte*)vector + 12), 0, tag);
     }
 
-    internal static unsafe CWnd** vol(std.cfn* vector, CWnd** _First, CWnd** _Last, CWnd** _Ptr)
+    internal static unsafe CWnd** vol(std.WndPtrVector* vector, CWnd** _First, CWnd** _Last, CWnd** _Ptr)
     {
         uint byteCount;
         byteCount = (uint)((((byte*)_Last - (byte*)_First) >> 2) * 4);
         return (CWnd**)((byte*)memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
     }
 
-    internal static unsafe void vor(std.cfr* allocator, CWnd** _Ptr, CWnd** _Val)
+    internal static unsafe void vor(std.WndPtrAllocator* allocator, CWnd** _Ptr, CWnd** _Val)
     {
         CWnd** dest = _Ptr;
         void* place = (void*)_Ptr;
@@ -1115,10 +1115,10 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe DScanSsid* voz(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al)
+    internal static unsafe DScanSsid* voz(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return vpm(_First, _Last, _Dest, _Al, tag);
+        return StdUninitCopyDScanSsids(_First, _Last, _Dest, _Al, tag);
     }
 
     internal static unsafe DScanSsid* vpa(DScanSsid* _Arg)
@@ -1140,7 +1140,7 @@ internal partial class Module1
 // allocator<DScanSsid>::construct (voa, vob): copy-constructs *_Val at _Ptr (CString +0, int +4).
 internal partial class Module1
 {
-    internal static unsafe void voa(std.cfp* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
+    internal static unsafe void voa(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
     {
         if (_Ptr != null)
         {
@@ -1149,7 +1149,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vob(std.cfp* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
+    internal static unsafe void vob(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
     {
         voa(allocator, _Ptr, _Val);
     }

@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    internal static void vpe(std.cfr* _Al, CWnd** _Ptr, CWnd** _Val)
+    internal static void vpe(std.WndPtrAllocator* _Al, CWnd** _Ptr, CWnd** _Val)
     {
         var @this = _Ptr;
         var hasUnwound = false;
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
 
         return _Dest;
     }
-    internal static void voh(DScanSsid* _First, DScanSsid* _Last, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
+    internal static void voh(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
     {
         if (_First != _Last)
         {
@@ -60,15 +60,15 @@ internal unsafe partial class Module1
             } while (_First != _Last);
         }
     }
-    internal static void voi(CWnd** _First, CWnd** _Last, std.cfr* _Al, std._Scalar_ptr_iterator_tag _Tag)
+    internal static void voi(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al, std._Scalar_ptr_iterator_tag _Tag)
     {
     }
-    internal static DScanSsid* vph(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al)
+    internal static DScanSsid* vph(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag _Iter_cat_t = default;
-        return vpq(_First, _Last, _Dest, _Al, null, _Iter_cat_t);
+        return StdUninitMoveDScanSsids(_First, _Last, _Dest, _Al, null, _Iter_cat_t);
     }
-    internal static CWnd** vpi(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.cfr* _Al)
+    internal static CWnd** vpi(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.WndPtrAllocator* _Al)
     {
         var _Count = (uint)((_Last - _First) * 4);
         return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
@@ -108,18 +108,18 @@ internal unsafe partial class Module1
 
     internal static DScanSsid* vpn(DScanSsid* _Arg) =>
         _Arg;
-    internal static void vpo(std.cfp* _Alval, DScanSsid* _Pdest) =>
+    internal static void vpo(std.DScanSsidAllocator* _Alval, DScanSsid* _Pdest) =>
         aedd((ATL.cj*)_Pdest);
     internal static DScanSsid* vpp(DScanSsid* _First) =>
         default;
     internal static CWnd** vpr(CWnd** _First) =>
         default;
-    internal static CWnd** vps(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.cfr* _Al, CWnd** _Unused, std._Scalar_ptr_iterator_tag _Tag)
+    internal static CWnd** vps(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.WndPtrAllocator* _Al, CWnd** _Unused, std._Scalar_ptr_iterator_tag _Tag)
     {
         var _Count = (uint)((_Last - _First) * 4);
         return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal static void vpt(std.cfp* _Al, DScanSsid* _Ptr) =>
+    internal static void vpt(std.DScanSsidAllocator* _Al, DScanSsid* _Ptr) =>
         aedd((ATL.cj*)_Ptr);
     internal static void vpv(DScanSsid* _Ptr) =>
         aedd((ATL.cj*)_Ptr);

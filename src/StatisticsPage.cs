@@ -115,7 +115,7 @@ internal partial class Module1 {
         ucs((DPTListPruner*)pruner, (ado*)((nint)data + 220));
         ucr((DPTListPruner*)pruner, 3);
     }
-    internal static unsafe void DestroyRectMap(std.cll* map) { wdf((std.clm*)map); }
+    internal static unsafe void DestroyRectMap(std.RectMap* map) { RectMapTreeDestroy((std.RectMapTree*)map); }
     internal static unsafe void StatisticsPageConstruct(StatisticsPage* page, int idTemplate, int bDefaultUseDPT) {
         *(int*)((nint)page + 556) = 0;
         *(int*)((nint)page + 560) = 0;
@@ -123,8 +123,8 @@ internal partial class Module1 {
         int visible = idTemplate != 4373 ? 1 : 0;
         *(int*)((nint)page + 568) = visible;
         *(int*)((nint)page + 792) = bDefaultUseDPT;
-        wdi((std.clm*)((nint)page + 760));
-        wdi((std.clm*)((nint)page + 776));
+        RectMapTreeConstruct((std.RectMapTree*)((nint)page + 760));
+        RectMapTreeConstruct((std.RectMapTree*)((nint)page + 776));
         *(int*)((nint)page + 796) = idTemplate;
     }
     internal static unsafe void StatisticsPageDoDataExchange(StatisticsPage* page, CDataExchange* pDX) {
@@ -221,146 +221,146 @@ internal partial class Module1 {
         }
         soo((WlPropPage*)page);
     }
-    internal static unsafe std.cln* RectMapEnd(std.clm* map, std.cln* result) {
+    internal static unsafe std.RectMapIterator* RectMapEnd(std.RectMapTree* map, std.RectMapIterator* result) {
         *(int*)result = *(int*)((nint)map + 4);
         return result;
     }
-    internal static unsafe std.cln* MapIteratorConstruct(std.cln* iterator) {
+    internal static unsafe std.RectMapIterator* MapIteratorConstruct(std.RectMapIterator* iterator) {
         *(int*)iterator = 0;
         return iterator;
     }
-    internal static unsafe std.cln* MapIteratorConstruct(std.cln* iterator, std.cls._Node* _Pnode, std.clt* _Plist) {
+    internal static unsafe std.RectMapIterator* MapIteratorConstruct(std.RectMapIterator* iterator, std.RectMapTreeNod._Node* _Pnode, std.RectMapTreeVal* _Plist) {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static unsafe std.clo* MapIteratorDeref(std.cln* iterator) {
-        return (std.clo*)(*(int*)iterator + 12);
+    internal static unsafe std.RectMapPair* MapIteratorDeref(std.RectMapIterator* iterator) {
+        return (std.RectMapPair*)(*(int*)iterator + 12);
     }
-    internal static unsafe std.clo* MapIteratorArrow(std.cln* iterator) {
-        return (std.clo*)(*(int*)iterator + 12);
+    internal static unsafe std.RectMapPair* MapIteratorArrow(std.RectMapIterator* iterator) {
+        return (std.RectMapPair*)(*(int*)iterator + 12);
     }
-    internal static unsafe std.cln* MapIteratorIncrement(std.cln* iterator) {
-        wew((std.clu*)iterator);
+    internal static unsafe std.RectMapIterator* MapIteratorIncrement(std.RectMapIterator* iterator) {
+        RectMapUncheckedIteratorIncrement((std.RectMapUncheckedIterator*)iterator);
         return iterator;
     }
-    internal static unsafe std.cln* MapIteratorDecrement(std.cln* iterator) {
-        wft((std.clu*)iterator);
+    internal static unsafe std.RectMapIterator* MapIteratorDecrement(std.RectMapIterator* iterator) {
+        RectMapUncheckedIteratorDecrement((std.RectMapUncheckedIterator*)iterator);
         return iterator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorNotEqual(std.ckq* iterator, std.ckq* _Right) {
+    internal static unsafe bool ConstIteratorNotEqual(std.RectMapConstIterator* iterator, std.RectMapConstIterator* _Right) {
         return *(int*)iterator != *(int*)_Right;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorEqual(std.ckq* iterator, std.ckq* _Right) {
+    internal static unsafe bool ConstIteratorEqual(std.RectMapConstIterator* iterator, std.RectMapConstIterator* _Right) {
         return *(int*)iterator == *(int*)_Right;
     }
-    internal static unsafe std.ckq* ConstIteratorConstruct(std.ckq* iterator) {
+    internal static unsafe std.RectMapConstIterator* ConstIteratorConstruct(std.RectMapConstIterator* iterator) {
         *(int*)iterator = 0;
         return iterator;
     }
-    internal static unsafe std.ckq* ConstIteratorConstruct(std.ckq* iterator, std.cls._Node* _Pnode, std.clt* _Plist) {
+    internal static unsafe std.RectMapConstIterator* ConstIteratorConstruct(std.RectMapConstIterator* iterator, std.RectMapTreeNod._Node* _Pnode, std.RectMapTreeVal* _Plist) {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static unsafe std.clo* ConstIteratorArrow(std.ckq* iterator) {
-        return (std.clo*)(*(int*)iterator + 12);
+    internal static unsafe std.RectMapPair* ConstIteratorArrow(std.RectMapConstIterator* iterator) {
+        return (std.RectMapPair*)(*(int*)iterator + 12);
     }
-    internal static unsafe std.ckq* ConstIteratorIncrement(std.ckq* iterator) {
-        wew((std.clu*)iterator);
+    internal static unsafe std.RectMapConstIterator* ConstIteratorIncrement(std.RectMapConstIterator* iterator) {
+        RectMapUncheckedIteratorIncrement((std.RectMapUncheckedIterator*)iterator);
         return iterator;
     }
-    internal static unsafe std.ckq* ConstIteratorDecrement(std.ckq* iterator) {
-        wft((std.clu*)iterator);
+    internal static unsafe std.RectMapConstIterator* ConstIteratorDecrement(std.RectMapConstIterator* iterator) {
+        RectMapUncheckedIteratorDecrement((std.RectMapUncheckedIterator*)iterator);
         return iterator;
     }
-    internal static unsafe std.clu* UncheckedIteratorConstruct(std.clu* iterator) {
+    internal static unsafe std.RectMapUncheckedIterator* UncheckedIteratorConstruct(std.RectMapUncheckedIterator* iterator) {
         *(int*)iterator = 0;
         return iterator;
     }
-    internal static unsafe std.clu* UncheckedIteratorConstruct(std.clu* iterator, std.cls._Node* _Pnode, std.clt* _Plist) {
+    internal static unsafe std.RectMapUncheckedIterator* UncheckedIteratorConstruct(std.RectMapUncheckedIterator* iterator, std.RectMapTreeNod._Node* _Pnode, std.RectMapTreeVal* _Plist) {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static unsafe std.cls._Node* UncheckedIteratorNode(std.clu* iterator) {
-        return (std.cls._Node*)*(int*)iterator;
+    internal static unsafe std.RectMapTreeNod._Node* UncheckedIteratorNode(std.RectMapUncheckedIterator* iterator) {
+        return (std.RectMapTreeNod._Node*)*(int*)iterator;
     }
-    internal static unsafe std.cln* RectMapLowerBound(std.clm* map, std.cln* result, int* _Keyval) {
-        *(int*)result = (int)weg(map, _Keyval);
+    internal static unsafe std.RectMapIterator* RectMapLowerBound(std.RectMapTree* map, std.RectMapIterator* result, int* _Keyval) {
+        *(int*)result = (int)RectMapLbound(map, _Keyval);
         return result;
     }
-    internal static unsafe void RectMapEraseSubtree(std.clm* map, std.cls._Node* _Rootnode) {
-        std.cls._Node* node = _Rootnode;
+    internal static unsafe void RectMapEraseSubtree(std.RectMapTree* map, std.RectMapTreeNod._Node* _Rootnode) {
+        std.RectMapTreeNod._Node* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 21) == 0) {
             do {
-                RectMapEraseSubtree(map, (std.cls._Node*)*(int*)((nint)node + 8));
-                node = (std.cls._Node*)*(int*)node;
+                RectMapEraseSubtree(map, (std.RectMapTreeNod._Node*)*(int*)((nint)node + 8));
+                node = (std.RectMapTreeNod._Node*)*(int*)node;
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 21) == 0);
         }
     }
-    internal static unsafe std.cls._Node** RectMapLeftmost(std.clm* map) {
-        return (std.cls._Node**)*(int*)((nint)map + 4);
+    internal static unsafe std.RectMapTreeNod._Node** RectMapLeftmost(std.RectMapTree* map) {
+        return (std.RectMapTreeNod._Node**)*(int*)((nint)map + 4);
     }
-    internal static unsafe std.cls._Node** RectMapRightmost(std.clm* map) {
-        return (std.cls._Node**)(*(int*)((nint)map + 4) + 8);
+    internal static unsafe std.RectMapTreeNod._Node** RectMapRightmost(std.RectMapTree* map) {
+        return (std.RectMapTreeNod._Node**)(*(int*)((nint)map + 4) + 8);
     }
-    internal static unsafe std.cls._Node** RectMapRoot(std.clm* map) {
-        return (std.cls._Node**)(*(int*)((nint)map + 4) + 4);
+    internal static unsafe std.RectMapTreeNod._Node** RectMapRoot(std.RectMapTree* map) {
+        return (std.RectMapTreeNod._Node**)(*(int*)((nint)map + 4) + 4);
     }
-    internal static unsafe void RectMapFreeHead(std.clt* tree) {
+    internal static unsafe void RectMapFreeHead(std.RectMapTreeVal* tree) {
         delete((void*)*(int*)((nint)tree + 4));
     }
-    internal static unsafe int* NodeKey(std.cls._Node* _Pnode) {
+    internal static unsafe int* NodeKey(std.RectMapTreeNod._Node* _Pnode) {
         return (int*)((nint)_Pnode + 12);
     }
-    internal static unsafe std.clp* RectAllocatorConstruct(std.clp* allocator) {
+    internal static unsafe std.RectMapPairAllocator* RectAllocatorConstruct(std.RectMapPairAllocator* allocator) {
         return allocator;
     }
     [SpecialName]
-    internal static unsafe std.clp* RectAllocatorConstruct(std.clp* allocator, std.clp* other) {
+    internal static unsafe std.RectMapPairAllocator* RectAllocatorConstruct(std.RectMapPairAllocator* allocator, std.RectMapPairAllocator* other) {
         return allocator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool KeyLess(std.cks* comparator, int* _Left, int* _Right) {
+    internal static unsafe bool KeyLess(std.IntLess* comparator, int* _Left, int* _Right) {
         return *_Left < *_Right;
     }
-    internal static unsafe std.clo* RectPairConstruct(std.clo* pair, int* _Val1, tagRECT** _Val2) {
+    internal static unsafe std.RectMapPair* RectPairConstruct(std.RectMapPair* pair, int* _Val1, tagRECT** _Val2) {
         *(int*)pair = *_Val1;
         *(int*)((nint)pair + 4) = *(int*)_Val2;
         return pair;
     }
-    internal static unsafe std.clv* RectPairConstruct(std.clv* pair, int* _Val1, tagRECT** _Val2) {
+    internal static unsafe std.IntRectPair* RectPairConstruct(std.IntRectPair* pair, int* _Val1, tagRECT** _Val2) {
         *(int*)pair = *_Val1;
         *(int*)((nint)pair + 4) = *(int*)_Val2;
         return pair;
     }
-    internal static unsafe sbyte* NodeIsNil(std.cls._Node* _Pnode) {
+    internal static unsafe sbyte* NodeIsNil(std.RectMapTreeNod._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 21);
     }
-    internal static unsafe std.cls._Node** NodeLeft(std.cls._Node* _Pnode) {
-        return (std.cls._Node**)_Pnode;
+    internal static unsafe std.RectMapTreeNod._Node** NodeLeft(std.RectMapTreeNod._Node* _Pnode) {
+        return (std.RectMapTreeNod._Node**)_Pnode;
     }
-    internal static unsafe std.cls._Node** NodeParent(std.cls._Node* _Pnode) {
-        return (std.cls._Node**)((nint)_Pnode + 4);
+    internal static unsafe std.RectMapTreeNod._Node** NodeParent(std.RectMapTreeNod._Node* _Pnode) {
+        return (std.RectMapTreeNod._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.cls._Node** NodeRight(std.cls._Node* _Pnode) {
-        return (std.cls._Node**)((nint)_Pnode + 8);
+    internal static unsafe std.RectMapTreeNod._Node** NodeRight(std.RectMapTreeNod._Node* _Pnode) {
+        return (std.RectMapTreeNod._Node**)((nint)_Pnode + 8);
     }
-    internal static unsafe std.clo* NodeValue(std.cls._Node* _Pnode) {
-        return (std.clo*)((nint)_Pnode + 12);
+    internal static unsafe std.RectMapPair* NodeValue(std.RectMapTreeNod._Node* _Pnode) {
+        return (std.RectMapPair*)((nint)_Pnode + 12);
     }
-    internal static unsafe sbyte* NodeColor(std.cls._Node* _Pnode) {
+    internal static unsafe sbyte* NodeColor(std.RectMapTreeNod._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 20);
     }
-    internal static unsafe void NodeAllocatorDeallocate(std.clw* allocator, std.cls._Node* _Ptr, uint count) {
+    internal static unsafe void NodeAllocatorDeallocate(std.RectMapNodeAllocator* allocator, std.RectMapTreeNod._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.cls._Node* NodeAllocatorAllocate(std.clw* allocator, uint _Count) {
-        return wfl(_Count, 0);
+    internal static unsafe std.RectMapTreeNod._Node* NodeAllocatorAllocate(std.RectMapNodeAllocator* allocator, uint _Count) {
+        return StdAllocateRectMapNodes(_Count, 0);
     }
-    internal static unsafe std.clw* NodeAllocatorConstruct(std.clw* allocator, std.clp* other) {
+    internal static unsafe std.RectMapNodeAllocator* NodeAllocatorConstruct(std.RectMapNodeAllocator* allocator, std.RectMapPairAllocator* other) {
         return allocator;
     }
     internal static unsafe std.clx* ConstructInsertPair(std.clx* pair, int* _Val1, tagRECT** _Val2) {
@@ -383,30 +383,30 @@ internal partial class Module1 {
         *(int*)((nint)pair + 4) = *(int*)_Val2;
         return pair;
     }
-    internal static unsafe std.cls* RectTreeConstruct(std.cls* tree, std.cks* _Parg, std.clp* _Al) {
-        std.cks comparator = *_Parg;
+    internal static unsafe std.RectMapTreeNod* RectTreeConstruct(std.RectMapTreeNod* tree, std.IntLess* _Parg, std.RectMapPairAllocator* _Al) {
+        std.IntLess comparator = *_Parg;
         return tree;
     }
-    internal static unsafe std.clz* TreeValueConstruct(std.clz* value, std.cks _Parg) {
+    internal static unsafe std.RectMapTraits* TreeValueConstruct(std.RectMapTraits* value, std.IntLess _Parg) {
         return value;
     }
     internal static unsafe int* ForwardKeyArg(int* _Arg) {
         return _Arg;
     }
-    internal static unsafe std.cln* RectMapInsertAt(std.clm* map, std.cln* result, std.ckq _Where, std.clv* _Val) {
-        wfm(map, result, _Where, wfy((std.clt*)map, _Val));
+    internal static unsafe std.RectMapIterator* RectMapInsertAt(std.RectMapTree* map, std.RectMapIterator* result, std.RectMapConstIterator _Where, std.IntRectPair* _Val) {
+        RectMapInsertNode(map, result, _Where, RectMapBuyNode((std.RectMapTreeVal*)map, _Val));
         return result;
     }
-    internal static unsafe std.cln* RectMapInsertAt(std.clm* map, std.cln* result, std.ckq _Where, std.clo* _Val) {
-        wfm(map, result, _Where, wga((std.clt*)map, _Val));
+    internal static unsafe std.RectMapIterator* RectMapInsertAt(std.RectMapTree* map, std.RectMapIterator* result, std.RectMapConstIterator _Where, std.RectMapPair* _Val) {
+        RectMapInsertNode(map, result, _Where, RectMapBuyNode((std.RectMapTreeVal*)map, _Val));
         return result;
     }
-    internal static unsafe std.clo* ForwardPair(std.clo* _Val) {
+    internal static unsafe std.RectMapPair* ForwardPair(std.RectMapPair* _Val) {
         return _Val;
     }
-    internal static unsafe void DestroyPairValue(std.clp* _Alval, std.clo* _Pdest) {
+    internal static unsafe void DestroyPairValue(std.RectMapPairAllocator* _Alval, std.RectMapPair* _Pdest) {
     }
-    internal static unsafe int* PairKey(std.clo* _Val) {
+    internal static unsafe int* PairKey(std.RectMapPair* _Val) {
         return (int*)_Val;
     }
     internal static unsafe tagRECT** ForwardRectArg(tagRECT** _Arg) {
@@ -417,36 +417,36 @@ internal partial class Module1 {
         *_Left = *_Right;
         *_Right = temp;
     }
-    internal static unsafe void AllocatorDestroy(std.clp* allocator, std.clo* _Ptr) {
+    internal static unsafe void AllocatorDestroy(std.RectMapPairAllocator* allocator, std.RectMapPair* _Ptr) {
     }
-    internal static unsafe uint RectMapSize(std.clm* map) {
+    internal static unsafe uint RectMapSize(std.RectMapTree* map) {
         return (uint)(*(int*)((nint)map + 8));
     }
-    internal static unsafe uint RectMapMaxSize(std.clm* map) {
+    internal static unsafe uint RectMapMaxSize(std.RectMapTree* map) {
         return 536870911u;
     }
-    internal static unsafe uint AllocatorMaxSize(std.clp* allocator) {
+    internal static unsafe uint AllocatorMaxSize(std.RectMapPairAllocator* allocator) {
         return 536870911u;
     }
-    internal static unsafe std.clv* ForwardInsertPair(std.clv* _Arg) {
+    internal static unsafe std.IntRectPair* ForwardInsertPair(std.IntRectPair* _Arg) {
         return _Arg;
     }
-    internal static unsafe std.clo* ForwardValuePair(std.clo* _Arg) {
+    internal static unsafe std.RectMapPair* ForwardValuePair(std.RectMapPair* _Arg) {
         return _Arg;
     }
     internal static unsafe sbyte* ForwardFlag(sbyte* _Arg) {
         return _Arg;
     }
-    internal static unsafe void DestroyPair(std.clo* _Ptr) {
+    internal static unsafe void DestroyPair(std.RectMapPair* _Ptr) {
     }
-    internal static unsafe std.cln* ForwardIteratorFirst(std.cln* _Arg) {
+    internal static unsafe std.RectMapIterator* ForwardIteratorFirst(std.RectMapIterator* _Arg) {
         return _Arg;
     }
     internal static unsafe bool* ForwardBoolFirst(bool* _Arg) {
         return _Arg;
     }
-    internal static unsafe void ConstructNodeValue(std.clp* _Alval, std.clo* _Pdest, std.clv* _Src) {
-        std.clo* target = _Pdest;
+    internal static unsafe void ConstructNodeValue(std.RectMapPairAllocator* _Alval, std.RectMapPair* _Pdest, std.IntRectPair* _Src) {
+        std.RectMapPair* target = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
@@ -460,8 +460,8 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ConstructNodeValue(std.clp* _Alval, std.clo* _Pdest, std.clo* _Src) {
-        std.clo* target = _Pdest;
+    internal static unsafe void ConstructNodeValue(std.RectMapPairAllocator* _Alval, std.RectMapPair* _Pdest, std.RectMapPair* _Src) {
+        std.RectMapPair* target = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
@@ -475,14 +475,14 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std.cln* ForwardIteratorSecond(std.cln* _Arg) {
+    internal static unsafe std.RectMapIterator* ForwardIteratorSecond(std.RectMapIterator* _Arg) {
         return _Arg;
     }
     internal static unsafe bool* ForwardBoolSecond(bool* _Arg) {
         return _Arg;
     }
-    internal static unsafe void AllocatorConstructValue(std.clp* allocator, std.clo* _Ptr, std.clo* _Val) {
-        std.clo* target = _Ptr;
+    internal static unsafe void AllocatorConstructValue(std.RectMapPairAllocator* allocator, std.RectMapPair* _Ptr, std.RectMapPair* _Val) {
+        std.RectMapPair* target = _Ptr;
         bool constructed = false;
         try {
             if (_Ptr != null) {
@@ -496,8 +496,8 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void AllocatorConstructValue(std.clp* allocator, std.clo* _Ptr, std.clv* _Val) {
-        std.clo* target = _Ptr;
+    internal static unsafe void AllocatorConstructValue(std.RectMapPairAllocator* allocator, std.RectMapPair* _Ptr, std.IntRectPair* _Val) {
+        std.RectMapPair* target = _Ptr;
         bool constructed = false;
         try {
             if (_Ptr != null) {
@@ -511,12 +511,12 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std.clo* PairAssign(std.clo* pair, std.clo* _Right) {
+    internal static unsafe std.RectMapPair* PairAssign(std.RectMapPair* pair, std.RectMapPair* _Right) {
         *(int*)pair = *(int*)_Right;
         *(int*)((nint)pair + 4) = *(int*)((nint)_Right + 4);
         return pair;
     }
-    internal static unsafe std.clo* PairAssign(std.clo* pair, std.clv* _Right) {
+    internal static unsafe std.RectMapPair* PairAssign(std.RectMapPair* pair, std.IntRectPair* _Right) {
         *(int*)pair = *(int*)_Right;
         *(int*)((nint)pair + 4) = *(int*)((nint)_Right + 4);
         return pair;

@@ -3,7 +3,7 @@ using std;
 
 internal partial class Module1
 {
-	internal unsafe static void sjx(allocator* _Alval, CString* _Pdest, CString* _Src)
+	internal unsafe static void StdConsValString(StringAllocator* _Alval, CString* _Pdest, CString* _Src)
 	{
 		CString* ptr = _Pdest;
 		bool constructed = false;
@@ -24,7 +24,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static CString* sjy(CString* _First, CString* _Last, CString* _Dest)
+	internal unsafe static CString* StdCopyStrings(CString* _First, CString* _Last, CString* _Dest)
 	{
 		CString* ptr = _Dest;
 		CString* ptr2 = _First;
@@ -41,28 +41,28 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static void sjz(CString* _First, CString* _Last, allocator* _Al)
+	internal unsafe static void StdDestroyRangeStrings(CString* _First, CString* _Last, StringAllocator* _Al)
 	{
 		CString* ptr = _First;
 		if (ptr != _Last)
 		{
 			do
 			{
-				skk(_Al, ptr);
+				StdDestValString(_Al, ptr);
 				ptr = (CString*)((byte*)ptr + 4);
 			}
 			while (ptr != _Last);
 		}
 	}
 
-	internal unsafe static CString* ska(StringVectorPair* pair, CString* _First, CString* _Last, CString* _Ptr)
+	internal unsafe static CString* StringVectorUmove(StringVectorPair* pair, CString* _First, CString* _Last, CString* _Ptr)
 	{
 		_Nonscalar_ptr_iterator_tag _Tag = default(_Nonscalar_ptr_iterator_tag);
 
-		return skm(_First, _Last, _Ptr, (allocator*)((byte*)pair + 12), 0, _Tag);
+		return StdUninitMoveStrings(_First, _Last, _Ptr, (StringAllocator*)((byte*)pair + 12), 0, _Tag);
 	}
 
-	internal unsafe static void skc(allocator* alloc, CString* _Ptr, CString* _Val)
+	internal unsafe static void StringAllocatorConstruct(StringAllocator* alloc, CString* _Ptr, CString* _Val)
 	{
 		CString* ptr = _Ptr;
 		bool constructed = false;
@@ -88,7 +88,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void ske(allocator* alloc, CString* _Ptr, CString* _Val)
+	internal unsafe static void ske(StringAllocator* alloc, CString* _Ptr, CString* _Val)
 	{
 		CString* ptr = _Ptr;
 		bool constructed = false;
@@ -114,14 +114,14 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static _Nonscalar_ptr_iterator_tag skg(CString* first, CString* dest)
+	internal unsafe static _Nonscalar_ptr_iterator_tag StdPtrCatStrings(CString* first, CString* dest)
 	{
 		_Nonscalar_ptr_iterator_tag _Result = default(_Nonscalar_ptr_iterator_tag);
 
 		return _Result;
 	}
 
-	internal unsafe static CString* sjy(CString* _First, CString* _Last, CString* _Dest, _Nonscalar_ptr_iterator_tag _Unnamed_parameter3)
+	internal unsafe static CString* StdCopyStrings(CString* _First, CString* _Last, CString* _Dest, _Nonscalar_ptr_iterator_tag _Unnamed_parameter3)
 	{
 		if (_First != _Last)
 		{
@@ -136,27 +136,27 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void sjz(CString* _First, CString* _Last, allocator* _Al, _Nonscalar_ptr_iterator_tag _Unnamed_parameter3)
+	internal unsafe static void StdDestroyRangeStrings(CString* _First, CString* _Last, StringAllocator* _Al, _Nonscalar_ptr_iterator_tag _Unnamed_parameter3)
 	{
 		if (_First != _Last)
 		{
 			do
 			{
-				skk(_Al, _First);
+				StdDestValString(_Al, _First);
 				_First = (CString*)((byte*)_First + 4);
 			}
 			while (_First != _Last);
 		}
 	}
 
-	internal unsafe static CString* skh(CString* _First, CString* _Last, CString* _Dest, allocator* _Al)
+	internal unsafe static CString* StdUninitializedMoveStrings(CString* _First, CString* _Last, CString* _Dest, StringAllocator* _Al)
 	{
 		_Nonscalar_ptr_iterator_tag _Tag = default(_Nonscalar_ptr_iterator_tag);
 
-		return skm(_First, _Last, _Dest, _Al, 0, _Tag);
+		return StdUninitMoveStrings(_First, _Last, _Dest, _Al, 0, _Tag);
 	}
 
-	internal unsafe static void ski(CString* _Ptr, CString* _Val)
+	internal unsafe static void StdConstructString(CString* _Ptr, CString* _Val)
 	{
 		CString* ptr = _Ptr;
 		bool constructed = false;
@@ -182,22 +182,22 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void skk(allocator* _Alval, CString* _Pdest)
+	internal unsafe static void StdDestValString(StringAllocator* _Alval, CString* _Pdest)
 	{
 		aedd(_Pdest);
 	}
 
-	internal unsafe static CString* skl(CString* str)
+	internal unsafe static CString* StdValTypeString(CString* str)
 	{
 		return null;
 	}
 
-	internal unsafe static void skn(allocator* alloc, CString* _Ptr)
+	internal unsafe static void StringAllocatorDestroy(StringAllocator* alloc, CString* _Ptr)
 	{
 		aedd(_Ptr);
 	}
 
-	internal unsafe static void sko(allocator* _Alval, CString* _Pdest, CString* _Src)
+	internal unsafe static void sko(StringAllocator* _Alval, CString* _Pdest, CString* _Src)
 	{
 		CString* ptr = _Pdest;
 		bool constructed = false;
@@ -218,12 +218,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void skp(CString* _Ptr)
+	internal unsafe static void StdDestroyString(CString* _Ptr)
 	{
 		aedd(_Ptr);
 	}
 
-	internal unsafe static void aeua(allocator* alloc, CString* _Ptr, CString* _Val)
+	internal unsafe static void aeua(StringAllocator* alloc, CString* _Ptr, CString* _Val)
 	{
 		CString* ptr = _Ptr;
 		bool constructed = false;
@@ -259,17 +259,17 @@ internal partial class Module1
 		return AfxGetModuleState()->m_hCurrentInstanceHandle;
 	}
 
-	internal unsafe static HICON__* smb(CWnd* wnd, HICON__* hIcon, int bBigIcon)
+	internal unsafe static HICON__* WndSetIcon(CWnd* wnd, HICON__* hIcon, int bBigIcon)
 	{
 		return (HICON__*)SendMessageW(wnd->m_hWnd, 128u, (uint)bBigIcon, (int)hIcon);
 	}
 
-	internal unsafe static int smc(CWnd* wnd, tagCREATESTRUCTW* lpCreateStruct)
+	internal unsafe static int WndOnCreate(CWnd* wnd, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		return aeef(wnd);
 	}
 
-	internal unsafe static HICON__* smd(CWinApp* app, uint nIDResource)
+	internal unsafe static HICON__* WinAppLoadIcon(CWinApp* app, uint nIDResource)
 	{
 		ushort nIDResource2 = (ushort)nIDResource;
 		HINSTANCE__* hInst = AfxFindResourceHandle((ushort*)(nint)nIDResource2, (ushort*)(nint)14);

@@ -12,26 +12,26 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe void* memmove(void* p0, void* p1, uint p2);
 
-	internal unsafe static std.bidirectional_iterator_tag* admu(std.bidirectional_iterator_tag* a, std.gze* b)
+	internal unsafe static std.bidirectional_iterator_tag* admu(std.bidirectional_iterator_tag* a, std.ApiCbMapConstIterator* b)
 	{
 		return (std.bidirectional_iterator_tag*)(a);
 	}
 
-	internal unsafe static std.gze* admw(std.gze* _Arg)
+	internal unsafe static std.ApiCbMapConstIterator* admw(std.ApiCbMapConstIterator* _Arg)
 	{
-		return (std.gze*)(_Arg);
+		return (std.ApiCbMapConstIterator*)(_Arg);
 	}
 
-	internal unsafe static void admz(std.gzl* _Ptr)
+	internal unsafe static void admz(std.ApiCbMapPair* _Ptr)
 	{
 	}
-	internal unsafe static std.gzk* adna(std.gzk* _Arg)
+	internal unsafe static std.ApiCbMapIterator* adna(std.ApiCbMapIterator* _Arg)
 	{
-		return (std.gzk*)(_Arg);
+		return (std.ApiCbMapIterator*)(_Arg);
 	}
-	internal unsafe static void adnc(std.gzm* _Alval, std.gzl* _Pdest, std.gzl* _Src)
+	internal unsafe static void adnc(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest, std.ApiCbMapPair* _Src)
 	{
-		std.gzl* _Ptr;
+		std.ApiCbMapPair* _Ptr;
 		bool _Done;
 		_Ptr = _Pdest;
 		_Done = false;
@@ -55,13 +55,13 @@ internal partial class Module1
 			}
 		}
 	}
-	internal unsafe static std.gzk* adnd(std.gzk* _Arg)
+	internal unsafe static std.ApiCbMapIterator* adnd(std.ApiCbMapIterator* _Arg)
 	{
-		return (std.gzk*)(_Arg);
+		return (std.ApiCbMapIterator*)(_Arg);
 	}
-	internal unsafe static void adnf(std.gzm* _Alval, std.gzl* _Ptr, std.gzl* _Val)
+	internal unsafe static void adnf(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Ptr, std.ApiCbMapPair* _Val)
 	{
-		std.gzl* _Ptr2;
+		std.ApiCbMapPair* _Ptr2;
 		bool _Done;
 		_Ptr2 = _Ptr;
 		_Done = false;
@@ -83,18 +83,18 @@ internal partial class Module1
 			}
 		}
 	}
-	internal unsafe static std.gzl* adng(std.gzl* a, std.gzl* _Right)
+	internal unsafe static std.ApiCbMapPair* adng(std.ApiCbMapPair* a, std.ApiCbMapPair* _Right)
 	{
 		*(int*)(a) = *(int*)(_Right);
 		*(int*)((int)a + 4) = *(int*)((int)_Right + 4);
-		return (std.gzl*)(a);
+		return (std.ApiCbMapPair*)(a);
 	}
 
-	internal unsafe static std.gzx* adnh(std.gzx* a, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+	internal unsafe static std.ApiCbMapPairBase* adnh(std.ApiCbMapPairBase* a, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		*(int*)((int)a + 4) = *(int*)(_Val2);
-		return (std.gzx*)(a);
+		return (std.ApiCbMapPairBase*)(a);
 	}
 
 	internal unsafe static VpnEnums.ApiCbType* adni(VpnEnums.ApiCbType* _Arg)
@@ -151,7 +151,7 @@ internal partial class Module1
 			}
 			int _Count;
 			_Count = (int)((int)_Tmp - (int)_Node);
-			addc((std.ry*)((int)a + 36), _Node, (uint)_Count);
+			StdStringAssign((std.StdString*)((int)a + 36), _Node, (uint)_Count);
 		}
 	}
 
@@ -179,7 +179,7 @@ internal partial class Module1
 			}
 			int _Count;
 			_Count = (int)((int)_Tmp - (int)_Node);
-			addc((std.ry*)((int)a + 92), _Node, (uint)_Count);
+			StdStringAssign((std.StdString*)((int)a + 92), _Node, (uint)_Count);
 		}
 	}
 
@@ -190,26 +190,26 @@ internal partial class Module1
 		*(bool*)((int)a + 124) = _Tmp != 0;
 	}
 
-	internal unsafe static std.ry* aeup(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* aeup(std.StdString* a, std.StdString* _Right)
 	{
 		*(int*)((int)a + 20) = 15;
 		*(int*)((int)a + 16) = 0;
 		*(sbyte*)(a) = 0;
 		adjv(a, _Right);
-		return (std.ry*)(a);
+		return (std.StdString*)(a);
 	}
 
-	internal unsafe static std.ry* adjv(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* adjv(std.StdString* a, std.StdString* _Right)
 	{
-		return addc(a, _Right);
+		return StdStringAssign(a, _Right);
 	}
 
-	internal unsafe static std.ry* aeus(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* aeus(std.StdString* a, std.StdString* _Right)
 	{
-		return addc(a, _Right, 0, unchecked((uint)-1));
+		return StdStringAssign(a, _Right, 0, unchecked((uint)-1));
 	}
 
-	internal unsafe static std.ry* addc(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* StdStringAssign(std.StdString* a, std.StdString* _Right)
 	{
 		if (a != _Right)
 		{
@@ -235,40 +235,40 @@ internal partial class Module1
 			*(int*)((int)_Right + 16) = 0;
 			*(sbyte*)(_Right) = 0;
 		}
-		return (std.ry*)(a);
+		return (std.StdString*)(a);
 	}
 
-	internal unsafe static std.ry* aeut(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* aeut(std.StdString* a, std.StdString* _Right)
 	{
-		return addc(a, _Right, 0, unchecked((uint)-1));
+		return StdStringAssign(a, _Right, 0, unchecked((uint)-1));
 	}
 
-	internal unsafe static std.ry* adoi(std.ry* a, std.ry* _Right)
+	internal unsafe static std.StdString* StdStringAppend(std.StdString* a, std.StdString* _Right)
 	{
-		return adoi(a, _Right, 0, unchecked((uint)-1));
+		return StdStringAppend(a, _Right, 0, unchecked((uint)-1));
 	}
 
-	internal unsafe static std.gvy* adoj(std.ry* a, std.gvy* b)
+	internal unsafe static std.CharAllocator* adoj(std.StdString* a, std.CharAllocator* b)
 	{
-		return (std.gvy*)(b);
+		return (std.CharAllocator*)(b);
 	}
 
-	internal unsafe static std.gvy* adol(std.gvy* _Arg)
+	internal unsafe static std.CharAllocator* adol(std.CharAllocator* _Arg)
 	{
-		return (std.gvy*)(_Arg);
+		return (std.CharAllocator*)(_Arg);
 	}
 
-	internal unsafe static std.ry* adom(std.ry* _Arg)
+	internal unsafe static std.StdString* adom(std.StdString* _Arg)
 	{
-		return (std.ry*)(_Arg);
+		return (std.StdString*)(_Arg);
 	}
 
-	internal unsafe static bool adon(std.gvy* _Left, std.gvy* _Right)
+	internal unsafe static bool adon(std.CharAllocator* _Left, std.CharAllocator* _Right)
 	{
 		return false;
 	}
 
-	internal unsafe static std.ry* adoi(std.ry* a, sbyte* _Ptr)
+	internal unsafe static std.StdString* StdStringAppend(std.StdString* a, sbyte* _Ptr)
 	{
 		sbyte* _Tmp;
 
@@ -285,15 +285,15 @@ internal partial class Module1
 		}
 		int _Count;
 		_Count = (int)((int)_Tmp - (int)_Node);
-		return adoi(a, _Ptr, (uint)_Count);
+		return StdStringAppend(a, _Ptr, (uint)_Count);
 	}
 
-	internal unsafe static std.ry* adoo(std.ry* a, uint _Off, std.ry* _Right)
+	internal unsafe static std.StdString* StdStringInsert(std.StdString* a, uint _Off, std.StdString* _Right)
 	{
-		return adoo(a, _Off, _Right, 0, unchecked((uint)-1));
+		return StdStringInsert(a, _Off, _Right, 0, unchecked((uint)-1));
 	}
 
-	internal unsafe static std.ry* adoo(std.ry* a, uint _Off, sbyte* _Ptr)
+	internal unsafe static std.StdString* StdStringInsert(std.StdString* a, uint _Off, sbyte* _Ptr)
 	{
 		sbyte* _Tmp;
 
@@ -310,38 +310,38 @@ internal partial class Module1
 		}
 		int _Count;
 		_Count = (int)((int)_Tmp - (int)_Node);
-		return adoo(a, _Off, _Ptr, (uint)_Count);
+		return StdStringInsert(a, _Off, _Ptr, (uint)_Count);
 	}
 
-	internal unsafe static uint adop(std.ry* a)
+	internal unsafe static uint adop(std.StdString* a)
 	{
 		return *(uint*)((int)a + 20);
 	}
 
-	internal unsafe static std.ry* adoq(std.ry* _Arg)
+	internal unsafe static std.StdString* adoq(std.StdString* _Arg)
 	{
-		return (std.ry*)(_Arg);
+		return (std.StdString*)(_Arg);
 	}
 
-	internal unsafe static bool ador(std.gvy* a, std.gvy* b)
+	internal unsafe static bool ador(std.CharAllocator* a, std.CharAllocator* b)
 	{
 		return true;
 	}
 
-	internal unsafe static void adou(std.hbp* a)
+	internal unsafe static void adou(std.EnumTextMap* a)
 	{
-		adpu((std.hbt*)a);
+		EnumTextMapTreeDestroy((std.EnumTextMapTree*)a);
 	}
 
 	internal unsafe static void adpi(VpnEnums* a)
 	{
 	}
 
-	internal unsafe static void adpk(std.hbq* a)
+	internal unsafe static void adpk(std.EnumTextPair* a)
 	{
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		if (15 < *(uint*)((int)_Node + 20))
 		{
@@ -352,11 +352,11 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static void adpl(std.hbs* a)
+	internal unsafe static void adpl(std.EnumTextPairBase* a)
 	{
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		if (15 < *(uint*)((int)_Node + 20))
 		{
@@ -367,188 +367,188 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.hbu* adpv(std.hbt* a, std.hbu* b)
+	internal unsafe static std.EnumTextMapIterator* adpv(std.EnumTextMapTree* a, std.EnumTextMapIterator* b)
 	{
 		*(int*)(b) = *(int*)((int)a + 4);
-		return (std.hbu*)(b);
+		return (std.EnumTextMapIterator*)(b);
 	}
 
-	internal unsafe static bool adpw(std.hbt* a)
+	internal unsafe static bool adpw(std.EnumTextMapTree* a)
 	{
 		return *(int*)((int)a + 8) == 0;
 	}
 
-	internal unsafe static std.hbu* adpy(std.hbu* a)
+	internal unsafe static std.EnumTextMapIterator* adpy(std.EnumTextMapIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.hbu*)(a);
+		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static std.hbq* adpz(std.hbu* a)
+	internal unsafe static std.EnumTextPair* adpz(std.EnumTextMapIterator* a)
 	{
-		return (std.hbq*)(*(int*)(a) + 12);
+		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static bool adqa(std.hbo* a, std.hbo* _Right)
+	internal unsafe static bool adqa(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
 	{
 		return (*(int*)(a) == *(int*)(_Right));
 	}
 
-	internal unsafe static uint adqc(std.hbt* a)
+	internal unsafe static uint adqc(std.EnumTextMapTree* a)
 	{
 		return *(uint*)((int)a + 8);
 	}
 
-	internal unsafe static std.hbu* adqd(std.hbt* a, std.hbu* b, int* _Keyval)
+	internal unsafe static std.EnumTextMapIterator* adqd(std.EnumTextMapTree* a, std.EnumTextMapIterator* b, int* _Keyval)
 	{
-		*(int*)(b) = (int)adqn(a, _Keyval);
-		return (std.hbu*)(b);
+		*(int*)(b) = (int)EnumTextMapLbound(a, _Keyval);
+		return (std.EnumTextMapIterator*)(b);
 	}
 
-	internal unsafe static void adqf(std.hby* a)
+	internal unsafe static void adqf(std.EnumTextMapTreeVal* a)
 	{
 		delete((void*)(*(int*)((int)a + 4)));
 	}
 
-	internal unsafe static int* adqg(std.hbz._Node* _Pnode)
+	internal unsafe static int* adqg(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (int*)((int)_Pnode + 12);
 	}
 
-	internal unsafe static std.hbv* adqh(std.hbv* a)
+	internal unsafe static std.EnumTextPairAllocator* adqh(std.EnumTextPairAllocator* a)
 	{
-		return (std.hbv*)(a);
+		return (std.EnumTextPairAllocator*)(a);
 	}
 
-	internal unsafe static std.hbu* adpy(std.hbu* a, std.hbz._Node* _Pnode, std.hby* _Plist)
+	internal unsafe static std.EnumTextMapIterator* adpy(std.EnumTextMapIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.hbu*)(a);
+		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static std.hbq* adqi(std.hbu* a)
+	internal unsafe static std.EnumTextPair* adqi(std.EnumTextMapIterator* a)
 	{
-		return (std.hbq*)(*(int*)(a) + 12);
+		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static std.hbo* adqj(std.hbo* a)
+	internal unsafe static std.EnumTextMapConstIterator* adqj(std.EnumTextMapConstIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.hbo*)(a);
+		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.hbz._Node* adqk(std.hca* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node* adqk(std.EnumTextMapUncheckedIterator* a)
 	{
-		return (std.hbz._Node*)(*(int*)(a));
+		return (std.EnumTextMapTreeNod._Node*)(*(int*)(a));
 	}
 
-	internal unsafe static std.hbq* adqp(std.hbz._Node* _Pnode)
+	internal unsafe static std.EnumTextPair* adqp(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
-		return (std.hbq*)((int)_Pnode + 12);
+		return (std.EnumTextPair*)((int)_Pnode + 12);
 	}
 
-	internal unsafe static std.hbv* adqh(std.hbv* a, std.hbv* b)
+	internal unsafe static std.EnumTextPairAllocator* adqh(std.EnumTextPairAllocator* a, std.EnumTextPairAllocator* b)
 	{
-		return (std.hbv*)(a);
+		return (std.EnumTextPairAllocator*)(a);
 	}
 
-	internal unsafe static void adqq(std.hcb* a, std.hbz._Node* _Ptr, uint _Count)
+	internal unsafe static void adqq(std.EnumTextMapNodeAllocator* a, std.EnumTextMapTreeNod._Node* _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.hbo* adqj(std.hbo* a, std.hbz._Node* _Pnode, std.hby* _Plist)
+	internal unsafe static std.EnumTextMapConstIterator* adqj(std.EnumTextMapConstIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.hbo*)(a);
+		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.hbq* adqr(std.hbo* a)
+	internal unsafe static std.EnumTextPair* adqr(std.EnumTextMapConstIterator* a)
 	{
-		return (std.hbq*)(*(int*)(a) + 12);
+		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static std.hca* adqs(std.hca* a)
+	internal unsafe static std.EnumTextMapUncheckedIterator* adqs(std.EnumTextMapUncheckedIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.hca*)(a);
+		return (std.EnumTextMapUncheckedIterator*)(a);
 	}
 
-	internal unsafe static std.hbz._Node** adqu(std.hbt* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adqu(std.EnumTextMapTree* a)
 	{
-		return (std.hbz._Node**)(*(int*)((int)a + 4));
+		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4));
 	}
 
-	internal unsafe static std.hbz._Node** adqv(std.hbt* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adqv(std.EnumTextMapTree* a)
 	{
-		return (std.hbz._Node**)(*(int*)((int)a + 4) + 4);
+		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4) + 4);
 	}
 
-	internal unsafe static sbyte* adqw(std.hbz._Node* _Pnode)
+	internal unsafe static sbyte* adqw(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (sbyte*)((int)_Pnode + 44);
 	}
 
-	internal unsafe static sbyte* adqx(std.hbz._Node* _Pnode)
+	internal unsafe static sbyte* adqx(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (sbyte*)((int)_Pnode + 45);
 	}
 
-	internal unsafe static std.hbz._Node** adqy(std.hbz._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adqy(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
-		return (std.hbz._Node**)(_Pnode);
+		return (std.EnumTextMapTreeNod._Node**)(_Pnode);
 	}
 
-	internal unsafe static std.hbz._Node** adqz(std.hbz._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adqz(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
-		return (std.hbz._Node**)((int)_Pnode + 4);
+		return (std.EnumTextMapTreeNod._Node**)((int)_Pnode + 4);
 	}
 
-	internal unsafe static std.hbz._Node** adra(std.hbz._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adra(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
-		return (std.hbz._Node**)((int)_Pnode + 8);
+		return (std.EnumTextMapTreeNod._Node**)((int)_Pnode + 8);
 	}
 
-	internal unsafe static std.hbz* adrb(std.hbz* a, std.cks* _Parg, std.hbv* _Al)
+	internal unsafe static std.EnumTextMapTreeNod* adrb(std.EnumTextMapTreeNod* a, std.IntLess* _Parg, std.EnumTextPairAllocator* _Al)
 	{
-		std.cks _Newtree;
+		std.IntLess _Newtree;
 		_Newtree = *_Parg;
-		return (std.hbz*)(a);
+		return (std.EnumTextMapTreeNod*)(a);
 	}
 
-	internal unsafe static std.hbz._Node* adrc(std.hcb* a, uint _Count)
+	internal unsafe static std.EnumTextMapTreeNod._Node* adrc(std.EnumTextMapNodeAllocator* a, uint _Count)
 	{
-		return adty(_Count, 0);
+		return StdAllocateEnumTextMapNodes(_Count, 0);
 	}
 
-	internal unsafe static bool adre(std.hbo* a, std.hbo* _Right)
+	internal unsafe static bool adre(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
 	{
 		return !((*(int*)(a) == *(int*)(_Right)));
 	}
 
-	internal unsafe static std.hca* adqs(std.hca* a, std.hbz._Node* _Pnode, std.hby* _Plist)
+	internal unsafe static std.EnumTextMapUncheckedIterator* adqs(std.EnumTextMapUncheckedIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.hca*)(a);
+		return (std.EnumTextMapUncheckedIterator*)(a);
 	}
 
-	internal unsafe static void adrf(std.hbt* a, std.hbz._Node* _Rootnode)
+	internal unsafe static void adrf(std.EnumTextMapTree* a, std.EnumTextMapTreeNod._Node* _Rootnode)
 	{
-		std.hbz._Node* _Tmp = _Rootnode;
+		std.EnumTextMapTreeNod._Node* _Tmp = _Rootnode;
 
-		std.hbz._Node* _Root;
+		std.EnumTextMapTreeNod._Node* _Root;
 		_Root = _Tmp;
 		if (*(sbyte*)((int)_Tmp + 45) == 0)
 		{
-			std.hbt* _Tmp2 = (std.hbt*)((int)a + 13);
+			std.EnumTextMapTree* _Tmp2 = (std.EnumTextMapTree*)((int)a + 13);
 
-			std.hbt* _Alval;
+			std.EnumTextMapTree* _Alval;
 			_Alval = _Tmp2;
 			do
 			{
-				adrf(a, ((std.hbz._Node*)*(int*)((int)_Root + 8)));
-				_Root = ((std.hbz._Node*)*(int*)(_Root));
-				adtw((std.hbv*)_Alval, (std.hbq*)((int)_Rootnode + 12));
+				adrf(a, ((std.EnumTextMapTreeNod._Node*)*(int*)((int)_Root + 8)));
+				_Root = ((std.EnumTextMapTreeNod._Node*)*(int*)(_Root));
+				adtw((std.EnumTextPairAllocator*)_Alval, (std.EnumTextPair*)((int)_Rootnode + 12));
 				delete((void*)_Rootnode);
 				_Rootnode = _Root;
 			} while (*(sbyte*)((int)_Root + 45) == 0);
@@ -556,391 +556,391 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.hbz._Node** adrh(std.hbt* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** adrh(std.EnumTextMapTree* a)
 	{
-		return (std.hbz._Node**)(*(int*)((int)a + 4) + 8);
+		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4) + 8);
 	}
 
-	internal unsafe static std.hcc* adrl(std.hcc* a, std.cks _Parg)
+	internal unsafe static std.EnumTextMapTraits* adrl(std.EnumTextMapTraits* a, std.IntLess _Parg)
 	{
-		return (std.hcc*)(a);
+		return (std.EnumTextMapTraits*)(a);
 	}
 
-	internal unsafe static std.hbo* adrd(std.hbo* a)
+	internal unsafe static std.EnumTextMapConstIterator* adrd(std.EnumTextMapConstIterator* a)
 	{
-		adrm((std.hca*)(a));
-		return (std.hbo*)(a);
+		EnumTextMapUncheckedIteratorDecrement((std.EnumTextMapUncheckedIterator*)(a));
+		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.hbq* adrn(std.hbq* a, VpnEnums.Results* _Val1, d.bct* _Val2)
+	internal unsafe static std.EnumTextPair* adrn(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bct* _Val2)
 	{
-		adul((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		adul((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hcd* adro(std.hbt* a, std.hcd* b, std.hbq* _Val)
+	internal unsafe static std.EnumTextMapInsertResult* adro(std.EnumTextMapTree* a, std.EnumTextMapInsertResult* b, std.EnumTextPair* _Val)
 	{
-		adtz(a, b, adun((std.hby*)(a), _Val), false);
-		return (std.hcd*)(b);
+		EnumTextMapLinsert(a, b, EnumTextMapBuyNode((std.EnumTextMapTreeVal*)(a), _Val), false);
+		return (std.EnumTextMapInsertResult*)(b);
 	}
 
-	internal unsafe static std.hbq* adrp(std.hbq* a, VpnEnums.Results* _Val1, d.bp* _Val2)
+	internal unsafe static std.EnumTextPair* adrp(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bp* _Val2)
 	{
-		adup((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		adup((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrq(std.hbq* a, VpnEnums.Results* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPair* adrq(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bk* _Val2)
 	{
-		adur((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		adur((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrr(std.hbq* a, VpnEnums.Results* _Val1, d.hav* _Val2)
+	internal unsafe static std.EnumTextPair* adrr(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hav* _Val2)
 	{
-		adut((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		adut((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrs(std.hbq* a, VpnEnums.Results* _Val1, d.haw* _Val2)
+	internal unsafe static std.EnumTextPair* adrs(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haw* _Val2)
 	{
-		aduv((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrt(std.hbq* a, VpnEnums.Results* _Val1, d.hax* _Val2)
+	internal unsafe static std.EnumTextPair* adrt(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hax* _Val2)
 	{
-		adux((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adru(std.hbq* a, VpnEnums.Results* _Val1, d.hay* _Val2)
+	internal unsafe static std.EnumTextPair* adru(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hay* _Val2)
 	{
-		aduz((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrv(std.hbq* a, VpnEnums.Results* _Val1, d.gzg* _Val2)
+	internal unsafe static std.EnumTextPair* adrv(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzg* _Val2)
 	{
-		advb((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrw(std.hbq* a, VpnEnums.Results* _Val1, d.ap* _Val2)
+	internal unsafe static std.EnumTextPair* adrw(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ap* _Val2)
 	{
-		advd((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrx(std.hbq* a, VpnEnums.Results* _Val1, d.haz* _Val2)
+	internal unsafe static std.EnumTextPair* adrx(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haz* _Val2)
 	{
-		advf((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adry(std.hbq* a, VpnEnums.Results* _Val1, d.aq* _Val2)
+	internal unsafe static std.EnumTextPair* adry(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aq* _Val2)
 	{
-		advh((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adrz(std.hbq* a, VpnEnums.Results* _Val1, d.ckr* _Val2)
+	internal unsafe static std.EnumTextPair* adrz(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ckr* _Val2)
 	{
-		advj((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsa(std.hbq* a, VpnEnums.Results* _Val1, d.hba* _Val2)
+	internal unsafe static std.EnumTextPair* adsa(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hba* _Val2)
 	{
-		advl((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsb(std.hbq* a, VpnEnums.Results* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* adsb(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aw* _Val2)
 	{
-		advn((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsc(std.hbq* a, VpnEnums.Results* _Val1, d.hbb* _Val2)
+	internal unsafe static std.EnumTextPair* adsc(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbb* _Val2)
 	{
-		advp((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsd(std.hbq* a, VpnEnums.Results* _Val1, d.hbc* _Val2)
+	internal unsafe static std.EnumTextPair* adsd(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbc* _Val2)
 	{
-		advr((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adse(std.hbq* a, VpnEnums.Results* _Val1, d.hbd* _Val2)
+	internal unsafe static std.EnumTextPair* adse(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbd* _Val2)
 	{
-		advt((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsf(std.hbq* a, VpnEnums.Results* _Val1, d.hbe* _Val2)
+	internal unsafe static std.EnumTextPair* adsf(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbe* _Val2)
 	{
-		advv((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsg(std.hbq* a, VpnEnums.Results* _Val1, d.erw* _Val2)
+	internal unsafe static std.EnumTextPair* adsg(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.erw* _Val2)
 	{
-		advx((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsh(std.hbq* a, VpnEnums.Results* _Val1, d.emv* _Val2)
+	internal unsafe static std.EnumTextPair* adsh(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.emv* _Val2)
 	{
-		advz((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsi(std.hbq* a, VpnEnums.Results* _Val1, d.hbf* _Val2)
+	internal unsafe static std.EnumTextPair* adsi(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbf* _Val2)
 	{
-		adwb((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsj(std.hbq* a, VpnEnums.Results* _Val1, d.hbg* _Val2)
+	internal unsafe static std.EnumTextPair* adsj(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbg* _Val2)
 	{
-		adwd((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsk(std.hbq* a, VpnEnums.Results* _Val1, d.gur* _Val2)
+	internal unsafe static std.EnumTextPair* adsk(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gur* _Val2)
 	{
-		adwf((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsl(std.hbq* a, VpnEnums.Results* _Val1, d.hbh* _Val2)
+	internal unsafe static std.EnumTextPair* adsl(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbh* _Val2)
 	{
-		adwh((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsm(std.hbq* a, VpnEnums.Results* _Val1, d.gzf* _Val2)
+	internal unsafe static std.EnumTextPair* adsm(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzf* _Val2)
 	{
-		adwj((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsn(std.hbq* a, VpnEnums.Results* _Val1, d.at* _Val2)
+	internal unsafe static std.EnumTextPair* adsn(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.at* _Val2)
 	{
-		adwl((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adso(std.hbq* a, VpnEnums.Results* _Val1, d.hbi* _Val2)
+	internal unsafe static std.EnumTextPair* adso(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbi* _Val2)
 	{
-		adwn((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsp(std.hbq* a, VpnEnums.Results* _Val1, d.hbj* _Val2)
+	internal unsafe static std.EnumTextPair* adsp(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbj* _Val2)
 	{
-		adwp((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsq(std.hbq* a, VpnEnums.Results* _Val1, d.au* _Val2)
+	internal unsafe static std.EnumTextPair* adsq(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.au* _Val2)
 	{
-		adwr((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsr(std.hbq* a, VpnEnums.Results* _Val1, d.bj* _Val2)
+	internal unsafe static std.EnumTextPair* adsr(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bj* _Val2)
 	{
-		adwt((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adss(std.hbq* a, VpnEnums.Results* _Val1, d.hbk* _Val2)
+	internal unsafe static std.EnumTextPair* adss(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbk* _Val2)
 	{
-		adwv((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adst(std.hbq* a, VpnEnums.Results* _Val1, d.hbl* _Val2)
+	internal unsafe static std.EnumTextPair* adst(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbl* _Val2)
 	{
-		adwx((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsu(std.hbq* a, VpnEnums.Results* _Val1, d.gzh* _Val2)
+	internal unsafe static std.EnumTextPair* adsu(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzh* _Val2)
 	{
-		adwz((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsv(std.hbq* a, VpnEnums.Results* _Val1, d.an* _Val2)
+	internal unsafe static std.EnumTextPair* adsv(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.an* _Val2)
 	{
-		adxb((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsw(std.hbq* a, VpnEnums.States* _Val1, d.gzf* _Val2)
+	internal unsafe static std.EnumTextPair* adsw(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzf* _Val2)
 	{
-		adxd((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsx(std.hbq* a, VpnEnums.States* _Val1, d.hbm* _Val2)
+	internal unsafe static std.EnumTextPair* adsx(std.EnumTextPair* a, VpnEnums.States* _Val1, d.hbm* _Val2)
 	{
-		adxf((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsy(std.hbq* a, VpnEnums.States* _Val1, d.bg* _Val2)
+	internal unsafe static std.EnumTextPair* adsy(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bg* _Val2)
 	{
-		adxh((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adsz(std.hbq* a, VpnEnums.States* _Val1, d.gur* _Val2)
+	internal unsafe static std.EnumTextPair* adsz(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gur* _Val2)
 	{
-		adxi((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adta(std.hbq* a, VpnEnums.States* _Val1, d.bh* _Val2)
+	internal unsafe static std.EnumTextPair* adta(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bh* _Val2)
 	{
-		adxk((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtb(std.hbq* a, VpnEnums.States* _Val1, d.emv* _Val2)
+	internal unsafe static std.EnumTextPair* adtb(std.EnumTextPair* a, VpnEnums.States* _Val1, d.emv* _Val2)
 	{
-		adxl((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtc(std.hbq* a, VpnEnums.States* _Val1, d.gzh* _Val2)
+	internal unsafe static std.EnumTextPair* adtc(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzh* _Val2)
 	{
-		adxm((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtd(std.hbq* a, VpnEnums.OpType* _Val1, d.wu* _Val2)
+	internal unsafe static std.EnumTextPair* adtd(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.wu* _Val2)
 	{
-		adxp((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adte(std.hbq* a, VpnEnums.OpType* _Val1, d.bn* _Val2)
+	internal unsafe static std.EnumTextPair* adte(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bn* _Val2)
 	{
-		adxr((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtf(std.hbq* a, VpnEnums.OpType* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* adtf(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bm* _Val2)
 	{
-		adxt((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtg(std.hbq* a, VpnEnums.OpType* _Val1, d.bl* _Val2)
+	internal unsafe static std.EnumTextPair* adtg(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bl* _Val2)
 	{
-		adxv((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adth(std.hbq* a, VpnEnums.OpType* _Val1, d.bf* _Val2)
+	internal unsafe static std.EnumTextPair* adth(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bf* _Val2)
 	{
-		adxx((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adti(std.hbq* a, VpnEnums.OpType* _Val1, d.ejp* _Val2)
+	internal unsafe static std.EnumTextPair* adti(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.ejp* _Val2)
 	{
-		adxz((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtj(std.hbq* a, VpnEnums.OpType* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPair* adtj(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bk* _Val2)
 	{
-		adya((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtk(std.hbq* a, VpnEnums.OpType* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* adtk(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.aw* _Val2)
 	{
-		adyb((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtl(std.hbq* a, VpnEnums.OpType* _Val1, d.bo* _Val2)
+	internal unsafe static std.EnumTextPair* adtl(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bo* _Val2)
 	{
-		adyd((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtm(std.hbq* a, vpn_nat_mode_t* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* adtm(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.bm* _Val2)
 	{
-		adyf((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtn(std.hbq* a, vpn_nat_mode_t* _Val1, d.be* _Val2)
+	internal unsafe static std.EnumTextPair* adtn(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.be* _Val2)
 	{
-		adyh((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adto(std.hbq* a, vpn_nat_mode_t* _Val1, d.au* _Val2)
+	internal unsafe static std.EnumTextPair* adto(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.au* _Val2)
 	{
-		adyi((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtp(std.hbq* a, vpn_crypto_t* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPair* adtp(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.bk* _Val2)
 	{
-		adyk((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtq(std.hbq* a, vpn_crypto_t* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* adtq(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.aw* _Val2)
 	{
-		adyl((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtr(std.hbq* a, vpn_hash_t* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* adtr(std.EnumTextPair* a, vpn_hash_t* _Val1, d.bm* _Val2)
 	{
-		adyn((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adts(std.hbq* a, vpn_compress_t* _Val1, d.am* _Val2)
+	internal unsafe static std.EnumTextPair* adts(std.EnumTextPair* a, vpn_compress_t* _Val1, d.am* _Val2)
 	{
-		adyq((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.hbq* adtt(std.hbq* a, vpn_compress_t* _Val1, d.bi* _Val2)
+	internal unsafe static std.EnumTextPair* adtt(std.EnumTextPair* a, vpn_compress_t* _Val1, d.bi* _Val2)
 	{
-		adys((std.hbs*)(a), _Val1, _Val2);
-		return (std.hbq*)(a);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static int* adtu(std.hbq* _Val)
+	internal unsafe static int* adtu(std.EnumTextPair* _Val)
 	{
 		return (int*)(_Val);
 	}
 
-	internal unsafe static std.hbq* adtv(std.hbq* _Val)
+	internal unsafe static std.EnumTextPair* adtv(std.EnumTextPair* _Val)
 	{
-		return (std.hbq*)(_Val);
+		return (std.EnumTextPair*)(_Val);
 	}
 
-	internal unsafe static void adtw(std.hbv* _Alval, std.hbq* _Pdest)
+	internal unsafe static void adtw(std.EnumTextPairAllocator* _Alval, std.EnumTextPair* _Pdest)
 	{
-		std.ry* _Tmp = (std.ry*)((int)_Pdest + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)_Pdest + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		if (15 < *(uint*)((int)_Node + 20))
 		{
@@ -951,16 +951,16 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.hcb* adtx(std.hcb* a, std.hbv* b)
+	internal unsafe static std.EnumTextMapNodeAllocator* adtx(std.EnumTextMapNodeAllocator* a, std.EnumTextPairAllocator* b)
 	{
-		return (std.hcb*)(a);
+		return (std.EnumTextMapNodeAllocator*)(a);
 	}
 
-	internal unsafe static void adua(std.hbv* a, std.hbq* _Ptr)
+	internal unsafe static void adua(std.EnumTextPairAllocator* a, std.EnumTextPair* _Ptr)
 	{
-		std.ry* _Tmp = (std.ry*)((int)_Ptr + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)_Ptr + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		if (15 < *(uint*)((int)_Node + 20))
 		{
@@ -971,24 +971,24 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.hbu* adud(std.hbu* a)
+	internal unsafe static std.EnumTextMapIterator* adud(std.EnumTextMapIterator* a)
 	{
-		adui((std.hca*)(a));
-		return (std.hbu*)(a);
+		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
+		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static uint adue(std.hbt* a)
+	internal unsafe static uint adue(std.EnumTextMapTree* a)
 	{
 		return 134217727;
 	}
 
-	internal unsafe static std.hbo* adug(std.hbo* a)
+	internal unsafe static std.EnumTextMapConstIterator* adug(std.EnumTextMapConstIterator* a)
 	{
-		adui((std.hca*)(a));
-		return (std.hbo*)(a);
+		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
+		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static uint aduh(std.hbv* a)
+	internal unsafe static uint aduh(std.EnumTextPairAllocator* a)
 	{
 		return 134217727;
 	}
@@ -1003,13 +1003,13 @@ internal partial class Module1
 		return (d.bct*)(_Arg);
 	}
 
-	internal unsafe static std.hbs* adul(std.hbs* a, VpnEnums.Results* _Val1, d.bct* _Val2)
+	internal unsafe static std.EnumTextPairBase* adul(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bct* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bct* _Ptr;
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		*(int*)((int)_Node + 20) = 15;
 		*(int*)((int)_Node + 16) = 0;
@@ -1024,13 +1024,13 @@ internal partial class Module1
 
 		}
 		int _Count = (int)((int)_Ptr - (int)_Val2);
-		addc(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.hbs*)(a);
+		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
+		return (std.EnumTextPairBase*)(a);
 	}
 
-	internal unsafe static std.hbq* adum(std.hbq* _Arg)
+	internal unsafe static std.EnumTextPair* adum(std.EnumTextPair* _Arg)
 	{
-		return (std.hbq*)(_Arg);
+		return (std.EnumTextPair*)(_Arg);
 	}
 
 	internal unsafe static d.bp* aduo(d.bp* _Arg)
@@ -1038,13 +1038,13 @@ internal partial class Module1
 		return (d.bp*)(_Arg);
 	}
 
-	internal unsafe static std.hbs* adup(std.hbs* a, VpnEnums.Results* _Val1, d.bp* _Val2)
+	internal unsafe static std.EnumTextPairBase* adup(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bp* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bp* _Ptr;
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		*(int*)((int)_Node + 20) = 15;
 		*(int*)((int)_Node + 16) = 0;
@@ -1059,8 +1059,8 @@ internal partial class Module1
 
 		}
 		int _Count = (int)((int)_Ptr - (int)_Val2);
-		addc(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.hbs*)(a);
+		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
+		return (std.EnumTextPairBase*)(a);
 	}
 
 	internal unsafe static d.bk* aduq(d.bk* _Arg)
@@ -1068,13 +1068,13 @@ internal partial class Module1
 		return (d.bk*)(_Arg);
 	}
 
-	internal unsafe static std.hbs* adur(std.hbs* a, VpnEnums.Results* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPairBase* adur(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bk* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bk* _Ptr;
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		*(int*)((int)_Node + 20) = 15;
 		*(int*)((int)_Node + 16) = 0;
@@ -1089,8 +1089,8 @@ internal partial class Module1
 
 		}
 		int _Count = (int)((int)_Ptr - (int)_Val2);
-		addc(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.hbs*)(a);
+		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
+		return (std.EnumTextPairBase*)(a);
 	}
 
 	internal unsafe static d.hav* adus(d.hav* _Arg)
@@ -1098,13 +1098,13 @@ internal partial class Module1
 		return (d.hav*)(_Arg);
 	}
 
-	internal unsafe static std.hbs* adut(std.hbs* a, VpnEnums.Results* _Val1, d.hav* _Val2)
+	internal unsafe static std.EnumTextPairBase* adut(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hav* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.hav* _Ptr;
-		std.ry* _Tmp = (std.ry*)((int)a + 4);
+		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
-		std.ry* _Node;
+		std.StdString* _Node;
 		_Node = _Tmp;
 		*(int*)((int)_Node + 20) = 15;
 		*(int*)((int)_Node + 16) = 0;
@@ -1119,8 +1119,8 @@ internal partial class Module1
 
 		}
 		int _Count = (int)((int)_Ptr - (int)_Val2);
-		addc(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.hbs*)(a);
+		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
+		return (std.EnumTextPairBase*)(a);
 	}
 
 	internal unsafe static d.haw* aduu(d.haw* _Arg)

@@ -1,3 +1,2 @@
 // Type aliases: one C++ type that the decompiled code names two ways (global using aliases).
-global using allocator = std.aod; // std::allocator<CString>: InfoAndStatusData.cs names it std.aod, StringVector.cs allocator
 global using CString = ATL.cj;   // MFC's CString is ATL's CStringT instance ATL.cj

@@ -336,14 +336,14 @@ internal partial class Module1
 	// ---- std::map<VpnEnums::ApiCbType, ApiConnectBase*>: _Tree gzj/gzr, node gzq._Node ----
 
 	// ~_Tree: erase every node, free the head
-	internal static unsafe void adjx(std.gzj* tree) => StdIntMap(tree).Destroy(null);
+	internal static unsafe void ApiCbMapTreeDestroy(std.ApiCbMapTree* tree) => StdIntMap(tree).Destroy(null);
 
 	// _Lbound
-	internal static unsafe std.gzq._Node* adll(std.gzj* tree, VpnEnums.ApiCbType* _Keyval)
-		=> (std.gzq._Node*)(nint)StdIntMap(tree).LowerBound(*(int*)_Keyval);
+	internal static unsafe std.ApiCbMapTreeNod._Node* ApiCbMapLbound(std.ApiCbMapTree* tree, VpnEnums.ApiCbType* _Keyval)
+		=> (std.ApiCbMapTreeNod._Node*)(nint)StdIntMap(tree).LowerBound(*(int*)_Keyval);
 
 	// equal_range: pair<iterator, iterator>
-	internal static unsafe std.gzp* adlk(std.gzj* tree, std.gzp* result, VpnEnums.ApiCbType* _Keyval)
+	internal static unsafe std.ApiCbMapIteratorPair* ApiCbMapEqualRange(std.ApiCbMapTree* tree, std.ApiCbMapIteratorPair* result, VpnEnums.ApiCbType* _Keyval)
 	{
 		StdRbTree map = StdIntMap(tree);
 		*(int*)result = map.LowerBound(*(int*)_Keyval);
@@ -352,18 +352,18 @@ internal partial class Module1
 	}
 
 	// _Tree_const_iterator ++ / --
-	internal static unsafe void adlp(std.gzt* iter) => StdRbTree.Inc((int*)iter, 21);
+	internal static unsafe void ApiCbMapUncheckedIteratorIncrement(std.ApiCbMapUncheckedIterator* iter) => StdRbTree.Inc((int*)iter, 21);
 
-	internal static unsafe void admo(std.gzt* iter) => StdRbTree.Dec((int*)iter, 21);
+	internal static unsafe void ApiCbMapUncheckedIteratorDecrement(std.ApiCbMapUncheckedIterator* iter) => StdRbTree.Dec((int*)iter, 21);
 
 	// allocator<_Node>::allocate
-	internal static unsafe std.gzq._Node* adme(uint _Count, std.gzq._Node* _Unused) => (std.gzq._Node*)@new(_Count * 24u);
+	internal static unsafe std.ApiCbMapTreeNod._Node* StdAllocateApiCbMapNodes(uint _Count, std.ApiCbMapTreeNod._Node* _Unused) => (std.ApiCbMapTreeNod._Node*)@new(_Count * 24u);
 
 	// _Buynode(const value_type&)
-	internal static unsafe std.gzq._Node* admt(std.gzr* tree, std.gzl* _Val) => (std.gzq._Node*)(nint)StdBuyIntNode(tree, (int*)_Val);
+	internal static unsafe std.ApiCbMapTreeNod._Node* ApiCbMapBuyNode(std.ApiCbMapTreeVal* tree, std.ApiCbMapPair* _Val) => (std.ApiCbMapTreeNod._Node*)(nint)StdBuyIntNode(tree, (int*)_Val);
 
 	// _Linsert: _Pairib = [iterator][bool]
-	internal static unsafe std.gzv* admf(std.gzj* tree, std.gzv* result, std.gzq._Node* _Node, bool _Leftish)
+	internal static unsafe std.ApiCbMapInsertResult* ApiCbMapLinsert(std.ApiCbMapTree* tree, std.ApiCbMapInsertResult* result, std.ApiCbMapTreeNod._Node* _Node, bool _Leftish)
 	{
 		int where = StdIntMap(tree).Insert((int)(nint)_Node, _Leftish, out bool inserted);
 		if (!inserted)
@@ -376,42 +376,42 @@ internal partial class Module1
 	// ---- std::map<int, tagRECT*> of the Statistics page: _Tree clm/clt, node cls._Node, iterator clu ----
 
 	// allocator<_Node>::allocate
-	internal static unsafe std.cls._Node* wfl(uint count, int unused) => (std.cls._Node*)@new(count * 24u);
+	internal static unsafe std.RectMapTreeNod._Node* StdAllocateRectMapNodes(uint count, int unused) => (std.RectMapTreeNod._Node*)@new(count * 24u);
 
 	// constructor: the head node
-	internal static unsafe std.clm* wdi(std.clm* map)
+	internal static unsafe std.RectMapTree* RectMapTreeConstruct(std.RectMapTree* map)
 	{
 		StdIntMap(map).Construct();
 		return map;
 	}
 
 	// ~_Tree: the map's own _Erase (RectMapEraseSubtree) from the root, then the head
-	internal static unsafe void wdf(std.clm* map)
+	internal static unsafe void RectMapTreeDestroy(std.RectMapTree* map)
 	{
 		int head = *(int*)((byte*)map + 4);
 		if (head != 0)
 		{
-			RectMapEraseSubtree(map, (std.cls._Node*)*(int*)(nint)(head + 4));
-			RectMapFreeHead((std.clt*)map);
+			RectMapEraseSubtree(map, (std.RectMapTreeNod._Node*)*(int*)(nint)(head + 4));
+			RectMapFreeHead((std.RectMapTreeVal*)map);
 		}
 		*(int*)((byte*)map + 4) = 0;
 		*(int*)((byte*)map + 8) = 0;
 	}
 
 	// lower_bound
-	internal static unsafe std.cls._Node* weg(std.clm* map, int* key) => (std.cls._Node*)(nint)StdIntMap(map).LowerBound(*key);
+	internal static unsafe std.RectMapTreeNod._Node* RectMapLbound(std.RectMapTree* map, int* key) => (std.RectMapTreeNod._Node*)(nint)StdIntMap(map).LowerBound(*key);
 
 	// iterator ++ / --
-	internal static unsafe void wew(std.clu* iterator) => StdRbTree.Inc((int*)iterator, 21);
+	internal static unsafe void RectMapUncheckedIteratorIncrement(std.RectMapUncheckedIterator* iterator) => StdRbTree.Inc((int*)iterator, 21);
 
-	internal static unsafe void wft(std.clu* iterator) => StdRbTree.Dec((int*)iterator, 21);
+	internal static unsafe void RectMapUncheckedIteratorDecrement(std.RectMapUncheckedIterator* iterator) => StdRbTree.Dec((int*)iterator, 21);
 
 	// _Buynode from the two pair types of value_type
-	internal static unsafe std.cls._Node* wfy(std.clt* tree, std.clv* val) => (std.cls._Node*)(nint)StdBuyIntNode(tree, (int*)val);
-	internal static unsafe std.cls._Node* wga(std.clt* tree, std.clo* val) => (std.cls._Node*)(nint)StdBuyIntNode(tree, (int*)val);
+	internal static unsafe std.RectMapTreeNod._Node* RectMapBuyNode(std.RectMapTreeVal* tree, std.IntRectPair* val) => (std.RectMapTreeNod._Node*)(nint)StdBuyIntNode(tree, (int*)val);
+	internal static unsafe std.RectMapTreeNod._Node* RectMapBuyNode(std.RectMapTreeVal* tree, std.RectMapPair* val) => (std.RectMapTreeNod._Node*)(nint)StdBuyIntNode(tree, (int*)val);
 
 	// insert(hint, node): the node goes to its ordered place (the hint is only a speed-up); an equal key keeps the old node.
-	internal static unsafe std.cln* wfm(std.clm* map, std.cln* result, std.ckq where, std.cls._Node* newNode)
+	internal static unsafe std.RectMapIterator* RectMapInsertNode(std.RectMapTree* map, std.RectMapIterator* result, std.RectMapConstIterator where, std.RectMapTreeNod._Node* newNode)
 	{
 		*(int*)result = StdIntMap(map).Insert((int)(nint)newNode, false, out bool inserted);
 		if (!inserted)
@@ -424,36 +424,36 @@ internal partial class Module1
 	static unsafe StdRbTree StdTextMap(void* tree) => new StdRbTree(tree, 48, 44, 45);
 
 	// ~_Tree: erase every node (destroying its string), free the head
-	internal static unsafe void adpu(std.hbt* a) => StdTextMap(a).Destroy(&StdDestroyTextNode);
+	internal static unsafe void EnumTextMapTreeDestroy(std.EnumTextMapTree* a) => StdTextMap(a).Destroy(&StdDestroyTextNode);
 
-	static unsafe void StdDestroyTextNode(int node) => adtw(null, (std.hbq*)(nint)(node + 12));
+	static unsafe void StdDestroyTextNode(int node) => adtw(null, (std.EnumTextPair*)(nint)(node + 12));
 
-	internal static unsafe std.hbz._Node* adqn(std.hbt* a, int* _Keyval)
-		=> (std.hbz._Node*)(nint)StdTextMap(a).LowerBound(*_Keyval);
+	internal static unsafe std.EnumTextMapTreeNod._Node* EnumTextMapLbound(std.EnumTextMapTree* a, int* _Keyval)
+		=> (std.EnumTextMapTreeNod._Node*)(nint)StdTextMap(a).LowerBound(*_Keyval);
 
-	internal static unsafe void adui(std.hca* a) => StdRbTree.Inc((int*)a, 45);
+	internal static unsafe void EnumTextMapUncheckedIteratorIncrement(std.EnumTextMapUncheckedIterator* a) => StdRbTree.Inc((int*)a, 45);
 
-	internal static unsafe void adrm(std.hca* a) => StdRbTree.Dec((int*)a, 45);
+	internal static unsafe void EnumTextMapUncheckedIteratorDecrement(std.EnumTextMapUncheckedIterator* a) => StdRbTree.Dec((int*)a, 45);
 
-	internal static unsafe std.hbz._Node* adty(uint _Count, int _Unused) => (std.hbz._Node*)@new(_Count * 48u);
+	internal static unsafe std.EnumTextMapTreeNod._Node* StdAllocateEnumTextMapNodes(uint _Count, int _Unused) => (std.EnumTextMapTreeNod._Node*)@new(_Count * 48u);
 
 	// _Buynode: copies the pair<const enum, string> into the node
-	internal static unsafe std.hbz._Node* adun(std.hby* a, std.hbq* _Val)
+	internal static unsafe std.EnumTextMapTreeNod._Node* EnumTextMapBuyNode(std.EnumTextMapTreeVal* a, std.EnumTextPair* _Val)
 	{
 		int node = StdTextMap(a).BuyNode();
 		*(int*)(nint)(node + 12) = *(int*)_Val;
-		std.ry* src = (std.ry*)((byte*)_Val + 4), str = (std.ry*)(nint)(node + 16);
+		std.StdString* src = (std.StdString*)((byte*)_Val + 4), str = (std.StdString*)(nint)(node + 16);
 		*(uint*)((byte*)str + 20) = 15u;   // an empty string in the zeroed node
-		addc(str, StdStringText(src), *(uint*)((byte*)src + 16));
-		return (std.hbz._Node*)(nint)node;
+		StdStringAssign(str, StdStringText(src), *(uint*)((byte*)src + 16));
+		return (std.EnumTextMapTreeNod._Node*)(nint)node;
 	}
 
-	internal static unsafe std.hcd* adtz(std.hbt* a, std.hcd* b, std.hbz._Node* _Node, bool _Leftish)
+	internal static unsafe std.EnumTextMapInsertResult* EnumTextMapLinsert(std.EnumTextMapTree* a, std.EnumTextMapInsertResult* b, std.EnumTextMapTreeNod._Node* _Node, bool _Leftish)
 	{
 		int where = StdTextMap(a).Insert((int)(nint)_Node, _Leftish, out bool inserted);
 		if (!inserted)
 		{
-			adtw((std.hbv*)a, (std.hbq*)((byte*)_Node + 12));
+			adtw((std.EnumTextPairAllocator*)a, (std.EnumTextPair*)((byte*)_Node + 12));
 			delete((void*)_Node);
 		}
 		*(int*)b = where;
@@ -463,7 +463,7 @@ internal partial class Module1
 
 	// ---- pair<const enum, std::string>(enum, char array) ----
 
-	static unsafe std.hbs* StdPairIntString(std.hbs* a, int* key, sbyte* text)
+	static unsafe std.EnumTextPairBase* StdPairIntString(std.EnumTextPairBase* a, int* key, sbyte* text)
 	{
 		*(int*)a = *key;
 		byte* str = (byte*)a + 4;
@@ -473,64 +473,64 @@ internal partial class Module1
 		uint length = 0;
 		while (text[length] != 0)
 			length++;
-		addc((std.ry*)str, text, length);
+		StdStringAssign((std.StdString*)str, text, length);
 		return a;
 	}
 
-	internal static unsafe std.hbs* aduv(std.hbs* a, VpnEnums.Results* _Val1, d.haw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adux(std.hbs* a, VpnEnums.Results* _Val1, d.hax* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* aduz(std.hbs* a, VpnEnums.Results* _Val1, d.hay* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advb(std.hbs* a, VpnEnums.Results* _Val1, d.gzg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advd(std.hbs* a, VpnEnums.Results* _Val1, d.ap* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advf(std.hbs* a, VpnEnums.Results* _Val1, d.haz* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advh(std.hbs* a, VpnEnums.Results* _Val1, d.aq* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advj(std.hbs* a, VpnEnums.Results* _Val1, d.ckr* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advl(std.hbs* a, VpnEnums.Results* _Val1, d.hba* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advn(std.hbs* a, VpnEnums.Results* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advp(std.hbs* a, VpnEnums.Results* _Val1, d.hbb* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advr(std.hbs* a, VpnEnums.Results* _Val1, d.hbc* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advt(std.hbs* a, VpnEnums.Results* _Val1, d.hbd* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advv(std.hbs* a, VpnEnums.Results* _Val1, d.hbe* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advx(std.hbs* a, VpnEnums.Results* _Val1, d.erw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* advz(std.hbs* a, VpnEnums.Results* _Val1, d.emv* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwb(std.hbs* a, VpnEnums.Results* _Val1, d.hbf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwd(std.hbs* a, VpnEnums.Results* _Val1, d.hbg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwf(std.hbs* a, VpnEnums.Results* _Val1, d.gur* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwh(std.hbs* a, VpnEnums.Results* _Val1, d.hbh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwj(std.hbs* a, VpnEnums.Results* _Val1, d.gzf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwl(std.hbs* a, VpnEnums.Results* _Val1, d.at* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwn(std.hbs* a, VpnEnums.Results* _Val1, d.hbi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwp(std.hbs* a, VpnEnums.Results* _Val1, d.hbj* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwr(std.hbs* a, VpnEnums.Results* _Val1, d.au* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwt(std.hbs* a, VpnEnums.Results* _Val1, d.bj* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwv(std.hbs* a, VpnEnums.Results* _Val1, d.hbk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwx(std.hbs* a, VpnEnums.Results* _Val1, d.hbl* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adwz(std.hbs* a, VpnEnums.Results* _Val1, d.gzh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxb(std.hbs* a, VpnEnums.Results* _Val1, d.an* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxd(std.hbs* a, VpnEnums.States* _Val1, d.gzf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxf(std.hbs* a, VpnEnums.States* _Val1, d.hbm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxh(std.hbs* a, VpnEnums.States* _Val1, d.bg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxi(std.hbs* a, VpnEnums.States* _Val1, d.gur* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxk(std.hbs* a, VpnEnums.States* _Val1, d.bh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxl(std.hbs* a, VpnEnums.States* _Val1, d.emv* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxm(std.hbs* a, VpnEnums.States* _Val1, d.gzh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxp(std.hbs* a, VpnEnums.OpType* _Val1, d.wu* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxr(std.hbs* a, VpnEnums.OpType* _Val1, d.bn* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxt(std.hbs* a, VpnEnums.OpType* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxv(std.hbs* a, VpnEnums.OpType* _Val1, d.bl* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxx(std.hbs* a, VpnEnums.OpType* _Val1, d.bf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adxz(std.hbs* a, VpnEnums.OpType* _Val1, d.ejp* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adya(std.hbs* a, VpnEnums.OpType* _Val1, d.bk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyb(std.hbs* a, VpnEnums.OpType* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyd(std.hbs* a, VpnEnums.OpType* _Val1, d.bo* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyf(std.hbs* a, vpn_nat_mode_t* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyh(std.hbs* a, vpn_nat_mode_t* _Val1, d.be* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyi(std.hbs* a, vpn_nat_mode_t* _Val1, d.au* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyk(std.hbs* a, vpn_crypto_t* _Val1, d.bk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyl(std.hbs* a, vpn_crypto_t* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyn(std.hbs* a, vpn_hash_t* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adyq(std.hbs* a, vpn_compress_t* _Val1, d.am* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
-	internal static unsafe std.hbs* adys(std.hbs* a, vpn_compress_t* _Val1, d.bi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.haw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hax* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hay* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.gzg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.ap* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.haz* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.aq* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.ckr* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hba* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbb* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbc* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbd* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbe* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.erw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.emv* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.gur* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.gzf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.at* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbj* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.au* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bj* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hbl* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.gzh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.an* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.gzf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.hbm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.bg* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.gur* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.bh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.emv* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.States* _Val1, d.gzh* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.wu* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bn* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bl* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bf* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.ejp* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.OpType* _Val1, d.bo* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_nat_mode_t* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_nat_mode_t* _Val1, d.be* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_nat_mode_t* _Val1, d.au* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_crypto_t* _Val1, d.bk* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_crypto_t* _Val1, d.aw* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_hash_t* _Val1, d.bm* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_compress_t* _Val1, d.am* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
+	internal static unsafe std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, vpn_compress_t* _Val1, d.bi* _Val2) => StdPairIntString(a, (int*)_Val1, (sbyte*)_Val2);
 
 	// ---- std::vector ----
 	// Its elements are made by the allocator's construct(al, dest, src) that the code has; a range is unmade by
@@ -568,7 +568,7 @@ internal partial class Module1
 	// ---- vector<DScanSsid> (cfl, allocator cfp; 8-byte elements) ----
 
 	// vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (vmn).
-	internal static unsafe void vlp(std.cfl* vector, uint _Count)
+	internal static unsafe void DScanSsidVectorReserve(std.DScanSsidVector* vector, uint _Count)
 	{
 		DScanSsid* first = (DScanSsid*)*(int*)vector;
 		DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
@@ -583,7 +583,7 @@ internal partial class Module1
 			throw new System.InvalidOperationException("vector<T> too long");
 		}
 		uint capacity = vmn(vector, size + _Count);
-		std.cfp* allocator = (std.cfp*)((byte*)vector + 12);
+		std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
 		DScanSsid* block = vmp(allocator, capacity);
 		vny(vector, first, last, block);
 		if (first != null)
@@ -596,32 +596,32 @@ internal partial class Module1
 		*(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 8u);
 	}
 
-	internal static unsafe DScanSsid* vok(uint _Count, int _Unused) => (DScanSsid*)StdAllocate(_Count, 8u);
+	internal static unsafe DScanSsid* StdAllocateDScanSsids(uint _Count, int _Unused) => (DScanSsid*)StdAllocate(_Count, 8u);
 
-	internal static unsafe DScanSsid* vpm(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, std._Nonscalar_ptr_iterator_tag tag)
-		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.cfp*, DScanSsid*, DScanSsid*, void>)&voa,
-			(delegate*<void*, void*, void*, void>)(delegate*<DScanSsid*, DScanSsid*, std.cfp*, void>)&voh);
+	internal static unsafe DScanSsid* StdUninitCopyDScanSsids(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
+		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.DScanSsidAllocator*, DScanSsid*, DScanSsid*, void>)&voa,
+			(delegate*<void*, void*, void*, void>)(delegate*<DScanSsid*, DScanSsid*, std.DScanSsidAllocator*, void>)&voh);
 
-	internal static unsafe DScanSsid* vpq(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, DScanSsid* _Unused, std._Nonscalar_ptr_iterator_tag tag)
-		=> vpm(_First, _Last, _Dest, _Al, tag);
+	internal static unsafe DScanSsid* StdUninitMoveDScanSsids(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al, DScanSsid* _Unused, std._Nonscalar_ptr_iterator_tag tag)
+		=> StdUninitCopyDScanSsids(_First, _Last, _Dest, _Al, tag);
 
-	internal static unsafe DScanSsid* vpq(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.cfp* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
-		=> vpm(_First, _Last, _Dest, _Al, tag);
+	internal static unsafe DScanSsid* StdUninitMoveDScanSsids(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
+		=> StdUninitCopyDScanSsids(_First, _Last, _Dest, _Al, tag);
 
 	// operator=(const vector&): the old elements are destroyed, the other's copied in
-	internal static unsafe void vko(std.cfl* dest, std.cfl* src)
+	internal static unsafe void DScanSsidVectorAssign(std.DScanSsidVector* dest, std.DScanSsidVector* src)
 	{
 		if (dest == src)
 			return;
 		byte* d = (byte*)dest, s = (byte*)src;
 		vln(dest, (DScanSsid*)*(int*)d, (DScanSsid*)*(int*)(d + 4));
 		*(int*)(d + 4) = *(int*)d;
-		vlp(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u);
-		*(int*)(d + 4) = (int)vpm((DScanSsid*)*(int*)s, (DScanSsid*)*(int*)(s + 4), (DScanSsid*)*(int*)d, (std.cfp*)(d + 12), default);
+		DScanSsidVectorReserve(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u);
+		*(int*)(d + 4) = (int)StdUninitCopyDScanSsids((DScanSsid*)*(int*)s, (DScanSsid*)*(int*)(s + 4), (DScanSsid*)*(int*)d, (std.DScanSsidAllocator*)(d + 12), default);
 	}
 
 	// vector<CWnd*>::_Reserve, the same for 4-byte elements.
-	internal static unsafe void vlz(std.cfn* vector, uint _Count)
+	internal static unsafe void WndPtrVectorReserve(std.WndPtrVector* vector, uint _Count)
 	{
 		CWnd** first = (CWnd**)*(int*)vector;
 		CWnd** last = (CWnd**)*(int*)((byte*)vector + 4);
@@ -636,7 +636,7 @@ internal partial class Module1
 			throw new System.InvalidOperationException("vector<T> too long");
 		}
 		uint capacity = vmu(vector, size + _Count);
-		std.cfr* allocator = (std.cfr*)((byte*)vector + 12);
+		std.WndPtrAllocator* allocator = (std.WndPtrAllocator*)((byte*)vector + 12);
 		CWnd** block = vnb(allocator, capacity);
 		vol(vector, first, last, block);
 		if (first != null)
@@ -649,19 +649,19 @@ internal partial class Module1
 		*(int*)((byte*)vector + 8) = (int)block + (int)(capacity * 4u);
 	}
 
-	internal static unsafe CWnd** vom(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
+	internal static unsafe CWnd** StdAllocateWndPtrs(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
 
 	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct ryy, destroy rzk
-	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.ahh*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&ryy;
+	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.SupplicantAllocator*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&ryy;
 
 	static unsafe void StdSupplicantDestroy(void* first, void* last, void* al)
 	{
 		for (byte* p = (byte*)first; p != last; p += 16)
-			rzk((std.ahh*)al, (SUPPLICANT_INFO_t*)p);
+			rzk((std.SupplicantAllocator*)al, (SUPPLICANT_INFO_t*)p);
 	}
 
 	// _Reserve(count): the capacity grows by half, or to what is needed
-	internal static unsafe void rya(std.ahf* vec, uint count)
+	internal static unsafe void SupplicantVectorReserve(std.SupplicantVector* vec, uint count)
 	{
 		byte* v = (byte*)vec, first = (byte*)*(int*)v, last = (byte*)*(int*)(v + 4);
 		uint used = (uint)(last - first) / 16u, capacity = (uint)(*(int*)(v + 8) - (int)first) / 16u;
@@ -670,8 +670,8 @@ internal partial class Module1
 		if (268435455u - used < count)
 			throw new InvalidOperationException("vector<T> too long");
 		uint grown = Math.Max(capacity + capacity / 2, used + count);
-		byte* block = (byte*)ryx(grown, null);
-		rzi((SUPPLICANT_INFO_t*)first, (SUPPLICANT_INFO_t*)last, (SUPPLICANT_INFO_t*)block, (std.ahh*)(v + 12), null, default);
+		byte* block = (byte*)StdAllocateSupplicants(grown, null);
+		StdUninitMoveSupplicants((SUPPLICANT_INFO_t*)first, (SUPPLICANT_INFO_t*)last, (SUPPLICANT_INFO_t*)block, (std.SupplicantAllocator*)(v + 12), null, default);
 		if (first != null)
 		{
 			StdSupplicantDestroy(first, last, v + 12);
@@ -682,24 +682,24 @@ internal partial class Module1
 		*(int*)(v + 8) = (int)(block + grown * 16);
 	}
 
-	internal static unsafe SUPPLICANT_INFO_t* ryx(uint count, SUPPLICANT_INFO_t* unused) => (SUPPLICANT_INFO_t*)StdAllocate(count, 16u);
+	internal static unsafe SUPPLICANT_INFO_t* StdAllocateSupplicants(uint count, SUPPLICANT_INFO_t* unused) => (SUPPLICANT_INFO_t*)StdAllocate(count, 16u);
 
-	internal static unsafe SUPPLICANT_INFO_t* rzi(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.ahh* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
+	internal static unsafe SUPPLICANT_INFO_t* StdUninitMoveSupplicants(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.SupplicantAllocator* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
 		=> (SUPPLICANT_INFO_t*)StdUninitializedCopy(first, last, dest, 16u, al, StdSupplicantConstruct, &StdSupplicantDestroy);
 
-	// vector<CString> (allocator aod): _Uninitialized_copy, construct skc, _Destroy_range sjz
-	internal static unsafe CString* skm(CString* _First, CString* _Last, CString* _Dest, allocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag _Tag)
-		=> (CString*)StdUninitializedCopy(_First, _Last, _Dest, 4u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<allocator*, CString*, CString*, void>)&skc,
-			(delegate*<void*, void*, void*, void>)(delegate*<CString*, CString*, allocator*, void>)&sjz);
+	// vector<CString> (allocator aod): _Uninitialized_copy, construct StringAllocatorConstruct, _Destroy_range StdDestroyRangeStrings
+	internal static unsafe CString* StdUninitMoveStrings(CString* _First, CString* _Last, CString* _Dest, std.StringAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag _Tag)
+		=> (CString*)StdUninitializedCopy(_First, _Last, _Dest, 4u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.StringAllocator*, CString*, CString*, void>)&StringAllocatorConstruct,
+			(delegate*<void*, void*, void*, void>)(delegate*<CString*, CString*, std.StringAllocator*, void>)&StdDestroyRangeStrings);
 
 	// ---- std::string / std::wstring storage ----
 
-	static unsafe sbyte* StdStringText(std.ry* str)
+	static unsafe sbyte* StdStringText(std.StdString* str)
 		=> 16u <= *(uint*)((byte*)str + 20) ? (sbyte*)(nint)(*(int*)str) : (sbyte*)str;
 
 	// Replaces _Count0 characters at _Off with _Count characters from _Src (which may lie in the string itself).
 	// A text that outgrows the capacity moves to a heap buffer of capacity newSize | 15, at least half as much again.
-	static unsafe std.ry* StdStringReplace(std.ry* str, uint _Off, uint _Count0, sbyte* _Src, uint _Count)
+	static unsafe std.StdString* StdStringReplace(std.StdString* str, uint _Off, uint _Count0, sbyte* _Src, uint _Count)
 	{
 		uint size = *(uint*)((byte*)str + 16);
 		if (_Off > size)
@@ -737,7 +737,7 @@ internal partial class Module1
 	}
 
 	// The part of _Right from _Roff, at most _Count characters.
-	static unsafe sbyte* StdStringPart(std.ry* _Right, uint _Roff, ref uint _Count)
+	static unsafe sbyte* StdStringPart(std.StdString* _Right, uint _Roff, ref uint _Count)
 	{
 		uint size = *(uint*)((byte*)_Right + 16);
 		if (_Roff > size)
@@ -748,31 +748,31 @@ internal partial class Module1
 	}
 
 	// string::assign(const char*, size_type)
-	internal static unsafe std.ry* addc(std.ry* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.StdString* StdStringAssign(std.StdString* a, sbyte* _Ptr, uint _Count)
 		=> StdStringReplace(a, 0u, *(uint*)((byte*)a + 16), _Ptr, _Count);
 
 	// string::assign(const string&, size_type, size_type)
-	internal static unsafe std.ry* addc(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
-		=> addc(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
+	internal static unsafe std.StdString* StdStringAssign(std.StdString* a, std.StdString* _Right, uint _Roff, uint _Count)
+		=> StdStringAssign(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
 
 	// string::append(const char*, size_type)
-	internal static unsafe std.ry* adoi(std.ry* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.StdString* StdStringAppend(std.StdString* a, sbyte* _Ptr, uint _Count)
 		=> StdStringReplace(a, *(uint*)((byte*)a + 16), 0u, _Ptr, _Count);
 
 	// string::append(const string&, size_type, size_type)
-	internal static unsafe std.ry* adoi(std.ry* a, std.ry* _Right, uint _Roff, uint _Count)
-		=> adoi(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
+	internal static unsafe std.StdString* StdStringAppend(std.StdString* a, std.StdString* _Right, uint _Roff, uint _Count)
+		=> StdStringAppend(a, StdStringPart(_Right, _Roff, ref _Count), _Count);
 
 	// string::insert(size_type, const char*, size_type)
-	internal static unsafe std.ry* adoo(std.ry* a, uint _Off, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.StdString* StdStringInsert(std.StdString* a, uint _Off, sbyte* _Ptr, uint _Count)
 		=> StdStringReplace(a, _Off, 0u, _Ptr, _Count);
 
 	// string::insert(size_type, const string&, size_type, size_type)
-	internal static unsafe std.ry* adoo(std.ry* a, uint _Off, std.ry* _Right, uint _Roff, uint _Count)
-		=> adoo(a, _Off, StdStringPart(_Right, _Roff, ref _Count), _Count);
+	internal static unsafe std.StdString* StdStringInsert(std.StdString* a, uint _Off, std.StdString* _Right, uint _Roff, uint _Count)
+		=> StdStringInsert(a, _Off, StdStringPart(_Right, _Roff, ref _Count), _Count);
 
 	// basic_string<wchar_t>::assign(const wstring& _Right, size_type _Roff, size_type _Count)
-	internal static unsafe std.sa* addi(std.sa* str, std.sa* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.StdWString* StdWStringAssign(std.StdWString* str, std.StdWString* _Right, uint _Roff, uint _Count)
 	{
 		uint size = *(uint*)((byte*)_Right + 16);
 		if (size < _Roff)
@@ -786,7 +786,7 @@ internal partial class Module1
 		char* buf = (char*)str;
 		if (res >= 8)
 		{
-			buf = adek(res + 1, null);
+			buf = StdAllocateWchars(res + 1, null);
 			*(int*)str = (int)(nint)buf;
 			*(int*)((byte*)str + 4) = 0;   // upper half clear, for code that reads the pointer slot as 8 bytes
 		}
@@ -799,5 +799,5 @@ internal partial class Module1
 	}
 
 	// allocator<wchar_t>::allocate (_Allocate(count, wchar_t*))
-	internal static unsafe char* adek(uint _Count, char* _Unused) => (char*)@new(_Count * 2u);
+	internal static unsafe char* StdAllocateWchars(uint _Count, char* _Unused) => (char*)@new(_Count * 2u);
 }

@@ -155,8 +155,8 @@ public unsafe class ProfileActionsTests
 	public void VpnStateEventKeepsThePeerAddressAndReasonAsText()
 	{
 		var ev = (SvcStateEvent*)Alloc(128);
-		Module1.adcx((std.ry*)((byte*)ev + 36));
-		Module1.adcx((std.ry*)((byte*)ev + 92));
+		Module1.adcx((std.StdString*)((byte*)ev + 36));
+		Module1.adcx((std.StdString*)((byte*)ev + 92));
 		var peer = Alloc(16);
 		peer[12] = 10; peer[13] = 1; peer[14] = 2; peer[15] = 3;
 		Module1.adoc(ev, (vpn_ip_addr_t*)peer);
