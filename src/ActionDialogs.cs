@@ -314,7 +314,7 @@ internal unsafe partial class Module1
                       selData,
                       xrt()) !=
                   0) {
-                    xsu(
+                    ProfilesDlgSetModified(
                       (ProfilesDlg*)selData,
                       bEnable);
                 } else if (
@@ -1641,7 +1641,7 @@ internal unsafe partial class Module1
 
     // ---- the base dialog, class objects and constructors of the action/container dialogs ----
 
-    // CBaseDlg::OnInitDialog: the dialog's own, then the translation of its texts when asked for (+148, xkc).
+    // CBaseDlg::OnInitDialog: the dialog's own, then the translation of its texts when asked for (+148, BaseDlgSetLocalize).
     internal static int qzx(CBaseDlg* that)
     {
         DialogOnInitDialog((CDialog*)that);

@@ -2,7 +2,7 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe void xft(ConnMgmtDataBase* data)
+    internal static unsafe void ConnMgmtDataBaseReset(ConnMgmtDataBase* data)
     {
         *(int*)((nint)data + 48) = 0;
         *(int*)((nint)data + 4) = 0;
@@ -18,40 +18,40 @@ internal partial class Module1
         *(int*)((nint)data + 36) = 0;
     }
 
-    internal static unsafe void xfy(ConnMgmtPage* page, CDataExchange* pDX)
+    internal static unsafe void ConnMgmtPageDoDataExchange(ConnMgmtPage* page, CDataExchange* pDX)
     {
         DDX_Control(pDX, 4194, (CWnd*)((nint)page + 208));
         DDX_Control(pDX, 4192, (CWnd*)((nint)page + 324));
         DDX_Control(pDX, 4472, (CWnd*)((nint)page + 484));
     }
 
-    internal static unsafe AFX_MSGMAP* xfz(ConnMgmtPage* page)
+    internal static unsafe AFX_MSGMAP* ConnMgmtPageGetMessageMap(ConnMgmtPage* page)
     {
         return xga();
     }
 
-    internal static unsafe void xgd(ConnMgmtPage* page)
+    internal static unsafe void ConnMgmtPageOnHelp(ConnMgmtPage* page)
     {
         snn((WlPropSheet*)aefd(GetParent(*(int*)((nint)page + 32))), 1016u);
     }
 
-    internal static unsafe int xgf(ConnMgmtPage* page)
+    internal static unsafe int ConnMgmtPageOnKillActive(ConnMgmtPage* page)
     {
         return aejl((CPropertyPage*)page);
     }
 
-    internal static unsafe void xgm(ConnMgmtPage* page, int bEnable)
+    internal static unsafe void ConnMgmtPageEnable(ConnMgmtPage* page, int bEnable)
     {
         if (bEnable != 0)
         {
-            xgn(page, 1);
+            ConnMgmtPageEnableControls(page, 1);
             xgr(page);
             return;
         }
-        xgn(page, 0);
+        ConnMgmtPageEnableControls(page, 0);
     }
 
-    internal static unsafe void xgn(ConnMgmtPage* page, int bEnable)
+    internal static unsafe void ConnMgmtPageEnableControls(ConnMgmtPage* page, int bEnable)
     {
         CWnd* child = aefd(GetWindow(*(int*)((nint)page + 32), 5u));
         if (child != null)
@@ -64,7 +64,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int xgo(ConnMgmtPage* page)
+    internal static unsafe int ConnMgmtPageGetSelectedIndex(ConnMgmtPage* page)
     {
         int iChoice = -1;
         uint iItem;
@@ -78,13 +78,13 @@ internal partial class Module1
         return iChoice;
     }
 
-    internal static unsafe ConnRuleInfo* xgp(ConnMgmtPage* page)
+    internal static unsafe ConnRuleInfo* ConnMgmtPageGetSelectedRule(ConnMgmtPage* page)
     {
-        int iChoice = xgo(page);
-        return xgq(page, iChoice);
+        int iChoice = ConnMgmtPageGetSelectedIndex(page);
+        return ConnMgmtPageGetRuleAt(page, iChoice);
     }
 
-    internal static unsafe ConnRuleInfo* xgq(ConnMgmtPage* page, int iIndex)
+    internal static unsafe ConnRuleInfo* ConnMgmtPageGetRuleAt(ConnMgmtPage* page, int iIndex)
     {
         __POSITION* position;
         ConnRuleInfo* info = null;
@@ -100,7 +100,7 @@ internal partial class Module1
         return info;
     }
 
-    internal static unsafe void xgs(ConnMgmtPage* page)
+    internal static unsafe void ConnMgmtPageFillRuleList(ConnMgmtPage* page)
     {
         SendMessageW(*(int*)((nint)page + 240), 11u, 0u, 0);
         SendMessageW(*(int*)((nint)page + 240), 4105u, 0u, 0);
@@ -160,7 +160,7 @@ internal partial class Module1
         xhh(page);
     }
 
-    internal static unsafe int xhj(ConnMgmtPage* page, int iIndex, int iSelIndex)
+    internal static unsafe int ConnMgmtPageIndexAfterRemoval(ConnMgmtPage* page, int iIndex, int iSelIndex)
     {
         int result = iIndex;
         if (iIndex == iSelIndex)
@@ -174,7 +174,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void xhk(ConnMgmtPage* page, uint nIDEvent)
+    internal static unsafe void ConnMgmtPageOnTimer(ConnMgmtPage* page, uint nIDEvent)
     {
         if (nIDEvent != 1)
         {
@@ -196,7 +196,7 @@ internal partial class Module1
         aeef((CWnd*)page);
     }
 
-    internal static unsafe void xhl(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void ConnMgmtPageOnItemChangedRuleList(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
     {
         *pResult = 0;
         uint timer = (uint)*(int*)((nint)page + 456);
@@ -208,13 +208,13 @@ internal partial class Module1
         *(int*)((nint)page + 456) = (int)SetTimer(*(int*)((nint)page + 32), 1u, 125u, 0);
     }
 
-    internal static unsafe void xhm(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void ConnMgmtPageOnDblClkRuleList(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
     {
         xhf(page, 0);
         *pResult = 0;
     }
 
-    internal static unsafe void xhn(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void ConnMgmtPageOnCustomDrawRuleList(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
     {
         *pResult = 0;
         uint code = (uint)*(int*)((nint)pNMHDR + 12);
@@ -254,9 +254,9 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int xhp(ConnMgmtPage* page, int iIndex, tagCommonRuleMatchInfoCache* rmic)
+    internal static unsafe int ConnMgmtPageCheckRuleMatch(ConnMgmtPage* page, int iIndex, tagCommonRuleMatchInfoCache* rmic)
     {
-        ConnRuleInfo* rule = xgq(page, iIndex);
+        ConnRuleInfo* rule = ConnMgmtPageGetRuleAt(page, iIndex);
         if (rule == null)
         {
             return 1;
@@ -289,7 +289,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void xhq(ConnMgmtPage* page)
+    internal static unsafe void ConnMgmtPageOnDestroy(ConnMgmtPage* page)
     {
         soq((WlPropPage*)page);
         xhv(page);
@@ -297,23 +297,23 @@ internal partial class Module1
 
     internal static unsafe void xhr(ConnMgmtPage* page)
     {
-        xgs(page);
+        ConnMgmtPageFillRuleList(page);
     }
 
     internal static unsafe void xhs(ConnMgmtPage* page)
     {
-        xgs(page);
+        ConnMgmtPageFillRuleList(page);
     }
 
     internal static unsafe void xhu(ConnMgmtPage* page)
     {
     }
 
-    internal static unsafe int xhw(ConnMgmtPage* page)
+    internal static unsafe int ConnMgmtPageIsSelectedRuleEditable(ConnMgmtPage* page)
     {
         ConnRuleInfo* rule;
         int editable = 1;
-        rule = xgp(page);
+        rule = ConnMgmtPageGetSelectedRule(page);
         if (rule != null && (*(int*)((nint)rule + 60) & 2) != 0)
         {
             editable = 0;
@@ -351,7 +351,7 @@ internal partial class Module1
         xik(page);
     }
 
-    internal static unsafe ConnRuleInfo** xin(cvm* list, __POSITION** rPosition)
+    internal static unsafe ConnRuleInfo** ConnRuleListGetNext(cvm* list, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -362,7 +362,7 @@ internal partial class Module1
         return (ConnRuleInfo**)((nint)node + 8);
     }
 
-    internal static unsafe ConnRuleInfo** xio(cvm* list, __POSITION* position)
+    internal static unsafe ConnRuleInfo** ConnRuleListGetAt(cvm* list, __POSITION* position)
     {
         if (position == null)
         {
@@ -371,12 +371,12 @@ internal partial class Module1
         return (ConnRuleInfo**)((nint)position + 8);
     }
 
-    internal static unsafe ATL.cj* xjw(CStringList* list)
+    internal static unsafe ATL.cj* StringListGetHeadString(CStringList* list)
     {
         return (ATL.cj*)(*(int*)((nint)list + 4) + 8);
     }
 
-    internal static unsafe void xjx(CStringList* list, __POSITION* pos, ATL.cj* newElement)
+    internal static unsafe void StringListSetAt(CStringList* list, __POSITION* pos, ATL.cj* newElement)
     {
         if (pos == null)
         {
@@ -390,7 +390,7 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&xjz));
     }
 
-    internal static unsafe void xkc(CBaseDlg* dlg, int bLocalize)
+    internal static unsafe void BaseDlgSetLocalize(CBaseDlg* dlg, int bLocalize)
     {
         *(int*)((nint)dlg + 148) = bLocalize;
     }
@@ -400,17 +400,17 @@ internal partial class Module1
         return aeeg();
     }
 
-    internal static unsafe void xkw(CGenericListDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void GenericListDlgDoDataExchange(CGenericListDlg* dlg, CDataExchange* pDX)
     {
         DDX_Control(pDX, 4232, (CWnd*)((nint)dlg + 188));
     }
 
-    internal static unsafe AFX_MSGMAP* xkx(CGenericListDlg* dlg)
+    internal static unsafe AFX_MSGMAP* GenericListDlgGetMessageMap(CGenericListDlg* dlg)
     {
         return xky();
     }
 
-    internal static unsafe void xla(CGenericListDlg* dlg)
+    internal static unsafe void GenericListDlgRemoveSelected(CGenericListDlg* dlg)
     {
         int index = SendMessageW(*(int*)((nint)dlg + 220), 4108u, uint.MaxValue, 2);
         SendMessageW(*(int*)((nint)dlg + 220), 4108u, (uint)index, 2);
@@ -426,7 +426,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xlg(CGenericListDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void GenericListDlgOnItemChangedList(CGenericListDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
     {
         uint timer = (uint)*(int*)((nint)dlg + 304);
         if (timer != 0)
@@ -438,7 +438,7 @@ internal partial class Module1
         *pResult = 0;
     }
 
-    internal static unsafe void xlh(CGenericListDlg* dlg)
+    internal static unsafe void GenericListDlgUpdateButtons(CGenericListDlg* dlg)
     {
         int count = SendMessageW(*(int*)((nint)dlg + 220), 4100u, 0u, 0);
         int index = SendMessageW(*(int*)((nint)dlg + 220), 4108u, uint.MaxValue, 2);
@@ -455,17 +455,17 @@ internal partial class Module1
         return aeeg();
     }
 
-    internal static unsafe void xln(CSimpleEditDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void SimpleEditDlgDoDataExchange(CSimpleEditDlg* dlg, CDataExchange* pDX)
     {
         DDX_Text(pDX, 4233, (ATL.cj*)((nint)dlg + 152));
     }
 
-    internal static unsafe AFX_MSGMAP* xlo(CSimpleEditDlg* dlg)
+    internal static unsafe AFX_MSGMAP* SimpleEditDlgGetMessageMap(CSimpleEditDlg* dlg)
     {
         return xlp();
     }
 
-    internal static unsafe int xlq(CSimpleEditDlg* dlg)
+    internal static unsafe int SimpleEditDlgOnInitDialog(CSimpleEditDlg* dlg)
     {
         qzx((CBaseDlg*)dlg);
         aedg((CWnd*)dlg, aedf((ATL.et*)((nint)dlg + 156)));
@@ -473,13 +473,13 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void xlr(CIpAddrEditDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void IpAddrEditDlgDoDataExchange(CIpAddrEditDlg* dlg, CDataExchange* pDX)
     {
-        xln((CSimpleEditDlg*)dlg, pDX);
+        SimpleEditDlgDoDataExchange((CSimpleEditDlg*)dlg, pDX);
         xls(dlg, pDX, (ATL.cj*)((nint)dlg + 152));
     }
 
-    internal static unsafe void xlt(CIpAddrEditDlg* dlg)
+    internal static unsafe void IpAddrEditDlgOnOK(CIpAddrEditDlg* dlg)
     {
         aeen((CDialog*)dlg);
         CIpAddrEditDlg* text = (CIpAddrEditDlg*)((nint)dlg + 152);
@@ -489,31 +489,31 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int xlu(CSSIDEditDlg* dlg)
+    internal static unsafe int SSIDEditDlgOnInitDialog(CSSIDEditDlg* dlg)
     {
-        xlq((CSimpleEditDlg*)dlg);
+        SimpleEditDlgOnInitDialog((CSimpleEditDlg*)dlg);
         return 1;
     }
 
-    internal static unsafe void xlv(CSSIDEditDlg* dlg)
+    internal static unsafe void SSIDEditDlgOnOK(CSSIDEditDlg* dlg)
     {
         aeen((CDialog*)dlg);
     }
 
-    internal static unsafe AFX_MSGMAP* xlx(CScriptListDlg* dlg)
+    internal static unsafe AFX_MSGMAP* ScriptListDlgGetMessageMap(CScriptListDlg* dlg)
     {
         return xly();
     }
 
-    internal static unsafe void xlz(CScriptListDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void ScriptListDlgDoDataExchange(CScriptListDlg* dlg, CDataExchange* pDX)
     {
-        xkw((CGenericListDlg*)dlg, pDX);
+        GenericListDlgDoDataExchange((CGenericListDlg*)dlg, pDX);
         DDX_Text(pDX, 4304, (ATL.cj*)((nint)dlg + 308));
     }
 
-    internal static unsafe void xmc(CScriptListDlg* dlg)
+    internal static unsafe void ScriptListDlgUpdateButtons(CScriptListDlg* dlg)
     {
-        xlh((CGenericListDlg*)dlg);
+        GenericListDlgUpdateButtons((CGenericListDlg*)dlg);
         uint sel = (uint)SendMessageW(*(int*)((nint)dlg + 220), 4108u, uint.MaxValue, 2);
         SendMessageW(*(int*)((nint)dlg + 220), 4108u, sel, 2);
         int enabled = sel == uint.MaxValue ? 0 : 1;
@@ -525,7 +525,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void xmf(CScriptListDlg* dlg)
+    internal static unsafe void ScriptListDlgOnOK(CScriptListDlg* dlg)
     {
         aeen((CDialog*)dlg);
     }
@@ -548,7 +548,7 @@ internal partial class Module1
         return aeeg();
     }
 
-    internal static unsafe void xoi(NewRuleDlg* dlg, ConnRuleInfo* pRule)
+    internal static unsafe void NewRuleDlgSaveToRule(NewRuleDlg* dlg, ConnRuleInfo* pRule)
     {
         aedq((ATL.cj*)((nint)pRule + 24), (ATL.cj*)((nint)dlg + 152));
         *(int*)((nint)pRule + 4) = *(int*)((nint)dlg + 160);
@@ -574,7 +574,7 @@ internal partial class Module1
         aedq((ATL.cj*)((nint)pRule + 52), (ATL.cj*)((nint)dlg + 312));
     }
 
-    internal static unsafe void xoj(NewRuleDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void NewRuleDlgDoDataExchange(NewRuleDlg* dlg, CDataExchange* pDX)
     {
         DDX_Text(pDX, 4212, (ATL.cj*)((nint)dlg + 152));
         DDX_Check(pDX, 4215, (int*)((nint)dlg + 156));
@@ -585,7 +585,7 @@ internal partial class Module1
         DDX_Control(pDX, 4208, (CWnd*)((nint)dlg + 188));
     }
 
-    internal static unsafe AFX_MSGMAP* xok(NewRuleDlg* dlg)
+    internal static unsafe AFX_MSGMAP* NewRuleDlgGetMessageMap(NewRuleDlg* dlg)
     {
         return xol();
     }
@@ -603,7 +603,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void xot(NewRuleDlg* dlg, ContDBInfo* pInfo)
+    internal static unsafe void NewRuleDlgAddProfile(NewRuleDlg* dlg, ContDBInfo* pInfo)
     {
         ContDBInfo* database;
         char* v3;
@@ -636,7 +636,7 @@ internal partial class Module1
         SendMessageW(*(int*)((nint)dlg + 220), 337u, (uint)offset, database2);
     }
 
-    internal static unsafe void xov(NewRuleDlg* dlg)
+    internal static unsafe void NewRuleDlgOnCheck4218(NewRuleDlg* dlg)
     {
         aeir((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 168) != 0)
@@ -652,7 +652,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xow(NewRuleDlg* dlg)
+    internal static unsafe void NewRuleDlgOnCheck4215(NewRuleDlg* dlg)
     {
         aeir((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 156) != 0)
@@ -668,7 +668,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xox(NewRuleDlg* dlg)
+    internal static unsafe void NewRuleDlgOnCheck4216(NewRuleDlg* dlg)
     {
         aeir((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 164) != 0)
@@ -682,7 +682,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xoy(NewRuleDlg* dlg)
+    internal static unsafe void NewRuleDlgOnCheck4214(NewRuleDlg* dlg)
     {
         aeir((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 160) != 0)
@@ -708,7 +708,7 @@ internal partial class Module1
         xpg(dlg, 0);
     }
 
-    internal static unsafe void xpf(NewRuleDlg* dlg)
+    internal static unsafe void NewRuleDlgUpdateProfileButton(NewRuleDlg* dlg)
     {
         int index = SendMessageW(*(int*)((nint)dlg + 220), 327u, 0u, 0);
         if (index != -1)
@@ -732,12 +732,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xqp(CRect* rect, int x1, int y1, int x2, int y2)
+    internal static unsafe void RectSetRect(CRect* rect, int x1, int y1, int x2, int y2)
     {
         SetRect((tagRECT*)rect, x1, y1, x2, y2);
     }
 
-    internal static unsafe int xqq(CStringList* list)
+    internal static unsafe int StringListIsEmpty(CStringList* list)
     {
         return *(int*)((nint)list + 12) == 0 ? 1 : 0;
     }
@@ -747,22 +747,22 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&xqs));
     }
 
-    internal static unsafe _TREEITEM* xqv(CTreeCtrl* tree, tagTVINSERTSTRUCTW* lpInsertStruct)
+    internal static unsafe _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* tree, tagTVINSERTSTRUCTW* lpInsertStruct)
     {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4402u, 0u, lpInsertStruct);
     }
 
-    internal static unsafe int xqw(CTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe int TreeCtrlDeleteItem(CTreeCtrl* tree, _TREEITEM* hItem)
     {
         return SendMessageW(*(int*)((nint)tree + 32), 4353u, 0u, hItem);
     }
 
-    internal static unsafe int xqx(CTreeCtrl* tree)
+    internal static unsafe int TreeCtrlDeleteAllItems(CTreeCtrl* tree)
     {
         return SendMessageW(*(int*)((nint)tree + 32), 4353u, 0u, -65536);
     }
 
-    internal static unsafe CImageList* xqy(CTreeCtrl* tree, CImageList* pImageList, int nImageList)
+    internal static unsafe CImageList* TreeCtrlSetImageList(CTreeCtrl* tree, CImageList* pImageList, int nImageList)
     {
         _IMAGELIST* hImageList;
         if (pImageList == null)
@@ -776,37 +776,37 @@ internal partial class Module1
         return aegf(SendMessageW(*(int*)((nint)tree + 32), 4361u, (uint)nImageList, hImageList));
     }
 
-    internal static unsafe _TREEITEM* xqz(CTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe _TREEITEM* TreeCtrlGetChildItem(CTreeCtrl* tree, _TREEITEM* hItem)
     {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 4u, hItem);
     }
 
-    internal static unsafe _TREEITEM* xra(CTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe _TREEITEM* TreeCtrlGetNextSiblingItem(CTreeCtrl* tree, _TREEITEM* hItem)
     {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, hItem);
     }
 
-    internal static unsafe _TREEITEM* xrb(CTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe _TREEITEM* TreeCtrlGetParentItem(CTreeCtrl* tree, _TREEITEM* hItem)
     {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 3u, hItem);
     }
 
-    internal static unsafe _TREEITEM* xrc(CTreeCtrl* tree)
+    internal static unsafe _TREEITEM* TreeCtrlGetSelectedItem(CTreeCtrl* tree)
     {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
     }
 
-    internal static unsafe int xrd(CTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe int TreeCtrlSelectItem(CTreeCtrl* tree, _TREEITEM* hItem)
     {
         return SendMessageW(*(int*)((nint)tree + 32), 4363u, 9u, hItem);
     }
 
-    internal static unsafe int xre(CTreeCtrl* tree, _TREEITEM* hItem, uint dwData)
+    internal static unsafe int TreeCtrlSetItemData(CTreeCtrl* tree, _TREEITEM* hItem, uint dwData)
     {
         return aeod(tree, hItem, 4u, 0, 0, 0, 0u, 0u, (int)dwData);
     }
 
-    internal static unsafe CImageList* xrf(CTabCtrl* tab, CImageList* pImageList)
+    internal static unsafe CImageList* TabSetImageList(CTabCtrl* tab, CImageList* pImageList)
     {
         _IMAGELIST* hImageList;
         if (pImageList == null)
@@ -820,12 +820,12 @@ internal partial class Module1
         return aegf(SendMessageW(*(int*)((nint)tab + 32), 4867u, 0u, hImageList));
     }
 
-    internal static unsafe int xrg(CTabCtrl* tab, int nItem, tagTCITEMW* pTabCtrlItem)
+    internal static unsafe int TabInsertItem(CTabCtrl* tab, int nItem, tagTCITEMW* pTabCtrlItem)
     {
         return SendMessageW(*(int*)((nint)tab + 32), 4926u, (uint)nItem, pTabCtrlItem);
     }
 
-    internal static unsafe int xrh(CTabCtrl* tab, int cx)
+    internal static unsafe int TabSetMinTabWidth(CTabCtrl* tab, int cx)
     {
         return SendMessageW(*(int*)((nint)tab + 32), 4913u, 0u, cx);
     }
@@ -855,12 +855,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void xrq(ProfTreeCtrl* tree, uint nBMP)
+    internal static unsafe void ProfTreeSetBitmapId(ProfTreeCtrl* tree, uint nBMP)
     {
         *((int*)tree + 31) = (int)nBMP;
     }
 
-    internal static unsafe ProfilesDlg* xrr(ProfTreeCtrl* tree)
+    internal static unsafe ProfilesDlg* ProfTreeGetProfilesDlg(ProfTreeCtrl* tree)
     {
         return (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
     }
@@ -870,17 +870,17 @@ internal partial class Module1
         return aeeg();
     }
 
-    internal static unsafe void xry(ProfilesDlg* dlg, CDataExchange* pDX)
+    internal static unsafe void ProfilesDlgDoDataExchange(ProfilesDlg* dlg, CDataExchange* pDX)
     {
         DDX_Control(pDX, 4294, (CWnd*)((nint)dlg + 464));
     }
 
-    internal static unsafe AFX_MSGMAP* xrz(ProfilesDlg* dlg)
+    internal static unsafe AFX_MSGMAP* ProfilesDlgGetMessageMap(ProfilesDlg* dlg)
     {
         return xsa();
     }
 
-    internal static unsafe ProfTreeCtrl* xsi(ProfilesDlg* dlg)
+    internal static unsafe ProfTreeCtrl* ProfilesDlgGetCurrentTree(ProfilesDlg* dlg)
     {
         ProfTreeCtrl* result;
         if (*(int*)((nint)dlg + 588) == 0)
@@ -920,9 +920,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void xsu(ProfilesDlg* dlg, int bEnable)
+    internal static unsafe void ProfilesDlgSetModified(ProfilesDlg* dlg, int bEnable)
     {
-        xtd(dlg, bEnable, 4096);
+        ProfilesDlgEnableButtons(dlg, bEnable, 4096);
     }
 
     internal static unsafe void xsx(ProfilesDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
@@ -947,7 +947,7 @@ internal partial class Module1
         xtc(dlg);
     }
 
-    internal static unsafe void xtd(ProfilesDlg* dlg, int bEnable, uint nFlags)
+    internal static unsafe void ProfilesDlgEnableButtons(ProfilesDlg* dlg, int bEnable, uint nFlags)
     {
         if ((nFlags & 1) != 0)
         {
@@ -971,7 +971,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int xte(ProfilesDlg* dlg, uint nFlag)
+    internal static unsafe int ProfilesDlgIsButtonChecked(ProfilesDlg* dlg, uint nFlag)
     {
         int result = 0;
         if ((nFlag & 1) != 0)
@@ -1027,18 +1027,18 @@ internal partial class Module1
         xsn(dlg);
     }
 
-    internal static unsafe AFX_MSGMAP* xtp(ProfTreeCtrl* tree)
+    internal static unsafe AFX_MSGMAP* ProfTreeGetMessageMap(ProfTreeCtrl* tree)
     {
         return xtq();
     }
 
-    internal static unsafe void xtv(ProfTreeCtrl* tree)
+    internal static unsafe void ProfTreeDeleteAllItems(ProfTreeCtrl* tree)
     {
-        xtw(tree, (_TREEITEM*)(nint)(-65536));
+        ProfTreeDeleteChildNodeData(tree, (_TREEITEM*)(nint)(-65536));
         SendMessageW(*(int*)((nint)tree + 32), 4353u, 0u, -65536);
     }
 
-    internal static unsafe void xtw(ProfTreeCtrl* tree, _TREEITEM* hItem)
+    internal static unsafe void ProfTreeDeleteChildNodeData(ProfTreeCtrl* tree, _TREEITEM* hItem)
     {
         if (hItem != null)
         {
@@ -1049,7 +1049,7 @@ internal partial class Module1
                 {
                     tagNODE_DATA* data = aeoc((CTreeCtrl*)tree, child);
                     xtx(tree, data);
-                    xtw(tree, child);
+                    ProfTreeDeleteChildNodeData(tree, child);
                     child = (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, child);
                 } while (child != null);
             }

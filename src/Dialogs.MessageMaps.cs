@@ -644,10 +644,10 @@ internal unsafe partial class Module1
 		if (map_xol == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xov);
-			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xow);
-			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xox);
-			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&xoy);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4218);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4215);
+			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4216);
+			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4214);
 			map_xol = (int)map;
 		}
 		return (AFX_MSGMAP*)map_xol;

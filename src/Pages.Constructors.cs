@@ -147,9 +147,9 @@ internal unsafe partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			*v = *WlPropPageVtbl();
-			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<ConnMgmtPage*, CDataExchange*, void>)&xfy;
-			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<ConnMgmtPage*, int>)&xgf;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<ConnMgmtPage*, AFX_MSGMAP*>)&xfz;
+			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<ConnMgmtPage*, CDataExchange*, void>)&ConnMgmtPageDoDataExchange;
+			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<ConnMgmtPage*, int>)&ConnMgmtPageOnKillActive;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<ConnMgmtPage*, AFX_MSGMAP*>)&ConnMgmtPageGetMessageMap;
 			connMgmtPageVtbl = v;
 		}
 		return connMgmtPageVtbl;

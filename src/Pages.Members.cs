@@ -304,7 +304,7 @@ internal unsafe partial class Module1
 		for (int i = 0; i < count; i++)
 		{
 			SiteNet* net = vts(nets, i);
-			twg(listCtrl, 1u | 4u, i, vhn((CWlNet*)net), 0u, 0u, 0, i);
+			twg(listCtrl, 1u | 4u, i, WlNetGetName((CWlNet*)net), 0u, 0u, 0, i);
 		}
 	}
 
@@ -446,16 +446,16 @@ internal unsafe partial class Module1
 		return (CPtrList*)(data + 52);
 	}
 
-	// keep the selected row (+452) for the timer that marks it (xhk).
+	// keep the selected row (+452) for the timer that marks it (ConnMgmtPageOnTimer).
 	internal static void xgr(ConnMgmtPage* page)
 	{
-		*(int*)((nint)page + 452) = xgo(page);
+		*(int*)((nint)page + 452) = ConnMgmtPageGetSelectedIndex(page);
 	}
 
 	// texts of a rule row: name (+24), profile (+52).
 	internal static void xgu(ConnMgmtPage* page, int nItem)
 	{
-		ConnRuleInfo* rule = xgq(page, nItem);
+		ConnRuleInfo* rule = ConnMgmtPageGetRuleAt(page, nItem);
 		if (rule == null)
 			return;
 		CListCtrl* list = (CListCtrl*)((nint)page + 208);

@@ -39,19 +39,19 @@ internal unsafe partial class Module1
 	}
 
 	// ConnMgmtPage: help, the timers, and the rule list 4194 (selection change starts the selection timer,
-	// double click edits the rule, custom draw greys read-only rules); destroy (xhq: the base's OnDestroy, then
+	// double click edits the rule, custom draw greys read-only rules); destroy (ConnMgmtPageOnDestroy: the base's OnDestroy, then
 	// stop the timers).
 	internal static AFX_MSGMAP* xga()
 	{
 		if (connMgmtPageMap != null)
 			return connMgmtPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 6);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xgd);
-		AfxMapEntry(map, 1, WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&xhk);
-		AfxMapEntry(map, 2, WM_NOTIFY, LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhl);
-		AfxMapEntry(map, 3, WM_NOTIFY, NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhm);
-		AfxMapEntry(map, 4, WM_NOTIFY, NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&xhn);
-		AfxMapEntry(map, 5, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&xhq);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnHelp);
+		AfxMapEntry(map, 1, WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&ConnMgmtPageOnTimer);
+		AfxMapEntry(map, 2, WM_NOTIFY, LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnItemChangedRuleList);
+		AfxMapEntry(map, 3, WM_NOTIFY, NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnDblClkRuleList);
+		AfxMapEntry(map, 4, WM_NOTIFY, NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnCustomDrawRuleList);
+		AfxMapEntry(map, 5, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnDestroy);
 		return connMgmtPageMap = map;
 	}
 
@@ -173,11 +173,11 @@ internal unsafe partial class Module1
 		return statusGraphClass;
 	}
 
-	// SignalCtrl (a CWnd, veo; its fields end at +0xB4).
+	// SignalCtrl (a CWnd, SignalCtrlGetBaseClass; its fields end at +0xB4).
 	internal static CRuntimeClass* vep()
 	{
 		if (signalCtrlClass == null)
-			signalCtrlClass = AfxNewRuntimeClass("SignalCtrl", 180, 0xFFFF, veo(), null);
+			signalCtrlClass = AfxNewRuntimeClass("SignalCtrl", 180, 0xFFFF, SignalCtrlGetBaseClass(), null);
 		return signalCtrlClass;
 	}
 

@@ -26,7 +26,7 @@ internal partial class Module1 {
     }
     internal static unsafe void ProfTreeShutDown(ProfTreeCtrl* tree) {
         aeec((CWnd*)tree, 5);
-        xtv(tree);
+        ProfTreeDeleteAllItems(tree);
         xud(tree);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ActTreeCtrl* tree) {
@@ -67,15 +67,15 @@ internal partial class Module1 {
                 ProfilesDlg* dlg;
                 if (*(int*)((nint)node + 28) != 0) {
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 1, 65808u);
+                    ProfilesDlgEnableButtons(dlg, 1, 65808u);
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 0, 4097u);
+                    ProfilesDlgEnableButtons(dlg, 0, 4097u);
                     xvk(tree, node);
                 } else {
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 0, 69904u);
+                    ProfilesDlgEnableButtons(dlg, 0, 69904u);
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 1, 1u);
+                    ProfilesDlgEnableButtons(dlg, 1, 1u);
                     ActTreeShowIntrinsicDlg(tree, node);
                 }
             }
@@ -168,13 +168,13 @@ internal partial class Module1 {
                 ProfilesDlg* dlg;
                 if (SendMessageW(*(int*)((nint)tree + 32), 4362u, 3u, item) == 0) {
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 1, 65808u);
+                    ProfilesDlgEnableButtons(dlg, 1, 65808u);
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 0, 4096u);
+                    ProfilesDlgEnableButtons(dlg, 0, 4096u);
                     ContTreeShowContainerDlg(tree, node, 1);
                 } else {
                     dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                    xtd(dlg, 0, 69904u);
+                    ProfilesDlgEnableButtons(dlg, 0, 69904u);
                     ContTreeShowContainerDlg(tree, node, 0);
                 }
             }
@@ -925,7 +925,7 @@ internal partial class Module1 {
     // Update: drop the shown dialog and every item (with its node data); the derived tree refills.
     internal static unsafe void xtt(ProfTreeCtrl* tree) {
         xud(tree);
-        xtv(tree);
+        ProfTreeDeleteAllItems(tree);
     }
     // The item images come from the bitmap at +124; bitmaps are missing (blank placeholders): the tree keeps no image list.
     internal static unsafe void xtu(ProfTreeCtrl* tree) {

@@ -1,89 +1,86 @@
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1 {
-    internal static tagRECT* uyf(CRect* self) {
-        return (tagRECT*)self;
-    }
-    internal static int uyg(CRect* self, tagRECT* lpRect1, tagRECT* lpRect2) {
+    internal static int RectUnionRect(CRect* self, tagRECT* lpRect1, tagRECT* lpRect2) {
         return UnionRect((tagRECT*)self, lpRect1, lpRect2);
     }
     internal static void uyh() {
         _atexit_m((delegate*<void>)(&uyi));
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool uyl(CComCtlWrapper.ImageList_SetBkColor_Type* self) {
+    internal static bool IsImageListSetBkColorMissing(CComCtlWrapper.ImageList_SetBkColor_Type* self) {
         return (*(int*)self == 0);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool uyq(CComCtlWrapper.ImageList_GetBkColor_Type* self) {
+    internal static bool IsImageListGetBkColorMissing(CComCtlWrapper.ImageList_GetBkColor_Type* self) {
         return (*(int*)self == 0);
     }
-    internal static int uyt(CFont* self, tagLOGFONTW* lpLogFont) {
+    internal static int FontCreateFontIndirect(CFont* self, tagLOGFONTW* lpLogFont) {
         return aeiy((CGdiObject*)self, (void*)CreateFontIndirectW(lpLogFont));
     }
-    internal static int uyu(CFont* self, tagLOGFONTW* pLogFont) {
+    internal static int FontGetLogFont(CFont* self, tagLOGFONTW* pLogFont) {
         return GetObjectW(*(int*)((nint)self + 0x4), 92, (void*)pLogFont);
     }
-    internal static uint uyv(CDC* self) {
+    internal static uint DcGetBkColor(CDC* self) {
         return GetBkColor(*(int*)((nint)self + 0x8));
     }
-    internal static CFont* uyw(CDC* self) {
+    internal static CFont* DcGetCurrentFont(CDC* self) {
         return (CFont*)aekm(GetCurrentObject(*(int*)((nint)self + 0x8), 6u));
     }
-    internal static void uyz(CWnd* self) {
+    internal static void WndUpdateWindow(CWnd* self) {
         UpdateWindow(*(int*)((nint)self + 0x20));
     }
-    internal static void uza(CWnd* self, tagRECT* lpRect, int bErase) {
+    internal static void WndInvalidateRect(CWnd* self, tagRECT* lpRect, int bErase) {
         InvalidateRect(*(int*)((nint)self + 0x20), lpRect, bErase);
     }
-    internal static int uzb(CWnd* self) {
+    internal static int WndIsWindowVisible(CWnd* self) {
         return IsWindowVisible(*(int*)((nint)self + 0x20));
     }
-    internal static CWnd* uzc() {
+    internal static CWnd* WndGetFocus() {
         return aefd(GetFocus());
     }
     internal static void uzd(CWnd* self, uint nChar, uint nRepCnt, uint nFlags) {
         aeef(self);
     }
-    internal static int uze(CWnd* self, uint nFlags, short zDelta, CPoint pt) {
+    internal static int WndOnMouseWheel(CWnd* self, uint nFlags, short zDelta, CPoint pt) {
         return aeef(self);
     }
-    internal static CImageList* uzf(CListCtrl* self, int nImageList) {
+    internal static CImageList* ListCtrlGetImageList(CListCtrl* self, int nImageList) {
         return aegf(SendMessageW(*(int*)((nint)self + 0x20), 4098u, (uint)nImageList, 0));
     }
-    internal static uint uzh(CListCtrl* self) {
+    internal static uint ListCtrlGetTextColor(CListCtrl* self) {
         return (uint)SendMessageW(*(int*)((nint)self + 0x20), 4131u, 0u, 0);
     }
-    internal static int uzi(CListCtrl* self) {
+    internal static int ListCtrlGetTopIndex(CListCtrl* self) {
         return SendMessageW(*(int*)((nint)self + 0x20), 4135u, 0u, 0);
     }
-    internal static uint uzj(CListCtrl* self, int nItem, uint nMask) {
+    internal static uint ListCtrlGetItemState(CListCtrl* self, int nItem, uint nMask) {
         return (uint)SendMessageW(*(int*)((nint)self + 0x20), 4140u, (uint)nItem, (int)nMask);
     }
-    internal static int uzk(CListCtrl* self) {
+    internal static int ListCtrlGetHotItem(CListCtrl* self) {
         return SendMessageW(*(int*)((nint)self + 0x20), 4157u, 0u, 0);
     }
-    internal static AFX_MSGMAP* uzt(FFListCtrl* self) {
+    internal static AFX_MSGMAP* FFListCtrlGetMessageMap(FFListCtrl* self) {
         return uzu();
     }
-    internal static int uzv(FFListCtrl* self, CDC* pDC) {
+    internal static int FFListCtrlOnEraseBkgnd(FFListCtrl* self, CDC* pDC) {
         return 1;
     }
-    internal static int uzy(CQuickList.CListItemData* self) {
+    internal static int QuickListItemDataGetItem(CQuickList.CListItemData* self) {
         return *(int*)((nint)self + 0x88);
     }
-    internal static int uzz(CQuickList.CListItemData* self) {
+    internal static int QuickListItemDataGetSubItem(CQuickList.CListItemData* self) {
         return *(int*)((nint)self + 0x8C);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vaa(CQuickList.CListItemData* self) {
+    internal static bool QuickListItemDataIsSelected(CQuickList.CListItemData* self) {
         return *(byte*)((nint)self + 0x90) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vab(CQuickList.CListItemData* self) {
+    internal static bool QuickListItemDataIsHot(CQuickList.CListItemData* self) {
         return *(byte*)((nint)self + 0x91) != 0;
     }
-    internal static void vac(CQuickList.CListItemData* self) {
+    internal static void QuickListItemDataReset(CQuickList.CListItemData* self) {
         aedn((ATL.et*)self);
         *(int*)((nint)self + 0x8C) = 0;
         *(int*)((nint)self + 0x88) = 0;
@@ -126,7 +123,7 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 0x60) = -16777216;
         *(int*)((nint)self + 0x64) = 10;
     }
-    internal static AFX_MSGMAP* vai(CQuickList* self) {
+    internal static AFX_MSGMAP* QuickListGetMessageMap(CQuickList* self) {
         return vaj();
     }
     internal static void vak(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool edit) {
@@ -147,7 +144,7 @@ internal unsafe partial class Module1 {
     internal static CEdit* vas(CQuickList* self) {
         return null;
     }
-    internal static void vat(CQuickList* self, tagNMHDR* pNMHDR, int* pResult) {
+    internal static void QuickListOnCustomDraw(CQuickList* self, tagNMHDR* pNMHDR, int* pResult) {
         uint nMsg = (uint)(*(int*)((nint)pNMHDR + 12));
         if (1u == nMsg) {
             *pResult = 32;
@@ -159,13 +156,13 @@ internal unsafe partial class Module1 {
             *pResult = 4;
         }
     }
-    internal static uint vau(CQuickList* self, CQuickList.CListItemData* id, [MarshalAs(UnmanagedType.U1)] bool forceNoSelection, [MarshalAs(UnmanagedType.U1)] bool forceSelection) {
+    internal static uint QuickListGetTextColor(CQuickList* self, CQuickList.CListItemData* id, [MarshalAs(UnmanagedType.U1)] bool forceNoSelection, [MarshalAs(UnmanagedType.U1)] bool forceSelection) {
         bool bFocus = false;
         if ((*(int*)((nint)id + 0x8C) == *(int*)((nint)self + 0x7C)) && (*(byte*)((nint)self + 0x78) != 0)) {
             bFocus = true;
         }
 
-        if (!forceNoSelection && vaa(id) || forceSelection) {
+        if (!forceNoSelection && QuickListItemDataIsSelected(id) || forceSelection) {
             if (bFocus && aefd(GetFocus()) == self) {
                 uint focusColor = (uint)(*(int*)((nint)id + 0x80));
                 if (focusColor != 4278190080u) {
@@ -198,13 +195,13 @@ internal unsafe partial class Module1 {
             return GetSysColor(8);
         }
     }
-    internal static uint vav(CQuickList* self, CQuickList.CListItemData* id, [MarshalAs(UnmanagedType.U1)] bool forceNoSelection) {
+    internal static uint QuickListGetBackColor(CQuickList* self, CQuickList.CListItemData* id, [MarshalAs(UnmanagedType.U1)] bool forceNoSelection) {
         bool bFocus = false;
         if (*(int*)((nint)id + 0x8C) == *(int*)((nint)self + 0x7C) && *(byte*)((nint)self + 0x78) != 0) {
             bFocus = true;
         }
         bool drawnFocus = aefd(GetFocus()) == self;
-        if (!forceNoSelection && vaa(id)) {
+        if (!forceNoSelection && QuickListItemDataIsSelected(id)) {
             if (bFocus && aefd(GetFocus()) == self) {
                 uint result = (uint)(*(int*)((nint)id + 0x84));
                 if (result != 4278190080u) {
@@ -223,7 +220,7 @@ internal unsafe partial class Module1 {
                     return result;
                 }
             }
-            if (!vcj(self) && vab(id)) {
+            if (!QuickListIsColumnNavigationOn(self) && QuickListItemDataIsHot(id)) {
                 return GetSysColor(26);
             }
             if (drawnFocus) {
@@ -239,9 +236,9 @@ internal unsafe partial class Module1 {
         }
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vaw(CQuickList* self, int item, int subitem) {
+    internal static bool QuickListIsSelected(CQuickList* self, int item, int subitem) {
         if (SendMessageW(*(int*)((nint)self + 0x20), 4140u, (uint)item, 2) != 0) {
-            if (subitem == 0 || vbq(self)) {
+            if (subitem == 0 || QuickListIsFullRowSelect(self)) {
                 if (!(*(int*)((nint)self + 0x20) == (nint)GetFocus())) {
                     return (aell((CWnd*)self) & 8U) != 0;
                 }
@@ -250,11 +247,11 @@ internal unsafe partial class Module1 {
         }
         return false;
     }
-    internal static void vay(CQuickList* self, ATL.cj* message) {
+    internal static void QuickListSetMessage(CQuickList* self, ATL.cj* message) {
         aedq((ATL.cj*)((nint)self + 0x80), message);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vba(CQuickList* self, CQuickList.CListItemData* id, CRect* rect, [MarshalAs(UnmanagedType.U1)] bool interior) {
+    internal static bool QuickListGetProgressBarRect(CQuickList* self, CQuickList.CListItemData* id, CRect* rect, [MarshalAs(UnmanagedType.U1)] bool interior) {
         if (*(int*)((nint)id + 0x54) <= 0) {
             return false;
         }
@@ -284,7 +281,7 @@ internal unsafe partial class Module1 {
         }
         return true;
     }
-    internal static int vbl(CQuickList* self, CQuickList.CListItemData* id, CRect* rect) {
+    internal static int QuickListGetProgressBarFillWidth(CQuickList* self, CQuickList.CListItemData* id, CRect* rect) {
         int width = *(int*)((nint)rect + 0x8) - *(int*)((nint)rect + 0x0);
         int value = *(int*)((nint)id + 0x58);
         int maxValue = *(int*)((nint)id + 0x54);
@@ -294,22 +291,22 @@ internal unsafe partial class Module1 {
         }
         return result;
     }
-    internal static void vbm(CQuickList* self, CDC* pDC, tagRECT* rect, uint color) {
+    internal static void QuickListTryFillRect(CQuickList* self, CDC* pDC, tagRECT* rect, uint color) {
         if (color != uint.MaxValue) {
             aegd(pDC, rect, color);
         }
     }
-    internal static CQuickList.CListItemData* vbo(CQuickList* self, int item, int subitem) {
+    internal static CQuickList.CListItemData* QuickListQueryItemData(CQuickList* self, int item, int subitem) {
         CQuickList.CListItemData* id = ((CQuickList.CListItemData*)*(int*)((nint)self + 0x84));
-        vac(id);
+        QuickListItemDataReset(id);
         *(int*)((nint)id + 0x88) = item;
         *(int*)((nint)id + 0x8C) = subitem;
-        *(bool*)((nint)id + 0x90) = vaw(self, item, subitem);
+        *(bool*)((nint)id + 0x90) = QuickListIsSelected(self, item, subitem);
         int nRowIndex = SendMessageW(*(int*)((nint)self + 0x20), 4157u, 0u, 0);
         *(sbyte*)((nint)id + 0x91) = (sbyte)(nRowIndex == *(int*)((nint)id + 0x88) ? 1 : 0);
         int image = SendMessageW(*(int*)((nint)self + 0x20), 4098u, 1u, 0);
         *(int*)((nint)id + 0x40) = (int)(aegf(image));
-        if (!vbq(self)) {
+        if (!QuickListIsFullRowSelect(self)) {
             *(sbyte*)((nint)id + 0x44) = 1;
         }
         *(int*)((nint)id + 0x10) = (int)vbp(self, subitem) | 32804;
@@ -320,7 +317,7 @@ internal unsafe partial class Module1 {
         return id;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vbq(CQuickList* self) {
+    internal static bool QuickListIsFullRowSelect(CQuickList* self) {
         return (SendMessageW(*(int*)((nint)self + 0x20), 4151u, 0u, 0) & 0x20) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -340,7 +337,7 @@ internal unsafe partial class Module1 {
         vbv(self, topitem, bottomitem, column, 3, erase);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vbx(CQuickList* self, int* top, int* bottom) {
+    internal static bool QuickListClipToVisibleRows(CQuickList* self, int* top, int* bottom) {
         int nTopIndex = SendMessageW(*(int*)((nint)self + 0x20), 4135u, 0u, 0);
         int nPerPageCnt = SendMessageW(*(int*)((nint)self + 0x20), 4136u, 0u, 0);
         int lastIndex = nTopIndex + nPerPageCnt;
@@ -365,7 +362,7 @@ internal unsafe partial class Module1 {
     internal static void vby(CQuickList* self, int col) {
         *(int*)((nint)self + 0x74) = col;
     }
-    internal static int vca(CQuickList* self, uint nFlags, short zDelta, CPoint pt) {
+    internal static int QuickListOnMouseWheel(CQuickList* self, uint nFlags, short zDelta, CPoint pt) {
         return aeef((CWnd*)self);
     }
     internal static void vcb(CQuickList* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar) {
@@ -376,7 +373,7 @@ internal unsafe partial class Module1 {
     }
     internal static void vcd(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool cancel) {
     }
-    internal static void vce(CQuickList* self, uint nChar, uint nRepCnt, uint nFlags) {
+    internal static void QuickListOnKeyDown(CQuickList* self, uint nChar, uint nRepCnt, uint nFlags) {
         if (*(byte*)((nint)self + 0x78) != 0) {
             int _currentSelectedCol = *(int*)((nint)self + 0x7C);
             int previousSelectedCol = _currentSelectedCol;
@@ -392,7 +389,7 @@ internal unsafe partial class Module1 {
                 break;
             }
             if (previousSelectedCol != *(int*)((nint)self + 0x7C)) {
-                int currentRow = vcq(self);
+                int currentRow = QuickListGetFocusedItem(self);
                 vbv(self, (int)currentRow, (int)currentRow, previousSelectedCol, 0);
                 vbv(self, (int)currentRow, (int)currentRow, *(int*)((nint)self + 0x7C), 0);
             }
@@ -402,17 +399,17 @@ internal unsafe partial class Module1 {
         }
         aeef((CWnd*)self);
     }
-    internal static void vch(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool enable) {
+    internal static void QuickListEnableColumnNavigation(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool enable) {
         *(bool*)((nint)self + 0x78) = enable;
     }
-    internal static int vci(CQuickList* self) {
+    internal static int QuickListGetNavigationColumn(CQuickList* self) {
         return *(int*)((nint)self + 0x7C);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vcj(CQuickList* self) {
+    internal static bool QuickListIsColumnNavigationOn(CQuickList* self) {
         return *(byte*)((nint)self + 0x78) != 0;
     }
-    internal static int vck(CQuickList* self, tagMSG* pMsg) {
+    internal static int QuickListPreTranslateMessage(CQuickList* self, tagMSG* pMsg) {
         if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13) {
             TranslateMessage(pMsg);
             DispatchMessageW(pMsg);
@@ -423,7 +420,7 @@ internal unsafe partial class Module1 {
     internal static int vcp(CQuickList* self, tagNMHDR* pNMHDR, int* pResult) {
         return 0;
     }
-    internal static int vcq(CQuickList* self) {
+    internal static int QuickListGetFocusedItem(CQuickList* self) {
         int nRowIndex = SendMessageW(*(int*)((nint)self + 0x20), 4108u, uint.MaxValue, 1);
         return nRowIndex;
     }
@@ -432,27 +429,24 @@ internal unsafe partial class Module1 {
     internal static void vcs(CQuickList* self, tagNMHDR* pNMHDR, int* pResult) {
         *pResult = -1;
     }
-    internal static void vct(CQuickList* self) {
+    internal static void QuickListPreSubclassWindow(CQuickList* self) {
         aele((CWnd*)self);
     }
-    internal static CQuickList.CHeaderRightClick* vcv(CQuickList.CHeaderRightClick* self) {
+    internal static CQuickList.CHeaderRightClick* QuickListHeaderRightClickConstruct(CQuickList.CHeaderRightClick* self) {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 4 + 4) = 0;
         return self;
     }
-    internal static CPoint* aety(CRect* self) {
-        return (CPoint*)self;
-    }
-    internal static int vec(CRect* self, tagRECT* lpRect1, tagRECT* lpRect2) {
+    internal static int RectIntersectRect(CRect* self, tagRECT* lpRect1, tagRECT* lpRect2) {
         return IntersectRect((tagRECT*)self, lpRect1, lpRect2);
     }
-    internal static void ved(CRect* self, tagRECT* lpRect) {
+    internal static void RectDeflateRect(CRect* self, tagRECT* lpRect) {
         *(int*)((nint)self + 0x0) = *(int*)((nint)self + 0x0) + *(int*)((nint)lpRect + 0x0);
         *(int*)((nint)self + 0x4) = *(int*)((nint)self + 0x4) + *(int*)((nint)lpRect + 0x4);
         *(int*)((nint)self + 0x8) = *(int*)((nint)self + 0x8) - *(int*)((nint)lpRect + 0x8);
         *(int*)((nint)self + 0xC) = *(int*)((nint)self + 0xC) - *(int*)((nint)lpRect + 0xC);
     }
-    internal static int vef(CRect* self, tagRECT* lpRectSrc1, tagRECT* lpRectSrc2) {
+    internal static int RectSubtractRect(CRect* self, tagRECT* lpRectSrc1, tagRECT* lpRectSrc2) {
         return SubtractRect((tagRECT*)self, lpRectSrc1, lpRectSrc2);
     }
     internal static void tzv(CRect* self, tagRECT* lpRect) {
@@ -464,35 +458,35 @@ internal unsafe partial class Module1 {
     internal static void veg() {
         _atexit_m((delegate*<void>)(&veh));
     }
-    internal static int vej(CBrush* self, CBitmap* pBitmap) {
+    internal static int BrushCreatePatternBrush(CBrush* self, CBitmap* pBitmap) {
         HBITMAP__* hBitmap = ((pBitmap == null) ? null : *(HBITMAP__**)((nint)pBitmap + 4));
         return aeiy((CGdiObject*)self, (void*)CreatePatternBrush(hBitmap));
     }
-    internal static int vek(CBitmap* self, int nWidth, int nHeight, uint nPlanes, uint nBitcount, void* lpBits) {
+    internal static int BitmapCreateBitmap(CBitmap* self, int nWidth, int nHeight, uint nPlanes, uint nBitcount, void* lpBits) {
         return aeiy((CGdiObject*)self, (void*)CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
     }
-    internal static int vel(CWnd* self, tagRECT* lpRect, int bErase) {
+    internal static int WndGetUpdateRect(CWnd* self, tagRECT* lpRect, int bErase) {
         return GetUpdateRect(*(int*)((nint)self + 0x20), lpRect, bErase);
     }
-    internal static CRuntimeClass* veo() {
+    internal static CRuntimeClass* SignalCtrlGetBaseClass() {
         return aeit();
     }
-    internal static AFX_MSGMAP* vev(SignalCtrl* self) {
+    internal static AFX_MSGMAP* SignalCtrlGetMessageMap(SignalCtrl* self) {
         return vew();
     }
-    internal static void vfa(SignalCtrl* self) {
+    internal static void SignalCtrlReset(SignalCtrl* self) {
         *(int*)((nint)self + 0xAC) = 0;
         *(int*)((nint)self + 0x9C) = 0;
         *(int*)((nint)self + 0xA8) = 0;
         *(int*)((nint)self + 0x98) = 0;
         InvalidateRect(*(int*)((nint)self + 0x20), null, 1);
     }
-    internal static void vfb(SignalCtrl* self, int signal, int signalPercent) {
+    internal static void SignalCtrlSetSignal(SignalCtrl* self, int signal, int signalPercent) {
         *(int*)((nint)self + 0xAC) = (int)((float)signalPercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
         *(int*)((nint)self + 0x9C) = signal;
         InvalidateRect(*(int*)((nint)self + 0x20), (tagRECT*)((nint)self + 120), 0);
     }
-    internal static void vfc(SignalCtrl* self, int noise, int noisePercent) {
+    internal static void SignalCtrlSetNoise(SignalCtrl* self, int noise, int noisePercent) {
         *(int*)((nint)self + 0xA8) = (int)((float)noisePercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
         *(int*)((nint)self + 0x98) = noise;
         InvalidateRect(*(int*)((nint)self + 0x20), (tagRECT*)((nint)self + 120), 0);
@@ -505,7 +499,7 @@ internal unsafe partial class Module1 {
     internal static int SGN(int value) {
         return (((value == 0)) ? 0 : (int)1) * ((value <= 0) ? -1 : 1);
     }
-    internal static void vff(SignalCtrl* self) {
+    internal static void SignalCtrlAnimateStep(SignalCtrl* self) {
         int changed = 0;
         int shownSignal = *(int*)((nint)self + 0xA4);
         int nSignalPercent = *(int*)((nint)self + 0xAC);
@@ -532,35 +526,35 @@ internal unsafe partial class Module1 {
         }
         InvalidateRect(*(int*)((nint)self + 0x20), (tagRECT*)((nint)self + 136), 0);
     }
-    internal static int vfg(SignalCtrl* self, uint wParam, int lParam) {
-        vff(self);
+    internal static int SignalCtrlOnAnimateStep(SignalCtrl* self, uint wParam, int lParam) {
+        SignalCtrlAnimateStep(self);
         return 1;
     }
-    internal static CRuntimeClass* vfj() {
+    internal static CRuntimeClass* AutoSignalCtrlGetBaseClass() {
         return vep();
     }
-    internal static AFX_MSGMAP* vfp(AutoSignalCtrl* self) {
+    internal static AFX_MSGMAP* AutoSignalCtrlGetMessageMap(AutoSignalCtrl* self) {
         return vfq();
     }
-    internal static int vfr(AutoSignalCtrl* self) {
+    internal static int AutoSignalCtrlGetDelay(AutoSignalCtrl* self) {
         return *(int*)((nint)self + 0xC8);
     }
-    internal static void vfs(AutoSignalCtrl* self, int nDelay) {
+    internal static void AutoSignalCtrlSetDelay(AutoSignalCtrl* self, int nDelay) {
         *(int*)((nint)self + 0xC8) = nDelay;
     }
     internal static void vfw(AutoSignalCtrl* self) {
         vex((SignalCtrl*)self);
     }
-    internal static int vfx(AutoSignalCtrl* self, tagCREATESTRUCTW* lpCreateStruct) {
+    internal static int AutoSignalCtrlOnCreate(AutoSignalCtrl* self, tagCREATESTRUCTW* lpCreateStruct) {
         return vfh((SignalCtrl*)self, lpCreateStruct);
     }
     internal static void vfy(AutoSignalCtrl* self) {
         vfi((SignalCtrl*)self);
     }
-    internal static int vhg(CWordArray* self) {
+    internal static int WordArrayGetSize(CWordArray* self) {
         return *(int*)((nint)self + 0x8);
     }
-    internal static ushort* vhh(CWordArray* self, int nIndex) {
+    internal static ushort* WordArrayElementAt(CWordArray* self, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 0x8)) {
             return (ushort*)(*(int*)((nint)self + 4) + 2 * nIndex);
         }
@@ -577,45 +571,45 @@ internal unsafe partial class Module1 {
     internal static void vhj() {
         _atexit_m((delegate*<void>)(&vhk));
     }
-    internal static char* vhn(CWlNet* self) {
+    internal static char* WlNetGetName(CWlNet* self) {
         return (aedf((ATL.et*)((nint)self + 8)));
     }
-    internal static ayp* vho(SiteNetListPruner* self) {
+    internal static ayp* SiteNetListPrunerGetArray(SiteNetListPruner* self) {
         return (ayp*)((nint)self + 4);
     }
-    internal static int vhp(ChannelScannerBase* self) {
+    internal static int ChannelScannerBaseIsAtFirstChannel(ChannelScannerBase* self) {
         return (*(int*)((nint)self + 4) != 0) ? 0 : 1;
     }
-    internal static void vhq(ChannelScannerBase* self, int duration) {
+    internal static void ChannelScannerBaseSetDuration(ChannelScannerBase* self, int duration) {
         *(int*)((nint)self + 0x1C) = duration;
     }
-    internal static int vhr(ActiveScannerBase* self) {
+    internal static int ActiveScannerBaseIsAtFirstSsid(ActiveScannerBase* self) {
         return (*(int*)((nint)self + 4) != 0) ? 0 : 1;
     }
-    internal static int vhs(ActiveScannerBase* self) {
+    internal static int ActiveScannerBaseGetIndex(ActiveScannerBase* self) {
         return *(int*)((nint)self + 4);
     }
-    internal static void vhv(SiteNet* self) {
+    internal static void SiteNetDestroy(SiteNet* self) {
         aato((CAvailNet*)self);
     }
-    internal static SiteNet* vhw(SiteNet* self, SiteNet* other) {
+    internal static SiteNet* SiteNetAssign(SiteNet* self, SiteNet* other) {
         if (self != other) {
             aatp((CAvailNet*)self, (CAvailNet*)other);
             *(int*)((nint)self + 0x64) = *(int*)((nint)other + 0x64);
         }
         return self;
     }
-    internal static SiteNet* vhw(SiteNet* self, CAvailNet* source) {
+    internal static SiteNet* SiteNetAssign(SiteNet* self, CAvailNet* source) {
         if (self != source) {
             aatp((CAvailNet*)self, source);
             *(int*)((nint)self + 0x64) = 0;
         }
         return self;
     }
-    internal static void vif(SiteNetListPruner* self) {
+    internal static void SiteNetListPrunerRemoveAll(SiteNetListPruner* self) {
         vos((ayp*)((nint)self + 4), 0, -1);
     }
-    internal static void vij(ChannelScannerBase* self) {
+    internal static void ChannelScannerBaseNextChannel(ChannelScannerBase* self) {
         int channelCount = *(int*)((nint)self + 0x10);
         int scanChannel = ((channelCount > 0) ? (int)((*(int*)((nint)self + 4) + 1) % channelCount) : 0);
         *(int*)((nint)self + 4) = scanChannel;
@@ -626,29 +620,29 @@ internal unsafe partial class Module1 {
     internal static int vim(ChannelScannerBase* self) {
         return 0;
     }
-    internal static void vit(ActiveScannerBase* self) {
+    internal static void ActiveScannerBaseNextSsid(ActiveScannerBase* self) {
         int result = (*(int*)((nint)self + 8 + 4) - *(int*)((nint)self + 8)) >> 3;
         int nextIndex = ((result != 0) ? (int)((*(int*)((nint)self + 4) + 1) % result) : 0);
         *(int*)((nint)self + 4) = nextIndex;
     }
-    internal static DScanSsid* viv(DScanSsid* self) {
+    internal static DScanSsid* DScanSsidConstruct(DScanSsid* self) {
         aedc((ATL.cj*)self);
         return self;
     }
-    internal static void viw(DScanSsid* self) {
+    internal static void DScanSsidDestroy(DScanSsid* self) {
         aedd((ATL.cj*)self);
     }
     internal static int viy(ActiveScannerBase* self) {
         return 3000;
     }
-    internal static void vja(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
+    internal static void ActiveScannerBaseGetSsids(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
         DScanSsidVectorAssign(ssidList, (std.DScanSsidVector*)((nint)self + 8));
     }
-    internal static void vjb(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
+    internal static void ActiveScannerBaseSetSsids(ActiveScannerBase* self, std.DScanSsidVector* ssidList) {
         DScanSsidVectorAssign((std.DScanSsidVector*)((nint)self + 8), ssidList);
         *(int*)((nint)self + 4) = 0;
     }
-    internal static AFX_MSGMAP* vjf(SiteMonCtlrBase* self) {
+    internal static AFX_MSGMAP* SiteMonCtlrBaseGetMessageMap(SiteMonCtlrBase* self) {
         return vjg();
     }
     internal static void vjl(SiteMonCtlrBase* self) {
@@ -657,14 +651,14 @@ internal unsafe partial class Module1 {
     internal static void vjm(SiteMonCtlrBase* self) {
         PostMessageW(*(int*)((nint)self + 0x20), 37779u, (uint)self, 0);
     }
-    internal static int vjr(SiteMonCtlrBase* self, tagCREATESTRUCTW* lpCreateStruct) {
+    internal static int SiteMonCtlrBaseOnCreate(SiteMonCtlrBase* self, tagCREATESTRUCTW* lpCreateStruct) {
         int value = -1;
         if (aeef((CWnd*)self) != -1) {
             value = ~value;
         }
         return value;
     }
-    internal static void vjs(SiteMonCtlrBase* self) {
+    internal static void SiteMonCtlrBaseOnDestroy(SiteMonCtlrBase* self) {
         aegw((CWnd*)self);
     }
 }

@@ -713,7 +713,7 @@ internal partial class Module1
             do
             {
                 remaining = remaining - 1;
-                vhw(dest, source);
+                SiteNetAssign(dest, source);
                 dest = (SiteNet*)((byte*)dest + 104);
                 source = (SiteNet*)((byte*)source + 104);
             } while (remaining != 0);
@@ -962,7 +962,7 @@ internal partial class Module1
         {
             vos(array, nIndex + 1, -1);
         }
-        vhw((SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4)), newElement);
+        SiteNetAssign((SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4)), newElement);
     }
 
     internal static unsafe void vou(SiteNet* pDest, SiteNet* pSrc, int nCount)
@@ -977,7 +977,7 @@ internal partial class Module1
             do
             {
                 nCount = nCount - 1;
-                vhw((SiteNet*)((byte*)pSrc + offset), pSrc);
+                SiteNetAssign((SiteNet*)((byte*)pSrc + offset), pSrc);
                 pSrc = (SiteNet*)((byte*)pSrc + 104);
             } while (nCount != 0);
         }

@@ -678,7 +678,7 @@ internal unsafe partial class Module1
             MenuResourceID = 4186u;
         }
 
-        vhw((SiteNet*)((byte*)@this + 124), selectedSiteNet);
+        SiteNetAssign((SiteNet*)((byte*)@this + 124), selectedSiteNet);
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), WM_COMMAND, MenuResourceID, 0);
         return 1;
     }

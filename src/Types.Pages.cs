@@ -57,5 +57,5 @@ internal unsafe partial struct StatisticsDataBase
 	[FieldOffset(255)] byte __end;
 }
 
-// ConnMgmtPage +444 holds (as an int) the connection-management data: a ConnMgmtDataBase (fields +4..+48, xft)
+// ConnMgmtPage +444 holds (as an int) the connection-management data: a ConnMgmtDataBase (fields +4..+48, ConnMgmtDataBaseReset)
 // followed at +52 by its rule list, a CPtrList of ConnRuleInfo* (ackt returns it).

@@ -127,10 +127,10 @@ internal unsafe partial class Module1
 	internal static int abwl(int adapter) => 0;
 
 	// ---- Connection management page
-	// acks: refreshes the rule list (ackt) before xgs reads it; where the rules come from is in no file (the data's
+	// acks: refreshes the rule list (ackt) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
 	// virtuals xey..xfh are empty base defaults, WLRemoting has no rule call, nothing sets page+444).
 	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (xol is its message map,
-	// not a constructor), none fills it from a rule (xoi is the other way), none stores the edited rule.
+	// not a constructor), none fills it from a rule (NewRuleDlgSaveToRule is the other way), none stores the edited rule.
 	internal static void acks(int data) { }
 	internal static void xhd(ConnMgmtPage* page) { }
 	internal static void xhe(ConnMgmtPage* page) { }
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
 	internal static void yhf(ActionPage* page) { }
 	internal static void yhg(ActionPage* page) { }
 	internal static void yhc(ActionPage* page) { }
-	internal static void yhs(CObject* page, int bEnable) { } // ActionPage counterpart of ProfilesDlg xsu
+	internal static void yhs(CObject* page, int bEnable) { } // ActionPage counterpart of ProfilesDlg ProfilesDlgSetModified
 	internal static void zov(StartUpPageBase* page) { }
 	internal static int zos(StartUpPageBase* page) => 0;
 	internal static void zug(WizardSheet* sheet, WizardSheet* other) { } // before DoModal of an Aero wizard
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
 	}
 
 	// ==== string member
-	// A CStringT member without arguments that CIpAddrEditDlg's OnOK (xlt) applies to its non-empty
+	// A CStringT member without arguments that CIpAddrEditDlg's OnOK (IpAddrEditDlgOnOK) applies to its non-empty
 	// text (jobs.md 8: UNKNOWN). Trim/MakeUpper/MakeLower would all fit; nothing shows which.
 	internal static unsafe void aenv(ATL.cj* self)
 	{

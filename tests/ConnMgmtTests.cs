@@ -71,7 +71,7 @@ public unsafe class ConnMgmtTests
 			int list = RuleList(page);
 			Assert.NotEqual(0, list);
 			GiveRules(page, (int)Rule("Home", "HomeProfile", "home", 0), (int)Rule("Office", "Corp", "corp", 2));
-			Module1.xgs((ConnMgmtPage*)page);
+			Module1.ConnMgmtPageFillRuleList((ConnMgmtPage*)page);
 			var rows = Module1.Win32Get(list).Items;
 			Assert.Equal(new[] { "Home", "Office" }, rows.ConvertAll(r => r.Text));
 			Assert.Equal("Corp", rows[1].SubItems[0]);
@@ -88,7 +88,7 @@ public unsafe class ConnMgmtTests
 			Assert.Equal(1, *(int*)(page + 452));
 			Module1.SendMessageW(pageWindow, 0x113u, 2u, 0);
 			Assert.Equal(0x2000u, rows[1].State & 0xF000u);
-			Assert.Equal(0, Module1.xhw((ConnMgmtPage*)page));
+			Assert.Equal(0, Module1.ConnMgmtPageIsSelectedRuleEditable((ConnMgmtPage*)page));
 		});
 	}
 
@@ -99,7 +99,7 @@ public unsafe class ConnMgmtTests
 		{
 			int list = RuleList(page);
 			GiveRules(page, (int)Rule("Home", "HomeProfile", "home", 0), (int)Rule("Office", "Corp", "corp", 2));
-			Module1.xgs((ConnMgmtPage*)page);
+			Module1.ConnMgmtPageFillRuleList((ConnMgmtPage*)page);
 			Assert.Equal(32, Notify(pageWindow, list, -12, 60, nm => *(int*)(nm + 12) = 1));
 			int Draw(int item, int stage, int colour, out int drawn)
 			{
@@ -123,7 +123,7 @@ public unsafe class ConnMgmtTests
 		});
 	}
 
-	// xhp: a row that matches neither the network (+20) nor the id (+448) of the match info is marked off (1);
+	// ConnMgmtPageCheckRuleMatch: a row that matches neither the network (+20) nor the id (+448) of the match info is marked off (1);
 	// a row that matches both is left as it is (0).
 	[Fact]
 	public void RowsThatNoLongerMatchAreMarkedOff()
@@ -131,7 +131,7 @@ public unsafe class ConnMgmtTests
 		ConnMgmtHost.WithPage((page, pageWindow) =>
 		{
 			GiveRules(page, (int)Rule("Home", "HomeProfile", "home", 0), (int)Rule("Office", "Corp", "corp", 0));
-			Module1.xgs((ConnMgmtPage*)page);
+			Module1.ConnMgmtPageFillRuleList((ConnMgmtPage*)page);
 			var rows = Module1.Win32Get(RuleList(page)).Items;
 			*(int*)(page + 448) = 7;
 			byte* match = Alloc(12);
@@ -140,24 +140,24 @@ public unsafe class ConnMgmtTests
 			var rmic = (tagCommonRuleMatchInfoCache*)match;
 			Module1.xho((ConnMgmtPage*)page, 0, tagUSER_STATE.USER_STATE_ON);
 			Module1.xho((ConnMgmtPage*)page, 1, tagUSER_STATE.USER_STATE_ON);
-			Assert.Equal(1, Module1.xhp((ConnMgmtPage*)page, 0, rmic));
+			Assert.Equal(1, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 0, rmic));
 			Assert.Equal(0x1000u, rows[0].State & 0xF000u);
-			Assert.Equal(0, Module1.xhp((ConnMgmtPage*)page, 1, rmic));
+			Assert.Equal(0, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 1, rmic));
 			Assert.Equal(0x2000u, rows[1].State & 0xF000u);
 			*(int*)(page + 448) = 8;
-			Assert.Equal(1, Module1.xhp((ConnMgmtPage*)page, 1, rmic));
-			Assert.Equal(1, Module1.xhp((ConnMgmtPage*)page, 5, rmic));
+			Assert.Equal(1, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 1, rmic));
+			Assert.Equal(1, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 5, rmic));
 		});
 	}
 
-	// WM_DESTROY (xhq): the page's own OnDestroy stops the selection timer it started.
+	// WM_DESTROY (ConnMgmtPageOnDestroy): the page's own OnDestroy stops the selection timer it started.
 	[Fact]
 	public void DestroyingThePageStopsItsSelectionTimer()
 	{
 		ConnMgmtHost.WithPage((page, pageWindow) =>
 		{
 			GiveRules(page, (int)Rule("Home", "HomeProfile", "home", 0));
-			Module1.xgs((ConnMgmtPage*)page);
+			Module1.ConnMgmtPageFillRuleList((ConnMgmtPage*)page);
 			var lvItem = Alloc(52);
 			*(uint*)(lvItem + 12) = 2u;
 			*(uint*)(lvItem + 16) = 2u;

@@ -38,12 +38,12 @@ public unsafe class RuleDialogsTests
 
 	static Win32Window Item(int window, int id) => Module1.Win32Get((int)Module1.GetDlgItem(window, id));
 
-	// NewRuleDlg: each condition's check box (xov..xoy through the map xol) enables the fields of its condition.
+	// NewRuleDlg: each condition's check box (NewRuleDlgOnCheck4218..NewRuleDlgOnCheck4214 through the map xol) enables the fields of its condition.
 	[Fact]
 	public void RuleConditionChecksEnableTheirFields()
 	{
-		byte* dlg = Dialog(332, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<NewRuleDlg*, CDataExchange*, void>)&Module1.xoj,
-			(delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<NewRuleDlg*, AFX_MSGMAP*>)&Module1.xok, out int window);
+		byte* dlg = Dialog(332, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<NewRuleDlg*, CDataExchange*, void>)&Module1.NewRuleDlgDoDataExchange,
+			(delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<NewRuleDlg*, AFX_MSGMAP*>)&Module1.NewRuleDlgGetMessageMap, out int window);
 		var fields = new Dictionary<int, int[]>
 		{
 			[4218] = new[] { 4220, 4211 },
@@ -62,7 +62,7 @@ public unsafe class RuleDialogsTests
 		}
 	}
 
-	// xoi: the name and the profile always, each condition's text only when its check is on (else emptied).
+	// NewRuleDlgSaveToRule: the name and the profile always, each condition's text only when its check is on (else emptied).
 	[Fact]
 	public void TheRuleTakesOnlyTheCheckedConditions()
 	{
@@ -77,7 +77,7 @@ public unsafe class RuleDialogsTests
 		*(int*)(dlg + 168) = 1;
 		Set(dlg, 184, "dns");
 		Set(rule, 28, "old");
-		Module1.xoi((NewRuleDlg*)dlg, (ConnRuleInfo*)rule);
+		Module1.NewRuleDlgSaveToRule((NewRuleDlg*)dlg, (ConnRuleInfo*)rule);
 		Assert.Equal("Office", Text(rule, 24));
 		Assert.Equal("Corp", Text(rule, 52));
 		Assert.Equal(new[] { 0, 1, 0, 1 }, new[] { *(int*)(rule + 4), *(int*)(rule + 8), *(int*)(rule + 12), *(int*)(rule + 16) });
@@ -99,20 +99,20 @@ public unsafe class RuleDialogsTests
 		};
 		foreach (var entry in texts)
 		{
-			byte* dlg = Dialog(160, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CIpAddrEditDlg*, CDataExchange*, void>)&Module1.xlr,
+			byte* dlg = Dialog(160, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CIpAddrEditDlg*, CDataExchange*, void>)&Module1.IpAddrEditDlgDoDataExchange,
 				null, out int window);
 			Item(window, 4233).Text = entry.Key;
-			Module1.xlt((CIpAddrEditDlg*)dlg);
+			Module1.IpAddrEditDlgOnOK((CIpAddrEditDlg*)dlg);
 			Assert.Equal(entry.Value, Module1.Win32Get(window).ModalEnded);
 		}
 	}
 
-	// CGenericListDlg: removing the chosen string (xla) takes it from the list and the control, and chooses the next;
-	// the buttons (xlh) follow the choice: edit/remove need one, up not on the first, down not on the last.
+	// CGenericListDlg: removing the chosen string (GenericListDlgRemoveSelected) takes it from the list and the control, and chooses the next;
+	// the buttons (GenericListDlgUpdateButtons) follow the choice: edit/remove need one, up not on the first, down not on the last.
 	[Fact]
 	public void TheListEditorRemovesTheChosenStringAndKeepsItsButtonsRight()
 	{
-		byte* dlg = Dialog(312, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CGenericListDlg*, CDataExchange*, void>)&Module1.xkw,
+		byte* dlg = Dialog(312, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CGenericListDlg*, CDataExchange*, void>)&Module1.GenericListDlgDoDataExchange,
 			null, out int window);
 		Module1.aeir((CWnd*)dlg, 0);
 		int list = *(int*)(dlg + 220);
@@ -129,58 +129,58 @@ public unsafe class RuleDialogsTests
 			Module1.SendMessageW(list, 0x104Du, 0u, (int)lvItem);
 		}
 		bool[] Buttons() => new[] { 4227, 4228, 4229, 4230, 4231 }.Select(id => Item(window, id).Enabled).ToArray();
-		Module1.xlh((CGenericListDlg*)dlg);
+		Module1.GenericListDlgUpdateButtons((CGenericListDlg*)dlg);
 		Assert.Equal(new[] { true, false, false, false, false }, Buttons());
 
 		*(uint*)(lvItem + 12) = 2u;
 		*(uint*)(lvItem + 16) = 2u;
 		Module1.SendMessageW(list, 0x102Bu, 1u, (int)lvItem);
-		Module1.xla((CGenericListDlg*)dlg);
+		Module1.GenericListDlgRemoveSelected((CGenericListDlg*)dlg);
 		var rows = Module1.Win32Get(list).Items;
 		Assert.Equal(new[] { "a", "c" }, rows.ConvertAll(r => r.Text));
 		int node = ((CStringList*)(dlg + 156))->m_pNodeHead;
 		Assert.Equal("a", Text((byte*)node, 8));
 		Assert.Equal("c", Text((byte*)*(int*)node, 8));
 		Assert.Equal(2u, rows[1].State & 2u);
-		Module1.xlh((CGenericListDlg*)dlg);
+		Module1.GenericListDlgUpdateButtons((CGenericListDlg*)dlg);
 		Assert.Equal(new[] { true, true, true, true, false }, Buttons());
 	}
 
-	// xot: the profile list 4208 holds each profile by its name, with a copy of its data (the caller's may go);
-	// xpf: the button 4222 works only while a profile is chosen.
+	// NewRuleDlgAddProfile: the profile list 4208 holds each profile by its name, with a copy of its data (the caller's may go);
+	// NewRuleDlgUpdateProfileButton: the button 4222 works only while a profile is chosen.
 	[Fact]
 	public void TheProfileListHoldsACopyOfEachProfile()
 	{
-		byte* dlg = Dialog(332, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<NewRuleDlg*, CDataExchange*, void>)&Module1.xoj,
+		byte* dlg = Dialog(332, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<NewRuleDlg*, CDataExchange*, void>)&Module1.NewRuleDlgDoDataExchange,
 			null, out int window);
 		Module1.aeir((CWnd*)dlg, 0);
 		byte* profile = Alloc(80);
 		Module1.abys((ContDBInfo*)profile);
 		Set(profile, 8, "Corp");
 		*(int*)(profile + 56) = 1;
-		Module1.xot((NewRuleDlg*)dlg, (ContDBInfo*)profile);
+		Module1.NewRuleDlgAddProfile((NewRuleDlg*)dlg, (ContDBInfo*)profile);
 		Set(profile, 8, "changed");
 		var combo = Module1.Win32Get(*(int*)(dlg + 220));
 		Assert.Equal("Corp", combo.Items[0].Text);
 		Assert.NotEqual((int)profile, combo.Items[0].Data);
 		Assert.Equal("Corp", Text((byte*)combo.Items[0].Data, 8));
 		Assert.Equal(1, *(int*)(combo.Items[0].Data + 56));
-		Module1.xpf((NewRuleDlg*)dlg);
+		Module1.NewRuleDlgUpdateProfileButton((NewRuleDlg*)dlg);
 		Assert.False(Item(window, 4222).Enabled);
 		Module1.SendMessageW(combo.Handle, 0x14Eu, 0u, 0);
-		Module1.xpf((NewRuleDlg*)dlg);
+		Module1.NewRuleDlgUpdateProfileButton((NewRuleDlg*)dlg);
 		Assert.True(Item(window, 4222).Enabled);
 	}
 
-	// CSimpleEditDlg / CSSIDEditDlg (xlu): the dialog opens with its caption (+156) and its text (+152) in the edit 4233.
+	// CSimpleEditDlg / CSSIDEditDlg (SSIDEditDlgOnInitDialog): the dialog opens with its caption (+156) and its text (+152) in the edit 4233.
 	[Fact]
 	public void TheSimpleEditorOpensWithItsCaptionAndText()
 	{
-		byte* dlg = Dialog(160, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CSimpleEditDlg*, CDataExchange*, void>)&Module1.xln,
+		byte* dlg = Dialog(160, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CSimpleEditDlg*, CDataExchange*, void>)&Module1.SimpleEditDlgDoDataExchange,
 			null, out int window);
 		Set(dlg, 152, "MyNet");
 		Set(dlg, 156, "Network name");
-		Assert.Equal(1, Module1.xlu((CSSIDEditDlg*)dlg));
+		Assert.Equal(1, Module1.SSIDEditDlgOnInitDialog((CSSIDEditDlg*)dlg));
 		Assert.Equal("Network name", Module1.Win32Get(window).Text);
 		Assert.Equal("MyNet", Item(window, 4233).Text);
 	}

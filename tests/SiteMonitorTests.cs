@@ -223,7 +223,7 @@ public unsafe class SiteMonitorTests
 		var seen = new List<int>();
 		for (int i = 0; i < 4; i++)
 		{
-			Module1.vij(channels);
+			Module1.ChannelScannerBaseNextChannel(channels);
 			seen.Add(*(int*)((byte*)channels + 4));
 		}
 		Assert.Equal(new[] { 1, 2, 0, 1 }, seen);
@@ -321,7 +321,7 @@ public unsafe class SiteMonitorTests
 		Assert.Equal(4182u, menuShown);
 		Module1.vyq((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 0);
 		Assert.Equal(4186u, menuShown);
-		Assert.Equal("Home", new string(Module1.vhn((CWlNet*)(menu + 124))));
+		Assert.Equal("Home", new string(Module1.WlNetGetName((CWlNet*)(menu + 124))));
 		Module1.Win32DestroyWindow(hwnd);
 	}
 

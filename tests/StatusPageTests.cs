@@ -52,8 +52,8 @@ public unsafe class StatusPageTests
 	{
 		var meter = (byte*)Module1.malloc(180);
 		*(int*)(meter + 0xB0) = 10;
-		Module1.vfb((SignalCtrl*)meter, -60, 73);
-		Module1.vfc((SignalCtrl*)meter, -90, 15);
+		Module1.SignalCtrlSetSignal((SignalCtrl*)meter, -60, 73);
+		Module1.SignalCtrlSetNoise((SignalCtrl*)meter, -90, 15);
 		Assert.Equal(7, *(int*)(meter + 0xAC));
 		Assert.Equal(-60, *(int*)(meter + 0x9C));
 		Assert.Equal(2, *(int*)(meter + 0xA8));
@@ -61,7 +61,7 @@ public unsafe class StatusPageTests
 		var noise = new int[5];
 		for (int i = 0; i < 5; i++)
 		{
-			Module1.vff((SignalCtrl*)meter);
+			Module1.SignalCtrlAnimateStep((SignalCtrl*)meter);
 			signal[i] = *(int*)(meter + 0xA4);
 			noise[i] = *(int*)(meter + 0xA0);
 		}
