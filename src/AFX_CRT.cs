@@ -23,7 +23,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void swd(void* _S1, uint _S1max, void* _S2, uint _N)
+	internal unsafe static void CheckedMemcpy(void* _S1, uint _S1max, void* _S2, uint _N)
 	{
 		switch (memcpy_s(_S1, _S1max, _S2, _N))
 		{

@@ -1072,7 +1072,7 @@ internal unsafe partial class Module1
         return AfxDialogCreate(dialog, lpszTemplateName, pParentWnd);
     }
 
-    // WlApplet+68: the applet's Session (created by tlh).
+    // WlApplet+68: the applet's Session (created by WlAppletGetSession).
     private const int AppletSessionOffset = 68;
 
     // The CCX wait dialog's window (WaitDlgOnInitDialog).
@@ -1101,7 +1101,7 @@ internal unsafe partial class Module1
         delete((void*)applet);
     }
 
-    // CTabCtrlWithDisable: the next/previous tab that IsTabEnabled (PropTab sqf) allows, -1 if none.
+    // CTabCtrlWithDisable: the next/previous tab that IsTabEnabled (PropTab PropTabIsTabEnabled) allows, -1 if none.
     internal static int GetNextEnabledTab(CTabCtrlWithDisable* tab, int iCurTab, int bWrap)
     {
         int nTabs = SendMessageW(HandleOf(tab), 4868u, 0u, 0);
@@ -1119,7 +1119,7 @@ internal unsafe partial class Module1
                     break;
                 }
             }
-            if (sqf((PropTab*)tab, iTab) != 0)
+            if (PropTabIsTabEnabled((PropTab*)tab, iTab) != 0)
             {
                 return iTab;
             }
@@ -1144,7 +1144,7 @@ internal unsafe partial class Module1
                     break;
                 }
             }
-            if (sqf((PropTab*)tab, iTab) != 0)
+            if (PropTabIsTabEnabled((PropTab*)tab, iTab) != 0)
             {
                 return iTab;
             }

@@ -2,6 +2,6 @@
 internal unsafe partial class Module1
 {
 	// DPTDisplayListCtrl::ColumnSpec::~ColumnSpec(): the spec is an int and a CString at +4
-	// (see its assignment ucn); destroying it destroys the string.
-	internal static unsafe void aeke(DPTDisplayListCtrl.ColumnSpec* self) => aedd((ATL.cj*)((byte*)self + 4));
+	// (see its assignment ColumnSpecAssign); destroying it destroys the string.
+	internal static unsafe void ColumnSpecDestroy(DPTDisplayListCtrl.ColumnSpec* self) => aedd((ATL.cj*)((byte*)self + 4));
 }

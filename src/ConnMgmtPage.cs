@@ -27,12 +27,12 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ConnMgmtPageGetMessageMap(ConnMgmtPage* page)
     {
-        return xga();
+        return ConnMgmtPageGetThisMessageMap();
     }
 
     internal static unsafe void ConnMgmtPageOnHelp(ConnMgmtPage* page)
     {
-        snn((WlPropSheet*)aefd(GetParent(*(int*)((nint)page + 32))), 1016u);
+        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent(*(int*)((nint)page + 32))), 1016u);
     }
 
     internal static unsafe int ConnMgmtPageOnKillActive(ConnMgmtPage* page)
@@ -45,7 +45,7 @@ internal partial class Module1
         if (bEnable != 0)
         {
             ConnMgmtPageEnableControls(page, 1);
-            xgr(page);
+            ConnMgmtPageSaveSelection(page);
             return;
         }
         ConnMgmtPageEnableControls(page, 0);
@@ -90,10 +90,10 @@ internal partial class Module1
         ConnRuleInfo* info = null;
         if (iIndex >= 0)
         {
-            position = aenq((CPtrList*)ackt(*(int*)((nint)page + 444)), iIndex);
+            position = aenq((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iIndex);
             if (position != null)
             {
-                ackt(*(int*)((nint)page + 444));
+                ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
                 info = (ConnRuleInfo*)*(int*)((nint)position + 8);
             }
         }
@@ -106,13 +106,13 @@ internal partial class Module1
         SendMessageW(*(int*)((nint)page + 240), 4105u, 0u, 0);
         acks(*(int*)((nint)page + 444));
         int nItem = 0;
-        __POSITION* position = (__POSITION*)*(int*)((nint)ackt(*(int*)((nint)page + 444)) + 4);
+        __POSITION* position = (__POSITION*)*(int*)((nint)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)) + 4);
 
         if (position != null)
         {
             do
             {
-                ackt(*(int*)((nint)page + 444));
+                ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
                 if (position == null)
                 {
                     AfxThrowInvalidArgException();
@@ -120,9 +120,9 @@ internal partial class Module1
                 }
                 position = (__POSITION*)*(int*)position;
                 CListCtrl* list = (CListCtrl*)((nint)page + 208);
-                twg(list, 11u, nItem, 0, 0u, 2u, 0, 0);
+                ListCtrlInsertItem(list, 11u, nItem, 0, 0u, 2u, 0, 0);
                 aenr(list, nItem, 0, 4u, 0, 0, 0u, 0u, nItem);
-                xgu(page, nItem);
+                ConnMgmtPageUpdateRuleRow(page, nItem);
                 nItem++;
             } while (position != null);
         }
@@ -180,7 +180,7 @@ internal partial class Module1
         {
             if (nIDEvent == 2)
             {
-                xho(page, *(int*)((nint)page + 452), tagUSER_STATE.USER_STATE_ON);
+                ConnMgmtPageSetRuleState(page, *(int*)((nint)page + 452), tagUSER_STATE.USER_STATE_ON);
             }
         }
         else
@@ -191,7 +191,7 @@ internal partial class Module1
                 KillTimer(*(int*)((nint)page + 32), timer);
                 *(int*)((nint)page + 456) = 0;
             }
-            xgr(page);
+            ConnMgmtPageSaveSelection(page);
         }
         aeef((CWnd*)page);
     }
@@ -227,10 +227,10 @@ internal partial class Module1
                 uint color = (uint)*(int*)((nint)pNMHDR + 48);
                 ConnRuleInfo* rule;
                 __POSITION* position;
-                position = aenq((CPtrList*)ackt(*(int*)((nint)page + 444)), iItem);
+                position = aenq((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iItem);
                 if (position != null)
                 {
-                    ackt(*(int*)((nint)page + 444));
+                    ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
                     rule = (ConnRuleInfo*)*(int*)((nint)position + 8);
                     if (rule != null && (*(int*)((nint)rule + 60) & 2) != 0)
                     {
@@ -285,14 +285,14 @@ internal partial class Module1
                 return result;
             }
         }
-        xho(page, iIndex, tagUSER_STATE.USER_STATE_OFF);
+        ConnMgmtPageSetRuleState(page, iIndex, tagUSER_STATE.USER_STATE_OFF);
         return result;
     }
 
     internal static unsafe void ConnMgmtPageOnDestroy(ConnMgmtPage* page)
     {
-        soq((WlPropPage*)page);
-        xhv(page);
+        WlPropPageOnDestroy((WlPropPage*)page);
+        ConnMgmtPageKillTimers(page);
     }
 
     internal static unsafe void xhr(ConnMgmtPage* page)
@@ -1048,7 +1048,7 @@ internal partial class Module1
                 do
                 {
                     tagNODE_DATA* data = aeoc((CTreeCtrl*)tree, child);
-                    xtx(tree, data);
+                    DeleteNodeData(tree, data);
                     ProfTreeDeleteChildNodeData(tree, child);
                     child = (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, child);
                 } while (child != null);

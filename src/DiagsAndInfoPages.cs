@@ -2,42 +2,42 @@ using System;
 
 internal partial class Module1
 {
-  internal static unsafe int twg(CListCtrl* self, int nItem, char* lpszItem)
+  internal static unsafe int ListCtrlInsertItem(CListCtrl* self, int nItem, char* lpszItem)
   {
-    return twg(self, 1, nItem, lpszItem, 0U, 0U, 0, 0);
+    return ListCtrlInsertItem(self, 1, nItem, lpszItem, 0U, 0U, 0, 0);
   }
 
-  internal static unsafe int twh(CListCtrl* self)
+  internal static unsafe int ListCtrlDeleteAllItems(CListCtrl* self)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4105U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe int twi(CListCtrl* self, int nItem, int nFlags)
+  internal static unsafe int ListCtrlGetNextItem(CListCtrl* self, int nItem, int nFlags)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4108U, (uint) nItem, (sbyte*) (ushort) nFlags);
   }
 
-  internal static unsafe int twj(CListCtrl* self, char* lpsz)
+  internal static unsafe int ListCtrlGetStringWidth(CListCtrl* self, char* lpsz)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4183U, 0U, (sbyte*) lpsz);
   }
 
-  internal static unsafe int twk(CListCtrl* self, int nCol, int cx)
+  internal static unsafe int ListCtrlSetColumnWidth(CListCtrl* self, int nCol, int cx)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4126U, (uint) nCol, (sbyte*) (ushort) cx);
   }
 
-  internal static unsafe int twl(CListCtrl* self)
+  internal static unsafe int ListCtrlGetCountPerPage(CListCtrl* self)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4136U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe uint twm(CListCtrl* self, uint dwNewStyle)
+  internal static unsafe uint ListCtrlSetExtendedStyle(CListCtrl* self, uint dwNewStyle)
   {
     return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4150U, 0U, (sbyte*) dwNewStyle);
   }
 
-  internal static unsafe uint twn(CListCtrl* self)
+  internal static unsafe uint ListCtrlGetExtendedStyle(CListCtrl* self)
   {
     return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4151U, 0U, (sbyte*) 0);
   }
@@ -78,16 +78,16 @@ internal partial class Module1
 
   internal static unsafe int txg(DiagsProcDataBase* self) => *(int*) ((IntPtr) self + 16);
 
-  internal static unsafe void txl(CDiagsPage* self, CDataExchange* pDX)
+  internal static unsafe void DiagsPageDoDataExchange(CDiagsPage* self, CDataExchange* pDX)
   {
     DDX_Control(pDX, 4091, (CWnd*) ((IntPtr) self + 208));
     DDX_Control(pDX, 4070, (CWnd*) ((IntPtr) self + 324));
     DDX_Control(pDX, 4207, (CWnd*) ((IntPtr) self + 440));
   }
 
-  internal static unsafe AFX_MSGMAP* txm(CDiagsPage* self) => txn();
+  internal static unsafe AFX_MSGMAP* DiagsPageGetMessageMap(CDiagsPage* self) => DiagsPageGetThisMessageMap();
 
-  internal static unsafe DiagsProcDataBase* txp(CDiagsPage* self)
+  internal static unsafe DiagsProcDataBase* DiagsPageGetSelectedDiags(CDiagsPage* self)
   {
     int selection = SendMessageW(*(sbyte**) ((IntPtr) self + 472), 327U, 0U, (sbyte*) 0);
     return (DiagsProcDataBase*) SendMessageW(*(sbyte**) ((IntPtr) self + 472), 336U, (uint) selection, (sbyte*) 0);
@@ -100,7 +100,7 @@ internal partial class Module1
     tym(self, 1);
   }
 
-  internal static unsafe void txt(CDiagsPage* self)
+  internal static unsafe void DiagsPageUncheckAllTests(CDiagsPage* self)
   {
     int index = SendMessageW(*(sbyte**) ((IntPtr) self + 356), 4100U, 0U, (sbyte*) 0);
     if (index < 0)
@@ -114,7 +114,7 @@ internal partial class Module1
     while (index >= 0);
   }
 
-  internal static unsafe void txu(CDiagsPage* self)
+  internal static unsafe void DiagsPageCheckAllTests(CDiagsPage* self)
   {
     int index = SendMessageW(*(sbyte**) ((IntPtr) self + 356), 4100U, 0U, (sbyte*) 0);
     if (index < 0)
@@ -128,22 +128,22 @@ internal partial class Module1
     while (index >= 0);
   }
 
-  internal static unsafe void txw(CDiagsPage* self, uint dwData, uint nCmd)
+  internal static unsafe void DiagsPageWinHelp(CDiagsPage* self, uint dwData, uint nCmd)
   {
   }
 
-  internal static unsafe void txx(CDiagsPage* self)
+  internal static unsafe void DiagsPageOnHelp(CDiagsPage* self)
   {
-    snn((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1002U);
+    WlPropSheetShowHelp((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1002U);
   }
 
-  internal static unsafe int tyc(CDiagsPage* self)
+  internal static unsafe int DiagsPageOnKillActive(CDiagsPage* self)
   {
     tym(self, 1);
     return aejl((CPropertyPage*) self);
   }
 
-  internal static unsafe void tzv(CRect* self, int x, int y)
+  internal static unsafe void RectDeflateRect(CRect* self, int x, int y)
   {
     InflateRect((tagRECT*) self, -x, -y);
   }
@@ -154,41 +154,41 @@ internal partial class Module1
 
   internal static unsafe void ubn() => _atexit_m((delegate*<void>) &ubo);
 
-  internal static unsafe void ubp(CWnd* self, int bRedraw)
+  internal static unsafe void WndSetRedraw(CWnd* self, int bRedraw)
   {
     SendMessageW(*(sbyte**) ((IntPtr) self + 32), 11U, (uint) bRedraw, (sbyte*) 0);
   }
 
-  internal static unsafe int ubq(CListCtrl* self, int nCol, tagLVCOLUMNW* pColumn)
+  internal static unsafe int ListCtrlSetColumn(CListCtrl* self, int nCol, tagLVCOLUMNW* pColumn)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4192U, (uint) nCol, (sbyte*) pColumn);
   }
 
-  internal static unsafe int ubr(CListCtrl* self, int nCol)
+  internal static unsafe int ListCtrlDeleteColumn(CListCtrl* self, int nCol)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4124U, (uint) nCol, (sbyte*) 0);
   }
 
-  internal static unsafe int ubs(CListCtrl* self, int nCol)
+  internal static unsafe int ListCtrlGetColumnWidth(CListCtrl* self, int nCol)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4125U, (uint) nCol, (sbyte*) 0);
   }
 
-  internal static unsafe int ubt(CHeaderCtrl* self)
+  internal static unsafe int HeaderCtrlGetItemCount(CHeaderCtrl* self)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4608U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe AFX_MSGMAP* ubz(DPTDisplayListCtrl* self) => uca();
+  internal static unsafe AFX_MSGMAP* DptDisplayListCtrlGetMessageMap(DPTDisplayListCtrl* self) => uca();
 
-  internal static unsafe int ucc(DPTDisplayListCtrl* self, uint message, uint wParam, int lParam)
+  internal static unsafe int DptDisplayListCtrlDefWindowProc(DPTDisplayListCtrl* self, uint message, uint wParam, int lParam)
   {
     return aekf((CWnd*) self, message, wParam, lParam);
   }
 
-  internal static unsafe void ucd(DPTDisplayListCtrl* self) => aegw((CWnd*) self);
+  internal static unsafe void DptDisplayListCtrlOnDestroy(DPTDisplayListCtrl* self) => aegw((CWnd*) self);
 
-  internal static unsafe void uce(DPTDisplayListCtrl* self, uint nChar, uint nRepCnt, uint nFlags)
+  internal static unsafe void DptDisplayListCtrlOnKeyUp(DPTDisplayListCtrl* self, uint nChar, uint nRepCnt, uint nFlags)
   {
     if (aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))) == null)
       return;
@@ -199,13 +199,13 @@ internal partial class Module1
 
   internal static unsafe void ucg(DPTDisplayListCtrl* self, tagNMHDR* pNMHDR, int* pResult) => *pResult = 0;
 
-  internal static unsafe int uch(DPTDisplayListCtrl* self, uint header, int result)
+  internal static unsafe int DptDisplayListCtrlHandleMessage(DPTDisplayListCtrl* self, uint header, int result)
   {
     ucg(self, (tagNMHDR*) (UIntPtr) header, (int*) result);
     return 1;
   }
 
-  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ucn(
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ColumnSpecAssign(
     DPTDisplayListCtrl.ColumnSpec* self,
     DPTDisplayListCtrl.ColumnSpec* other)
   {
@@ -214,25 +214,25 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void ucs(DPTListPruner* self, ado* alist)
+  internal static unsafe void PrunerMerge(DPTListPruner* self, ado* alist)
   {
     ado* nodes = (ado*) ((IntPtr) self + 4);
     for (int index = 0; index < *(int*) ((IntPtr) alist + 8); ++index)
     {
-      DPTNode* node = ucy(alist, index);
+      DPTNode* node = DptNodeArrayGetAt(alist, index);
       int match = 0;
-      while (match < *(int*) ((IntPtr) nodes + 8) && aaxw(ucy(nodes, match), node) == 0)
+      while (match < *(int*) ((IntPtr) nodes + 8) && IsSameNodeAddress(DptNodeArrayGetAt(nodes, match), node) == 0)
         ++match;
       if (match < *(int*) ((IntPtr) nodes + 8))
-        aaxu(ucy(nodes, match), node);
+        DptNodeAssign(DptNodeArrayGetAt(nodes, match), node);
       else
-        tbm(nodes, *(int*) ((IntPtr) nodes + 8), node);
+        DptNodeArraySetAtGrow(nodes, *(int*) ((IntPtr) nodes + 8), node);
     }
   }
 
-  internal static unsafe void uct(DPTListPruner* self) => tbl((ado*) ((IntPtr) self + 4), 0, -1);
+  internal static unsafe void PrunerClear(DPTListPruner* self) => DptNodeArraySetSize((ado*) ((IntPtr) self + 4), 0, -1);
 
-  internal static unsafe int ucv(ado* self) => *(int*) ((IntPtr) self + 8);
+  internal static unsafe int DptNodeArrayGetSize(ado* self) => *(int*) ((IntPtr) self + 8);
 
   internal static unsafe DPTNode* ucw(ado* self, int nIndex)
   {
@@ -242,11 +242,11 @@ internal partial class Module1
     return (DPTNode*) 0;
   }
 
-  internal static unsafe void ucx(ado* self, ado* src)
+  internal static unsafe void DptNodeArrayCopy(ado* self, ado* src)
   {
     if ((IntPtr) self == (IntPtr) src)
       return;
-    tbl(self, *(int*) ((IntPtr) src + 8), -1);
+    DptNodeArraySetSize(self, *(int*) ((IntPtr) src + 8), -1);
     int count = *(int*) ((IntPtr) src + 8);
     DPTNode* source = ((DPTNode*)*(int*)((IntPtr) src + 4));
     DPTNode* target = ((DPTNode*)*(int*)((IntPtr) self + 4));
@@ -259,13 +259,13 @@ internal partial class Module1
       --count;
       DPTNode* dst = target;
       target = (DPTNode*) ((IntPtr) target + 36);
-      aaxu(dst, source);
+      DptNodeAssign(dst, source);
       source = (DPTNode*) ((IntPtr) source + 36);
     }
     while (count != 0);
   }
 
-  internal static unsafe DPTNode* ucy(ado* self, int nIndex)
+  internal static unsafe DPTNode* DptNodeArrayGetAt(ado* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(int*) ((IntPtr) self + 4));
@@ -273,7 +273,7 @@ internal partial class Module1
     return (DPTNode*) 0;
   }
 
-  internal static unsafe void udb(ado* self, CArchive* ar)
+  internal static unsafe void DptNodeArraySerialize(ado* self, CArchive* ar)
   {
     if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
     {
@@ -282,16 +282,16 @@ internal partial class Module1
     else
     {
       uint nOldCount = aeih(ar);
-      tbl(self, (int) nOldCount, -1);
+      DptNodeArraySetSize(self, (int) nOldCount, -1);
     }
-    udo(ar, ((DPTNode*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
+    SerializeDptNodeElements(ar, ((DPTNode*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
   }
 
-  internal static unsafe int udd(adq* self) => *(int*) ((IntPtr) self + 8);
+  internal static unsafe int ColumnSpecArrayGetSize(adq* self) => *(int*) ((IntPtr) self + 8);
 
-  internal static unsafe void ude(adq* self) => udp(self, 0, -1);
+  internal static unsafe void ColumnSpecArrayRemoveAll(adq* self) => ColumnSpecArraySetSize(self, 0, -1);
 
-  internal static unsafe DPTDisplayListCtrl.ColumnSpec* udg(adq* self, int nIndex)
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ColumnSpecArrayGetAt(adq* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
@@ -299,7 +299,7 @@ internal partial class Module1
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
 
-  internal static unsafe void udh(adq* self, int nIndex, int nCount)
+  internal static unsafe void ColumnSpecArrayRemoveAt(adq* self, int nIndex, int nCount)
   {
     int end = nIndex + nCount;
     if (nIndex >= 0 && nCount >= 0)
@@ -315,7 +315,7 @@ internal partial class Module1
           int remaining = nCount;
           do
           {
-            aeke((DPTDisplayListCtrl.ColumnSpec*) ((nint) (uint) *(int*) (void*) data + offset));
+            ColumnSpecDestroy((DPTDisplayListCtrl.ColumnSpec*) ((nint) (uint) *(int*) (void*) data + offset));
             offset += 8;
             --remaining;
           }
@@ -325,7 +325,7 @@ internal partial class Module1
         {
           uint bytes = (uint) (moveCount * 8);
           int elements = *(int*) ((IntPtr) self + 4);
-          tpg(nIndex * 8 + elements, bytes, end * 8 + elements, bytes);
+          CheckedMemmove(nIndex * 8 + elements, bytes, end * 8 + elements, bytes);
         }
         *(int*) ((IntPtr) self + 8) -= nCount;
         return;
@@ -334,7 +334,7 @@ internal partial class Module1
     AfxThrowInvalidArgException();
   }
 
-  internal static unsafe void udj(adq* self, CArchive* ar)
+  internal static unsafe void ColumnSpecArraySerialize(adq* self, CArchive* ar)
   {
     if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
     {
@@ -343,20 +343,20 @@ internal partial class Module1
     else
     {
       uint nOldCount = aeih(ar);
-      udp(self, (int) nOldCount, -1);
+      ColumnSpecArraySetSize(self, (int) nOldCount, -1);
     }
-    uds(ar, ((DPTDisplayListCtrl.ColumnSpec*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
+    SerializeColumnSpecElements(ar, ((DPTDisplayListCtrl.ColumnSpec*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
   }
 
-  internal static unsafe void* udm(DPTDisplayListCtrl.ColumnSpec* self, uint flags)
+  internal static unsafe void* ColumnSpecDelete(DPTDisplayListCtrl.ColumnSpec* self, uint flags)
   {
-    aeke(self);
+    ColumnSpecDestroy(self);
     if (((int) flags & 1) != 0)
       delete((void*) self);
     return (void*) self;
   }
 
-  internal static unsafe void udn(DPTNode* pDest, DPTNode* pSrc, int nCount)
+  internal static unsafe void CopyDptNodeElements(DPTNode* pDest, DPTNode* pSrc, int nCount)
   {
     if (nCount == 0)
       return;
@@ -366,13 +366,13 @@ internal partial class Module1
     do
     {
       --nCount;
-      aaxu((DPTNode*) (distance + (long) pSrc), pSrc);
+      DptNodeAssign((DPTNode*) (distance + (long) pSrc), pSrc);
       pSrc = (DPTNode*) ((IntPtr) pSrc + 36);
     }
     while (nCount != 0);
   }
 
-  internal static unsafe void udo(CArchive* ar, DPTNode* pElements, int nCount)
+  internal static unsafe void SerializeDptNodeElements(CArchive* ar, DPTNode* pElements, int nCount)
   {
     if (nCount != 0 && pElements == null)
       AfxThrowInvalidArgException();
@@ -414,7 +414,7 @@ internal partial class Module1
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
 
-  internal static unsafe void uds(
+  internal static unsafe void SerializeColumnSpecElements(
     CArchive* ar,
     DPTDisplayListCtrl.ColumnSpec* pElements,
     int nCount)
@@ -450,42 +450,36 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe int uez(CByteArray* self) => *(int*) ((IntPtr) self + 8);
-
-  internal static unsafe byte* ufa(CByteArray* self) => ((byte*)*(int*)((IntPtr) self + 4));
-
   internal static unsafe void ufb() => _atexit_m((delegate*<void>) &ufc);
 
-  internal static unsafe int ufd(CGdiObject* self, int nIndex)
+  internal static unsafe int GdiObjectCreateStockObject(CGdiObject* self, int nIndex)
   {
     *(int*) ((IntPtr) self + 4) = (int) GetStockObject(nIndex);
     return *(int*) ((IntPtr) self + 4) == 0 ? 0 : 1;
   }
 
-  internal static unsafe void ufh(CWnd* self, CFont* pFont, int bRedraw)
+  internal static unsafe void WndSetFont(CWnd* self, CFont* pFont, int bRedraw)
   {
     sbyte* hFont = pFont != null ? *(sbyte**) ((IntPtr) pFont + 4) : (sbyte*) null;
     SendMessageW(*(sbyte**) ((IntPtr) self + 32), 48U, (uint) hFont, (sbyte*) bRedraw);
   }
 
-  internal static uint ufm(uint val) => (val & 65280U | val << 16) << 8 | (val & 16711680U | val >> 16) >> 8;
-
-  internal static unsafe void ufq(IEDlg* self, CDataExchange* pDX)
+  internal static unsafe void IEDlgDoDataExchange(IEDlg* self, CDataExchange* pDX)
   {
     DDX_Control(pDX, 4040, (CWnd*) ((IntPtr) self + 148));
     DDX_Control(pDX, 4090, (CWnd*) ((IntPtr) self + 264));
   }
 
-  internal static unsafe AFX_MSGMAP* ufr(IEDlg* self) => ufs();
+  internal static unsafe AFX_MSGMAP* IEDlgGetMessageMap(IEDlg* self) => ufs();
 
-  internal static unsafe void ufu(IEEnumerator* self) => aekl((CByteArray*) self);
+  internal static unsafe void IEEnumeratorDestroy(IEEnumerator* self) => aekl((CByteArray*) self);
 
-  internal static unsafe AFX_MSGMAP* uge(IEDlgModeless* self) => ugf();
+  internal static unsafe AFX_MSGMAP* IEDlgModelessGetMessageMap(IEDlgModeless* self) => ugf();
 
-  internal static unsafe int ugg(IEDlgModeless* self)
+  internal static unsafe int IEDlgModelessCreate(IEDlgModeless* self)
   {
     sbyte* newParent = *(sbyte**) ((IntPtr) self + 380);
-    return qzp((CDialog*) self, 4140, (CWnd*) newParent);
+    return DialogCreate((CDialog*) self, 4140, (CWnd*) newParent);
   }
 
   internal static unsafe int GetTextMetrics(HDC__* hdc, tagTEXTMETRICW* lptm)
@@ -493,7 +487,7 @@ internal partial class Module1
     return GetTextMetricsW(hdc, lptm);
   }
 
-  internal static unsafe CSize* uhq(CSize* self)
+  internal static unsafe CSize* SizeConstruct(CSize* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -502,9 +496,9 @@ internal partial class Module1
 
   internal static unsafe void uhr() => _atexit_m((delegate*<void>) &uhs);
 
-  internal static unsafe CFont* uht(HFONT__* hFont) => (CFont*) aekm((void*) hFont);
+  internal static unsafe CFont* FontFromHandle(HFONT__* hFont) => (CFont*) aekm((void*) hFont);
 
-  internal static unsafe int uhv(CDC* self, tagTEXTMETRICW* lpMetrics)
+  internal static unsafe int DcGetTextMetrics(CDC* self, tagTEXTMETRICW* lpMetrics)
   {
     return GetTextMetricsW(*(sbyte**) ((IntPtr) self + 8), lpMetrics);
   }
@@ -514,39 +508,39 @@ internal partial class Module1
     return GetTextMetricsW(*(sbyte**) ((IntPtr) self + 8), lpMetrics);
   }
 
-  internal static unsafe CFont* uhx(CWnd* self)
+  internal static unsafe CFont* WndGetFont(CWnd* self)
   {
     return (CFont*) aekm((void*) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 49U, 0U, (sbyte*) 0));
   }
 
-  internal static unsafe CDC* uhy(CWnd* self) => aekn(GetDC(*(sbyte**) ((IntPtr) self + 32)));
+  internal static unsafe CDC* WndGetDC(CWnd* self) => aekn(GetDC(*(sbyte**) ((IntPtr) self + 32)));
 
-  internal static unsafe int uhz(CWnd* self, CDC* pDC)
+  internal static unsafe int WndReleaseDC(CWnd* self, CDC* pDC)
   {
     return ReleaseDC(*(sbyte**) ((IntPtr) self + 32), *(sbyte**) ((IntPtr) pDC + 4));
   }
 
-  internal static unsafe void uia(CComboBox* self)
+  internal static unsafe void ComboBoxResetContent(CComboBox* self)
   {
     SendMessageW(*(sbyte**) ((IntPtr) self + 32), 331U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe int uib(CComboBox* self, uint nWidth)
+  internal static unsafe int ComboBoxSetDroppedWidth(CComboBox* self, uint nWidth)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 352U, nWidth, (sbyte*) 0);
   }
 
-  internal static unsafe int uic(CComboBox* self)
+  internal static unsafe int ComboBoxGetDroppedWidth(CComboBox* self)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 351U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe void uif(CLogoCtrl* self, int bUseTransparentBk)
+  internal static unsafe void LogoCtrlSetUseTransparentBk(CLogoCtrl* self, int bUseTransparentBk)
   {
     *(int*) ((IntPtr) self + 128) = bUseTransparentBk;
   }
 
-  internal static unsafe std.SupplicantVector* uig(InfoDataBase* self) => (std.SupplicantVector*) ((IntPtr) self + 96);
+  internal static unsafe std.SupplicantVector* InfoDataGetSupplicants(InfoDataBase* self) => (std.SupplicantVector*) ((IntPtr) self + 96);
 
   internal static unsafe int uih(CInfoPage* self) => *(int*) ((IntPtr) self + 360);
 
@@ -555,18 +549,18 @@ internal partial class Module1
     *(int*) ((IntPtr) self + 360) = bFlag;
   }
 
-  internal static unsafe void uir(CInfoPage* self, CDataExchange* pDX)
+  internal static unsafe void InfoPageDoDataExchange(CInfoPage* self, CDataExchange* pDX)
   {
   }
 
-  internal static unsafe AFX_MSGMAP* uis(CInfoPage* self) => uit();
+  internal static unsafe AFX_MSGMAP* InfoPageGetMessageMap(CInfoPage* self) => InfoPageGetThisMessageMap();
 
-  internal static unsafe void uiw(CInfoPage* self)
+  internal static unsafe void InfoPageOnHelp(CInfoPage* self)
   {
-    snn((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
+    WlPropSheetShowHelp((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
   }
 
-  internal static unsafe std.SupplicantVector* ujc(std.SupplicantVector* self)
+  internal static unsafe std.SupplicantVector* SupplicantVectorConstruct(std.SupplicantVector* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -574,14 +568,14 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void ujd(std.SupplicantVector* self) => ujf(self);
+  internal static unsafe void SupplicantVectorDestroy(std.SupplicantVector* self) => SupplicantVectorTidy(self);
 
-  internal static unsafe SUPPLICANT_INFO_t* uje(std.SupplicantVector* self, uint _Pos)
+  internal static unsafe SUPPLICANT_INFO_t* SupplicantVectorAt(std.SupplicantVector* self, uint _Pos)
   {
     return (SUPPLICANT_INFO_t*) (_Pos * 16U + (nuint) (uint) *(int*) self);
   }
 
-  internal static unsafe void ujf(std.SupplicantVector* self)
+  internal static unsafe void SupplicantVectorTidy(std.SupplicantVector* self)
   {
     if (*(int*) self != 0)
     {
@@ -593,7 +587,7 @@ internal partial class Module1
         std.SupplicantVector* alloc = (std.SupplicantVector*) ((IntPtr) self + 12);
         do
         {
-          rzj((std.SupplicantAllocator*) alloc, pointer);
+          StdDestValSupplicant((std.SupplicantAllocator*) alloc, pointer);
           pointer = (SUPPLICANT_INFO_t*) ((IntPtr) pointer + 16);
         }
         while (pointer != last);
@@ -605,7 +599,7 @@ internal partial class Module1
     *(int*) ((IntPtr) self + 8) = 0;
   }
 
-  internal static unsafe std.SupplicantVectorVal* ujg(std.SupplicantVectorVal* self, std.SupplicantAllocator* _Al)
+  internal static unsafe std.SupplicantVectorVal* SupplicantVectorValConstruct(std.SupplicantVectorVal* self, std.SupplicantAllocator* _Al)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -613,42 +607,42 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void ujh(std.SupplicantVectorVal* self)
+  internal static unsafe void SupplicantVectorValDestroy(std.SupplicantVectorVal* self)
   {
   }
 
-  internal static unsafe std.SupplicantAllocator* uji(std.SupplicantAllocator* self) => self;
+  internal static unsafe std.SupplicantAllocator* SupplicantAllocatorConstruct(std.SupplicantAllocator* self) => self;
 
   [System.Runtime.CompilerServices.SpecialName]
-  internal static unsafe std.SupplicantAllocator* uji(std.SupplicantAllocator* self, std.SupplicantAllocator* other) => self;
+  internal static unsafe std.SupplicantAllocator* SupplicantAllocatorConstruct(std.SupplicantAllocator* self, std.SupplicantAllocator* other) => self;
 
   internal static unsafe int GetObject(void* h, int c, void* pv) => GetObjectW(h, c, pv);
 
   internal static unsafe void ukp() => _atexit_m((delegate*<void>) &ukq);
 
-  internal static unsafe uint ukr(CBitmap* self, uint dwCount, void* lpBits)
+  internal static unsafe uint BitmapGetBitmapBits(CBitmap* self, uint dwCount, void* lpBits)
   {
     return (uint) GetBitmapBits(*(int*) ((IntPtr) self + 4), (int) dwCount, lpBits);
   }
 
-  internal static unsafe int uks(CBitmap* self, tagBITMAP* pBitMap)
+  internal static unsafe int BitmapGetBitmap(CBitmap* self, tagBITMAP* pBitMap)
   {
     return GetObjectW(*(int*) ((IntPtr) self + 4), 24, (void*) pBitMap);
   }
 
-  internal static unsafe int ukw(CPalette* self, tagLOGPALETTE* lpLogPalette)
+  internal static unsafe int PaletteCreatePalette(CPalette* self, tagLOGPALETTE* lpLogPalette)
   {
     return aeiy((CGdiObject*) self, (void*) CreatePalette(lpLogPalette));
   }
 
-  internal static unsafe int ukx(CDC* self, int nIndex)
+  internal static unsafe int DcGetDeviceCaps(CDC* self, int nIndex)
   {
     return GetDeviceCaps(*(int*) ((IntPtr) self + 8), nIndex);
   }
 
-  internal static unsafe uint uky(CDC* self) => RealizePalette(*(int*) ((IntPtr) self + 4));
+  internal static unsafe uint DcRealizePalette(CDC* self) => RealizePalette(*(int*) ((IntPtr) self + 4));
 
-  internal static unsafe int ukz(
+  internal static unsafe int DcStretchBlt(
     CDC* self,
     int x,
     int y,
@@ -666,7 +660,7 @@ internal partial class Module1
     return StretchBlt(*(HDC__**) ((IntPtr) self + 4), x, y, nWidth, nHeight, pSrcDc, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
   }
 
-  internal static unsafe int ula(
+  internal static unsafe int DcTransparentBlt(
     CDC* self,
     int xDest,
     int yDest,
@@ -684,9 +678,9 @@ internal partial class Module1
     return TransparentBlt(*(HDC__**) ((IntPtr) self + 4), xDest, yDest, nDestWidth, nDestHeight, pSrcDc, xSrc, ySrc, nSrcWidth, nSrcHeight, clrTransparent);
   }
 
-  internal static unsafe AFX_MSGMAP* ulg(CLogoCtrl* self) => ulh();
+  internal static unsafe AFX_MSGMAP* LogoCtrlGetMessageMap(CLogoCtrl* self) => ulh();
 
-  internal static unsafe CPoint* rtw(CPoint* self)
+  internal static unsafe CPoint* PointConstruct(CPoint* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -707,28 +701,28 @@ internal partial class Module1
     return *(int*) self == 0;
   }
 
-  internal static unsafe int und(CBitmap* self, uint nIDResource)
+  internal static unsafe int BitmapLoadBitmap(CBitmap* self, uint nIDResource)
   {
     ushort resourceId = (ushort) nIDResource;
     return aeiy((CGdiObject*) self, (void*) LoadBitmapW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 2), (IntPtr) resourceId));
   }
 
-  internal static unsafe _IMAGELIST* une(CImageList* self)
+  internal static unsafe _IMAGELIST* ImageListGetSafeHandle(CImageList* self)
   {
     return self == null ? (_IMAGELIST*) 0 : ((_IMAGELIST*)*(int*)((IntPtr) self + 4));
   }
 
-  internal static unsafe int ung(CMenu* self)
+  internal static unsafe int MenuCreatePopupMenu(CMenu* self)
   {
     return aegr(self, CreatePopupMenu());
   }
 
-  internal static unsafe CDC* unh(CWnd* self, CRgn* prgnClip, uint flags)
+  internal static unsafe CDC* WndGetDCEx(CWnd* self, CRgn* prgnClip, uint flags)
   {
     return aekn(GetDCEx(*(sbyte**) ((IntPtr) self + 32), prgnClip == null ? (HRGN__*) null : *(HRGN__**) ((IntPtr) prgnClip + 4), flags));
   }
 
-  internal static unsafe CWnd* uni(CWnd* self) => aefd(SetCapture(*(sbyte**) ((IntPtr) self + 32)));
+  internal static unsafe CWnd* WndSetCapture(CWnd* self) => aefd(SetCapture(*(sbyte**) ((IntPtr) self + 32)));
 
   internal static unsafe void unj(CWnd* self, uint nFlags, CPoint point) => aeef(self);
 
@@ -738,25 +732,25 @@ internal partial class Module1
 
   internal static unsafe void unm(CWnd* self, uint nFlags, CPoint point) => aeef(self);
 
-  internal static unsafe void unn(CWnd* self, CWnd* pWnd) => aeef(self);
+  internal static unsafe void WndOnCaptureChanged(CWnd* self, CWnd* pWnd) => aeef(self);
 
-  internal static unsafe HICON__* uno(CWinApp* self, uint nIDResource)
+  internal static unsafe HICON__* WinAppLoadCursor(CWinApp* self, uint nIDResource)
   {
     ushort resourceId = (ushort) nIDResource;
     return LoadCursorW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 12), (IntPtr) resourceId);
   }
 
-  internal static unsafe CImageList* unp(CListCtrl* self, CImageList* pImageList, int nImageList)
+  internal static unsafe CImageList* ListCtrlSetImageList(CListCtrl* self, CImageList* pImageList, int nImageList)
   {
     return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4099U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
   }
 
-  internal static unsafe __POSITION* unq(CListCtrl* self)
+  internal static unsafe __POSITION* ListCtrlGetFirstSelectedItemPosition(CListCtrl* self)
   {
     return (__POSITION*) (SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4108U, uint.MaxValue, (sbyte*) 2) + 1);
   }
 
-  internal static unsafe int unr(CListCtrl* self, __POSITION** pos)
+  internal static unsafe int ListCtrlGetNextSelectedItem(CListCtrl* self, __POSITION** pos)
   {
     int index = *(int*) pos - 1;
     sbyte* hwnd = *(sbyte**) ((IntPtr) self + 32);
@@ -764,42 +758,42 @@ internal partial class Module1
     return index;
   }
 
-  internal static unsafe uint uns(CListCtrl* self)
+  internal static unsafe uint ListCtrlGetSelectedCount(CListCtrl* self)
   {
     return (uint) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4146U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe int unv(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
+  internal static unsafe int HeaderCtrlGetItem(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4619U, (uint) nPos, (sbyte*) pHeaderItem);
   }
 
-  internal static unsafe int unw(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
+  internal static unsafe int HeaderCtrlSetItem(CHeaderCtrl* self, int nPos, _HD_ITEMW* pHeaderItem)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4620U, (uint) nPos, (sbyte*) pHeaderItem);
   }
 
-  internal static unsafe int unx(CListCtrl* self, int iIndex)
+  internal static unsafe int ListCtrlSetSelectionMark(CListCtrl* self, int iIndex)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4163U, 0U, (sbyte*) iIndex);
   }
 
-  internal static unsafe int uny(CListCtrl* self)
+  internal static unsafe int ListCtrlGetSelectionMark(CListCtrl* self)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4162U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe int unz(CHeaderCtrl* self, int nIndex, tagRECT* lpRect)
+  internal static unsafe int HeaderCtrlGetItemRect(CHeaderCtrl* self, int nIndex, tagRECT* lpRect)
   {
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4615U, (uint) nIndex, (sbyte*) lpRect);
   }
 
-  internal static unsafe CImageList* uoa(CHeaderCtrl* self, CImageList* pImageList, int nImageList)
+  internal static unsafe CImageList* HeaderCtrlSetImageList(CHeaderCtrl* self, CImageList* pImageList, int nImageList)
   {
     return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4616U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
   }
 
-  internal static unsafe HeaderCtrlEx.ItemData* uod(
+  internal static unsafe HeaderCtrlEx.ItemData* HeaderCtrlExItemDataConstruct(
     HeaderCtrlEx.ItemData* self,
     int nWidth,
     int bAllowHiding,

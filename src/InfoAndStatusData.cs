@@ -10,7 +10,7 @@ using WLRemoting;
 
 internal unsafe partial class Module1
 {
-	internal static void rxu(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Val)
+	internal static void SupplicantVectorPushBack(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Val)
 	{
 		uint last = (uint)(*(int*)((nint)vec + 4));
 		int inside;
@@ -29,7 +29,7 @@ internal unsafe partial class Module1
 			{
 				SupplicantVectorReserve(vec, 1u);
 			}
-			rys((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), (SUPPLICANT_INFO_t*)((int)(index * 16u) + *(int*)vec));
+			StdConsValSupplicantInside((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), (SUPPLICANT_INFO_t*)((int)(index * 16u) + *(int*)vec));
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
 		}
 		else
@@ -38,25 +38,25 @@ internal unsafe partial class Module1
 			{
 				SupplicantVectorReserve(vec, 1u);
 			}
-			ryt((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), _Val);
+			StdConsValSupplicant((std.SupplicantAllocator*)((nint)vec + 12), (SUPPLICANT_INFO_t*)(*(int*)((nint)vec + 4)), _Val);
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 16;
 		}
 	}
 
-	internal static std.SupplicantVectorIterator *rxw(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
+	internal static std.SupplicantVectorIterator *SupplicantVectorBegin(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
 	{
 		*(int*)result = *(int*)vec;
 		return result;
 	}
 
-	internal static std.SupplicantVectorIterator *rxx(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
+	internal static std.SupplicantVectorIterator *SupplicantVectorEnd(std.SupplicantVector *vec, std.SupplicantVectorIterator *result)
 	{
 		*(int*)result = *(int*)((nint)vec + 4);
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool rxz(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Ptr)
+	internal static bool SupplicantVectorInside(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_Ptr)
 	{
 		int inside;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
@@ -70,21 +70,21 @@ internal unsafe partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal static void ryb(std.SupplicantVector *vec, SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
+	internal static void SupplicantVectorOrphanRange(std.SupplicantVector *vec, SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
 	{
 	}
 
-	internal static uint ryd(std.SupplicantVector *vec)
+	internal static uint SupplicantVectorCapacity(std.SupplicantVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
 	}
 
-	internal static uint ryf(std.SupplicantVector *vec)
+	internal static uint SupplicantVectorMaxSize(std.SupplicantVector *vec)
 	{
 		return 268435455u;
 	}
 
-	internal static void ryg(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last)
+	internal static void SupplicantVectorDestroyElements(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last)
 	{
 		SUPPLICANT_INFO_t* current = _First;
 		if ((nint)_First != (nint)_Last)
@@ -92,14 +92,14 @@ internal unsafe partial class Module1
 			std.SupplicantVector* allocator = (std.SupplicantVector*)((nint)vec + 12);
 			do
 			{
-				rzj((std.SupplicantAllocator*)allocator, current);
+				StdDestValSupplicant((std.SupplicantAllocator*)allocator, current);
 				current = (SUPPLICANT_INFO_t*)((nint)current + 16);
 			}
 			while ((nint)current != (nint)_Last);
 		}
 	}
 
-	internal static uint ryh(std.SupplicantVector *vec, uint _Count)
+	internal static uint SupplicantVectorGrowTo(std.SupplicantVector *vec, uint _Count)
 	{
 		uint grown;
 		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 4);
@@ -120,14 +120,14 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static std.SupplicantVectorIterator *ryj(std.SupplicantVectorIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	internal static std.SupplicantVectorIterator *SupplicantVectorIteratorConstruct(std.SupplicantVectorIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ryk(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
+	internal static bool SupplicantVectorConstIteratorNotEqual(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
 	{
 		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
 		uint notEqual;
@@ -142,29 +142,29 @@ internal unsafe partial class Module1
 		return (byte)notEqual != 0;
 	}
 
-	internal static void ryl(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
+	internal static void SupplicantAllocatorDeallocate(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal static SUPPLICANT_INFO_t *rym(std.SupplicantAllocator *allocator, uint _Count)
+	internal static SUPPLICANT_INFO_t *SupplicantAllocatorAllocate(std.SupplicantAllocator *allocator, uint _Count)
 	{
 		return StdAllocateSupplicants(_Count, null);
 	}
 
-	internal static uint ryn(std.SupplicantAllocator *allocator)
+	internal static uint SupplicantAllocatorMaxSize(std.SupplicantAllocator *allocator)
 	{
 		return 268435455u;
 	}
 
-	internal static std.SupplicantVectorConstIterator *ryo(std.SupplicantVectorConstIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
+	internal static std.SupplicantVectorConstIterator *SupplicantVectorConstIteratorConstruct(std.SupplicantVectorConstIterator *iter, SUPPLICANT_INFO_t *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ryp(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
+	internal static bool SupplicantVectorConstIteratorEqual(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *_Right)
 	{
 		uint equal;
 		if (*(int*)iter == *(int*)_Right)
@@ -178,16 +178,16 @@ internal unsafe partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal static void ryq(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *other)
+	internal static void SupplicantVectorConstIteratorCompat(std.SupplicantVectorConstIterator *iter, std.SupplicantVectorConstIterator *other)
 	{
 	}
 
-	internal static SUPPLICANT_INFO_t *ryr(SUPPLICANT_INFO_t *_Val)
+	internal static SUPPLICANT_INFO_t *StdAddressOfSupplicant(SUPPLICANT_INFO_t *_Val)
 	{
 		return _Val;
 	}
 
-	internal static void rys(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	internal static void StdConsValSupplicantInside(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest = _Pdest;
 		bool constructed = false;
@@ -199,7 +199,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Pdest, _Src);
+				SupplicantInfoCopyConstruct(_Pdest, _Src);
 				constructed = true;
 			}
 		}
@@ -212,7 +212,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ryt(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
+	internal static void StdConsValSupplicant(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest;
 		void* place = (void*)_Pdest;
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Pdest, _Src);
+				SupplicantInfoCopyConstruct(_Pdest, _Src);
 				constructed = true;
 			}
 		}
@@ -239,33 +239,33 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static SUPPLICANT_INFO_t *ryu(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest)
+	internal static SUPPLICANT_INFO_t *StdCopySupplicants(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return ryu(_First, _Last, _Dest, tag);
+		return StdCopySupplicants(_First, _Last, _Dest, tag);
 	}
 
-	internal static SUPPLICANT_INFO_t *ryv(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Ptr)
+	internal static SUPPLICANT_INFO_t *SupplicantVectorUmove(std.SupplicantVector *vec, SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return StdUninitMoveSupplicants(_First, _Last, _Ptr, (std.SupplicantAllocator*)((nint)vec + 12), null, tag);
 	}
 
-	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al)
+	internal static void StdDestroyRangeSupplicants(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al)
 	{
 		SUPPLICANT_INFO_t* current = _First;
 		if ((nint)_First != (nint)_Last)
 		{
 			do
 			{
-				rzj(_Al, current);
+				StdDestValSupplicant(_Al, current);
 				current = (SUPPLICANT_INFO_t*)((nint)current + 16);
 			}
 			while ((nint)current != (nint)_Last);
 		}
 	}
 
-	internal static void ryy(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	internal static void SupplicantAllocatorConstructValue(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest;
 		void* place = (void*)_Ptr;
@@ -279,7 +279,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Ptr, _Val);
+				SupplicantInfoCopyConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -309,7 +309,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Ptr, _Val);
+				SupplicantInfoCopyConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -327,12 +327,12 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static std._Nonscalar_ptr_iterator_tag rzc(SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
+	internal static std._Nonscalar_ptr_iterator_tag StdPtrCatSupplicant(SUPPLICANT_INFO_t *first, SUPPLICANT_INFO_t *last)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal static SUPPLICANT_INFO_t *ryu(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std._Nonscalar_ptr_iterator_tag tag)
+	internal static SUPPLICANT_INFO_t *StdCopySupplicants(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		if ((nint)_First != (nint)_Last)
 		{
@@ -351,26 +351,26 @@ internal unsafe partial class Module1
 		return _Dest;
 	}
 
-	internal static SUPPLICANT_INFO_t *rzd(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std.SupplicantAllocator *_Al)
+	internal static SUPPLICANT_INFO_t *StdUninitializedMoveSupplicants(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, SUPPLICANT_INFO_t *_Dest, std.SupplicantAllocator *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return StdUninitMoveSupplicants(_First, _Last, _Dest, _Al, null, tag);
 	}
 
-	internal static void ryw(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal static void StdDestroyRangeSupplicants(SUPPLICANT_INFO_t *_First, SUPPLICANT_INFO_t *_Last, std.SupplicantAllocator *_Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		if ((nint)_First != (nint)_Last)
 		{
 			do
 			{
-				rzj(_Al, _First);
+				StdDestValSupplicant(_Al, _First);
 				_First = (SUPPLICANT_INFO_t*)((nint)_First + 16);
 			}
 			while ((nint)_First != (nint)_Last);
 		}
 	}
 
-	internal static void rze(SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
+	internal static void StdConstructSupplicant(SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest;
 		void* place = (void*)_Ptr;
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Ptr, _Val);
+				SupplicantInfoCopyConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -397,7 +397,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static SUPPLICANT_INFO_t *rzf(SUPPLICANT_INFO_t *dest, SUPPLICANT_INFO_t *source)
+	internal static SUPPLICANT_INFO_t *SupplicantInfoAssign(SUPPLICANT_INFO_t *dest, SUPPLICANT_INFO_t *source)
 	{
 		aedq((ATL.cj*)dest, (ATL.cj*)source);
 		aedq((ATL.cj*)((nint)dest + 4), (ATL.cj*)((nint)source + 4));
@@ -411,19 +411,19 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static SUPPLICANT_INFO_t *rzh(SUPPLICANT_INFO_t *item)
+	internal static SUPPLICANT_INFO_t *StdValTypeSupplicant(SUPPLICANT_INFO_t *item)
 	{
 		return null;
 	}
 
-	internal static void rzj(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest)
+	internal static void StdDestValSupplicant(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest)
 	{
-		rxs(_Pdest);
+		SupplicantInfoDestroy(_Pdest);
 	}
 
-	internal static void rzk(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr)
+	internal static void SupplicantAllocatorDestroyValue(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr)
 	{
-		rxs(_Ptr);
+		SupplicantInfoDestroy(_Ptr);
 	}
 
 	internal static void rzl(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Pdest, _Src);
+				SupplicantInfoCopyConstruct(_Pdest, _Src);
 				constructed = true;
 			}
 		}
@@ -451,14 +451,14 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void rzm(SUPPLICANT_INFO_t *_Ptr)
+	internal static void StdDestroySupplicant(SUPPLICANT_INFO_t *_Ptr)
 	{
-		rxs(_Ptr);
+		SupplicantInfoDestroy(_Ptr);
 	}
 
-	internal static void *rzn(SUPPLICANT_INFO_t *item, uint flags)
+	internal static void *SupplicantInfoDelete(SUPPLICANT_INFO_t *item, uint flags)
 	{
-		rxs(item);
+		SupplicantInfoDestroy(item);
 		if ((flags & 1u) != 0u)
 		{
 			delete((void*)item);
@@ -478,7 +478,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				rxr(_Ptr, _Val);
+				SupplicantInfoCopyConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static aja* sbn(aja *handle)
+	internal static aja* RevInformationRootConstruct(aja *handle)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)handle = (int)intPtr.ToPointer();
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void sbo(aja *handle)
+	internal static void RevInformationRootDestroy(aja *handle)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		gCHandle.Free();
@@ -566,7 +566,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static aja* sbp(aja *handle, RevInformation t)
+	internal static aja* RevInformationRootAssign(aja *handle, RevInformation t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		gCHandle.Target = t;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static RevInformation sbq(aja *handle)
+	internal static RevInformation RevInformationRootGet(aja *handle)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		return (RevInformation)gCHandle.Target;
@@ -742,12 +742,12 @@ internal unsafe partial class Module1
 		return *(byte*)((nint)status + 84);
 	}
 
-	internal static CObject *sgv(CObject *obj)
+	internal static CObject *ObjectConstruct(CObject *obj)
 	{
 		return obj;
 	}
 
-	internal static void sgw(CObject *obj)
+	internal static void ObjectDestroy(CObject *obj)
 	{
 	}
 
@@ -756,21 +756,7 @@ internal unsafe partial class Module1
 		_atexit_m((delegate*<void>)(&sgy));
 	}
 
-	internal static void *sgz(CGdiObject *gdiObject)
-	{
-		int handle;
-		if (gdiObject == null)
-		{
-			handle = 0;
-		}
-		else
-		{
-			handle = *(int*)((nint)gdiObject + 4);
-		}
-		return (void*)handle;
-	}
-
-	internal static HMENU__ *shd(CMenu *menu)
+	internal static HMENU__ *MenuGetSafeHmenu(CMenu *menu)
 	{
 		int handle;
 		if (menu == null)
@@ -784,52 +770,52 @@ internal unsafe partial class Module1
 		return (HMENU__*)handle;
 	}
 
-	internal static int she(CMenu *menu, uint nPosition, uint nFlags)
+	internal static int MenuDeleteMenu(CMenu *menu, uint nPosition, uint nFlags)
 	{
 		return DeleteMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags);
 	}
 
-	internal static int shf(CMenu *menu, uint nFlags, uint nIDNewItem, char *lpszNewItem)
+	internal static int MenuAppendMenu(CMenu *menu, uint nFlags, uint nIDNewItem, char *lpszNewItem)
 	{
 		return AppendMenuW((HMENU__*)(*(int*)((nint)menu + 4)), nFlags, nIDNewItem, lpszNewItem);
 	}
 
-	internal static uint shg(CMenu *menu, uint nIDCheckItem, uint nCheck)
+	internal static uint MenuCheckMenuItem(CMenu *menu, uint nIDCheckItem, uint nCheck)
 	{
 		return CheckMenuItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDCheckItem, nCheck);
 	}
 
-	internal static uint shh(CMenu *menu, uint nIDEnableItem, uint nEnable)
+	internal static uint MenuEnableMenuItem(CMenu *menu, uint nIDEnableItem, uint nEnable)
 	{
 		return (uint)EnableMenuItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDEnableItem, nEnable);
 	}
 
-	internal static int shi(CMenu* menu)
+	internal static int MenuGetMenuItemCount(CMenu* menu)
 	{
 		return GetMenuItemCount((HMENU__*)(*(int*)((nint)menu + 4)));
 	}
 
-	internal static uint shj(CMenu *menu, uint nID, uint nFlags)
+	internal static uint MenuGetMenuState(CMenu *menu, uint nID, uint nFlags)
 	{
 		return GetMenuState((HMENU__*)(*(int*)((nint)menu + 4)), nID, nFlags);
 	}
 
-	internal static CMenu *shk(CMenu *menu, int nPos)
+	internal static CMenu *MenuGetSubMenu(CMenu *menu, int nPos)
 	{
 		return aegq(GetSubMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPos));
 	}
 
-	internal static int shl(CMenu *menu, uint nPosition, uint nFlags, uint nIDNewItem, char *lpszNewItem)
+	internal static int MenuInsertMenu(CMenu *menu, uint nPosition, uint nFlags, uint nIDNewItem, char *lpszNewItem)
 	{
 		return InsertMenuW((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags, nIDNewItem, lpszNewItem);
 	}
 
-	internal static int shm(CMenu *menu, uint nPosition, uint nFlags)
+	internal static int MenuRemoveMenu(CMenu *menu, uint nPosition, uint nFlags)
 	{
 		return RemoveMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags);
 	}
 
-	internal static int shn(CMenu *menu, uint nPosition, uint nFlags, CBitmap *pBmpUnchecked, CBitmap *pBmpChecked)
+	internal static int MenuSetMenuItemBitmaps(CMenu *menu, uint nPosition, uint nFlags, CBitmap *pBmpUnchecked, CBitmap *pBmpChecked)
 	{
 		void* uncheckedBitmap;
 		void* checkedBitmap;
@@ -852,18 +838,18 @@ internal unsafe partial class Module1
 		return SetMenuItemBitmaps((HMENU__*)(*(int*)((nint)menu + 4)), nPosition, nFlags, (HBITMAP__*)uncheckedBitmap, (HBITMAP__*)checkedBitmap);
 	}
 
-	internal static int sho(CMenu *menu, uint nIDResource)
+	internal static int MenuLoadMenu(CMenu *menu, uint nIDResource)
 	{
 		ushort resourceId = (ushort)nIDResource;
 		return aegr(menu, LoadMenuW(AfxFindResourceHandle(resourceId, 4u), resourceId));
 	}
 
-	internal static int shp(CMenu *menu, uint nIDFirst, uint nIDLast, uint nIDItem, uint nFlags)
+	internal static int MenuCheckMenuRadioItem(CMenu *menu, uint nIDFirst, uint nIDLast, uint nIDItem, uint nFlags)
 	{
 		return CheckMenuRadioItem((HMENU__*)(*(int*)((nint)menu + 4)), nIDFirst, nIDLast, nIDItem, nFlags);
 	}
 
-	internal static HWND__ *shq(CWnd *wnd)
+	internal static HWND__ *WndGetSafeHwnd(CWnd *wnd)
 	{
 		int handle;
 		if (wnd == null)
@@ -877,19 +863,19 @@ internal unsafe partial class Module1
 		return (HWND__*)handle;
 	}
 
-	internal static void shr(CWnd *wnd)
+	internal static void WndDrawMenuBar(CWnd *wnd)
 	{
 		DrawMenuBar((HWND__*)(*(int*)((nint)wnd + 32)));
 	}
 
-	internal static void shs(CWnd *wnd, tagRECT *lpRect, int bRepaint)
+	internal static void WndMoveWindow(CWnd *wnd, tagRECT *lpRect, int bRepaint)
 	{
 		int top = *(int*)((nint)lpRect + 4);
 		int left = *(int*)lpRect;
-		shs(wnd, left, top, *(int*)((nint)lpRect + 8) - left, *(int*)((nint)lpRect + 12) - top, bRepaint);
+		WndMoveWindow(wnd, left, top, *(int*)((nint)lpRect + 8) - left, *(int*)((nint)lpRect + 12) - top, bRepaint);
 	}
 
-	internal static void shz(WlMenuBar *menuBar, CMenu *pMenu, CMenu *pAdapterMenu)
+	internal static void WlMenuBarEnableAdapterMenu(WlMenuBar *menuBar, CMenu *pMenu, CMenu *pAdapterMenu)
 	{
 		int menuState;
 		int itemCount = GetMenuItemCount((HMENU__*)(*(int*)((nint)pAdapterMenu + 4)));
@@ -914,7 +900,7 @@ internal unsafe partial class Module1
 		EnableMenuItem((HMENU__*)(*(int*)((nint)pMenu + 4)), 1u, (uint)(menuState | 1024));
 	}
 
-	internal static std.StringVector *sim(std.StringVector *vec)
+	internal static std.StringVector *StringVectorConstruct(std.StringVector *vec)
 	{
 		*(int*)vec = 0;
 		*(int*)((nint)vec + 4) = 0;
@@ -922,34 +908,34 @@ internal unsafe partial class Module1
 		return vec;
 	}
 
-	internal static void sin(std.StringVector *vec)
+	internal static void StringVectorDestroy(std.StringVector *vec)
 	{
-		sjc(vec);
+		StringVectorTidy(vec);
 	}
 
-	internal static std.StringVectorIterator *sio(std.StringVector *vec, std.StringVectorIterator *result)
+	internal static std.StringVectorIterator *StringVectorBegin(std.StringVector *vec, std.StringVectorIterator *result)
 	{
 		*(int*)result = *(int*)vec;
 		return result;
 	}
 
-	internal static std.StringVectorIterator *sip(std.StringVector *vec, std.StringVectorIterator *result)
+	internal static std.StringVectorIterator *StringVectorEnd(std.StringVector *vec, std.StringVectorIterator *result)
 	{
 		*(int*)result = *(int*)((nint)vec + 4);
 		return result;
 	}
 
-	internal static uint siq(std.StringVector *vec)
+	internal static uint StringVectorSize(std.StringVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
 	}
 
-	internal static ATL.cj *sir(std.StringVector *vec, uint _Pos)
+	internal static ATL.cj *StringVectorAt(std.StringVector *vec, uint _Pos)
 	{
 		return (ATL.cj*)((int)(_Pos * 4u) + *(int*)vec);
 	}
 
-	internal static void sis(std.StringVector *vec, ATL.cj *_Val)
+	internal static void StringVectorPushBack(std.StringVector *vec, ATL.cj *_Val)
 	{
 		uint last = (uint)(*(int*)((nint)vec + 4));
 		int inside;
@@ -966,29 +952,29 @@ internal unsafe partial class Module1
 			uint index = (uint)(int)((nint)_Val - *(int*)vec >> 2);
 			if ((int)last == *(int*)((nint)vec + 8))
 			{
-				sjb(vec, 1u);
+				StringVectorReserve(vec, 1u);
 			}
-			sjw((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
+			StdConsValStringInside((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 		else
 		{
 			if ((int)last == *(int*)((nint)vec + 8))
 			{
-				sjb(vec, 1u);
+				StringVectorReserve(vec, 1u);
 			}
 			StdConsValString((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), _Val);
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 	}
 
-	internal static ATL.cj *siv(std.StringVectorIterator *iter)
+	internal static ATL.cj *StringVectorIteratorDeref(std.StringVectorIterator *iter)
 	{
 		return (ATL.cj*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool six(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
+	internal static bool StringVectorConstIteratorNotEqual(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
 	{
 		uint equal = (*(int*)iter == *(int*)_Right) ? 1u : 0u;
 		uint notEqual;
@@ -1003,7 +989,7 @@ internal unsafe partial class Module1
 		return (byte)notEqual != 0;
 	}
 
-	internal static void siz(std.StringVector *vec, ATL.cj *_First, ATL.cj *_Last)
+	internal static void StringVectorDestroyElements(std.StringVector *vec, ATL.cj *_First, ATL.cj *_Last)
 	{
 		ATL.cj* current = _First;
 		if ((nint)_First != (nint)_Last)
@@ -1019,7 +1005,7 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sja(std.StringVector *vec, ATL.cj *_Ptr)
+	internal static bool StringVectorInside(std.StringVector *vec, ATL.cj *_Ptr)
 	{
 		int inside;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
@@ -1033,7 +1019,7 @@ internal unsafe partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal static void sjc(std.StringVector *vec)
+	internal static void StringVectorTidy(std.StringVector *vec)
 	{
 		if (*(int*)vec != 0)
 		{
@@ -1058,11 +1044,11 @@ internal unsafe partial class Module1
 		*(int*)((nint)vec + 8) = 0;
 	}
 
-	internal static void sjd(std.StringVector *vec, ATL.cj *first, ATL.cj *last)
+	internal static void StringVectorOrphanRange(std.StringVector *vec, ATL.cj *first, ATL.cj *last)
 	{
 	}
 
-	internal static std.StringVectorVal *sje(std.StringVectorVal *value, std.StringAllocator *_Al)
+	internal static std.StringVectorVal *StringVectorValConstruct(std.StringVectorVal *value, std.StringAllocator *_Al)
 	{
 		*(int*)value = 0;
 		*(int*)((nint)value + 4) = 0;
@@ -1070,40 +1056,40 @@ internal unsafe partial class Module1
 		return value;
 	}
 
-	internal static void sjf(std.StringVectorVal *value)
+	internal static void StringVectorValDestroy(std.StringVectorVal *value)
 	{
 	}
 
-	internal static std.StringAllocator *sjg(std.StringAllocator *allocator)
+	internal static std.StringAllocator *StringAllocatorConstructor(std.StringAllocator *allocator)
 	{
 		return allocator;
 	}
 
 	[SpecialName]
-	internal static std.StringAllocator *sjg(std.StringAllocator *allocator, std.StringAllocator *other)
+	internal static std.StringAllocator *StringAllocatorConstructor(std.StringAllocator *allocator, std.StringAllocator *other)
 	{
 		return allocator;
 	}
 
-	internal static std.StringVectorIterator *sjh(std.StringVectorIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorIterator *StringVectorIteratorConstruct(std.StringVectorIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
-	internal static std.StringVectorIterator *siw(std.StringVectorIterator *iter)
+	internal static std.StringVectorIterator *StringVectorIteratorIncrement(std.StringVectorIterator *iter)
 	{
 		*(int*)iter = *(int*)iter + 4;
 		return iter;
 	}
 
-	internal static ATL.cj *sji(std.StringVectorConstIterator *iter)
+	internal static ATL.cj *StringVectorConstIteratorDeref(std.StringVectorConstIterator *iter)
 	{
 		return (ATL.cj*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sjj(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
+	internal static bool StringVectorConstIteratorEqual(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *_Right)
 	{
 		uint equal;
 		if (*(int*)iter == *(int*)_Right)
@@ -1117,17 +1103,17 @@ internal unsafe partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal static uint sjl(std.StringVector *vec)
+	internal static uint StringVectorCapacity(std.StringVector *vec)
 	{
 		return (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
 	}
 
-	internal static uint sjm(std.StringVector *vec)
+	internal static uint StringVectorMaxSize(std.StringVector *vec)
 	{
 		return 1073741823u;
 	}
 
-	internal static uint sjn(std.StringVector *vec, uint _Count)
+	internal static uint StringVectorGrowTo(std.StringVector *vec, uint _Count)
 	{
 		uint grown;
 		uint capacity = (uint)(*(int*)((nint)vec + 8) - *(int*)vec >> 2);
@@ -1148,43 +1134,43 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static void sjp(std.StringAllocator *allocator, ATL.cj *_Ptr, uint count)
+	internal static void StringAllocatorDeallocate(std.StringAllocator *allocator, ATL.cj *_Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal static std.StringVectorConstIterator *sjq(std.StringVectorConstIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorConstIterator *StringVectorConstIteratorConstruct(std.StringVectorConstIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
 	}
 
-	internal static std.StringVectorConstIterator *sjr(std.StringVectorConstIterator *iter)
+	internal static std.StringVectorConstIterator *StringVectorConstIteratorIncrement(std.StringVectorConstIterator *iter)
 	{
 		*(int*)iter = *(int*)iter + 4;
 		return iter;
 	}
 
-	internal static void sjs(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *other)
+	internal static void StringVectorConstIteratorCompat(std.StringVectorConstIterator *iter, std.StringVectorConstIterator *other)
 	{
 	}
 
-	internal static ATL.cj *sjt(std.StringAllocator *allocator, uint _Count)
+	internal static ATL.cj *StringAllocatorAllocate(std.StringAllocator *allocator, uint _Count)
 	{
-		return skb(_Count, null);
+		return StdAllocateStrings(_Count, null);
 	}
 
-	internal static uint sju(std.StringAllocator *allocator)
+	internal static uint StringAllocatorMaxSize(std.StringAllocator *allocator)
 	{
 		return 1073741823u;
 	}
 
-	internal static ATL.cj *sjv(ATL.cj *_Val)
+	internal static ATL.cj *StdAddressOfString(ATL.cj *_Val)
 	{
 		return _Val;
 	}
 
-	internal static void sjw(std.StringAllocator *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
+	internal static void StdConsValStringInside(std.StringAllocator *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
 	{
 		ATL.cj* dest = _Pdest;
 		bool constructed = false;
@@ -1209,17 +1195,17 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void sjb(std.StringVector *vec, uint _Count)
+	internal static void StringVectorReserve(std.StringVector *vec, uint _Count)
 	{
 		uint size = (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
-		if (sjm(vec) - size < _Count)
+		if (StringVectorMaxSize(vec) - size < _Count)
 		{
 			AfxThrowInvalidArgException();
 		}
-		else if (sjl(vec) - size < _Count)
+		else if (StringVectorCapacity(vec) - size < _Count)
 		{
-			uint capacity = sjn(vec, size + _Count);
-			ATL.cj* data = skb(capacity, null);
+			uint capacity = StringVectorGrowTo(vec, size + _Count);
+			ATL.cj* data = StdAllocateStrings(capacity, null);
 			int* source = (int*)(*(int*)vec);
 			for (uint index = 0u; index < size; index++)
 			{
@@ -1235,7 +1221,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static ATL.cj *skb(uint _Count, ATL.cj *type)
+	internal static ATL.cj *StdAllocateStrings(uint _Count, ATL.cj *type)
 	{
 		if (_Count != 0u && 1073741823u < _Count)
 		{
@@ -1244,40 +1230,40 @@ internal unsafe partial class Module1
 		return (ATL.cj*)@new(_Count * 4u);
 	}
 
-	internal static void shs(CWnd *wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
+	internal static void WndMoveWindow(CWnd *wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
 	{
 		MoveWindow((HWND__*)(*(int*)((nint)wnd + 32)), x, y, nWidth, nHeight, bRepaint);
 	}
 
-	// WlMenuBar (sheet+216): +0 the sheet's menu (CMenu), +8 the adapter submenu (CMenu; smm gives its handle).
-	// Fills the adapter submenu with the adapters' names, one command per adapter, then enables the menus (shz).
+	// WlMenuBar (sheet+216): +0 the sheet's menu (CMenu), +8 the adapter submenu (CMenu; WlMenuBarGetAdapterMenuHandle gives its handle).
+	// Fills the adapter submenu with the adapters' names, one command per adapter, then enables the menus (WlMenuBarEnableAdapterMenu).
 	// The command ids of the adapter items are not shown by the code: they count up from 0x8000.
-	internal static int sij(WlMenuBar *menuBar, CStringList *pAdapterList)
+	internal static int WlMenuBarFillAdapterMenu(WlMenuBar *menuBar, CStringList *pAdapterList)
 	{
 		CMenu* menu = (CMenu*)menuBar;
 		CMenu* adapterMenu = (CMenu*)((nint)menuBar + 8);
 		if (*(int*)((nint)adapterMenu + 4) == 0)
 		{
-			ung(adapterMenu);
+			MenuCreatePopupMenu(adapterMenu);
 		}
-		while (shi(adapterMenu) > 0)
+		while (MenuGetMenuItemCount(adapterMenu) > 0)
 		{
-			she(adapterMenu, 0u, 1024u);
+			MenuDeleteMenu(adapterMenu, 0u, 1024u);
 		}
 		int count = 0;
 		if (pAdapterList != null)
 		{
-			__POSITION* position = tef(pAdapterList);
+			__POSITION* position = CStringListGetHeadPosition(pAdapterList);
 			while (position != null)
 			{
-				CString* name = teg(pAdapterList, &position);
-				shf(adapterMenu, 0u, (uint)(32768 + count), aedf((ATL.et*)name));
+				CString* name = CStringListGetNext(pAdapterList, &position);
+				MenuAppendMenu(adapterMenu, 0u, (uint)(32768 + count), aedf((ATL.et*)name));
 				count = count + 1;
 			}
 		}
 		if (*(int*)((nint)menu + 4) != 0)
 		{
-			shz(menuBar, menu, adapterMenu);
+			WlMenuBarEnableAdapterMenu(menuBar, menu, adapterMenu);
 		}
 		return count;
 	}

@@ -40,7 +40,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* SortableHeaderCtrl_GetMessageMap(SortableHeaderCtrl* header)
     {
-        return uop();
+        return SortableHeaderCtrlGetThisMessageMap();
     }
 
     internal static unsafe void SortableHeaderCtrl_UpdateAllItems(SortableHeaderCtrl* header)
@@ -51,7 +51,7 @@ internal partial class Module1
         {
             do
             {
-                uor(header, index);
+                SortableHeaderCtrlUpdateItem(header, index);
                 index++;
             }
             while (index < itemCount);
@@ -60,7 +60,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* HeaderCtrlEx_GetMessageMap(HeaderCtrlEx* header)
     {
-        return uox();
+        return HeaderCtrlExGetThisMessageMap();
     }
 
     internal static unsafe void HeaderCtrlEx_FreeItemData(HeaderCtrlEx* header)
@@ -71,11 +71,11 @@ internal partial class Module1
         {
             do
             {
-                HeaderCtrlEx.ItemData* itemData = upb(header, index);
+                HeaderCtrlEx.ItemData* itemData = HeaderCtrlExGetItemData(header, index);
                 if (itemData != null)
                 {
                     delete((void*)itemData);
-                    upa(header, index, 0U);
+                    HeaderCtrlExSetItemData(header, index, 0U);
                 }
                 index++;
                 hWnd = (HWND__*)(*(int*)((byte*)header + 32));
@@ -97,18 +97,18 @@ internal partial class Module1
                 int cx;
                 do
                 {
-                    pItemData = upb(header, index);
+                    pItemData = HeaderCtrlExGetItemData(header, index);
                     if (pItemData != null)
                     {
-                        cx = uoz(header, index);
+                        cx = HeaderCtrlExGetItemWidth(header, index);
                         *(int*)((byte*)pItemData + 4) = cx;
                         if (*(int*)pItemData != 0)
                         {
-                            uoy(header, index, cx);
+                            HeaderCtrlExSetItemWidth(header, index, cx);
                         }
                         else
                         {
-                            uoy(header, index, 0);
+                            HeaderCtrlExSetItemWidth(header, index, 0);
                         }
                     }
                     index++;
@@ -124,7 +124,7 @@ internal partial class Module1
         HWND__* hWnd = (HWND__*)(*(int*)((byte*)header + 32));
         if (idxColumn < SendMessageW(hWnd, 0x1200U, 0U, 0))
         {
-            HeaderCtrlEx.ItemData* pItemData = upb(header, idxColumn);
+            HeaderCtrlEx.ItemData* pItemData = HeaderCtrlExGetItemData(header, idxColumn);
             if (pItemData != null)
             {
                 if (*(int*)pItemData != bVisib)
@@ -132,12 +132,12 @@ internal partial class Module1
                     *(int*)pItemData = bVisib;
                     if (bVisib != 0)
                     {
-                        uoy(header, idxColumn, *(int*)((byte*)pItemData + 4));
+                        HeaderCtrlExSetItemWidth(header, idxColumn, *(int*)((byte*)pItemData + 4));
                     }
                     else
                     {
-                        *(int*)((byte*)pItemData + 4) = uoz(header, idxColumn);
-                        uoy(header, idxColumn, 0);
+                        *(int*)((byte*)pItemData + 4) = HeaderCtrlExGetItemWidth(header, idxColumn);
+                        HeaderCtrlExSetItemWidth(header, idxColumn, 0);
                     }
                 }
             }
@@ -154,7 +154,7 @@ internal partial class Module1
         }
         else
         {
-            HeaderCtrlEx.ItemData* pItemData = upb(header, idxColumn);
+            HeaderCtrlEx.ItemData* pItemData = HeaderCtrlExGetItemData(header, idxColumn);
             if (pItemData == null)
             {
                 result = 1;
@@ -246,12 +246,12 @@ internal partial class Module1
                     clamped = 0;
                 }
                 int newWidth = clamped;
-                uoy(header, *(int*)((byte*)header + 148), newWidth);
+                HeaderCtrlExSetItemWidth(header, *(int*)((byte*)header + 148), newWidth);
             }
         }
         else if (*(int*)((byte*)header + 156) != 0)
         {
-            uoy(header, *(int*)((byte*)header + 148), *(int*)((byte*)header + 152));
+            HeaderCtrlExSetItemWidth(header, *(int*)((byte*)header + 148), *(int*)((byte*)header + 152));
         }
         *(int*)((byte*)header + 148) = -1;
         ReleaseCapture();
@@ -259,7 +259,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* CNetDisplayList_GetMessageMap(CNetDisplayList* list)
     {
-        return upx();
+        return CNetDisplayListGetThisMessageMap();
     }
 
     internal static unsafe void CNetDisplayList_OnKeyUp(CNetDisplayList* list, uint nChar, uint nRepCnt, uint nFlags)
@@ -482,7 +482,7 @@ internal partial class Module1
     internal static unsafe int CNetDisplayList_GetSelectionMarkItem(CNetDisplayList* list)
     {
         int selectionMark = SendMessageW((HWND__*)(*(int*)((byte*)list + 32)), 0x1042U, 0U, 0);
-        return urc(list, selectionMark);
+        return CNetDisplayListGetNetIndex(list, selectionMark);
     }
 
     internal static unsafe void CNetDisplayList_SelectNets(CNetDisplayList* list, ayn* selNetList)
@@ -601,8 +601,8 @@ internal partial class Module1
     {
         if (array != src)
         {
-            urw(array, *(int*)((byte*)src + 8), -1);
-            utb((CNetDisplayList.CNetData*)(*(int*)((byte*)array + 4)), (CNetDisplayList.CNetData*)(*(int*)((byte*)src + 4)), *(int*)((byte*)src + 8));
+            NetDataArraySetSize(array, *(int*)((byte*)src + 8), -1);
+            CopyNetDataElements((CNetDisplayList.CNetData*)(*(int*)((byte*)array + 4)), (CNetDisplayList.CNetData*)(*(int*)((byte*)src + 4)), *(int*)((byte*)src + 8));
         }
     }
 
@@ -625,7 +625,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            urw(array, (int)count, -1);
+            NetDataArraySetSize(array, (int)count, -1);
         }
         SerializeNetDataElements(ar, (CNetDisplayList.CNetData*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
@@ -637,7 +637,7 @@ internal partial class Module1
 
     internal unsafe static void ColSpecArray_RemoveAll(ayo* array)
     {
-        utd(array, 0, -1);
+        ColSpecAdvArraySetSize(array, 0, -1);
     }
 
     internal unsafe static ColSpecAdv* ColSpecArray_GetAt(ayo* array, int nIndex)
@@ -675,7 +675,7 @@ internal partial class Module1
                 {
                     uint moveBytes = (uint)(moveCount * 36);
                     int data = *(int*)((byte*)array + 4);
-                    tpg((void*)(nIndex * 36 + data), moveBytes, (void*)(upperBound * 36 + data), moveBytes);
+                    CheckedMemmove((void*)(nIndex * 36 + data), moveBytes, (void*)(upperBound * 36 + data), moveBytes);
                 }
                 *(int*)((byte*)array + 8) -= nCount;
                 return;
@@ -693,7 +693,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            utd(array, (int)count, -1);
+            ColSpecAdvArraySetSize(array, (int)count, -1);
         }
         SerializeColSpecElements(ar, (ColSpecAdv*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
@@ -725,13 +725,13 @@ internal partial class Module1
 
     internal unsafe static void IntArray_RemoveAll(bxx* array)
     {
-        uti(array, 0, -1);
+        IntArraySetSize(array, 0, -1);
     }
 
     internal unsafe static int IntArray_Add(bxx* array, int* newElement)
     {
         int nCount = *(int*)((byte*)array + 8);
-        utk(array, nCount, newElement);
+        IntArraySetAtGrow(array, nCount, newElement);
         return nCount;
     }
 
@@ -754,7 +754,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            uti(array, (int)count, -1);
+            IntArraySetSize(array, (int)count, -1);
         }
         SerializeIntElements(ar, (int*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
@@ -1061,7 +1061,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* PushMenuBtn_GetMessageMap(PushMenuBtn* button)
     {
-        return uvy();
+        return PushMenuBtnGetThisMessageMap();
     }
 
     internal static unsafe void PushMenuBtn_PreSubclassWindow(PushMenuBtn* button)

@@ -1,4 +1,4 @@
-// Constructors of the UserSheet's pages: the WlPropPage base (sog), the members that have
+// Constructors of the UserSheet's pages: the WlPropPage base (WlPropPageConstruct), the members that have
 // constructors, the fields the code reads, then the page's table of virtuals (its DoDataExchange, OnInitDialog,
 // OnSetActive, OnKillActive, OnReset and GetMessageMap, as its files define them) over WlPropPage's.
 // The dialog template ids were resources: only the Statistics page's (4373) shows in the code; the others are 0.
@@ -6,9 +6,9 @@
 internal unsafe partial class Module1
 {
 	// CStatusPage (1976 bytes): 12 controls from +208 (116 bytes each), +1600 the status data, +1604/+1608 timers.
-	internal static CStatusPage* wiq(CStatusPage* page)
+	internal static CStatusPage* StatusPageConstruct(CStatusPage* page)
 	{
-		sog((WlPropPage*)page, 0u, 0u, 56u);
+		WlPropPageConstruct((WlPropPage*)page, 0u, 0u, 56u);
 		AfxSetVtbl(page, StatusPageVtbl());
 		return page;
 	}
@@ -31,9 +31,9 @@ internal unsafe partial class Module1
 	}
 
 	// StatisticsPage (800 bytes): its body is StatisticsPageConstruct (template 4373, DPT not used by default).
-	internal static StatisticsPage* wcd(StatisticsPage* page)
+	internal static StatisticsPage* StatisticsPageConstructPage(StatisticsPage* page)
 	{
-		sog((WlPropPage*)page, 4373u, 0u, 56u);
+		WlPropPageConstruct((WlPropPage*)page, 4373u, 0u, 56u);
 		StatisticsPageConstruct(page, 4373, 0);
 		AfxSetVtbl(page, StatisticsPageVtbl());
 		return page;
@@ -57,11 +57,11 @@ internal unsafe partial class Module1
 		return statisticsPageVtbl;
 	}
 
-	// SiteMonPage (2192 bytes): +208 the view selector (SiteMonViewSelector, vwu), controls and lists after it.
-	internal static SiteMonPage* vrx(SiteMonPage* page)
+	// SiteMonPage (2192 bytes): +208 the view selector (SiteMonViewSelector, SiteMonViewSelectorConstruct), controls and lists after it.
+	internal static SiteMonPage* SiteMonPageConstruct(SiteMonPage* page)
 	{
-		sog((WlPropPage*)page, 0u, 0u, 56u);
-		vwu((SiteMonViewSelector*)((byte*)page + 208));
+		WlPropPageConstruct((WlPropPage*)page, 0u, 0u, 56u);
+		SiteMonViewSelectorConstruct((SiteMonViewSelector*)((byte*)page + 208));
 		AfxSetVtbl(page, SiteMonPageVtbl());
 		return page;
 	}
@@ -84,9 +84,9 @@ internal unsafe partial class Module1
 	}
 
 	// CDiagsPage (568 bytes): +208 control 4091, +324 the tests list (4070), +440 the diagnostics combo (4207).
-	internal static CDiagsPage* txh(CDiagsPage* page)
+	internal static CDiagsPage* DiagsPageConstruct(CDiagsPage* page)
 	{
-		sog((WlPropPage*)page, 0u, 0u, 56u);
+		WlPropPageConstruct((WlPropPage*)page, 0u, 0u, 56u);
 		AfxSetVtbl(page, DiagsPageVtbl());
 		return page;
 	}
@@ -99,18 +99,18 @@ internal unsafe partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			*v = *WlPropPageVtbl();
-			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CDiagsPage*, CDataExchange*, void>)&txl;
-			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<CDiagsPage*, int>)&tyc;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CDiagsPage*, AFX_MSGMAP*>)&txm;
+			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CDiagsPage*, CDataExchange*, void>)&DiagsPageDoDataExchange;
+			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<CDiagsPage*, int>)&DiagsPageOnKillActive;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CDiagsPage*, AFX_MSGMAP*>)&DiagsPageGetMessageMap;
 			diagsPageVtbl = v;
 		}
 		return diagsPageVtbl;
 	}
 
 	// CInfoPage (364 bytes): +360 its flag (uih/uii).
-	internal static CInfoPage* uio(CInfoPage* page)
+	internal static CInfoPage* InfoPageConstruct(CInfoPage* page)
 	{
-		sog((WlPropPage*)page, 0u, 0u, 56u);
+		WlPropPageConstruct((WlPropPage*)page, 0u, 0u, 56u);
 		AfxSetVtbl(page, InfoPageVtbl());
 		return page;
 	}
@@ -123,8 +123,8 @@ internal unsafe partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			*v = *WlPropPageVtbl();
-			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CInfoPage*, CDataExchange*, void>)&uir;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CInfoPage*, AFX_MSGMAP*>)&uis;
+			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CInfoPage*, CDataExchange*, void>)&InfoPageDoDataExchange;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CInfoPage*, AFX_MSGMAP*>)&InfoPageGetMessageMap;
 			infoPageVtbl = v;
 		}
 		return infoPageVtbl;
@@ -132,9 +132,9 @@ internal unsafe partial class Module1
 
 	// ConnMgmtPage (616 bytes): +208 (4194), +324 the rule list (4192), +444 the rules, +456 the selection timer,
 	// +484 (4472). The parent (the sheet) is passed but the code reads it nowhere.
-	internal static ConnMgmtPage* xfu(ConnMgmtPage* page, CWnd* pParent)
+	internal static ConnMgmtPage* ConnMgmtPageConstruct(ConnMgmtPage* page, CWnd* pParent)
 	{
-		sog((WlPropPage*)page, 0u, 0u, 56u);
+		WlPropPageConstruct((WlPropPage*)page, 0u, 0u, 56u);
 		AfxSetVtbl(page, ConnMgmtPageVtbl());
 		return page;
 	}

@@ -13,40 +13,36 @@ internal unsafe partial class Module1
 	static void DestroyStringAt4(void* p) => aedd((ATL.cj*)((byte*)p + 4));
 	static void ConstructStringAt8(void* p) => aedc((ATL.cj*)((byte*)p + 8));
 	static void DestroyStringAt8(void* p) => aedd((ATL.cj*)((byte*)p + 8));
-	static void DestroyColumnSpec(void* p) => aeke((DPTDisplayListCtrl.ColumnSpec*)p);
+	static void DestroyColumnSpec(void* p) => ColumnSpecDestroy((DPTDisplayListCtrl.ColumnSpec*)p);
 	static void DestroyColSpecAdv(void* p) => aekv((ColSpecAdv*)p);
 
 	// CArray<DPTNode> (ado = DptNodeArray, Aliases.cs), 36-byte plain nodes.
-	internal static void tbl(ado* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36);
+	internal static void DptNodeArraySetSize(ado* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36);
 
 	// DPTNode assignment: the node is plain data (Serialize writes its 36 bytes as they are).
-	internal static DPTNode* aaxu(DPTNode* dst, DPTNode* src)
+	internal static DPTNode* DptNodeAssign(DPTNode* dst, DPTNode* src)
 	{
 		if (dst != src)
 			Buffer.MemoryCopy(src, dst, 36, 36);
 		return dst;
 	}
 
-	internal static int aaxw(DPTNode* node, DPTNode* other) => IsSameNodeAddress(node, other);
-
 	// CArray<DPTDisplayListCtrl::ColumnSpec> (adq): int + CString, 8 bytes.
-	internal static void udp(adq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 8, &ConstructStringAt4, &DestroyColumnSpec);
+	internal static void ColumnSpecArraySetSize(adq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 8, &ConstructStringAt4, &DestroyColumnSpec);
 
 	// CArray<int> of the status graph history (adp).
-	internal static void tuc(adp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	internal static void IntArraySetSize(adp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void tuk(adp* array, int nIndex, int newElement) => aeon((CPtrArray*)array, nIndex, (void*)newElement);
+	internal static void IntArraySetAtGrow(adp* array, int nIndex, int newElement) => aeon((CPtrArray*)array, nIndex, (void*)newElement);
 
 	// CArray<CWlNet> (ayk = WlNetArray): +0 vtable, +4 mode, +8 CString name; 12 bytes.
-	internal static void syv(WlNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 12, &ConstructStringAt8, &DestroyStringAt8);
-
-	internal static CWlNet* aawf(CWlNet* net, CWlNet* other) => WlNetAssign(net, other);
+	internal static void WlNetArraySetSize(WlNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 12, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CArray<CAvailNet> (ayl = AvailNetArray): a CWlNet followed by plain data; 100 bytes.
-	internal static void syx(AvailNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 100, &ConstructStringAt8, &DestroyStringAt8);
+	internal static void AvailNetArraySetSize(AvailNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 100, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CAvailNet assignment: the CWlNet part, then the plain fields +12..+100.
-	internal static CAvailNet* aatp(CAvailNet* net, CAvailNet* other)
+	internal static CAvailNet* AvailNetAssign(CAvailNet* net, CAvailNet* other)
 	{
 		if (net != other)
 		{
@@ -57,16 +53,16 @@ internal unsafe partial class Module1
 	}
 
 	// CAvailNet destructor: its CString name.
-	internal static void aato(CAvailNet* net) => aedd((ATL.cj*)((byte*)net + 8));
+	internal static void AvailNetDestroy(CAvailNet* net) => aedd((ATL.cj*)((byte*)net + 8));
 
 	// CArray<SiteNet> (ayp): a CAvailNet plus an int at +100; 104 bytes.
-	internal static void vos(ayp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 104, &ConstructStringAt8, &DestroyStringAt8);
+	internal static void SiteNetArraySetSize(ayp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 104, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CArray<CNetDisplayList::CNetData> (ayn): +4 CString, the rest plain; 76 bytes.
-	internal static void urw(ayn* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 76, &ConstructStringAt4, &DestroyStringAt4);
+	internal static void NetDataArraySetSize(ayn* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 76, &ConstructStringAt4, &DestroyStringAt4);
 
 	// CopyElements for CNetData.
-	internal static void utb(CNetDisplayList.CNetData* pDest, CNetDisplayList.CNetData* pSrc, int nCount)
+	internal static void CopyNetDataElements(CNetDisplayList.CNetData* pDest, CNetDisplayList.CNetData* pSrc, int nCount)
 	{
 		if (nCount != 0 && (pDest == null || pSrc == null))
 			AfxThrowInvalidArgException();
@@ -83,58 +79,38 @@ internal unsafe partial class Module1
 	}
 
 	// CArray<ColSpecAdv> (ayo): +4 CString, the rest plain; 36 bytes.
-	internal static void utd(ayo* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36, &ConstructStringAt4, &DestroyColSpecAdv);
+	internal static void ColSpecAdvArraySetSize(ayo* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36, &ConstructStringAt4, &DestroyColSpecAdv);
 
 	// CArray<int> (bxx, ayq).
-	internal static void uti(bxx* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	internal static void IntArraySetSize(bxx* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void utk(bxx* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
+	internal static void IntArraySetAtGrow(bxx* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
 
-	internal static void vzv(ayq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	internal static void IntArraySetSize(ayq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void vzx(ayq* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
+	internal static void IntArraySetAtGrow(ayq* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
 
-	internal static void utl(CArchive* ar, int* pElements, int nCount) => SerializeIntElements(ar, pElements, nCount);
-
-	// memmove_s on addresses kept in ints (DiagsAndInfoPages.cs udh).
-	internal static void tpg(int dest, uint destSize, int src, uint count) => tpg((void*)dest, destSize, (void*)src, count);
+	// memmove_s on addresses kept in ints (DiagsAndInfoPages.cs ColumnSpecArrayRemoveAt).
+	internal static void CheckedMemmove(int dest, uint destSize, int src, uint count) => CheckedMemmove((void*)dest, destSize, (void*)src, count);
 
 	// ---------------------------------------------------------------- joins
 
-	internal static int ucj(DPTDisplayListCtrl* list, uint wParam, int lParam) => uch(list, wParam, lParam);
-
-	internal static int qxl(AdapterData* data) => IsAdapterValid(data);
-
-	internal static int uqk(CNetDisplayList* list, uint wParam, int lParam) => CNetDisplayList_HandleMessage(list, wParam, lParam);
-
-	internal static void xtx(ProfTreeCtrl* tree, tagNODE_DATA* data) => DeleteNodeData(tree, data);
-
-	internal static void vzs(ATL.cjj* buffer, uint nBytes) => AllocateAnsiBufferHeap(buffer, nBytes);
-	internal static void vzt(ATL.cjk* buffer, uint nBytes) => AllocateCharBufferHeap(buffer, nBytes);
-	internal static void vzp(ATL.cjk* buffer) => FreeCharBufferHeap(buffer);
-
-	// ATL::AtlThrow(hr).
-	internal static void qux(int hr)
-	{
-		throw new COMException("ATL error", hr);
-	}
-
 	// CWnd::ScreenToClient(LPRECT).
-	internal static void rut(CWnd* wnd, tagRECT* rect)
+	internal static void WndScreenToClientRect(CWnd* wnd, tagRECT* rect)
 	{
 		WndScreenToClient(wnd, (tagPOINT*)rect);
 		WndScreenToClient(wnd, (tagPOINT*)((byte*)rect + 8));
 	}
 
 	// SiteMonCtlrBase start/stop called with the controller kept in an int.
-	internal static void vjl(int controller) => vjl((SiteMonCtlrBase*)controller);
-	internal static void vjm(int controller) => vjm((SiteMonCtlrBase*)controller);
-	internal static void vjm(uint controller) => vjm((SiteMonCtlrBase*)controller);
+	internal static void SiteMonCtlrBaseStart(int controller) => SiteMonCtlrBaseStart((SiteMonCtlrBase*)controller);
+	internal static void SiteMonCtlrBaseStop(int controller) => SiteMonCtlrBaseStop((SiteMonCtlrBase*)controller);
+	internal static void SiteMonCtlrBaseStop(uint controller) => SiteMonCtlrBaseStop((SiteMonCtlrBase*)controller);
 
 	// ---------------------------------------------------------------- Statistics page
 
 	// StatisticsData constructor (256 bytes, zero-filled by @new).
-	internal static StatisticsData* tbe(StatisticsData* memory, Session* session, int visible)
+	internal static StatisticsData* StatisticsDataConstruct(StatisticsData* memory, Session* session, int visible)
 	{
 		byte* p = (byte*)memory;
 		*(int*)(p + 4) = (int)session;
@@ -151,7 +127,7 @@ internal unsafe partial class Module1
 	// Kill the page's timers. The code that sets them is not in the files; the Statistics page beside it
 	// refreshes with timers 1 and 2, so those two ids are killed on the page's window (killing an id that
 	// is not set does nothing).
-	internal static void wiz(CStatusPage* page)
+	internal static void StatusPageKillTimers(CStatusPage* page)
 	{
 		HWND__* hWnd = (HWND__*)*(int*)((nint)page + 32);
 		if (hWnd == null || IsWindow(hWnd) == 0)
@@ -163,7 +139,7 @@ internal unsafe partial class Module1
 	// ---------------------------------------------------------------- std::vector<SUPPLICANT_INFO_t> elements (4 CStrings, 16 bytes)
 
 	// copy-construct.
-	internal static void rxr(SUPPLICANT_INFO_t* dest, SUPPLICANT_INFO_t* src)
+	internal static void SupplicantInfoCopyConstruct(SUPPLICANT_INFO_t* dest, SUPPLICANT_INFO_t* src)
 	{
 		for (int i = 0; i < 16; i += 4)
 		{
@@ -173,7 +149,7 @@ internal unsafe partial class Module1
 	}
 
 	// destroy.
-	internal static void rxs(SUPPLICANT_INFO_t* item)
+	internal static void SupplicantInfoDestroy(SUPPLICANT_INFO_t* item)
 	{
 		for (int i = 0; i < 16; i += 4)
 			aedd((ATL.cj*)((byte*)item + i));
@@ -201,14 +177,14 @@ internal unsafe partial class Module1
 	}
 
 	// CListCtrl::InsertItem(nMask, nItem, lpszItem, nState, nStateMask, nImage, lParam): LVM_INSERTITEMW.
-	internal static int twg(CListCtrl* list, uint nMask, int nItem, char* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
+	internal static int ListCtrlInsertItem(CListCtrl* list, uint nMask, int nItem, char* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
 	{
 		return SendListItem(*(int*)((byte*)list + 32), 4173u, 0u, nMask, nItem, 0, nState, nStateMask, lpszItem, nImage, lParam, null);
 	}
 
-	internal static int twg(CListCtrl* list, uint nMask, int nItem, int lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
+	internal static int ListCtrlInsertItem(CListCtrl* list, uint nMask, int nItem, int lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
 	{
-		return twg(list, nMask, nItem, (char*)lpszItem, nState, nStateMask, nImage, lParam);
+		return ListCtrlInsertItem(list, nMask, nItem, (char*)lpszItem, nState, nStateMask, nImage, lParam);
 	}
 
 	static int ListItemText(CListCtrl* list, int item, int subItem, char* text)
@@ -244,34 +220,34 @@ internal unsafe partial class Module1
 	}
 
 	// HeaderCtrlEx: item data kept in the item's lParam.
-	internal static HeaderCtrlEx.ItemData* upb(HeaderCtrlEx* header, int index)
+	internal static HeaderCtrlEx.ItemData* HeaderCtrlExGetItemData(HeaderCtrlEx* header, int index)
 	{
 		int data = 0;
 		HeaderItem(header, 4619u, index, 8u, null, null, &data);
 		return (HeaderCtrlEx.ItemData*)data;
 	}
 
-	internal static int upa(HeaderCtrlEx* header, int index, uint data)
+	internal static int HeaderCtrlExSetItemData(HeaderCtrlEx* header, int index, uint data)
 	{
 		int value = (int)data;
 		return HeaderItem(header, 4620u, index, 8u, null, null, &value);
 	}
 
 	// width of a column.
-	internal static int uoz(HeaderCtrlEx* header, int index)
+	internal static int HeaderCtrlExGetItemWidth(HeaderCtrlEx* header, int index)
 	{
 		int cx = 0;
 		HeaderItem(header, 4619u, index, 1u, &cx, null, null);
 		return cx;
 	}
 
-	internal static int uoy(HeaderCtrlEx* header, int index, int cx)
+	internal static int HeaderCtrlExSetItemWidth(HeaderCtrlEx* header, int index, int cx)
 	{
 		return HeaderItem(header, 4620u, index, 1u, &cx, null, null);
 	}
 
 	// SortableHeaderCtrl (CNetDisplayList +316): mark the sort column (+272 in the list) up or down (+276 ascending).
-	internal static void uor(SortableHeaderCtrl* header, int index)
+	internal static void SortableHeaderCtrlUpdateItem(SortableHeaderCtrl* header, int index)
 	{
 		byte* list = (byte*)header - 316;
 		int fmt = 0;
@@ -285,7 +261,7 @@ internal unsafe partial class Module1
 	// ---------------------------------------------------------------- Site Monitor
 
 	// the network index (into the page's SiteNet array) of a list row: the row's item data.
-	internal static int urc(CNetDisplayList* list, int item)
+	internal static int CNetDisplayListGetNetIndex(CNetDisplayList* list, int item)
 	{
 		if (item < 0)
 			return -1;
@@ -295,7 +271,7 @@ internal unsafe partial class Module1
 	}
 
 	// rebuild the list from the networks: one row per SiteNet, its name as text, its index as item data.
-	internal static void vwj(SMNetDisplayList* list, ayp* nets)
+	internal static void SMNetDisplayListRebuild(SMNetDisplayList* list, ayp* nets)
 	{
 		CListCtrl* listCtrl = (CListCtrl*)list;
 		int hWnd = *(int*)((byte*)list + 32);
@@ -304,12 +280,12 @@ internal unsafe partial class Module1
 		for (int i = 0; i < count; i++)
 		{
 			SiteNet* net = vts(nets, i);
-			twg(listCtrl, 1u | 4u, i, WlNetGetName((CWlNet*)net), 0u, 0u, 0, i);
+			ListCtrlInsertItem(listCtrl, 1u | 4u, i, WlNetGetName((CWlNet*)net), 0u, 0u, 0, i);
 		}
 	}
 
 	// show the selected network: the action button (4105, +1496) is enabled only while one is selected.
-	internal static void vsm(SiteMonPage* page, CAvailNet* net)
+	internal static void SiteMonPageShowSelectedNet(SiteMonPage* page, CAvailNet* net)
 	{
 		CWnd* button = (CWnd*)((byte*)page + 1496);
 		if (*(int*)((byte*)button + 32) != 0)
@@ -317,7 +293,7 @@ internal unsafe partial class Module1
 	}
 
 	// fill the view selector with the networks of the list (after the MRU entries): item text = network name.
-	internal static void vxb(SiteMonViewSelector* selector, int netArray)
+	internal static void SiteMonViewSelectorFillNetworks(SiteMonViewSelector* selector, int netArray)
 	{
 		int hWnd = *(int*)((byte*)selector + 32);
 		int keep = *(int*)((byte*)selector + 152) + *(int*)((byte*)selector + 156);
@@ -334,7 +310,7 @@ internal unsafe partial class Module1
 
 	// SiteMonViewSelector constructor (180 bytes from @new, zero-filled): no MRU entry yet (+152 first MRU item,
 	// +156 count). The MRU size (+160, read by vwd/vxl) is set nowhere in the files: 4 is this stand-in's choice.
-	internal static SiteMonViewSelector* vwu(SiteMonViewSelector* selector)
+	internal static SiteMonViewSelector* SiteMonViewSelectorConstruct(SiteMonViewSelector* selector)
 	{
 		byte* p = (byte*)selector;
 		*(int*)(p + 152) = 0;
@@ -346,7 +322,7 @@ internal unsafe partial class Module1
 	// ---------------------------------------------------------------- CQuickList
 
 	// rect of the item's cell: LVM_GETSUBITEMRECT (LVIR_BOUNDS).
-	internal static void vbb(CQuickList* list, CQuickList.CListItemData* id, CRect* rect)
+	internal static void QuickListGetCellRect(CQuickList* list, CQuickList.CListItemData* id, CRect* rect)
 	{
 		int* r = (int*)@new(16u);
 		r[0] = 0;
@@ -360,7 +336,7 @@ internal unsafe partial class Module1
 	}
 
 	// DrawText alignment of a column from its LVCOLUMN format (LVCFMT_RIGHT -> DT_RIGHT, LVCFMT_CENTER -> DT_CENTER).
-	internal static uint vbp(CQuickList* list, int subitem)
+	internal static uint QuickListGetTextJustify(CQuickList* list, int subitem)
 	{
 		byte* col = (byte*)@new(48u);
 		*(uint*)col = 1u;
@@ -371,7 +347,7 @@ internal unsafe partial class Module1
 	}
 
 	// select the edit column (keyboard left/right), kept within the columns.
-	internal static void vcf(CQuickList* list, int column)
+	internal static void QuickListSetNavigationColumn(CQuickList* list, int column)
 	{
 		int header = SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4127u, 0u, 0);
 		int columns = header != 0 ? SendMessageW((HWND__*)header, 0x1200u, 0u, 0) : 0;
@@ -384,7 +360,7 @@ internal unsafe partial class Module1
 	}
 
 	// RedrawSubitems(top, bottom, column, part, erase): invalidate the cells.
-	internal static void vbv(CQuickList* list, int topitem, int bottomitem, int column, int part, int erase)
+	internal static void QuickListRedrawSubitems(CQuickList* list, int topitem, int bottomitem, int column, int part, int erase)
 	{
 		int hWnd = *(int*)((byte*)list + 0x20);
 		int count = SendMessageW((HWND__*)hWnd, 4100u, 0u, 0);
@@ -402,7 +378,7 @@ internal unsafe partial class Module1
 	}
 
 	// HitTest(point, item, subitem, onCheck, onImage): LVM_SUBITEMHITTEST.
-	internal static bool vbs(CQuickList* list, tagPOINT* point, int* item, int* subitem, bool* onCheck, bool* onImage)
+	internal static bool QuickListHitTest(CQuickList* list, tagPOINT* point, int* item, int* subitem, bool* onCheck, bool* onImage)
 	{
 		int* hit = (int*)@new(24u);
 		hit[0] = *(int*)point;
@@ -435,7 +411,7 @@ internal unsafe partial class Module1
 	static CPtrList* EmptyRuleList;
 
 	// The rule list of the connection-management data (+444 of the page): a CPtrList after its 52-byte base.
-	internal static CPtrList* ackt(int data)
+	internal static CPtrList* ConnMgmtDataGetRuleList(int data)
 	{
 		if (data == 0)
 		{
@@ -447,13 +423,13 @@ internal unsafe partial class Module1
 	}
 
 	// keep the selected row (+452) for the timer that marks it (ConnMgmtPageOnTimer).
-	internal static void xgr(ConnMgmtPage* page)
+	internal static void ConnMgmtPageSaveSelection(ConnMgmtPage* page)
 	{
 		*(int*)((nint)page + 452) = ConnMgmtPageGetSelectedIndex(page);
 	}
 
 	// texts of a rule row: name (+24), profile (+52).
-	internal static void xgu(ConnMgmtPage* page, int nItem)
+	internal static void ConnMgmtPageUpdateRuleRow(ConnMgmtPage* page, int nItem)
 	{
 		ConnRuleInfo* rule = ConnMgmtPageGetRuleAt(page, nItem);
 		if (rule == null)
@@ -464,7 +440,7 @@ internal unsafe partial class Module1
 	}
 
 	// mark a rule row on or off: its state image (LVIS_STATEIMAGEMASK, image 1 = off, 2 = on).
-	internal static void xho(ConnMgmtPage* page, int iIndex, tagUSER_STATE state)
+	internal static void ConnMgmtPageSetRuleState(ConnMgmtPage* page, int iIndex, tagUSER_STATE state)
 	{
 		if (iIndex < 0)
 			return;
@@ -473,7 +449,7 @@ internal unsafe partial class Module1
 	}
 
 	// stop the page's timers: the selection timer (+456, id 1) and the mark timer (id 2).
-	internal static void xhv(ConnMgmtPage* page)
+	internal static void ConnMgmtPageKillTimers(ConnMgmtPage* page)
 	{
 		int hWnd = *(int*)((nint)page + 32);
 		if (hWnd == 0)

@@ -17,7 +17,7 @@ internal unsafe partial class Module1
 	static AFX_MSGMAP* netDisplayListMap, headerCtrlExMap, sortableHeaderMap, pushMenuBtnMap, viewSelectorMap, statusBarMap, siteMonCtxMenuMap;
 
 	// CStatusPage: help, destroy.
-	internal static AFX_MSGMAP* wiv()
+	internal static AFX_MSGMAP* StatusPageGetThisMessageMap()
 	{
 		if (statusPageMap != null)
 			return statusPageMap;
@@ -28,7 +28,7 @@ internal unsafe partial class Module1
 	}
 
 	// StatisticsPage: help, destroy (no OnTimer handler is in the files).
-	internal static AFX_MSGMAP* wck()
+	internal static AFX_MSGMAP* StatisticsPageGetThisMessageMap()
 	{
 		if (statisticsPageMap != null)
 			return statisticsPageMap;
@@ -41,7 +41,7 @@ internal unsafe partial class Module1
 	// ConnMgmtPage: help, the timers, and the rule list 4194 (selection change starts the selection timer,
 	// double click edits the rule, custom draw greys read-only rules); destroy (ConnMgmtPageOnDestroy: the base's OnDestroy, then
 	// stop the timers).
-	internal static AFX_MSGMAP* xga()
+	internal static AFX_MSGMAP* ConnMgmtPageGetThisMessageMap()
 	{
 		if (connMgmtPageMap != null)
 			return connMgmtPageMap;
@@ -56,27 +56,27 @@ internal unsafe partial class Module1
 	}
 
 	// CDiagsPage: help (the buttons' ids are not in the files).
-	internal static AFX_MSGMAP* txn()
+	internal static AFX_MSGMAP* DiagsPageGetThisMessageMap()
 	{
 		if (diagsPageMap != null)
 			return diagsPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CDiagsPage*, void>)&txx);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CDiagsPage*, void>)&DiagsPageOnHelp);
 		return diagsPageMap = map;
 	}
 
 	// CInfoPage: help.
-	internal static AFX_MSGMAP* uit()
+	internal static AFX_MSGMAP* InfoPageGetThisMessageMap()
 	{
 		if (infoPageMap != null)
 			return infoPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CInfoPage*, void>)&uiw);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CInfoPage*, void>)&InfoPageOnHelp);
 		return infoPageMap = map;
 	}
 
 	// SiteMonPage: create, destroy, help, and the item changes of the network list 4104.
-	internal static AFX_MSGMAP* vsc()
+	internal static AFX_MSGMAP* SiteMonPageGetThisMessageMap()
 	{
 		if (siteMonPageMap != null)
 			return siteMonPageMap;
@@ -89,7 +89,7 @@ internal unsafe partial class Module1
 	}
 
 	// CNetDisplayList: key up (passed to the parent), destroy.
-	internal static AFX_MSGMAP* upx()
+	internal static AFX_MSGMAP* CNetDisplayListGetThisMessageMap()
 	{
 		if (netDisplayListMap != null)
 			return netDisplayListMap;
@@ -100,7 +100,7 @@ internal unsafe partial class Module1
 	}
 
 	// HeaderCtrlEx: destroy, capture changed (ends a divider drag).
-	internal static AFX_MSGMAP* uox()
+	internal static AFX_MSGMAP* HeaderCtrlExGetThisMessageMap()
 	{
 		if (headerCtrlExMap != null)
 			return headerCtrlExMap;
@@ -111,15 +111,15 @@ internal unsafe partial class Module1
 	}
 
 	// SortableHeaderCtrl: a HeaderCtrlEx (CNetDisplayList +316 is used as both) with no entries of its own.
-	internal static AFX_MSGMAP* uop()
+	internal static AFX_MSGMAP* SortableHeaderCtrlGetThisMessageMap()
 	{
 		if (sortableHeaderMap != null)
 			return sortableHeaderMap;
-		return sortableHeaderMap = AfxNewMessageMap(&uox, 0);
+		return sortableHeaderMap = AfxNewMessageMap(&HeaderCtrlExGetThisMessageMap, 0);
 	}
 
 	// PushMenuBtn: dialog code, mouse buttons, focus.
-	internal static AFX_MSGMAP* uvy()
+	internal static AFX_MSGMAP* PushMenuBtnGetThisMessageMap()
 	{
 		if (pushMenuBtnMap != null)
 			return pushMenuBtnMap;
@@ -133,7 +133,7 @@ internal unsafe partial class Module1
 	}
 
 	// SiteMonViewSelector: destroy.
-	internal static AFX_MSGMAP* vwy()
+	internal static AFX_MSGMAP* SiteMonViewSelectorGetThisMessageMap()
 	{
 		if (viewSelectorMap != null)
 			return viewSelectorMap;
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
 	}
 
 	// SiteMonStatusBar: no handler of its own in the files.
-	internal static AFX_MSGMAP* vxy()
+	internal static AFX_MSGMAP* SiteMonStatusBarGetThisMessageMap()
 	{
 		if (statusBarMap != null)
 			return statusBarMap;
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
 	}
 
 	// SiteMonCtxMenuBase: create, destroy.
-	internal static AFX_MSGMAP* vyg()
+	internal static AFX_MSGMAP* SiteMonCtxMenuBaseGetThisMessageMap()
 	{
 		if (siteMonCtxMenuMap != null)
 			return siteMonCtxMenuMap;
@@ -165,16 +165,16 @@ internal unsafe partial class Module1
 
 	static CRuntimeClass* statusGraphClass, signalCtrlClass, viewSelectorClass;
 
-	// StatusGraphCtrl (a CWnd, tsf; its history array ends at +160).
-	internal static CRuntimeClass* tsg()
+	// StatusGraphCtrl (a CWnd, StatusGraphCtrlGetBaseClass; its history array ends at +160).
+	internal static CRuntimeClass* StatusGraphCtrlGetThisClass()
 	{
 		if (statusGraphClass == null)
-			statusGraphClass = AfxNewRuntimeClass("StatusGraphCtrl", 160, 0xFFFF, tsf(), null);
+			statusGraphClass = AfxNewRuntimeClass("StatusGraphCtrl", 160, 0xFFFF, StatusGraphCtrlGetBaseClass(), null);
 		return statusGraphClass;
 	}
 
 	// SignalCtrl (a CWnd, SignalCtrlGetBaseClass; its fields end at +0xB4).
-	internal static CRuntimeClass* vep()
+	internal static CRuntimeClass* SignalCtrlGetThisClass()
 	{
 		if (signalCtrlClass == null)
 			signalCtrlClass = AfxNewRuntimeClass("SignalCtrl", 180, 0xFFFF, SignalCtrlGetBaseClass(), null);
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
 	}
 
 	// SiteMonViewSelector: serial (created by vwo, 180 bytes; its base class getter is vwp), schema 1.
-	internal static CRuntimeClass* vwq()
+	internal static CRuntimeClass* SiteMonViewSelectorGetThisClass()
 	{
 		if (viewSelectorClass == null)
 			viewSelectorClass = AfxNewRuntimeClass("SiteMonViewSelector", 180, 1, vwp(), &vwo);

@@ -255,7 +255,7 @@ internal unsafe partial class Module1 {
         if (*(int*)((nint)id + 0x54) <= 0) {
             return false;
         }
-        vbb(self, id, rect);
+        QuickListGetCellRect(self, id, rect);
         int Width;
         int right = *(int*)((nint)rect + 0xC);
         int left = *(int*)((nint)rect + 0x4);
@@ -309,7 +309,7 @@ internal unsafe partial class Module1 {
         if (!QuickListIsFullRowSelect(self)) {
             *(sbyte*)((nint)id + 0x44) = 1;
         }
-        *(int*)((nint)id + 0x10) = (int)vbp(self, subitem) | 32804;
+        *(int*)((nint)id + 0x10) = (int)QuickListGetTextJustify(self, subitem) | 32804;
         CWnd* parent = aefd(GetParent(*(int*)((nint)self + 0x20)));
         int hWnd = (parent != null ? *(int*)((nint)parent + 0x20) : 0);
         HWND__* Owner = (HWND__*)(*(int*)((nint)self + 0x20));
@@ -321,20 +321,20 @@ internal unsafe partial class Module1 {
         return (SendMessageW(*(int*)((nint)self + 0x20), 4151u, 0u, 0) & 0x20) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool vbs(CQuickList* self, tagPOINT* point, CQuickList.CListHitInfo* info) {
-        return vbs(self, point, (int*)info, (int*)((nint)info + 4), (bool*)((nint)info + 9), (bool*)((nint)info + 8));
+    internal static bool QuickListHitTest(CQuickList* self, tagPOINT* point, CQuickList.CListHitInfo* info) {
+        return QuickListHitTest(self, point, (int*)info, (int*)((nint)info + 4), (bool*)((nint)info + 9), (bool*)((nint)info + 8));
     }
     internal static void vbt(CQuickList* self, int topitem, int bottomitem, int column, int erase) {
-        vbv(self, topitem, bottomitem, column, 2, erase);
+        QuickListRedrawSubitems(self, topitem, bottomitem, column, 2, erase);
     }
     internal static void vbu(CQuickList* self, int topitem, int bottomitem, int column, int erase) {
-        vbv(self, topitem, bottomitem, column, 1, erase);
+        QuickListRedrawSubitems(self, topitem, bottomitem, column, 1, erase);
     }
-    internal static void vbv(CQuickList* self, int topitem, int bottomitem, int column, int erase) {
-        vbv(self, topitem, bottomitem, column, 0, erase);
+    internal static void QuickListRedrawSubitems(CQuickList* self, int topitem, int bottomitem, int column, int erase) {
+        QuickListRedrawSubitems(self, topitem, bottomitem, column, 0, erase);
     }
     internal static void vbw(CQuickList* self, int topitem, int bottomitem, int column, int erase) {
-        vbv(self, topitem, bottomitem, column, 3, erase);
+        QuickListRedrawSubitems(self, topitem, bottomitem, column, 3, erase);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool QuickListClipToVisibleRows(CQuickList* self, int* top, int* bottom) {
@@ -380,18 +380,18 @@ internal unsafe partial class Module1 {
             bool handled = false;
             switch (nChar) {
             case 37u:
-                vcf(self, _currentSelectedCol - 1);
+                QuickListSetNavigationColumn(self, _currentSelectedCol - 1);
                 handled = true;
                 break;
             case 39u:
-                vcf(self, _currentSelectedCol + 1);
+                QuickListSetNavigationColumn(self, _currentSelectedCol + 1);
                 handled = true;
                 break;
             }
             if (previousSelectedCol != *(int*)((nint)self + 0x7C)) {
                 int currentRow = QuickListGetFocusedItem(self);
-                vbv(self, (int)currentRow, (int)currentRow, previousSelectedCol, 0);
-                vbv(self, (int)currentRow, (int)currentRow, *(int*)((nint)self + 0x7C), 0);
+                QuickListRedrawSubitems(self, (int)currentRow, (int)currentRow, previousSelectedCol, 0);
+                QuickListRedrawSubitems(self, (int)currentRow, (int)currentRow, *(int*)((nint)self + 0x7C), 0);
             }
             if (handled) {
                 return;
@@ -448,12 +448,6 @@ internal unsafe partial class Module1 {
     }
     internal static int RectSubtractRect(CRect* self, tagRECT* lpRectSrc1, tagRECT* lpRectSrc2) {
         return SubtractRect((tagRECT*)self, lpRectSrc1, lpRectSrc2);
-    }
-    internal static void tzv(CRect* self, tagRECT* lpRect) {
-        *(int*)((nint)self + 0x0) = *(int*)((nint)self + 0x0) + *(int*)((nint)lpRect + 0x0);
-        *(int*)((nint)self + 0x4) = *(int*)((nint)self + 0x4) + *(int*)((nint)lpRect + 0x4);
-        *(int*)((nint)self + 0x8) = *(int*)((nint)self + 0x8) - *(int*)((nint)lpRect + 0x8);
-        *(int*)((nint)self + 0xC) = *(int*)((nint)self + 0xC) - *(int*)((nint)lpRect + 0xC);
     }
     internal static void veg() {
         _atexit_m((delegate*<void>)(&veh));
@@ -531,7 +525,7 @@ internal unsafe partial class Module1 {
         return 1;
     }
     internal static CRuntimeClass* AutoSignalCtrlGetBaseClass() {
-        return vep();
+        return SignalCtrlGetThisClass();
     }
     internal static AFX_MSGMAP* AutoSignalCtrlGetMessageMap(AutoSignalCtrl* self) {
         return vfq();
@@ -590,24 +584,24 @@ internal unsafe partial class Module1 {
         return *(int*)((nint)self + 4);
     }
     internal static void SiteNetDestroy(SiteNet* self) {
-        aato((CAvailNet*)self);
+        AvailNetDestroy((CAvailNet*)self);
     }
     internal static SiteNet* SiteNetAssign(SiteNet* self, SiteNet* other) {
         if (self != other) {
-            aatp((CAvailNet*)self, (CAvailNet*)other);
+            AvailNetAssign((CAvailNet*)self, (CAvailNet*)other);
             *(int*)((nint)self + 0x64) = *(int*)((nint)other + 0x64);
         }
         return self;
     }
     internal static SiteNet* SiteNetAssign(SiteNet* self, CAvailNet* source) {
         if (self != source) {
-            aatp((CAvailNet*)self, source);
+            AvailNetAssign((CAvailNet*)self, source);
             *(int*)((nint)self + 0x64) = 0;
         }
         return self;
     }
     internal static void SiteNetListPrunerRemoveAll(SiteNetListPruner* self) {
-        vos((ayp*)((nint)self + 4), 0, -1);
+        SiteNetArraySetSize((ayp*)((nint)self + 4), 0, -1);
     }
     internal static void ChannelScannerBaseNextChannel(ChannelScannerBase* self) {
         int channelCount = *(int*)((nint)self + 0x10);
@@ -645,10 +639,10 @@ internal unsafe partial class Module1 {
     internal static AFX_MSGMAP* SiteMonCtlrBaseGetMessageMap(SiteMonCtlrBase* self) {
         return vjg();
     }
-    internal static void vjl(SiteMonCtlrBase* self) {
+    internal static void SiteMonCtlrBaseStart(SiteMonCtlrBase* self) {
         PostMessageW(*(int*)((nint)self + 0x20), 37778u, (uint)self, 0);
     }
-    internal static void vjm(SiteMonCtlrBase* self) {
+    internal static void SiteMonCtlrBaseStop(SiteMonCtlrBase* self) {
         PostMessageW(*(int*)((nint)self + 0x20), 37779u, (uint)self, 0);
     }
     internal static int SiteMonCtlrBaseOnCreate(SiteMonCtlrBase* self, tagCREATESTRUCTW* lpCreateStruct) {

@@ -122,13 +122,13 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe std.StringVectorConstIterator* sio(std.StringVector* fields, std.StringVectorConstIterator* result)
+    internal static unsafe std.StringVectorConstIterator* StringVectorBegin(std.StringVector* fields, std.StringVectorConstIterator* result)
     {
         *(int*)result = *(int*)fields;
         return result;
     }
 
-    internal static unsafe std.StringVectorConstIterator* sip(std.StringVector* fields, std.StringVectorConstIterator* result)
+    internal static unsafe std.StringVectorConstIterator* StringVectorEnd(std.StringVector* fields, std.StringVectorConstIterator* result)
     {
         *(int*)result = *(int*)((byte*)fields + 4);
         return result;
@@ -660,7 +660,7 @@ internal partial class Module1
 
     internal static unsafe void vng(ayp* array)
     {
-        vos(array, 0, -1);
+        SiteNetArraySetSize(array, 0, -1);
     }
 
     internal static unsafe SiteNet* vnh(ayp* array, int nIndex)
@@ -700,7 +700,7 @@ internal partial class Module1
             AfxThrowInvalidArgException();
         }
         int startIndex = *(int*)((byte*)array + 8);
-        vos(array, startIndex + *(int*)((byte*)src + 8), -1);
+        SiteNetArraySetSize(array, startIndex + *(int*)((byte*)src + 8), -1);
         int remaining = *(int*)((byte*)src + 8);
         SiteNet* source = (SiteNet*)*(int*)((byte*)src + 4);
         SiteNet* dest = (SiteNet*)(startIndex * 104 + *(int*)((byte*)array + 4));
@@ -730,7 +730,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            vos(array, (int)count, -1);
+            SiteNetArraySetSize(array, (int)count, -1);
         }
         vov(ar, (SiteNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
@@ -760,7 +760,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            syv(array, (int)count, -1);
+            WlNetArraySetSize(array, (int)count, -1);
         }
         vow(ar, (CWlNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
@@ -785,7 +785,7 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            syx(array, (int)count, -1);
+            AvailNetArraySetSize(array, (int)count, -1);
         }
         vox(ar, (CAvailNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
@@ -960,7 +960,7 @@ internal partial class Module1
         }
         if (nIndex >= *(int*)((byte*)array + 8))
         {
-            vos(array, nIndex + 1, -1);
+            SiteNetArraySetSize(array, nIndex + 1, -1);
         }
         SiteNetAssign((SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4)), newElement);
     }

@@ -3,7 +3,7 @@ using std;
 
 internal partial class Module1
 {
-	internal unsafe static WlNetArray* sxq(SiteMonCtlrBase* controller)
+	internal unsafe static WlNetArray* SiteMonCtlrBaseGetNetArray(SiteMonCtlrBase* controller)
 	{
 		return (WlNetArray*)((byte*)controller + 124);
 	}

@@ -14,7 +14,7 @@ internal partial class Module1
 
 	internal unsafe static int sym(SiteMonData* data)
 	{
-		return (Module1.qxl((AdapterData*)((byte*)data + 280)) != 0) ? 1 : 0;
+		return (Module1.IsAdapterValid((AdapterData*)((byte*)data + 280)) != 0) ? 1 : 0;
 	}
 
 	internal unsafe static int syn(SiteMonData* data)
@@ -29,7 +29,7 @@ internal partial class Module1
 
 	internal unsafe static void syr(WlNetArray* array)
 	{
-		Module1.syv(array, 0, unchecked((int)0xFFFFFFFF));
+		Module1.WlNetArraySetSize(array, 0, unchecked((int)0xFFFFFFFF));
 	}
 
 	internal unsafe static int sys(WlNetArray* array, CWlNet* newElement)
@@ -41,7 +41,7 @@ internal partial class Module1
 
 	internal unsafe static void syt(AvailNetArray* array)
 	{
-		Module1.syx(array, 0, unchecked((int)0xFFFFFFFF));
+		Module1.AvailNetArraySetSize(array, 0, unchecked((int)0xFFFFFFFF));
 	}
 
 	internal unsafe static int syu(AvailNetArray* array, CAvailNet* newElement)
@@ -59,9 +59,9 @@ internal partial class Module1
 		}
 		if (nIndex >= array->m_nSize)
 		{
-			Module1.syv(array, nIndex + 1, -1);
+			Module1.WlNetArraySetSize(array, nIndex + 1, -1);
 		}
-		Module1.aawf((CWlNet*)((byte*)array->m_pData + nIndex * 12), newElement);
+		Module1.WlNetAssign((CWlNet*)((byte*)array->m_pData + nIndex * 12), newElement);
 	}
 
 	internal unsafe static void syy(AvailNetArray* array, int nIndex, CAvailNet* newElement)
@@ -72,8 +72,8 @@ internal partial class Module1
 		}
 		if (nIndex >= array->m_nSize)
 		{
-			Module1.syx(array, nIndex + 1, -1);
+			Module1.AvailNetArraySetSize(array, nIndex + 1, -1);
 		}
-		Module1.aatp((CAvailNet*)((byte*)array->m_pData + nIndex * 100), newElement);
+		Module1.AvailNetAssign((CAvailNet*)((byte*)array->m_pData + nIndex * 100), newElement);
 	}
 }

@@ -167,7 +167,7 @@ internal unsafe partial class Module1
         {
             if (@this != null)
             {
-                var _Ptr = vrx(@this);
+                var _Ptr = SiteMonPageConstruct(@this);
                 hasUnwound = true;
                 return (CObject*)_Ptr;
             }
@@ -184,7 +184,7 @@ internal unsafe partial class Module1
         }
     }
     internal static CRuntimeClass* vru() =>
-        soe();
+        WlPropPageGetThisClass();
     internal static void vsa(SiteMonPage* @this, CDataExchange* pDX)
     {
         DDX_Control(pDX, 4102, (CWnd*)((byte*)@this + 208));
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
     }
 
     internal static AFX_MSGMAP* vsb(SiteMonPage* @this) =>
-        vsc();
+        SiteMonPageGetThisMessageMap();
 
     internal static int vsf(SiteMonPage* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
@@ -216,17 +216,17 @@ internal unsafe partial class Module1
         var viewCtx = (uint)*(int*)((byte*)@this + 1868);
         if (viewCtx != 0)
         {
-            vjm(viewCtx);
+            SiteMonCtlrBaseStop(viewCtx);
             vkh(*(int*)((byte*)@this + 1868), (CWnd*)@this);
         }
-        soq((WlPropPage*)@this);
+        WlPropPageOnDestroy((WlPropPage*)@this);
     }
 
     internal static int vsh(SiteMonPage* @this)
     {
         if (*(int*)((byte*)@this + 2184) != 0)
         {
-            vxb((SiteMonViewSelector*)((byte*)@this + 208), *(int*)((byte*)@this + 1868) + 124);
+            SiteMonViewSelectorFillNetworks((SiteMonViewSelector*)((byte*)@this + 208), *(int*)((byte*)@this + 1868) + 124);
             *(int*)((byte*)@this + 2184) = 0;
         }
         if (*(int*)((byte*)@this + 1824) != 0)
@@ -238,7 +238,7 @@ internal unsafe partial class Module1
             var viewCtx = *(int*)((byte*)@this + 1868);
             if (viewCtx != 0)
             {
-                vjl(viewCtx);
+                SiteMonCtlrBaseStart(viewCtx);
             }
             aejj((CWnd*)((byte*)@this + 852));
         }
@@ -249,12 +249,12 @@ internal unsafe partial class Module1
         var viewCtx = (uint)*(int*)((byte*)@this + 1868);
         if (viewCtx != 0 && *(int*)((byte*)@this + 1824) == 0)
         {
-            vjm(viewCtx);
+            SiteMonCtlrBaseStop(viewCtx);
         }
         return aejl((CPropertyPage*)@this);
     }
     internal static int vsk(SiteMonPage* @this, uint wParam, int lParam) =>
-        uqk((CNetDisplayList*)((byte*)@this + 852), wParam, lParam);
+        CNetDisplayList_HandleMessage((CNetDisplayList*)((byte*)@this + 852), wParam, lParam);
     internal static void vsn(SiteMonPage* @this) =>
         aeed((CWnd*)((byte*)@this + 1496), 1);
 
@@ -265,20 +265,20 @@ internal unsafe partial class Module1
         {
             int _Index;
             var _SelectedCount = SendMessageW((HWND__*)*(int*)((byte*)@this + 884), 4146u, 0u, 0);
-            _Index = urc((CNetDisplayList*)((byte*)@this + 852), *(int*)(listView + 12));
+            _Index = CNetDisplayListGetNetIndex((CNetDisplayList*)((byte*)@this + 852), *(int*)(listView + 12));
             if (_Index >= 0 && _SelectedCount == 1)
             {
-                vsm(@this, (CAvailNet*)vts((ayp*)((byte*)@this + 1828), _Index));
+                SiteMonPageShowSelectedNet(@this, (CAvailNet*)vts((ayp*)((byte*)@this + 1828), _Index));
             }
             else
             {
-                vsm(@this, null);
+                SiteMonPageShowSelectedNet(@this, null);
             }
         }
         *pResult = 0;
     }
     internal static void vta(SiteMonPage* @this) =>
-        snn((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
+        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
 
     internal static SMStatus* vtc(SMStatus* @this)
     {
@@ -291,7 +291,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)((byte*)@this + 196) != 0)
         {
-            vjm(*(int*)((byte*)@this + 1868));
+            SiteMonCtlrBaseStop(*(int*)((byte*)@this + 1868));
         }
     }
     internal static void vtm(SiteMonPage* @this)
@@ -300,10 +300,10 @@ internal unsafe partial class Module1
         {
             *(int*)((byte*)@this + 2188) = 1;
             var _NetList = (ayp*)((byte*)@this + 1828);
-            vos(_NetList, 0, -1);
-            vwj((SMNetDisplayList*)((byte*)@this + 852), _NetList);
+            SiteNetArraySetSize(_NetList, 0, -1);
+            SMNetDisplayListRebuild((SMNetDisplayList*)((byte*)@this + 852), _NetList);
             *(int*)((byte*)@this + 2188) = 0;
-            vsm(@this, null);
+            SiteMonPageShowSelectedNet(@this, null);
         }
     }
     internal static int vtp(aym* @this) =>
@@ -461,7 +461,7 @@ internal unsafe partial class Module1
         {
             if (@this != null)
             {
-                var _Ptr = vwu(@this);
+                var _Ptr = SiteMonViewSelectorConstruct(@this);
                 hasUnwound = true;
                 return (CObject*)_Ptr;
             }
@@ -480,15 +480,15 @@ internal unsafe partial class Module1
     internal static CRuntimeClass* vwp() =>
         aemn();
     internal static void vws() =>
-        AfxClassInit(vwq());
+        AfxClassInit(SiteMonViewSelectorGetThisClass());
     internal static CArchive* vwt(CArchive* ar, SiteMonViewSelector** pOb)
     {
-        *pOb = (SiteMonViewSelector*)aemg(ar, vwq());
+        *pOb = (SiteMonViewSelector*)aemg(ar, SiteMonViewSelectorGetThisClass());
         return ar;
     }
 
     internal static AFX_MSGMAP* vwx(SiteMonViewSelector* @this) =>
-        vwy();
+        SiteMonViewSelectorGetThisMessageMap();
     internal static void vwz(SiteMonViewSelector* @this) =>
         aele((CWnd*)@this);
     internal static int vxc(SiteMonViewSelector* @this, int iItem, ATL.cj* strItem, int bBold, int imageIdx)
@@ -648,11 +648,11 @@ internal unsafe partial class Module1
     }
 
     internal static AFX_MSGMAP* vxx(SiteMonStatusBar* @this) =>
-        vxy();
+        SiteMonStatusBarGetThisMessageMap();
     internal static void vyd(SiteMonStatusBar* @this, ATL.cj* strMessage) =>
         aedg((CWnd*)@this, aedf((ATL.et*)strMessage));
     internal static AFX_MSGMAP* vyf(SiteMonCtxMenuBase* @this) =>
-        vyg();
+        SiteMonCtxMenuBaseGetThisMessageMap();
     internal static void vyl(SiteMonCtxMenuBase* @this)
     { }
 
@@ -706,11 +706,11 @@ internal unsafe partial class Module1
     internal static int vyv(ayq* @this) =>
         *(int*)((byte*)@this + 8);
     internal static void vyw(ayq* @this) =>
-        vzv(@this, 0, -1);
+        IntArraySetSize(@this, 0, -1);
     internal static int vyx(ayq* @this, int* newElement)
     {
         var iResult = *(int*)((byte*)@this + 8);
-        vzx(@this, iResult, newElement);
+        IntArraySetAtGrow(@this, iResult, newElement);
 
         return iResult;
 
@@ -739,7 +739,7 @@ internal unsafe partial class Module1
             {
                 var count = (uint)(nMoveCount * 4);
                 var src = *(int*)((byte*)@this + 4);
-                tpg((void*)(nIndex * 4 + src), count, (void*)(nUpperCount * 4 + src), count);
+                CheckedMemmove((void*)(nIndex * 4 + src), count, (void*)(nUpperCount * 4 + src), count);
             }
             *(int*)((byte*)@this + 8) -= nCount;
         }
@@ -753,9 +753,9 @@ internal unsafe partial class Module1
         else
         {
             var countRead = aeih(ar);
-            vzv(@this, (int)countRead, -1);
+            IntArraySetSize(@this, (int)countRead, -1);
         }
-        utl(ar, (int*)*(int*)((byte*)@this + 4), *(int*)((byte*)@this + 8));
+        SerializeIntElements(ar, (int*)*(int*)((byte*)@this + 4), *(int*)((byte*)@this + 8));
     }
 
     internal static CArchive* vzc(CArchive* ar, ATL.cj* str)
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            qux(HRESULT_FROM_WIN32(534));
+            AtlThrow(HRESULT_FROM_WIN32(534));
         }
 
         return _Ret_val;
@@ -797,11 +797,11 @@ internal unsafe partial class Module1
         }
         else
         {
-            qux(HRESULT_FROM_WIN32(534));
+            AtlThrow(HRESULT_FROM_WIN32(534));
         }
         if (_SizeOfElements > 128)
         {
-            vzs(@this, _SizeOfElements);
+            AllocateAnsiBufferHeap(@this, _SizeOfElements);
         }
         else
         {
@@ -831,11 +831,11 @@ internal unsafe partial class Module1
         }
         else
         {
-            qux(HRESULT_FROM_WIN32(534));
+            AtlThrow(HRESULT_FROM_WIN32(534));
         }
         if (_SizeOfElements > 128)
         {
-            vzt(@this, _SizeOfElements);
+            AllocateCharBufferHeap(@this, _SizeOfElements);
         }
         else
         {
@@ -847,7 +847,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)@this != (int)((byte*)@this + 4))
         {
-            vzp(@this);
+            FreeCharBufferHeap(@this);
         }
     }
     internal static char* vzl(ATL.cjk* @this)
@@ -865,11 +865,11 @@ internal unsafe partial class Module1
         }
         else
         {
-            qux(HRESULT_FROM_WIN32(534));
+            AtlThrow(HRESULT_FROM_WIN32(534));
         }
         if (_SizeOfElements > 128)
         {
-            vzs(@this, _SizeOfElements);
+            AllocateAnsiBufferHeap(@this, _SizeOfElements);
         }
         else
         {

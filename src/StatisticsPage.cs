@@ -8,7 +8,7 @@ internal partial class Module1 {
         if (totalBytes <= 4294967295UL) {
             byteCount = (uint)totalBytes;
         } else {
-            qux(-2147024362);
+            AtlThrow(-2147024362);
         }
         if (byteCount > 128) {
             AllocateCharBufferHeap(buffer, byteCount);
@@ -36,12 +36,12 @@ internal partial class Module1 {
     }
     internal static unsafe void AllocateAnsiBufferHeap(ATL.cjj* buffer, uint nBytes) {
         sbyte* memory = (sbyte*)malloc(nBytes);
-        if (memory == null) qux(-2147024882);
+        if (memory == null) AtlThrow(-2147024882);
         *(int*)buffer = (int)memory;
     }
     internal static unsafe void AllocateCharBufferHeap(ATL.cjk* buffer, uint nBytes) {
         char* memory = (char*)malloc(nBytes);
-        if (memory == null) qux(-2147024882);
+        if (memory == null) AtlThrow(-2147024882);
         *(int*)buffer = (int)memory;
     }
     internal static unsafe CWlNet* GetNetworkAt(ayk* array, int nIndex) {
@@ -99,10 +99,10 @@ internal partial class Module1 {
         return (ado*)((nint)data + 200);
     }
     internal static unsafe void StatisticsPrune(StatisticsDataBase* data) {
-        uct((DPTListPruner*)((nint)data + 196));
+        PrunerClear((DPTListPruner*)((nint)data + 196));
     }
     internal static unsafe void StatisticsClearEntries(StatisticsDataBase* data) {
-        tbl((ado*)((nint)data + 220), 0, -1);
+        DptNodeArraySetSize((ado*)((nint)data + 220), 0, -1);
     }
     internal static unsafe void StatisticsPageSetVisible(StatisticsPage* page, int bVisib) {
         *(int*)((nint)page + 568) = bVisib;
@@ -112,7 +112,7 @@ internal partial class Module1 {
     }
     internal static unsafe void StatisticsAttachPruner(StatisticsDataBase* data) {
         StatisticsDataBase* pruner = (StatisticsDataBase*)((nint)data + 196);
-        ucs((DPTListPruner*)pruner, (ado*)((nint)data + 220));
+        PrunerMerge((DPTListPruner*)pruner, (ado*)((nint)data + 220));
         ucr((DPTListPruner*)pruner, 3);
     }
     internal static unsafe void DestroyRectMap(std.RectMap* map) { RectMapTreeDestroy((std.RectMapTree*)map); }
@@ -132,9 +132,9 @@ internal partial class Module1 {
         DDX_Control(pDX, 4376, (CWnd*)((nint)page + 324));
         DDX_Control(pDX, 4377, (CWnd*)((nint)page + 440));
     }
-    internal static unsafe AFX_MSGMAP* StatisticsPageGetMessageMap(StatisticsPage* page) { return wck(); }
+    internal static unsafe AFX_MSGMAP* StatisticsPageGetMessageMap(StatisticsPage* page) { return StatisticsPageGetThisMessageMap(); }
     internal static unsafe int StatisticsPageOnInitDialog(StatisticsPage* page) {
-        sop((WlPropPage*)page);
+        WlPropPageOnInitDialog((WlPropPage*)page);
         LocalizeDialog((CWnd*)page, 1);
         int visible = *(int*)((nint)page + 568);
         WlApplet* applet = (WlApplet*)*(int*)((nint)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))) + 212);
@@ -142,7 +142,7 @@ internal partial class Module1 {
         StatisticsData* data;
         bool constructed = false;
         try {
-            data = memory != null ? tbe(memory, tlh(applet), visible) : null;
+            data = memory != null ? StatisticsDataConstruct(memory, WlAppletGetSession(applet), visible) : null;
             constructed = true;
         } finally {
             if (!constructed) {
@@ -203,23 +203,23 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void StatisticsPageOnHelp(StatisticsPage* page) {
-        snn((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1014u);
+        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1014u);
     }
     internal static unsafe int StatisticsPageOnListMessage(StatisticsPage* page, uint wParam, int lParam) {
-        return ucj((DPTDisplayListCtrl*)((nint)page + 572), wParam, lParam);
+        return DptDisplayListCtrlHandleMessage((DPTDisplayListCtrl*)((nint)page + 572), wParam, lParam);
     }
     internal static unsafe tagRECT* StatisticsPageGetControlRect(StatisticsPage* page, int idDataCtrl) {
         tagRECT* rect = (tagRECT*)@new(16u);
         GetWindowRect((HWND__*)*(int*)((nint)aeeb((CWnd*)page, idDataCtrl) + 32), rect);
-        rut((CWnd*)page, rect);
+        WndScreenToClientRect((CWnd*)page, rect);
         return rect;
     }
     internal static unsafe void StatisticsPageOnDestroy(StatisticsPage* page) {
         uint data = (uint)(*(int*)((nint)page + 556));
         if (data != 0u) {
-            uct((DPTListPruner*)(data + 196u));
+            PrunerClear((DPTListPruner*)(data + 196u));
         }
-        soo((WlPropPage*)page);
+        WlPropPageOnDestroy((WlPropPage*)page);
     }
     internal static unsafe std.RectMapIterator* RectMapEnd(std.RectMapTree* map, std.RectMapIterator* result) {
         *(int*)result = *(int*)((nint)map + 4);
@@ -540,10 +540,10 @@ internal partial class Module1 {
         return (ado*)((nint)status + 116);
     }
     internal static unsafe void NetworkStatusPrune(NetworkStatusDataBase* status) {
-        uct((DPTListPruner*)((nint)status + 112));
+        PrunerClear((DPTListPruner*)((nint)status + 112));
     }
     internal static unsafe void NetworkStatusClearEntries(NetworkStatusDataBase* status) {
-        tbl((ado*)((nint)status + 136), 0, -1);
+        DptNodeArraySetSize((ado*)((nint)status + 136), 0, -1);
     }
     internal static unsafe void NetworkStatusReset(NetworkStatusDataBase* status) {
         aedn((ATL.et*)((nint)status + 8));
@@ -572,11 +572,11 @@ internal partial class Module1 {
         *(int*)((nint)status + 104) = 0;
         *(int*)((nint)status + 96) = 0;
         *(int*)((nint)status + 108) = 1;
-        tbl((ado*)((nint)status + 136), 0, -1);
+        DptNodeArraySetSize((ado*)((nint)status + 136), 0, -1);
     }
     internal static unsafe void NetworkStatusAttachPruner(NetworkStatusDataBase* status) {
         NetworkStatusDataBase* pruner = (NetworkStatusDataBase*)((nint)status + 112);
-        ucs((DPTListPruner*)pruner, (ado*)((nint)status + 136));
+        PrunerMerge((DPTListPruner*)pruner, (ado*)((nint)status + 136));
         ucr((DPTListPruner*)pruner, 3);
     }
     internal static unsafe void StatusPageDoDataExchange(CStatusPage* page, CDataExchange* pDX) {
@@ -594,25 +594,25 @@ internal partial class Module1 {
         DDX_Control(pDX, 4072, (CWnd*)((nint)page + 1484));
     }
     internal static unsafe AFX_MSGMAP* StatusPageGetMessageMap(CStatusPage* page) {
-        return wiv();
+        return StatusPageGetThisMessageMap();
     }
     internal static unsafe int StatusPageOnKillActive(CStatusPage* page) {
-        wiz(page);
+        StatusPageKillTimers(page);
         return aejl((CPropertyPage*)page);
     }
     internal static unsafe void StatusPageOnHelp(CStatusPage* page) {
-        snn((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1011u);
+        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1011u);
     }
     internal static unsafe void StatusPageOnReset(CStatusPage* page) {
-        wiz(page);
-        soq((WlPropPage*)page);
+        StatusPageKillTimers(page);
+        WlPropPageOnDestroy((WlPropPage*)page);
     }
     internal static unsafe void StatusPageOnDestroy(CStatusPage* page) {
         uint status = (uint)(*(int*)((nint)page + 1600));
         if (status != 0u) {
-            uct((DPTListPruner*)(status + 112u));
+            PrunerClear((DPTListPruner*)(status + 112u));
         }
-        soo((WlPropPage*)page);
+        WlPropPageOnDestroy((WlPropPage*)page);
     }
     internal static unsafe int ArrayGetSize(ado* array) {
         return *(int*)((nint)array + 8);

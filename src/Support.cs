@@ -879,7 +879,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int DptNodeEquals(DPTNode* node, DPTNode* rhs) {
-        return aaxw(node, rhs);
+        return IsSameNodeAddress(node, rhs);
     }
 }
 

@@ -30,7 +30,7 @@ internal unsafe partial struct SiteMonRes
 	}
 }
 
-// State given to a connection rule row of the ConnMgmtPage (xho).
+// State given to a connection rule row of the ConnMgmtPage (ConnMgmtPageSetRuleState).
 internal enum tagUSER_STATE
 {
 	USER_STATE_OFF,
@@ -58,4 +58,4 @@ internal unsafe partial struct StatisticsDataBase
 }
 
 // ConnMgmtPage +444 holds (as an int) the connection-management data: a ConnMgmtDataBase (fields +4..+48, ConnMgmtDataBaseReset)
-// followed at +52 by its rule list, a CPtrList of ConnRuleInfo* (ackt returns it).
+// followed at +52 by its rule list, a CPtrList of ConnRuleInfo* (ConnMgmtDataGetRuleList returns it).

@@ -49,7 +49,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	// WlPropSheet: snd is called by UserSheet::AddPages (tfk) after the pages are added, snt by the handler snu
+	// WlPropSheet: snd is called by UserSheet::AddPages (UserSheetAddPages) after the pages are added, snt by the handler snu
 	// of a message whose id the code does not name. What either does is not shown.
 	internal static unsafe void snd(WlPropSheet* sheet)
 	{
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
 	internal static int abwl(int adapter) => 0;
 
 	// ---- Connection management page
-	// acks: refreshes the rule list (ackt) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
+	// acks: refreshes the rule list (ConnMgmtDataGetRuleList) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
 	// virtuals xey..xfh are empty base defaults, WLRemoting has no rule call, nothing sets page+444).
 	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (xol is its message map,
 	// not a constructor), none fills it from a rule (NewRuleDlgSaveToRule is the other way), none stores the edited rule.

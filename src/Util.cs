@@ -9,7 +9,7 @@ internal partial class Module1
 {
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ipc_channel_token* svn(ipc_channel_token* token)
+	internal unsafe static ipc_channel_token* IpcChannelTokenConstruct(ipc_channel_token* token)
 	{
 		*(int*)token = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
 		return token;
@@ -17,7 +17,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void svo(ipc_channel_token* token)
+	internal unsafe static void IpcChannelTokenDestroy(ipc_channel_token* token)
 	{
 		((GCHandle)new IntPtr(*(int*)token)).Free();
 		*(int*)token = 0;
@@ -25,7 +25,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ipc_channel_token* svp(ipc_channel_token* token, IpcChannel t)
+	internal unsafe static ipc_channel_token* IpcChannelTokenAssign(ipc_channel_token* token, IpcChannel t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)token);
 		handle.Target = t;
@@ -34,7 +34,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static IServerAppObject_token* svq(IServerAppObject_token* token)
+	internal unsafe static IServerAppObject_token* ServerAppObjectTokenConstruct(IServerAppObject_token* token)
 	{
 		*(int*)token = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
 		return token;
@@ -42,7 +42,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void svr(IServerAppObject_token* token)
+	internal unsafe static void ServerAppObjectTokenDestroy(IServerAppObject_token* token)
 	{
 		((GCHandle)new IntPtr(*(int*)token)).Free();
 		*(int*)token = 0;
@@ -50,7 +50,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static IServerAppObject_token* svs(IServerAppObject_token* token, IServerAppObject t)
+	internal unsafe static IServerAppObject_token* ServerAppObjectTokenAssign(IServerAppObject_token* token, IServerAppObject t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)token);
 		handle.Target = t;
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static IAdapterObject_token* svu(IAdapterObject_token* token)
+	internal unsafe static IAdapterObject_token* AdapterObjectTokenConstruct(IAdapterObject_token* token)
 	{
 		*(int*)token = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
 		return token;
@@ -73,7 +73,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void svv(IAdapterObject_token* token)
+	internal unsafe static void AdapterObjectTokenDestroy(IAdapterObject_token* token)
 	{
 		((GCHandle)new IntPtr(*(int*)token)).Free();
 		*(int*)token = 0;
@@ -81,7 +81,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static IAdapterObject_token* svw(IAdapterObject_token* token, IAdapterObject t)
+	internal unsafe static IAdapterObject_token* AdapterObjectTokenAssign(IAdapterObject_token* token, IAdapterObject t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)token);
 		handle.Target = t;
@@ -89,7 +89,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static IAdapterObject svx(IAdapterObject_token* token)
+	internal unsafe static IAdapterObject AdapterObjectTokenGet(IAdapterObject_token* token)
 	{
 		return (IAdapterObject)((GCHandle)new IntPtr(*(int*)token)).Target;
 	}
@@ -102,7 +102,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static RemoteEventHandler_token* svz(RemoteEventHandler_token* token)
+	internal unsafe static RemoteEventHandler_token* RemoteEventHandlerTokenConstruct(RemoteEventHandler_token* token)
 	{
 		*(int*)token = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
 		return token;
@@ -110,7 +110,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void swa(RemoteEventHandler_token* token)
+	internal unsafe static void RemoteEventHandlerTokenDestroy(RemoteEventHandler_token* token)
 	{
 		((GCHandle)new IntPtr(*(int*)token)).Free();
 		*(int*)token = 0;
@@ -118,7 +118,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static RemoteEventHandler_token* swb(RemoteEventHandler_token* token, RemoteEventHandler t)
+	internal unsafe static RemoteEventHandler_token* RemoteEventHandlerTokenAssign(RemoteEventHandler_token* token, RemoteEventHandler t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)token);
 		handle.Target = t;
@@ -126,7 +126,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static RemoteEventHandler swc(RemoteEventHandler_token* token)
+	internal unsafe static RemoteEventHandler RemoteEventHandlerTokenGet(RemoteEventHandler_token* token)
 	{
 		return (RemoteEventHandler)((GCHandle)new IntPtr(*(int*)token)).Target;
 	}

@@ -10,7 +10,7 @@ internal partial class Module1
 		return *((int*)applet + 16);
 	}
 
-	internal unsafe static WlMenuBar* tep(WlPropSheet* sheet)
+	internal unsafe static WlMenuBar* WlPropSheetGetMenuBar(WlPropSheet* sheet)
 	{
 		return (WlMenuBar*)((nint)(void*)sheet + 216);
 	}
@@ -40,7 +40,7 @@ internal partial class Module1
 		case 8u: // CPL_NEWINQUIRE: NEWCPLINFO { dwSize, dwFlags, dwHelpContext, lData, hIcon, szName[32], szInfo[64], szHelpFile[128] }
 		{
 			int* brandInfo = stackalloc int[3];
-			tey((UserApplet*)ControlPanelAppGetApplet((ControlPanelApp*)theApp, (uint)lParam1, 1), (tagBRAND_CPLINFO*)brandInfo);
+			UserAppletGetBrandInfo((UserApplet*)ControlPanelAppGetApplet((ControlPanelApp*)theApp, (uint)lParam1, 1), (tagBRAND_CPLINFO*)brandInfo);
 			int* info = (int*)lParam2;
 			if (uMsg == 3u)
 			{
@@ -91,13 +91,13 @@ internal partial class Module1
 		return 1;
 	}
 
-	// The applet opens its sheet: the UserSheet (tfb) gets the applet (smn) and its pages (tfk), and runs modal.
+	// The applet opens its sheet: the UserSheet (UserSheetCreateObject) gets the applet (WlPropSheetSetApplet) and its pages (UserSheetAddPages), and runs modal.
 	internal unsafe static int UserAppletOpen(WlApplet* applet, int hwndParent)
 	{
-		UserSheet* sheet = (UserSheet*)tfb();
+		UserSheet* sheet = (UserSheet*)UserSheetCreateObject();
 		*(int*)((byte*)sheet + 192) = (int)(nint)aefd((HWND__*)(nint)hwndParent);
-		smn((WlPropSheet*)sheet, applet);
-		tfk(sheet);
+		WlPropSheetSetApplet((WlPropSheet*)sheet, applet);
+		UserSheetAddPages(sheet);
 		aepj((CPropertySheet*)sheet);
 		AfxVtblOf(sheet)->Destructor((CObject*)sheet, 1u);
 		return 0;

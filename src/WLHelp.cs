@@ -2,17 +2,17 @@ using std;
 
 internal partial class Module1
 {
-	internal unsafe static void srn()
+	internal unsafe static void WLHelpRegisterDestructor()
 	{
-		_atexit_m((delegate*<void>)&sro);
+		_atexit_m((delegate*<void>)&WLHelpDestroyObject);
 	}
 
-	internal unsafe static int srp(CWnd* wnd, uint message, uint wParam, int lParam)
+	internal unsafe static int WndPostMessage(CWnd* wnd, uint message, uint wParam, int lParam)
 	{
 		return PostMessageW(wnd->m_hWnd, message, wParam, lParam);
 	}
 
-	// The module's help object (WLHelp: +0 open flag, +4 CString help file); srn registers its destructor sro.
+	// The module's help object (WLHelp: +0 open flag, +4 CString help file); WLHelpRegisterDestructor registers its destructor WLHelpDestroyObject.
 	internal unsafe static WLHelp* wlHelpObject;
 
 	internal unsafe static WLHelp* WLHelpGetObject()
@@ -28,23 +28,23 @@ internal partial class Module1
 			}
 			*(int*)help = 1;
 			wlHelpObject = help;
-			srn();
+			WLHelpRegisterDestructor();
 		}
 		return wlHelpObject;
 	}
 
-	internal unsafe static void sro()
+	internal unsafe static void WLHelpDestroyObject()
 	{
 		WLHelp* help = wlHelpObject;
 		if (help != null)
 		{
 			wlHelpObject = null;
-			sno(help);
+			WLHelpDestroy(help);
 			delete((void*)help);
 		}
 	}
 
-	internal unsafe static void snn(WlPropSheet* sheet, uint helpId)
+	internal unsafe static void WlPropSheetShowHelp(WlPropSheet* sheet, uint helpId)
 	{
 		HWND__* window = sheet != null ? *(HWND__**)((byte*)sheet + 32) : null;
 		WLHelpShow(WLHelpGetObject(), window, 15u, helpId);

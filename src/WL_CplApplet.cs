@@ -6,9 +6,9 @@ using WLRemoting;
 
 internal partial class Module1
 {
-	internal unsafe static WLRemoting.IServerAppObject sml(Session* session)
+	internal unsafe static WLRemoting.IServerAppObject SessionGetServerAppObject(Session* session)
 	{
-		return sor((IServerAppObject_token*)((byte*)session + 8));
+		return ServerAppObjectTokenGet((IServerAppObject_token*)((byte*)session + 8));
 	}
 
 	internal unsafe static WlControlPanelApp* GetApp()
@@ -16,64 +16,64 @@ internal partial class Module1
 		return (WlControlPanelApp*)AfxGetModuleState()->m_pCurrentWinApp;
 	}
 
-	internal unsafe static int smm(WlMenuBar* menuBar)
+	internal unsafe static int WlMenuBarGetAdapterMenuHandle(WlMenuBar* menuBar)
 	{
 		return *((int*)menuBar + 3);
 	}
 
-	internal unsafe static void smn(WlPropSheet* sheet, WlApplet* pApplet)
+	internal unsafe static void WlPropSheetSetApplet(WlPropSheet* sheet, WlApplet* pApplet)
 	{
 		*((int*)sheet + 53) = (int)pApplet;
 	}
 
-	internal unsafe static WlApplet* smo(WlPropSheet* sheet)
+	internal unsafe static WlApplet* WlPropSheetGetApplet(WlPropSheet* sheet)
 	{
 		return (WlApplet*)*((int*)sheet + 53);
 	}
 
-	internal unsafe static void smp(WlPropSheet* sheet, int bIsModified)
+	internal unsafe static void WlPropSheetSetModified(WlPropSheet* sheet, int bIsModified)
 	{
 		*((int*)sheet + 51) = bIsModified;
 	}
 
-	internal unsafe static void smq(WlPropSheet* sheet, int bEnabled)
+	internal unsafe static void WlPropSheetEnabled(WlPropSheet* sheet, int bEnabled)
 	{
 		*((int*)sheet + 52) = bEnabled;
 	}
 
-	internal unsafe static int smq(WlPropSheet* sheet)
+	internal unsafe static int WlPropSheetEnabled(WlPropSheet* sheet)
 	{
 		return *((int*)sheet + 52);
 	}
 
-	internal unsafe static void sms(WlPropPage* page, int bInitializedFlag)
+	internal unsafe static void WlPropPageSetInitialized(WlPropPage* page, int bInitializedFlag)
 	{
 		*((int*)page + 49) = bInitializedFlag;
 	}
 
-	internal unsafe static int smt(WlPropPage* page)
+	internal unsafe static int WlPropPageIsInitialized(WlPropPage* page)
 	{
 		return *((int*)page + 49);
 	}
 
-	internal unsafe static int smu(WlPropPage* page)
+	internal unsafe static int WlPropPageIsEnabled(WlPropPage* page)
 	{
 		return *((int*)page + 51);
 	}
 
-	internal unsafe static int smv(KeyInputDlg* dialog)
+	internal unsafe static int KeyInputIsAccepted(KeyInputDlg* dialog)
 	{
 		return *((int*)dialog + 48);
 	}
 
-	internal unsafe static CObject* smw()
+	internal unsafe static CObject* WlPropSheetCreateObject()
 	{
 		WlPropSheet* ptr = (WlPropSheet*)@new(252u);
 		bool constructed = false;
 		WlPropSheet* result;
 		try
 		{
-			result = (ptr == null) ? null : sna(ptr);
+			result = (ptr == null) ? null : WlPropSheetConstruct(ptr);
 			constructed = true;
 		}
 		finally
@@ -86,22 +86,22 @@ internal partial class Module1
 		return (CObject*)result;
 	}
 
-	internal unsafe static CRuntimeClass* smx()
+	internal unsafe static CRuntimeClass* WlPropSheetGetBaseClass()
 	{
 		return aehb();
 	}
 
-	internal unsafe static AFX_MSGMAP* sne(WlPropSheet* sheet)
+	internal unsafe static AFX_MSGMAP* WlPropSheetGetMessageMap(WlPropSheet* sheet)
 	{
-		return snf();
+		return WlPropSheetGetThisMessageMap();
 	}
 
-	internal unsafe static void snl(WlPropSheet* sheet)
+	internal unsafe static void WlPropSheetOnDestroy(WlPropSheet* sheet)
 	{
 		aegw((CWnd*)sheet);
 	}
 
-	internal unsafe static int snm(WlPropSheet* sheet, tagCREATESTRUCTW* lpCreateStruct)
+	internal unsafe static int WlPropSheetOnCreate(WlPropSheet* sheet, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		aehh((CPropertySheet*)sheet, 0);
 		int result = -1;
@@ -112,12 +112,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void snn(WlPropSheet* sheet)
+	internal unsafe static void WlPropSheetShowHelp(WlPropSheet* sheet)
 	{
-		snn(sheet, 1006u);
+		WlPropSheetShowHelp(sheet, 1006u);
 	}
 
-	internal unsafe static void sno(WLHelp* help)
+	internal unsafe static void WLHelpDestroy(WLHelp* help)
 	{
 		aedd((CString*)((byte*)help + 4));
 	}
@@ -133,25 +133,25 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static IAdapterObject sob(WlPropSheet* sheet)
+	internal unsafe static IAdapterObject WlPropSheetGetAdapter(WlPropSheet* sheet)
 	{
 		IAdapterObject result = null;
-		Session* ptr = snz(sheet);
+		Session* ptr = WlPropSheetGetSession(sheet);
 		if (ptr != null)
 		{
-			result = sva(ptr);
+			result = SessionGetAdapter(ptr);
 		}
 		return result;
 	}
 
-	internal unsafe static CObject* soc()
+	internal unsafe static CObject* WlPropPageCreateObject()
 	{
 		WlPropPage* ptr = (WlPropPage*)@new(208u);
 		bool constructed = false;
 		WlPropPage* result;
 		try
 		{
-			result = (ptr == null) ? null : sog(ptr, 0u, 0u, 56u);
+			result = (ptr == null) ? null : WlPropPageConstruct(ptr, 0u, 0u, 56u);
 			constructed = true;
 		}
 		finally
@@ -164,14 +164,14 @@ internal partial class Module1
 		return (CObject*)result;
 	}
 
-	internal unsafe static CRuntimeClass* sod()
+	internal unsafe static CRuntimeClass* WlPropPageGetBaseClass()
 	{
 		return aegx();
 	}
 
-	internal unsafe static AFX_MSGMAP* soj(WlPropPage* page)
+	internal unsafe static AFX_MSGMAP* WlPropPageGetMessageMap(WlPropPage* page)
 	{
-		return sok();
+		return WlPropPageGetThisMessageMap();
 	}
 
 	internal unsafe static void sol(WlPropPage* page, int bDoQuery)
@@ -186,65 +186,60 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static int sop(WlPropPage* page)
+	internal unsafe static int WlPropPageOnInitDialog(WlPropPage* page)
 	{
 		aedk((CDialog*)page);
 		*((int*)page + 49) = 1;
 		return 1;
 	}
 
-	internal unsafe static void soq(WlPropPage* page)
+	internal unsafe static void WlPropPageOnDestroy(WlPropPage* page)
 	{
 		aaju((ToolTipsManager*)((byte*)page + 168));
 		aegw((CWnd*)page);
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static IServerAppObject sor(IServerAppObject_token* token)
+	internal unsafe static IServerAppObject ServerAppObjectTokenGet(IServerAppObject_token* token)
 	{
 		return (IServerAppObject)((GCHandle)new IntPtr(*(int*)token)).Target;
 	}
 
 	// Session (48 bytes): +8 the server object (IServerAppObject_token), +12 the session's adapter (IAdapterObject_token),
-	// +24 its critical section (svb/svc).
+	// +24 its critical section (SessionLock/SessionUnlock).
 	internal unsafe static Session* SessionConstruct(Session* session, IServerAppObject server)
 	{
-		svs(svq((IServerAppObject_token*)((byte*)session + 8)), server);
+		ServerAppObjectTokenAssign(ServerAppObjectTokenConstruct((IServerAppObject_token*)((byte*)session + 8)), server);
 		IAdapterObject adapter = (server != null && server.AdapterCount > 0) ? server.GetAdapter(0) : null;
-		svw(svu((IAdapterObject_token*)((byte*)session + 12)), adapter);
+		AdapterObjectTokenAssign(AdapterObjectTokenConstruct((IAdapterObject_token*)((byte*)session + 12)), adapter);
 		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 		return session;
 	}
 
 	internal unsafe static void SessionDestroy(Session* session)
 	{
-		svv((IAdapterObject_token*)((byte*)session + 12));
-		svr((IServerAppObject_token*)((byte*)session + 8));
+		AdapterObjectTokenDestroy((IAdapterObject_token*)((byte*)session + 12));
+		ServerAppObjectTokenDestroy((IServerAppObject_token*)((byte*)session + 8));
 		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
 		delete((void*)session);
 	}
 
 	// The adapter that the session works on.
-	internal unsafe static IAdapterObject sva(Session* session)
+	internal unsafe static IAdapterObject SessionGetAdapter(Session* session)
 	{
-		return svx((IAdapterObject_token*)((byte*)session + 12));
+		return AdapterObjectTokenGet((IAdapterObject_token*)((byte*)session + 12));
 	}
 
 	// The session of the sheet's applet (sheet+212).
-	internal unsafe static Session* snz(WlPropSheet* sheet)
+	internal unsafe static Session* WlPropSheetGetSession(WlPropSheet* sheet)
 	{
-		WlApplet* applet = smo(sheet);
-		return (applet == null) ? null : tlh(applet);
+		WlApplet* applet = WlPropSheetGetApplet(sheet);
+		return (applet == null) ? null : WlAppletGetSession(applet);
 	}
 
-	internal unsafe static void soo(WlPropPage* page)
-	{
-		soq(page);
-	}
-
-	// ---- WlPropSheet (252 bytes): CPropertySheet (204), +204 modified (smp), +208 enabled (smq), +212 the applet (smn/smo),
+	// ---- WlPropSheet (252 bytes): CPropertySheet (204), +204 modified (WlPropSheetSetModified), +208 enabled (WlPropSheetEnabled), +212 the applet (WlPropSheetSetApplet/WlPropSheetGetApplet),
 	// +216 the menu bar (WlMenuBar: two CMenus, zero when constructed).
-	internal unsafe static WlPropSheet* sna(WlPropSheet* sheet)
+	internal unsafe static WlPropSheet* WlPropSheetConstruct(WlPropSheet* sheet)
 	{
 		AfxConstructPropertySheet((CPropertySheet*)sheet, null, null, 0u);
 		*((int*)sheet + 51) = 0;
@@ -264,44 +259,44 @@ internal partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			v->GetRuntimeClass = &WlPropSheetGetRuntimeClass;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropSheet*, AFX_MSGMAP*>)&sne;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropSheet*, AFX_MSGMAP*>)&WlPropSheetGetMessageMap;
 			wlPropSheetVtbl = v;
 		}
 		return wlPropSheetVtbl;
 	}
 
-	internal unsafe static CRuntimeClass* WlPropSheetGetRuntimeClass(CObject* obj) => smy();
+	internal unsafe static CRuntimeClass* WlPropSheetGetRuntimeClass(CObject* obj) => WlPropSheetGetThisClass();
 
 	private unsafe static CRuntimeClass* wlPropSheetClass;
 
-	// WlPropSheet's runtime class (CreateObject smw, base CPropertySheet).
-	internal unsafe static CRuntimeClass* smy()
+	// WlPropSheet's runtime class (CreateObject WlPropSheetCreateObject, base CPropertySheet).
+	internal unsafe static CRuntimeClass* WlPropSheetGetThisClass()
 	{
 		if (wlPropSheetClass == null)
 		{
-			wlPropSheetClass = AfxNewRuntimeClass("WlPropSheet", 252, 0xFFFFu, smx(), &smw);
+			wlPropSheetClass = AfxNewRuntimeClass("WlPropSheet", 252, 0xFFFFu, WlPropSheetGetBaseClass(), &WlPropSheetCreateObject);
 		}
 		return wlPropSheetClass;
 	}
 
 	private unsafe static AFX_MSGMAP* wlPropSheetMap;
 
-	// WlPropSheet's message map: OnCreate (snm) and OnDestroy (snl, CWnd::OnDestroy).
-	internal unsafe static AFX_MSGMAP* snf()
+	// WlPropSheet's message map: OnCreate (WlPropSheetOnCreate) and OnDestroy (WlPropSheetOnDestroy, CWnd::OnDestroy).
+	internal unsafe static AFX_MSGMAP* WlPropSheetGetThisMessageMap()
 	{
 		if (wlPropSheetMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&snm);
-			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&snl);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&WlPropSheetOnCreate);
+			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&WlPropSheetOnDestroy);
 			wlPropSheetMap = map;
 		}
 		return wlPropSheetMap;
 	}
 
-	// ---- WlPropPage (208 bytes): CPropertyPage, +168 ToolTipsManager, +196 initialized (sms/smt), +200 (teq),
-	// +204 enabled (ter/smu; a page is enabled when made).
-	internal unsafe static WlPropPage* sog(WlPropPage* page, uint nIDTemplate, uint nIDCaption, uint dwSize)
+	// ---- WlPropPage (208 bytes): CPropertyPage, +168 ToolTipsManager, +196 initialized (WlPropPageSetInitialized/WlPropPageIsInitialized), +200 (teq),
+	// +204 enabled (WlPropPageSetEnabled/WlPropPageIsEnabled; a page is enabled when made).
+	internal unsafe static WlPropPage* WlPropPageConstruct(WlPropPage* page, uint nIDTemplate, uint nIDCaption, uint dwSize)
 	{
 		AfxConstructPropertyPage((CPropertyPage*)page, nIDTemplate, nIDCaption);
 		ToolTipsManagerConstruct((ToolTipsManager*)((byte*)page + 168));
@@ -319,36 +314,36 @@ internal partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			v->GetRuntimeClass = &WlPropPageGetRuntimeClass;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropPage*, AFX_MSGMAP*>)&soj;
-			v->OnInitDialog = (delegate*<CWnd*, int>)(delegate*<WlPropPage*, int>)&sop;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlPropPage*, AFX_MSGMAP*>)&WlPropPageGetMessageMap;
+			v->OnInitDialog = (delegate*<CWnd*, int>)(delegate*<WlPropPage*, int>)&WlPropPageOnInitDialog;
 			wlPropPageVtbl = v;
 		}
 		return wlPropPageVtbl;
 	}
 
-	internal unsafe static CRuntimeClass* WlPropPageGetRuntimeClass(CObject* obj) => soe();
+	internal unsafe static CRuntimeClass* WlPropPageGetRuntimeClass(CObject* obj) => WlPropPageGetThisClass();
 
 	private unsafe static CRuntimeClass* wlPropPageClass;
 
-	// WlPropPage's runtime class (CreateObject soc, base CPropertyPage).
-	internal unsafe static CRuntimeClass* soe()
+	// WlPropPage's runtime class (CreateObject WlPropPageCreateObject, base CPropertyPage).
+	internal unsafe static CRuntimeClass* WlPropPageGetThisClass()
 	{
 		if (wlPropPageClass == null)
 		{
-			wlPropPageClass = AfxNewRuntimeClass("WlPropPage", 208, 0xFFFFu, sod(), &soc);
+			wlPropPageClass = AfxNewRuntimeClass("WlPropPage", 208, 0xFFFFu, WlPropPageGetBaseClass(), &WlPropPageCreateObject);
 		}
 		return wlPropPageClass;
 	}
 
 	private unsafe static AFX_MSGMAP* wlPropPageMap;
 
-	// WlPropPage's message map: OnDestroy (soq: the tooltips, then CWnd::OnDestroy).
-	internal unsafe static AFX_MSGMAP* sok()
+	// WlPropPage's message map: OnDestroy (WlPropPageOnDestroy: the tooltips, then CWnd::OnDestroy).
+	internal unsafe static AFX_MSGMAP* WlPropPageGetThisMessageMap()
 	{
 		if (wlPropPageMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&soq);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&WlPropPageOnDestroy);
 			wlPropPageMap = map;
 		}
 		return wlPropPageMap;

@@ -5,7 +5,7 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)&sul);
 	}
 
-	internal unsafe static int suo(WlControlPanelApp* app)
+	internal unsafe static int WlControlPanelAppIsConnMgmtAllowed(WlControlPanelApp* app)
 	{
 		return *((int*)app + 57) & *((int*)app + 56);
 	}

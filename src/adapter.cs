@@ -2,25 +2,25 @@ using ATL;
 
 internal partial class Module1
 {
-	internal unsafe static CTimeSpan* tai(CTimeSpan* span, long time)
+	internal unsafe static CTimeSpan* TimeSpanConstruct(CTimeSpan* span, long time)
 	{
 		span->m_timeSpan = time;
 		return span;
 	}
 
-	internal unsafe static CTime* taj(CTime* time)
+	internal unsafe static CTime* TimeGetCurrentTime(CTime* time)
 	{
 		time->m_time = _time64(null);
 		return time;
 	}
 
-	internal unsafe static CTime* tak(CTime* timeValue, long time)
+	internal unsafe static CTime* TimeConstruct(CTime* timeValue, long time)
 	{
 		timeValue->m_time = time;
 		return timeValue;
 	}
 
-	internal unsafe static long tal(CTime* time)
+	internal unsafe static long TimeGetTime(CTime* time)
 	{
 		return time->m_time;
 	}
@@ -30,55 +30,55 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)&tan);
 	}
 
-	internal unsafe static int tas(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumRxSinceBase(StatisticsDataBase* stats)
 	{
 		uint num = (uint)stats->uiNumRx;
 		uint num2 = (uint)stats->uiNumRxBase;
 		return (num > num2) ? (int)(num - num2) : 0;
 	}
 
-	internal unsafe static int tat(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumMcstFrmRxSinceBase(StatisticsDataBase* stats)
 	{
 		uint num = (uint)stats->uiNumMcstFrmRx;
 		uint num2 = (uint)stats->uiNumMcstFrmRxBase;
 		return (num > num2) ? (int)(num - num2) : 0;
 	}
 
-	internal unsafe static int tav(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumMcstFrmTxSinceBase(StatisticsDataBase* stats)
 	{
 		uint num = (uint)stats->uiNumMcstFrmTx;
 		uint num2 = (uint)stats->uiNumMcstFrmTxBase;
 		return (num > num2) ? (int)(num - num2) : 0;
 	}
 
-	internal unsafe static int taw(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumTxErrsSinceBase(StatisticsDataBase* stats)
 	{
 		uint num = (uint)stats->uiNumTxErrs;
 		uint num2 = (uint)stats->uiNumTxErrsBase;
 		return (num > num2) ? (int)(num - num2) : 0;
 	}
 
-	internal unsafe static int tax(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumRx(StatisticsDataBase* stats)
 	{
 		return stats->uiNumRx;
 	}
 
-	internal unsafe static int tay(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumMcstFrmRx(StatisticsDataBase* stats)
 	{
 		return stats->uiNumMcstFrmRx;
 	}
 
-	internal unsafe static int taz(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumMcstFrmTx(StatisticsDataBase* stats)
 	{
 		return stats->uiNumMcstFrmTx;
 	}
 
-	internal unsafe static int tba(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumTxErrs(StatisticsDataBase* stats)
 	{
 		return stats->uiNumTxErrs;
 	}
 
-	internal unsafe static int tbb(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetNumFailedRequest(StatisticsDataBase* stats)
 	{
 		return (int)stats->uiNumFailedRequest;
 	}
@@ -88,24 +88,24 @@ internal partial class Module1
 		return (CTimeSpan*)((byte*)stats + 184);
 	}
 
-	internal unsafe static int tbd(StatisticsDataBase* stats)
+	internal unsafe static int StatisticsDataBaseGetStaCount(StatisticsDataBase* stats)
 	{
 		return (int)stats->uiStaCount;
 	}
 
-	internal unsafe static void tbj(DptNodeArray* array)
+	internal unsafe static void DptNodeArrayRemoveAll(DptNodeArray* array)
 	{
-		Module1.tbl(array, 0, unchecked((int)0xFFFFFFFF));
+		Module1.DptNodeArraySetSize(array, 0, unchecked((int)0xFFFFFFFF));
 	}
 
-	internal unsafe static int tbk(DptNodeArray* array, DPTNode* newElement)
+	internal unsafe static int DptNodeArrayAdd(DptNodeArray* array, DPTNode* newElement)
 	{
 		int num = array->m_nSize;
-		Module1.tbm(array, num, newElement);
+		Module1.DptNodeArraySetAtGrow(array, num, newElement);
 		return num;
 	}
 
-	internal unsafe static void tbm(DptNodeArray* array, int nIndex, DPTNode* newElement)
+	internal unsafe static void DptNodeArraySetAtGrow(DptNodeArray* array, int nIndex, DPTNode* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -113,8 +113,8 @@ internal partial class Module1
 		}
 		if (nIndex >= array->m_nSize)
 		{
-			Module1.tbl(array, nIndex + 1, -1);
+			Module1.DptNodeArraySetSize(array, nIndex + 1, -1);
 		}
-		Module1.aaxu((DPTNode*)((byte*)array->m_pData + nIndex * 36), newElement);
+		Module1.DptNodeAssign((DPTNode*)((byte*)array->m_pData + nIndex * 36), newElement);
 	}
 }

@@ -5,17 +5,17 @@ internal partial class Module1
         return (uint)(*(int*)((nint)a + 200));
     }
 
-    internal static unsafe void ter(WlPropPage* a, int bEnabled)
+    internal static unsafe void WlPropPageSetEnabled(WlPropPage* a, int bEnabled)
     {
         *(int*)((nint)a + 204) = bEnabled;
     }
 
-    internal static unsafe CRuntimeClass* tes()
+    internal static unsafe CRuntimeClass* UserAppletGetBaseClass()
     {
-        return tkq();
+        return WlAppletGetThisClass();
     }
 
-    internal static unsafe int tey(UserApplet* a, tagBRAND_CPLINFO* brandInfo)
+    internal static unsafe int UserAppletGetBrandInfo(UserApplet* a, tagBRAND_CPLINFO* brandInfo)
     {
         *(int*)brandInfo = 4;
         *(int*)((nint)brandInfo + 4) = 5;
@@ -23,7 +23,7 @@ internal partial class Module1
         return 2;
     }
 
-    internal static unsafe CObject* tfb()
+    internal static unsafe CObject* UserSheetCreateObject()
     {
         UserSheet* ptr = (UserSheet*)@new(392u);
         bool flag = false;
@@ -32,7 +32,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                result = tff(ptr);
+                result = UserSheetConstruct(ptr);
             }
             else
             {
@@ -52,17 +52,17 @@ internal partial class Module1
         return (CObject*)result;
     }
 
-    internal static unsafe CRuntimeClass* tfc()
+    internal static unsafe CRuntimeClass* UserSheetGetBaseClass()
     {
-        return smy();
+        return WlPropSheetGetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* tfi(UserSheet* a)
+    internal static unsafe AFX_MSGMAP* UserSheetGetMessageMap(UserSheet* a)
     {
-        return tfj();
+        return UserSheetGetThisMessageMap();
     }
 
-    internal static unsafe void tfk(UserSheet* a)
+    internal static unsafe void UserSheetAddPages(UserSheet* a)
     {
         CStatusPage* ptr2;
         CStatusPage* ptr = (CStatusPage*)@new(1976u);
@@ -71,7 +71,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                ptr2 = wiq(ptr);
+                ptr2 = StatusPageConstruct(ptr);
             }
             else
             {
@@ -97,7 +97,7 @@ internal partial class Module1
         {
             if (ptr3 != null)
             {
-                ptr4 = wcd(ptr3);
+                ptr4 = StatisticsPageConstructPage(ptr3);
             }
             else
             {
@@ -123,7 +123,7 @@ internal partial class Module1
         {
             if (ptr5 != null)
             {
-                ptr6 = vrx(ptr5);
+                ptr6 = SiteMonPageConstruct(ptr5);
             }
             else
             {
@@ -149,7 +149,7 @@ internal partial class Module1
         {
             if (ptr7 != null)
             {
-                ptr8 = txh(ptr7);
+                ptr8 = DiagsPageConstruct(ptr7);
             }
             else
             {
@@ -175,7 +175,7 @@ internal partial class Module1
         {
             if (ptr9 != null)
             {
-                ptr10 = uio(ptr9);
+                ptr10 = InfoPageConstruct(ptr9);
             }
             else
             {
@@ -204,7 +204,7 @@ internal partial class Module1
             {
                 if (ptr12 != null)
                 {
-                    ptr13 = xfu(ptr12, (CWnd*)a);
+                    ptr13 = ConnMgmtPageConstruct(ptr12, (CWnd*)a);
                 }
                 else
                 {
@@ -239,7 +239,7 @@ internal partial class Module1
         WlApplet* ptr = (WlApplet*)(*(int*)((nint)a + 212));
         if (ptr != null)
         {
-            Session* ptr2 = tlh(ptr);
+            Session* ptr2 = WlAppletGetSession(ptr);
             if (ptr2 != null)
             {
                 result = svl(ptr2);
@@ -254,7 +254,7 @@ internal partial class Module1
         WlApplet* ptr = (WlApplet*)(*(int*)((nint)a + 212));
         if (ptr != null)
         {
-            Session* ptr2 = tlh(ptr);
+            Session* ptr2 = WlAppletGetSession(ptr);
             if (ptr2 != null)
             {
                 svm(ptr2, bIncrement);
@@ -262,7 +262,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int tfr(UserSheet* a, uint wParam, int lParam)
+    internal static unsafe int UserSheetOnShowConnMgmtPage(UserSheet* a, uint wParam, int lParam)
     {
         if (aehe((CPropertySheet*)a) != null)
         {
@@ -276,9 +276,9 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int tfs(UserSheet* a, tagMSG* pMsg)
+    internal static unsafe int UserSheetPreTranslateMessage(UserSheet* a, tagMSG* pMsg)
     {
-        return rvr((CTabCtrlWithDisable*)((nint)a + 276), pMsg) switch
+        return TabWithDisableTranslateKeys((CTabCtrlWithDisable*)((nint)a + 276), pMsg) switch
         {
             0 => aehy((CPropertySheet*)a, pMsg),
             _ => 1,
@@ -300,9 +300,9 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int tgg(UserSheet* a, CStringList* pAdapterList)
+    internal static unsafe int UserSheetFillAdapterMenu(UserSheet* a, CStringList* pAdapterList)
     {
-        return sij((WlMenuBar*)((nint)a + 216), pAdapterList);
+        return WlMenuBarFillAdapterMenu((WlMenuBar*)((nint)a + 216), pAdapterList);
     }
 
     internal static unsafe void thr()
@@ -310,23 +310,23 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&ths));
     }
 
-    internal static unsafe CWlanBase* thv(CWlanBase* a, DiagsProcDataBase* pAdapter)
+    internal static unsafe CWlanBase* WlanBaseConstruct(CWlanBase* a, DiagsProcDataBase* pAdapter)
     {
         *(int*)((nint)a + 8) = (int)pAdapter;
         *(int*)((nint)a + 4) = 0;
         return a;
     }
 
-    internal static unsafe void thw(CWlanBase* a)
+    internal static unsafe void WlanBaseDestroy(CWlanBase* a)
     {
     }
 
-    internal static unsafe void thy(CWlanGetProfileList* a)
+    internal static unsafe void WlanGetProfileListDestroy(CWlanGetProfileList* a)
     {
-        tiv((sb*)((nint)a + 12));
+        StringArrayDestroy((sb*)((nint)a + 12));
     }
 
-    internal static unsafe int tia(CWlanGetProfileList* a)
+    internal static unsafe int WlanGetProfileListGetCount(CWlanGetProfileList* a)
     {
         return *(int*)((nint)a + 20);
     }
@@ -336,45 +336,45 @@ internal partial class Module1
         return *(int*)((nint)a + 36);
     }
 
-    internal static unsafe CWlanCurrentConnection* tid(CWlanCurrentConnection* a, DiagsProcDataBase* pAdapter)
+    internal static unsafe CWlanCurrentConnection* WlanCurrentConnectionConstruct(CWlanCurrentConnection* a, DiagsProcDataBase* pAdapter)
     {
-        thv((CWlanBase*)a, pAdapter);
+        WlanBaseConstruct((CWlanBase*)a, pAdapter);
         return a;
     }
 
-    internal static unsafe void tie(CWlanCurrentConnection* a)
+    internal static unsafe void WlanCurrentConnectionDestroy(CWlanCurrentConnection* a)
     {
     }
 
-    internal static unsafe CWlanGetProfile* tig(CWlanGetProfile* a, DiagsProcDataBase* pAdapter)
+    internal static unsafe CWlanGetProfile* WlanGetProfileConstruct(CWlanGetProfile* a, DiagsProcDataBase* pAdapter)
     {
-        thv((CWlanBase*)a, pAdapter);
+        WlanBaseConstruct((CWlanBase*)a, pAdapter);
         aedc((ATL.cj*)((nint)a + 12));
         return a;
     }
 
-    internal static unsafe void tih(CWlanGetProfile* a)
+    internal static unsafe void WlanGetProfileDestroy(CWlanGetProfile* a)
     {
         aedd((ATL.cj*)((nint)a + 12));
     }
 
-    internal static unsafe CWlanIHVControl* tij(CWlanIHVControl* a, DiagsProcDataBase* pAdapter)
+    internal static unsafe CWlanIHVControl* WlanIHVControlConstruct(CWlanIHVControl* a, DiagsProcDataBase* pAdapter)
     {
-        thv((CWlanBase*)a, pAdapter);
+        WlanBaseConstruct((CWlanBase*)a, pAdapter);
         return a;
     }
 
-    internal static unsafe void tik(CWlanIHVControl* a)
+    internal static unsafe void WlanIHVControlDestroy(CWlanIHVControl* a)
     {
     }
 
-    internal static unsafe CWlanRegisterNotification* tim(CWlanRegisterNotification* a, DiagsProcDataBase* pAdapter)
+    internal static unsafe CWlanRegisterNotification* WlanRegisterNotificationConstruct(CWlanRegisterNotification* a, DiagsProcDataBase* pAdapter)
     {
-        thv((CWlanBase*)a, pAdapter);
+        WlanBaseConstruct((CWlanBase*)a, pAdapter);
         return a;
     }
 
-    internal static unsafe void tin(CWlanRegisterNotification* a)
+    internal static unsafe void WlanRegisterNotificationDestroy(CWlanRegisterNotification* a)
     {
     }
 
@@ -388,24 +388,24 @@ internal partial class Module1
         return (uint)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int tir(sb* a)
+    internal static unsafe int StringArrayGetSize(sb* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe void tis(sb* a)
+    internal static unsafe void StringArrayRemoveAll(sb* a)
     {
-        tiy(a, 0, -1);
+        StringArraySetSize(a, 0, -1);
     }
 
-    internal static unsafe int tit(sb* a, ATL.cj* newElement)
+    internal static unsafe int StringArrayAdd(sb* a, ATL.cj* newElement)
     {
         int num = *(int*)((nint)a + 8);
-        tja(a, num, newElement);
+        StringArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe ATL.cj* tiu(sb* a, int nIndex)
+    internal static unsafe ATL.cj* StringArrayGetAt(sb* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
@@ -416,7 +416,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void tiw(sb* a, CArchive* b)
+    internal static unsafe void StringArraySerialize(sb* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
@@ -425,13 +425,13 @@ internal partial class Module1
         else
         {
             uint num = aeih(b);
-            tiy(a, (int)num, -1);
+            StringArraySetSize(a, (int)num, -1);
         }
 
         aeij(b, *(int*)((nint)a + 4), *(int*)((nint)a + 8));
     }
 
-    internal static unsafe ATL.cj* tiz(sb* a, int nIndex)
+    internal static unsafe ATL.cj* StringArrayElementAt(sb* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
@@ -442,7 +442,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void tja(sb* a, int nIndex, ATL.cj* newElement)
+    internal static unsafe void StringArraySetAtGrow(sb* a, int nIndex, ATL.cj* newElement)
     {
         if (nIndex < 0)
         {
@@ -451,18 +451,18 @@ internal partial class Module1
 
         if (nIndex >= *(int*)((nint)a + 8))
         {
-            tiy(a, nIndex + 1, -1);
+            StringArraySetSize(a, nIndex + 1, -1);
         }
 
         aedq(nIndex * 4 + *(int*)((nint)a + 4), newElement);
     }
 
-    internal static unsafe int tkh(CArchive* a)
+    internal static unsafe int ArchiveIsStoring(CArchive* a)
     {
         return ((~(*(int*)((nint)a + 24))) & 1);
     }
 
-    internal static unsafe void tki(CArchive* a, void* lpBuf, uint nCount)
+    internal static unsafe void ArchiveReadExact(CArchive* a, void* lpBuf, uint nCount)
     {
         if (aeik(a, lpBuf, nCount) != nCount)
         {
@@ -475,7 +475,7 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&tkk));
     }
 
-    internal static unsafe CWnd* tkl(char* lpszClassName, char* lpszWindowName)
+    internal static unsafe CWnd* WndFindWindow(char* lpszClassName, char* lpszWindowName)
     {
         return aefd(FindWindowW(lpszClassName, lpszWindowName));
     }
@@ -490,7 +490,7 @@ internal partial class Module1
         *(int*)((nint)a + 64) = bFlag;
     }
 
-    internal static unsafe void tko(WlDialog* a, WlApplet* pApplet)
+    internal static unsafe void WlDialogSetApplet(WlDialog* a, WlApplet* pApplet)
     {
         *(int*)((nint)a + 160) = (int)pApplet;
     }
@@ -505,7 +505,7 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int tlk(WlApplet* a, tagBRAND_CPLINFO* brandInfo)
+    internal static unsafe int WlAppletGetBrandInfo(WlApplet* a, tagBRAND_CPLINFO* brandInfo)
     {
         *(int*)brandInfo = -1;
         *(int*)((nint)brandInfo + 4) = -1;
@@ -513,12 +513,12 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int tlm(gi* a)
+    internal static unsafe int RuntimeClassArrayGetSize(gi* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe CRuntimeClass** tln(gi* a, int nIndex)
+    internal static unsafe CRuntimeClass** RuntimeClassArrayGetAt(gi* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
@@ -529,14 +529,14 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe int tlo(gi* a, CRuntimeClass* newElement)
+    internal static unsafe int RuntimeClassArrayAdd(gi* a, CRuntimeClass* newElement)
     {
         int num = *(int*)((nint)a + 8);
-        tlt(a, num, newElement);
+        RuntimeClassArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe void tlq(gi* a, CArchive* b)
+    internal static unsafe void RuntimeClassArraySerialize(gi* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
@@ -545,13 +545,13 @@ internal partial class Module1
         else
         {
             uint num = aeih(b);
-            tls(a, (int)num, -1);
+            RuntimeClassArraySetSize(a, (int)num, -1);
         }
 
-        tlu(b, (CRuntimeClass**)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+        SerializeRuntimeClassElements(b, (CRuntimeClass**)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
     }
 
-    internal static unsafe void tlu(CArchive* ar, CRuntimeClass** pElements, int nCount)
+    internal static unsafe void SerializeRuntimeClassElements(CArchive* ar, CRuntimeClass** pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -600,12 +600,12 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&tom));
     }
 
-    internal static unsafe int toq(WlDialog* a)
+    internal static unsafe int WlDialogIsCreated(WlDialog* a)
     {
         return *(int*)((nint)a + 148);
     }
 
-    internal static unsafe CObject* tor()
+    internal static unsafe CObject* WlDialogCreateObject()
     {
         WlDialog* ptr = (WlDialog*)@new(164u);
         bool flag = false;
@@ -614,7 +614,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                result = tov(ptr, 0u, 0);
+                result = WlDialogConstruct(ptr, 0u, 0);
             }
             else
             {
@@ -634,7 +634,7 @@ internal partial class Module1
         return (CObject*)result;
     }
 
-    internal static unsafe CRuntimeClass* tos()
+    internal static unsafe CRuntimeClass* WlDialogGetBaseClass()
     {
         return aeeg();
     }
@@ -643,20 +643,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe AFX_MSGMAP* toz(WlDialog* a)
+    internal static unsafe AFX_MSGMAP* WlDialogGetMessageMap(WlDialog* a)
     {
-        return tpa();
+        return WlDialogGetThisMessageMap();
     }
 
-    internal static unsafe int tpc(WlDialog* a, uint nIDTemplate, CWnd* pParentWnd)
+    internal static unsafe int WlDialogCreate(WlDialog* a, uint nIDTemplate, CWnd* pParentWnd)
     {
         *(int*)((nint)a + 148) = 1;
         CWnd* ptr = (CWnd*)(*(int*)((nint)a + 152));
         uint num = (uint)(*(int*)((nint)a + 156));
-        return qzp((CDialog*)a, (ushort)num, ptr);
+        return DialogCreate((CDialog*)a, (ushort)num, ptr);
     }
 
-    internal static unsafe void tpg(void* _S1, uint _S1max, void* _S2, uint _N)
+    internal static unsafe void CheckedMemmove(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         switch (memmove_s(_S1, _S1max, _S2, _N))
         {
@@ -678,7 +678,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe CRect* qzb(CRect* a, int l, int t, int r, int b)
+    internal static unsafe CRect* RectConstruct(CRect* a, int l, int t, int r, int b)
     {
         *(int*)a = l;
         *(int*)((nint)a + 4) = t;
@@ -692,7 +692,7 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&tqo));
     }
 
-    internal static unsafe void* tqp(CGdiObject* a)
+    internal static unsafe void* GdiObjectGetSafeHandle(CGdiObject* a)
     {
         if (a == null)
         {
@@ -702,17 +702,17 @@ internal partial class Module1
         return (void*)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int tqw(CPen* a, int nPenStyle, int nWidth, uint crColor)
+    internal static unsafe int PenCreatePen(CPen* a, int nPenStyle, int nWidth, uint crColor)
     {
         return aeiy((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
 
-    internal static unsafe int trc(CBitmap* a, CDC* pDC, int nWidth, int nHeight)
+    internal static unsafe int BitmapCreateCompatibleBitmap(CBitmap* a, CDC* pDC, int nWidth, int nHeight)
     {
         return aeiy((CGdiObject*)a, (void*)CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
     }
 
-    internal static unsafe int trd(CDC* a, CDC* pDC)
+    internal static unsafe int DCCreateCompatibleDC(CDC* a, CDC* pDC)
     {
         HDC__* pDC2;
         if (pDC == null)
@@ -727,7 +727,7 @@ internal partial class Module1
         return aefz(a, CreateCompatibleDC(pDC2));
     }
 
-    internal static unsafe CBitmap* tre(CDC* a, CBitmap* pBitmap)
+    internal static unsafe CBitmap* DCSelectObject(CDC* a, CBitmap* pBitmap)
     {
         void* ptr;
         if (pBitmap == null)
@@ -742,17 +742,17 @@ internal partial class Module1
         return (CBitmap*)aejc(*(int*)((nint)a + 4), ptr);
     }
 
-    internal static unsafe int trf(CDC* a, int x, int y)
+    internal static unsafe int DCPtVisible(CDC* a, int x, int y)
     {
         return PtVisible(*(int*)((nint)a + 4), x, y);
     }
 
-    internal static unsafe int trg(CDC* a, tagRECT* lpRect)
+    internal static unsafe int DCRectVisible(CDC* a, tagRECT* lpRect)
     {
         return RectVisible(*(int*)((nint)a + 4), lpRect);
     }
 
-    internal static unsafe void trh(CDC* a, tagRECT* lpRect, CBrush* pBrush)
+    internal static unsafe void DCFillRect(CDC* a, tagRECT* lpRect, CBrush* pBrush)
     {
         void* pBrush2;
         if (pBrush == null)
@@ -767,7 +767,7 @@ internal partial class Module1
         FillRect(*(int*)((nint)a + 4), lpRect, (HBRUSH__*)pBrush2);
     }
 
-    internal static unsafe int tri(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static unsafe int DCBitBlt(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* pDC;
         if (pSrcDC == null)
@@ -782,17 +782,17 @@ internal partial class Module1
         return BitBlt(*(int*)((nint)a + 4), x, y, nWidth, nHeight, pDC, xSrc, ySrc, dwRop);
     }
 
-    internal static unsafe int trj(CDC* a, int x, int y, char* lpszString, int nCount)
+    internal static unsafe int DCTextOut(CDC* a, int x, int y, char* lpszString, int nCount)
     {
         return TextOutW(*(int*)((nint)a + 4), x, y, lpszString, nCount);
     }
 
-    internal static unsafe int trk(CDC* a, int x, int y, uint nOptions, tagRECT* lpRect, char* lpszString, uint nCount, int* lpDxWidths)
+    internal static unsafe int DCExtTextOut(CDC* a, int x, int y, uint nOptions, tagRECT* lpRect, char* lpszString, uint nCount, int* lpDxWidths)
     {
         return ExtTextOutW(*(int*)((nint)a + 4), x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
     }
 
-    internal static unsafe CSize* trl(CDC* a, CSize* b, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
+    internal static unsafe CSize* DCTabbedTextOut(CDC* a, CSize* b, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
     {
         uint num = (uint)TabbedTextOutW(*(int*)((nint)a + 4), x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
         *(int*)b = (short)num;
@@ -800,52 +800,52 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe int run(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
+    internal static unsafe int DCDrawText(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
     {
         return DrawTextW(*(int*)((nint)a + 4), lpszString, nCount, lpRect, nFormat);
     }
 
-    internal static unsafe int trm(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
+    internal static unsafe int DCDrawTextEx(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
     {
         return DrawTextExW(*(int*)((nint)a + 4), lpszString, nCount, lpRect, nFormat, lpDTParams);
     }
 
-    internal static unsafe int tro(CDC* a, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
+    internal static unsafe int DCEscape(CDC* a, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
     {
         return Escape(*(int*)((nint)a + 4), nEscape, nCount, lpszInData, lpOutData);
     }
 
-    internal static unsafe int trp(CDC* a)
+    internal static unsafe int DCBeginPath(CDC* a)
     {
         return BeginPath(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int trq(CDC* a)
+    internal static unsafe int DCEndPath(CDC* a)
     {
         return EndPath(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int trr(CDC* a)
+    internal static unsafe int DCStrokePath(CDC* a)
     {
         return StrokePath(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe void trs(CWnd* a, tagRECT* lpRect)
+    internal static unsafe void WndGetClientRect(CWnd* a, tagRECT* lpRect)
     {
         GetClientRect(*(int*)((nint)a + 32), lpRect);
     }
 
-    internal static unsafe void trt(CWnd* a, int bErase)
+    internal static unsafe void WndInvalidate(CWnd* a, int bErase)
     {
         InvalidateRect(*(int*)((nint)a + 32), null, bErase);
     }
 
-    internal static unsafe int tru(CWinThread* a, int nPriority)
+    internal static unsafe int WinThreadSetThreadPriority(CWinThread* a, int nPriority)
     {
         return SetThreadPriority(*(int*)((nint)a + 44), nPriority);
     }
 
-    internal static unsafe uint trv(CWinThread* a)
+    internal static unsafe uint WinThreadResumeThread(CWinThread* a)
     {
         return ResumeThread(*(int*)((nint)a + 44));
     }
@@ -860,29 +860,29 @@ internal partial class Module1
         return (float)ceil((double)_X);
     }
 
-    internal static unsafe void* trw(CSyncObject* a)
+    internal static unsafe void* SyncObjectGetHandle(CSyncObject* a)
     {
         return (void*)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int trx(CEvent* a)
+    internal static unsafe int EventSetEvent(CEvent* a)
     {
         return SetEvent(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int trz(CEvent* a)
+    internal static unsafe int EventResetEvent(CEvent* a)
     {
         return ResetEvent(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe CRuntimeClass* tsf()
+    internal static unsafe CRuntimeClass* StatusGraphCtrlGetBaseClass()
     {
         return aeit();
     }
 
-    internal static unsafe AFX_MSGMAP* tsi(StatusGraphCtrl* a)
+    internal static unsafe AFX_MSGMAP* StatusGraphCtrlGetMessageMap(StatusGraphCtrl* a)
     {
-        return tsj();
+        return StatusGraphCtrlGetThisMessageMap();
     }
 
     internal static unsafe int tso(StatusGraphCtrl* a)
@@ -905,22 +905,22 @@ internal partial class Module1
         *(int*)((nint)a + 120) = b;
     }
 
-    internal static unsafe int tss(StatusGraphCtrl* a)
+    internal static unsafe int StatusGraphCtrlGetCurrentValue(StatusGraphCtrl* a)
     {
         return *(int*)((nint)a + 124);
     }
 
-    internal static unsafe void tst(StatusGraphCtrl* a, int ptr)
+    internal static unsafe void StatusGraphCtrlSetCurrentValue(StatusGraphCtrl* a, int ptr)
     {
         *(int*)((nint)a + 124) = ptr;
     }
 
-    internal static unsafe StatusGraphType tsu(StatusGraphCtrl* a)
+    internal static unsafe StatusGraphType StatusGraphCtrlGetGraphType(StatusGraphCtrl* a)
     {
         return (StatusGraphType)(*(int*)((nint)a + 128));
     }
 
-    internal static unsafe void tsv(StatusGraphCtrl* a, StatusGraphType b)
+    internal static unsafe void StatusGraphCtrlSetGraphType(StatusGraphCtrl* a, StatusGraphType b)
     {
         *(int*)((nint)a + 128) = (int)b;
         tth(a, *(int*)((nint)a + 136));
@@ -937,12 +937,12 @@ internal partial class Module1
         return *(short*)((nint)a + 132);
     }
 
-    internal static unsafe void tsy(StatusGraphCtrl* a)
+    internal static unsafe void StatusGraphCtrlUpdateHistory(StatusGraphCtrl* a)
     {
         adp* ptr = (adp*)((nint)a + 140);
-        tuk(ptr, *(int*)((nint)ptr + 8), *(int*)((nint)a + 124));
-        tug(ptr, 0, 1);
-        tte(a, tss(a));
+        IntArraySetAtGrow(ptr, *(int*)((nint)ptr + 8), *(int*)((nint)a + 124));
+        IntArrayRemoveAt(ptr, 0, 1);
+        tte(a, StatusGraphCtrlGetCurrentValue(a));
         RedrawWindow(*(int*)((nint)a + 32), null, 0, 261u);
     }
 
@@ -955,15 +955,15 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void ttb(StatusGraphCtrl* a)
+    internal static unsafe void StatusGraphCtrlClearHistory(StatusGraphCtrl* a)
     {
-        tuc((adp*)((nint)a + 140), 0, -1);
+        IntArraySetSize((adp*)((nint)a + 140), 0, -1);
         InvalidateRect(*(int*)((nint)a + 32), null, 1);
     }
 
-    internal static unsafe int ttc(StatusGraphCtrl* a, uint wParam, int lParam)
+    internal static unsafe int StatusGraphCtrlOnUpdateHistory(StatusGraphCtrl* a, uint wParam, int lParam)
     {
-        tsy(a);
+        StatusGraphCtrlUpdateHistory(a);
         return 1;
     }
 
@@ -972,44 +972,44 @@ internal partial class Module1
         tte(a, *(int*)((nint)a + 136), value);
     }
 
-    internal static unsafe void tti(StatusGraphCtrl* a, uint nFlags, CPoint point)
+    internal static unsafe void StatusGraphCtrlOnClick(StatusGraphCtrl* a, uint nFlags, CPoint point)
     {
-        switch (tsu(a))
+        switch (StatusGraphCtrlGetGraphType(a))
         {
             case StatusGraphType.StatusGraphVertical:
             {
-                tsv(a, StatusGraphType.StatusGraphPieChart);
+                StatusGraphCtrlSetGraphType(a, StatusGraphType.StatusGraphPieChart);
                 break;
             }
             case StatusGraphType.StatusGraphPieChart:
             {
-                tsv(a, StatusGraphType.StatusGraphHorizontal);
+                StatusGraphCtrlSetGraphType(a, StatusGraphType.StatusGraphHorizontal);
                 break;
             }
             case StatusGraphType.StatusGraphHorizontal:
             {
-                tsv(a, StatusGraphType.StatusGraphVertical);
+                StatusGraphCtrlSetGraphType(a, StatusGraphType.StatusGraphVertical);
                 break;
             }
         }
     }
 
-    internal static unsafe CRuntimeClass* ttk()
+    internal static unsafe CRuntimeClass* AutoStatusGraphCtrlGetBaseClass()
     {
-        return tsg();
+        return StatusGraphCtrlGetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* ttn(AutoStatusGraphCtrl* a)
+    internal static unsafe AFX_MSGMAP* AutoStatusGraphCtrlGetMessageMap(AutoStatusGraphCtrl* a)
     {
-        return tto();
+        return AutoStatusGraphCtrlGetThisMessageMap();
     }
 
-    internal static unsafe int ttv(AutoStatusGraphCtrl* a)
+    internal static unsafe int AutoStatusGraphCtrlGetDelay(AutoStatusGraphCtrl* a)
     {
         return *(int*)((nint)a + 172);
     }
 
-    internal static unsafe void ttw(AutoStatusGraphCtrl* a, int nDelay)
+    internal static unsafe void AutoStatusGraphCtrlSetDelay(AutoStatusGraphCtrl* a, int nDelay)
     {
         *(int*)((nint)a + 172) = nDelay;
     }
@@ -1019,9 +1019,9 @@ internal partial class Module1
         ttd((StatusGraphCtrl*)a);
     }
 
-    internal static unsafe void tty(AutoStatusGraphCtrl* a, uint nFlags, CPoint point)
+    internal static unsafe void AutoStatusGraphCtrlOnClick(AutoStatusGraphCtrl* a, uint nFlags, CPoint point)
     {
-        tti((StatusGraphCtrl*)a, nFlags, point);
+        StatusGraphCtrlOnClick((StatusGraphCtrl*)a, nFlags, point);
     }
 
     internal static unsafe void ttz(AutoStatusGraphCtrl* a)
@@ -1029,29 +1029,29 @@ internal partial class Module1
         ttj((StatusGraphCtrl*)a);
     }
 
-    internal static unsafe int tub(adp* a)
+    internal static unsafe int IntArrayGetSize(adp* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe void tud(adp* a)
+    internal static unsafe void IntArrayRemoveAll(adp* a)
     {
-        tuc(a, 0, -1);
+        IntArraySetSize(a, 0, -1);
     }
 
-    internal static unsafe int* tue(adp* a)
+    internal static unsafe int* IntArrayGetData(adp* a)
     {
         return (int*)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int tuf(adp* a, int newElement)
+    internal static unsafe int IntArrayAdd(adp* a, int newElement)
     {
         int num = *(int*)((nint)a + 8);
-        tuk(a, num, newElement);
+        IntArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe void tug(adp* a, int nIndex, int nCount)
+    internal static unsafe void IntArrayRemoveAt(adp* a, int nIndex, int nCount)
     {
         int num = nIndex + nCount;
         if (nIndex >= 0 && nCount >= 0)
@@ -1064,7 +1064,7 @@ internal partial class Module1
                 {
                     uint num4 = (uint)(num3 * 4);
                     int num5 = *(int*)((nint)a + 4);
-                    tpg((void*)(nIndex * 4 + num5), num4, (void*)(num * 4 + num5), num4);
+                    CheckedMemmove((void*)(nIndex * 4 + num5), num4, (void*)(num * 4 + num5), num4);
                 }
 
                 *(int*)((nint)a + 8) = *(int*)((nint)a + 8) - nCount;
@@ -1075,7 +1075,7 @@ internal partial class Module1
         AfxThrowInvalidArgException();
     }
 
-    internal static unsafe void tui(adp* a, CArchive* b)
+    internal static unsafe void IntArraySerialize(adp* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
@@ -1084,49 +1084,10 @@ internal partial class Module1
         else
         {
             uint num = aeih(b);
-            tuc(a, (int)num, -1);
+            IntArraySetSize(a, (int)num, -1);
         }
 
-        tul(b, (int*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
-    }
-
-    internal static unsafe void tul(CArchive* ar, int* pElements, int nCount)
-    {
-        if (nCount != 0 && pElements == null)
-        {
-            AfxThrowInvalidArgException();
-        }
-
-        if (((*(int*)((nint)ar + 24)) & 1) == 0)
-        {
-            uint num = (uint)nCount;
-            int* ptr = pElements;
-            while (num > 0)
-            {
-                uint num2 = ((num >= 536870911) ? 536870911u : num);
-                aeil(ar, ptr, num2 * 4u);
-                num -= num2;
-                ptr = (int*)((int)(num2 * 4) + (nint)ptr);
-            }
-        }
-        else
-        {
-            uint num3 = (uint)nCount;
-            int* ptr2 = pElements;
-            while (num3 > 0)
-            {
-                uint num4 = ((num3 >= 536870911) ? 536870911u : num3);
-                uint num5 = num4 * 4u;
-                if (aeik(ar, ptr2, num5) != num5)
-                {
-                    AfxThrowArchiveException(3, 0);
-                    return;
-                }
-
-                num3 -= num4;
-                ptr2 = (int*)((int)(num4 * 4) + (nint)ptr2);
-            }
-        }
+        SerializeIntElements(b, (int*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
     }
 
     internal static unsafe void tvs()
@@ -1134,38 +1095,38 @@ internal partial class Module1
         _atexit_m((delegate*<void>)(&tvt));
     }
 
-    internal static unsafe int tvw(CComboBox* a)
+    internal static unsafe int ComboBoxGetCount(CComboBox* a)
     {
         return SendMessageW(*(int*)((nint)a + 32), 326u, 0u, 0);
     }
 
-    internal static unsafe uint tvx(CComboBox* a, int nIndex)
+    internal static unsafe uint ComboBoxGetItemData(CComboBox* a, int nIndex)
     {
         return (uint)SendMessageW(*(int*)((nint)a + 32), 336u, (uint)nIndex, 0);
     }
 
-    internal static unsafe int tvy(CComboBox* a, int nIndex, uint dwItemData)
+    internal static unsafe int ComboBoxSetItemData(CComboBox* a, int nIndex, uint dwItemData)
     {
         return SendMessageW(*(int*)((nint)a + 32), 337u, (uint)nIndex, (int)dwItemData);
     }
 
-    internal static unsafe void* tvz(CComboBox* a, int nIndex)
+    internal static unsafe void* ComboBoxGetItemDataPtr(CComboBox* a, int nIndex)
     {
         return (void*)SendMessageW(*(int*)((nint)a + 32), 336u, (uint)nIndex, 0);
     }
 
-    internal static unsafe int twa(CComboBox* a, int nIndex, void* pData)
+    internal static unsafe int ComboBoxSetItemDataPtr(CComboBox* a, int nIndex, void* pData)
     {
         return SendMessageW(*(int*)((nint)a + 32), 337u, (uint)nIndex, pData);
     }
 
-    internal static unsafe int twf(CListCtrl* a)
+    internal static unsafe int ListCtrlGetItemCount(CListCtrl* a)
     {
         return SendMessageW(*(int*)((nint)a + 32), 4100u, 0u, 0);
     }
 
     // The applet's session with the WLAN service (WlApplet+68), made on first use.
-    internal static unsafe Session* tlh(WlApplet* a)
+    internal static unsafe Session* WlAppletGetSession(WlApplet* a)
     {
         Session* session = (Session*)(*(int*)((nint)a + 68));
         if (session == null)
@@ -1192,23 +1153,23 @@ internal partial class Module1
     }
 
     // CArray<CString> (sb): destructor and SetSize.
-    internal static unsafe void tiv(sb* a)
+    internal static unsafe void StringArrayDestroy(sb* a)
     {
         ArraySetSize(a, 0, -1, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
-    internal static unsafe void tiy(sb* a, int nNewSize, int nGrowBy)
+    internal static unsafe void StringArraySetSize(sb* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
     // CArray<CRuntimeClass*> (gi): SetSize and SetAtGrow.
-    internal static unsafe void tls(gi* a, int nNewSize, int nGrowBy)
+    internal static unsafe void RuntimeClassArraySetSize(gi* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4);
     }
 
-    internal static unsafe void tlt(gi* a, int nIndex, CRuntimeClass* newElement)
+    internal static unsafe void RuntimeClassArraySetAtGrow(gi* a, int nIndex, CRuntimeClass* newElement)
     {
         if (nIndex < 0)
         {
@@ -1217,20 +1178,15 @@ internal partial class Module1
 
         if (nIndex >= *(int*)((nint)a + 8))
         {
-            tls(a, nIndex + 1, -1);
+            RuntimeClassArraySetSize(a, nIndex + 1, -1);
         }
 
         *(int*)(nIndex * 4 + *(int*)((nint)a + 4)) = (int)newElement;
     }
 
-    // The sheet's tab bar (PropTab at +276) is a CTabCtrlWithDisable: the Ctrl+Tab/PgUp/PgDn keys.
-    internal static unsafe int rvr(CTabCtrlWithDisable* a, tagMSG* pMsg) => TabWithDisableTranslateKeys(a, pMsg);
-
-    internal static unsafe int qzp(CDialog* a, uint nIDTemplate, CWnd* pParentWnd) => DialogCreate(a, nIDTemplate, pParentWnd);
-
-    // IsTabEnabled of the sheet's tab iTab: the tabs are the pages in the order tfk adds them; a page's
-    // enabled flag is WlPropPage+204 (ter/smu).
-    internal static unsafe int tft(UserSheet* a, int iTab)
+    // IsTabEnabled of the sheet's tab iTab: the tabs are the pages in the order UserSheetAddPages adds them; a page's
+    // enabled flag is WlPropPage+204 (WlPropPageSetEnabled/WlPropPageIsEnabled).
+    internal static unsafe int UserSheetIsTabEnabled(UserSheet* a, int iTab)
     {
         if (a == null)
         {
@@ -1268,14 +1224,14 @@ internal partial class Module1
             return 0;
         }
 
-        return smu(page);
+        return WlPropPageIsEnabled(page);
     }
 
     // ---- UserSheet (392 bytes): WlPropSheet, the pages +252 status, +256 site monitor, +260 diagnostics, +264 information,
-    // +268 connection management, +272 statistics (tfk), and the tab bar PropTab (a CTabCtrlWithDisable) at +276.
-    internal static unsafe UserSheet* tff(UserSheet* a)
+    // +268 connection management, +272 statistics (UserSheetAddPages), and the tab bar PropTab (a CTabCtrlWithDisable) at +276.
+    internal static unsafe UserSheet* UserSheetConstruct(UserSheet* a)
     {
-        sna((WlPropSheet*)a);
+        WlPropSheetConstruct((WlPropSheet*)a);
         AfxSetVtbl((void*)((nint)a + 276), PropTabVtbl());
         AfxSetVtbl(a, UserSheetVtbl());
         return a;
@@ -1290,8 +1246,8 @@ internal partial class Module1
             AfxVtbl* v = AfxNewVtbl();
             *v = *WlPropSheetVtbl();
             v->GetRuntimeClass = &UserSheetGetRuntimeClass;
-            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<UserSheet*, AFX_MSGMAP*>)(&tfi);
-            v->PreTranslateMessage = (delegate*<CWnd*, tagMSG*, int>)(delegate*<UserSheet*, tagMSG*, int>)(&tfs);
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<UserSheet*, AFX_MSGMAP*>)(&UserSheetGetMessageMap);
+            v->PreTranslateMessage = (delegate*<CWnd*, tagMSG*, int>)(delegate*<UserSheet*, tagMSG*, int>)(&UserSheetPreTranslateMessage);
             v->OnInitDialog = (delegate*<CWnd*, int>)(delegate*<UserSheet*, int>)(&UserSheetOnInitDialog);
             userSheetVtbl = v;
         }
@@ -1300,7 +1256,7 @@ internal partial class Module1
     }
 
     // UserSheet::OnInitDialog: the sheet's own, then the tab bar PropTab (+276) subclasses the sheet's tab control
-    // (AFX_IDC_TAB_CONTROL), so that tfs hands it the keys.
+    // (AFX_IDC_TAB_CONTROL), so that UserSheetPreTranslateMessage hands it the keys.
     internal static unsafe int UserSheetOnInitDialog(UserSheet* a)
     {
         int result = WlPropSheetVtbl()->OnInitDialog((CWnd*)a);
@@ -1312,12 +1268,12 @@ internal partial class Module1
 
     private static unsafe CRuntimeClass* userSheetClass;
 
-    // UserSheet's runtime class (CreateObject tfb, base WlPropSheet).
+    // UserSheet's runtime class (CreateObject UserSheetCreateObject, base WlPropSheet).
     internal static unsafe CRuntimeClass* UserSheetGetThisClass()
     {
         if (userSheetClass == null)
         {
-            userSheetClass = AfxNewRuntimeClass("UserSheet", 392, 0xFFFFu, tfc(), &tfb);
+            userSheetClass = AfxNewRuntimeClass("UserSheet", 392, 0xFFFFu, UserSheetGetBaseClass(), &UserSheetCreateObject);
         }
 
         return userSheetClass;
@@ -1325,13 +1281,13 @@ internal partial class Module1
 
     private static unsafe AFX_MSGMAP* userSheetMap;
 
-    // UserSheet's message map: no entry is shown by the code (tfr, tgb, tgf answer messages whose ids it does not name);
+    // UserSheet's message map: no entry is shown by the code (UserSheetOnShowConnMgmtPage, tgb, tgf answer messages whose ids it does not name);
     // the rest goes to WlPropSheet's map.
-    internal static unsafe AFX_MSGMAP* tfj()
+    internal static unsafe AFX_MSGMAP* UserSheetGetThisMessageMap()
     {
         if (userSheetMap == null)
         {
-            userSheetMap = AfxNewMessageMap(&snf, 0);
+            userSheetMap = AfxNewMessageMap(&WlPropSheetGetThisMessageMap, 0);
         }
 
         return userSheetMap;
@@ -1353,8 +1309,8 @@ internal partial class Module1
         return propTabVtbl;
     }
 
-    // ---- WlDialog (164 bytes): CDialog, +148 created (tpc), +152 parent window, +156 template id, +160 applet (tko).
-    internal static unsafe WlDialog* tov(WlDialog* a, uint nIDTemplate, int pParentWnd)
+    // ---- WlDialog (164 bytes): CDialog, +148 created (WlDialogCreate), +152 parent window, +156 template id, +160 applet (WlDialogSetApplet).
+    internal static unsafe WlDialog* WlDialogConstruct(WlDialog* a, uint nIDTemplate, int pParentWnd)
     {
         AfxConstructDialog((CDialog*)a, nIDTemplate, (CWnd*)pParentWnd);
         *(int*)((nint)a + 148) = 0;
@@ -1373,7 +1329,7 @@ internal partial class Module1
         {
             AfxVtbl* v = AfxNewVtbl();
             v->GetRuntimeClass = &WlDialogGetRuntimeClass;
-            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlDialog*, AFX_MSGMAP*>)(&toz);
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<WlDialog*, AFX_MSGMAP*>)(&WlDialogGetMessageMap);
             wlDialogVtbl = v;
         }
 
@@ -1384,12 +1340,12 @@ internal partial class Module1
 
     private static unsafe CRuntimeClass* wlDialogClass;
 
-    // WlDialog's runtime class (CreateObject tor, base CDialog).
+    // WlDialog's runtime class (CreateObject WlDialogCreateObject, base CDialog).
     internal static unsafe CRuntimeClass* WlDialogGetThisClass()
     {
         if (wlDialogClass == null)
         {
-            wlDialogClass = AfxNewRuntimeClass("WlDialog", 164, 0xFFFFu, tos(), &tor);
+            wlDialogClass = AfxNewRuntimeClass("WlDialog", 164, 0xFFFFu, WlDialogGetBaseClass(), &WlDialogCreateObject);
         }
 
         return wlDialogClass;
@@ -1398,7 +1354,7 @@ internal partial class Module1
     private static unsafe AFX_MSGMAP* wlDialogMap;
 
     // WlDialog's message map: no entry is shown by the code.
-    internal static unsafe AFX_MSGMAP* tpa()
+    internal static unsafe AFX_MSGMAP* WlDialogGetThisMessageMap()
     {
         if (wlDialogMap == null)
         {
@@ -1410,8 +1366,8 @@ internal partial class Module1
 
     private static unsafe AFX_MSGMAP* statusGraphMap;
 
-    // StatusGraphCtrl's message map: its handlers (ttc a message, tti a mouse message) do not show which message.
-    internal static unsafe AFX_MSGMAP* tsj()
+    // StatusGraphCtrl's message map: its handlers (StatusGraphCtrlOnUpdateHistory a message, StatusGraphCtrlOnClick a mouse message) do not show which message.
+    internal static unsafe AFX_MSGMAP* StatusGraphCtrlGetThisMessageMap()
     {
         if (statusGraphMap == null)
         {
@@ -1424,11 +1380,11 @@ internal partial class Module1
     private static unsafe AFX_MSGMAP* autoStatusGraphMap;
 
     // AutoStatusGraphCtrl's message map: no entry is shown by the code; the rest goes to StatusGraphCtrl's map.
-    internal static unsafe AFX_MSGMAP* tto()
+    internal static unsafe AFX_MSGMAP* AutoStatusGraphCtrlGetThisMessageMap()
     {
         if (autoStatusGraphMap == null)
         {
-            autoStatusGraphMap = AfxNewMessageMap(&tsj, 0);
+            autoStatusGraphMap = AfxNewMessageMap(&StatusGraphCtrlGetThisMessageMap, 0);
         }
 
         return autoStatusGraphMap;
@@ -1436,9 +1392,9 @@ internal partial class Module1
 
     private static unsafe CRuntimeClass* wlAppletClass;
 
-    // WlApplet's runtime class (UserApplet's base, tes); a CCmdTarget. WlApplet: +32 the app, +44 visible,
-    // +60/+64 flags (ten/teo), +68 its Session (tlh); 72 bytes.
-    internal static unsafe CRuntimeClass* tkq()
+    // WlApplet's runtime class (UserApplet's base, UserAppletGetBaseClass); a CCmdTarget. WlApplet: +32 the app, +44 visible,
+    // +60/+64 flags (ten/teo), +68 its Session (WlAppletGetSession); 72 bytes.
+    internal static unsafe CRuntimeClass* WlAppletGetThisClass()
     {
         if (wlAppletClass == null)
         {

@@ -68,13 +68,6 @@ internal unsafe partial class Module1
 		return n;
 	}
 
-	// Exactly cb bytes, or CArchiveException::endOfFile.
-	internal static unsafe void ArchiveReadExact(CArchive* ar, void* p, uint cb)
-	{
-		if (aeik(ar, p, cb) != cb)
-			AfxThrowArchiveException(ArchExEndOfFile, (CArchive*)null);
-	}
-
 	internal static unsafe void ArchiveWriteByte(CArchive* ar, byte v) => aeil(ar, &v, 1);
 	internal static unsafe void ArchiveWriteWord(CArchive* ar, ushort v) => aeil(ar, &v, 2);
 	internal static unsafe void ArchiveWriteDWord(CArchive* ar, uint v) => aeil(ar, &v, 4);

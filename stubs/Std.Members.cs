@@ -651,13 +651,13 @@ internal partial class Module1
 
 	internal static unsafe CWnd** StdAllocateWndPtrs(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
 
-	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct ryy, destroy rzk
-	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.SupplicantAllocator*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&ryy;
+	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct SupplicantAllocatorConstructValue, destroy SupplicantAllocatorDestroyValue
+	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.SupplicantAllocator*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&SupplicantAllocatorConstructValue;
 
 	static unsafe void StdSupplicantDestroy(void* first, void* last, void* al)
 	{
 		for (byte* p = (byte*)first; p != last; p += 16)
-			rzk((std.SupplicantAllocator*)al, (SUPPLICANT_INFO_t*)p);
+			SupplicantAllocatorDestroyValue((std.SupplicantAllocator*)al, (SUPPLICANT_INFO_t*)p);
 	}
 
 	// _Reserve(count): the capacity grows by half, or to what is needed

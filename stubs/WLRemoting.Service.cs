@@ -1,6 +1,6 @@
 // Stands in for the WLAN service, the server behind the WLRemoting interfaces that the applet reached over
 // an IPC channel. Headless and in-process: one server object that holds one wireless adapter.
-// Only what the applet's code calls is here (the Session created in tlh asks the server for its adapter).
+// Only what the applet's code calls is here (the Session created in WlAppletGetSession asks the server for its adapter).
 using System;
 using System.Collections.Generic;
 

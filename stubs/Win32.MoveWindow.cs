@@ -1,4 +1,4 @@
-// Stands in for user32 MoveWindow (CWnd::MoveWindow, InfoAndStatusData.cs shs) on the headless window model of Win32.cs:
+// Stands in for user32 MoveWindow (CWnd::MoveWindow, InfoAndStatusData.cs WndMoveWindow) on the headless window model of Win32.cs:
 // the window takes the new position and size (relative to its parent), then gets WM_SIZE as Windows sends it.
 internal unsafe partial class Module1
 {

@@ -138,8 +138,8 @@ public unsafe class ConnMgmtTests
 			Set(match, 0, "corp");
 			*(int*)(match + 8) = 7;
 			var rmic = (tagCommonRuleMatchInfoCache*)match;
-			Module1.xho((ConnMgmtPage*)page, 0, tagUSER_STATE.USER_STATE_ON);
-			Module1.xho((ConnMgmtPage*)page, 1, tagUSER_STATE.USER_STATE_ON);
+			Module1.ConnMgmtPageSetRuleState((ConnMgmtPage*)page, 0, tagUSER_STATE.USER_STATE_ON);
+			Module1.ConnMgmtPageSetRuleState((ConnMgmtPage*)page, 1, tagUSER_STATE.USER_STATE_ON);
 			Assert.Equal(1, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 0, rmic));
 			Assert.Equal(0x1000u, rows[0].State & 0xF000u);
 			Assert.Equal(0, Module1.ConnMgmtPageCheckRuleMatch((ConnMgmtPage*)page, 1, rmic));

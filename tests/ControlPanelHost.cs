@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 
 // Opens the applet's sheet as the Control Panel does (CPL_INIT, CPL_DBLCLK) and runs a test's steps inside
 // the sheet's modal loop, with the sheet's window; the sheet then closes (Cancel), and CPL_STOP, CPL_EXIT follow.
-// With connMgmt, the app's flags at +224/+228 are set after CPL_INIT, so that tfk adds Connection Management.
+// With connMgmt, the app's flags at +224/+228 are set after CPL_INIT, so that UserSheetAddPages adds Connection Management.
 internal static unsafe class ControlPanelHost
 {
 	internal static void WithSheet(Action<int> steps, bool connMgmt = false)

@@ -18,9 +18,9 @@ public unsafe class DiagnosticsTests
 			{
 				tests.Items.Add(new Win32Item { Text = "test " + i });
 			}
-			Module1.txu(page);
+			Module1.DiagsPageCheckAllTests(page);
 			Assert.All(tests.Items, item => Assert.Equal(0x2000u, item.State & 0xF000u));
-			Module1.txt(page);
+			Module1.DiagsPageUncheckAllTests(page);
 			Assert.All(tests.Items, item => Assert.Equal(0x1000u, item.State & 0xF000u));
 
 			int combo = (int)Module1.GetDlgItem(pageWindow, 4207);
@@ -30,7 +30,7 @@ public unsafe class DiagnosticsTests
 				Module1.Win32Get(combo).Items.Add(new Win32Item { Data = data });
 			}
 			Module1.SendMessageW(combo, 0x14Eu, 1u, 0); // CB_SETCURSEL
-			Assert.Equal(diagnostics[1], (int)Module1.txp(page));
+			Assert.Equal(diagnostics[1], (int)Module1.DiagsPageGetSelectedDiags(page));
 
 			Module1.Win32HelpTopic = null;
 			Module1.SendMessageW(pageWindow, 0x111u, 0xE146u, 0);

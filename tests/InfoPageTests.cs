@@ -35,18 +35,18 @@ public unsafe class InfoPageTests
 	public void SupplicantsArePushedWithTheirStringsAndCleared()
 	{
 		var info = (InfoDataBase*)Module1.malloc(112);
-		var vec = Module1.uig(info);
-		Module1.ujc(vec);
+		var vec = Module1.InfoDataGetSupplicants(info);
+		Module1.SupplicantVectorConstruct(vec);
 		foreach (var name in new[] { "wpa", "eap", "leap", "peap", "tls" })
 		{
-			Module1.rxu(vec, Supplicant(name));
+			Module1.SupplicantVectorPushBack(vec, Supplicant(name));
 		}
-		Module1.rxu(vec, Module1.uje(vec, 1));
+		Module1.SupplicantVectorPushBack(vec, Module1.SupplicantVectorAt(vec, 1));
 		Assert.Equal(6u, (uint)((*(int*)((byte*)vec + 4) - *(int*)vec) / 16));
-		Assert.Equal("tls", Name(Module1.uje(vec, 4), 3));
-		Assert.Equal("eap", Name(Module1.uje(vec, 5), 0));
-		Assert.Equal("eap", Name(Module1.uje(vec, 5), 3));
-		Module1.ujf(vec);
+		Assert.Equal("tls", Name(Module1.SupplicantVectorAt(vec, 4), 3));
+		Assert.Equal("eap", Name(Module1.SupplicantVectorAt(vec, 5), 0));
+		Assert.Equal("eap", Name(Module1.SupplicantVectorAt(vec, 5), 3));
+		Module1.SupplicantVectorTidy(vec);
 		Assert.Equal(0, *(int*)vec);
 		Assert.Equal(0, *(int*)((byte*)vec + 4));
 	}

@@ -63,7 +63,7 @@ public unsafe class InfoToolsTests
 		Assert.Equal(0x204, Tip(tool).Prop("relayed"));
 	}
 
-	// WlPropPage +168: the page's ToolTipsManager; the Status page's OnDestroy (StatusPageOnDestroy, soo) empties it.
+	// WlPropPage +168: the page's ToolTipsManager; the Status page's OnDestroy (StatusPageOnDestroy, WlPropPageOnDestroy) empties it.
 	[Fact]
 	public void TheTipsManagerSubclassesTheStaticsAndThePagesOnDestroyGivesThemBack()
 	{

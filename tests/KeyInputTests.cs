@@ -41,7 +41,7 @@ public unsafe class KeyInputTests
 		// OK: a check of 0 accepts the key and ends the dialog with IDOK; any other result goes to wkg.
 		int check = Check(dialog);
 		Module1.wkj(dialog);
-		Assert.Equal(check == 0 ? 1 : 0, Module1.smv(dialog));
+		Assert.Equal(check == 0 ? 1 : 0, Module1.KeyInputIsAccepted(dialog));
 		var window = Module1.Win32Get(*(int*)((byte*)dialog + 8));
 		Assert.Equal(check == 0, window.ModalEnded);
 		Assert.Equal(check == 0 ? 1 : 0, window.ModalResult);
@@ -57,7 +57,7 @@ public unsafe class KeyInputTests
 
 		Module1.KeyInputSetOkCancel(dialog, 1);
 		Module1.wkk(dialog);
-		Assert.Equal(0, Module1.smv(dialog));
+		Assert.Equal(0, Module1.KeyInputIsAccepted(dialog));
 		Assert.Equal(0, Module1.Win32Get(*(int*)((byte*)dialog + 8)).ModalResult);
 	}
 
@@ -69,7 +69,7 @@ public unsafe class KeyInputTests
 		Assert.False(Item(dialog, 2).Visible);
 		int check = Check(dialog);
 		Module1.wkj(dialog);
-		Assert.Equal(check == 0 ? 1 : 0, Module1.smv(dialog));
+		Assert.Equal(check == 0 ? 1 : 0, Module1.KeyInputIsAccepted(dialog));
 		Assert.False(Module1.Win32Get(*(int*)((byte*)dialog + 8)).ModalEnded);
 	}
 

@@ -27,9 +27,9 @@ public unsafe class RadioRulesTests
 		stats->uiNumTxErrsBase = 9;
 		stats->uiNumMcstFrmRx = 7;
 		stats->uiNumMcstFrmRxBase = 7;
-		Assert.Equal(100, Module1.tas(stats));
-		Assert.Equal(0, Module1.taw(stats));
-		Assert.Equal(0, Module1.tat(stats));
+		Assert.Equal(100, Module1.StatisticsDataBaseGetNumRxSinceBase(stats));
+		Assert.Equal(0, Module1.StatisticsDataBaseGetNumTxErrsSinceBase(stats));
+		Assert.Equal(0, Module1.StatisticsDataBaseGetNumMcstFrmRxSinceBase(stats));
 	}
 
 	[Fact]

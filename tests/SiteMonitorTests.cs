@@ -52,10 +52,10 @@ public unsafe class SiteMonitorTests
 			int pageWindow = ControlPanelHost.ShowPage(sheet, 2);
 			var page = (byte*)Module1.Win32Get(pageWindow).Object;
 			var nets = (ayp*)(page + 1828);
-			Module1.vos(nets, 2, -1);
+			Module1.SiteNetArraySetSize(nets, 2, -1);
 			SetName((byte*)Module1.vts(nets, 0), "Home");
 			SetName((byte*)Module1.vts(nets, 1), "Cafe");
-			Module1.vwj((SMNetDisplayList*)(page + 852), nets);
+			Module1.SMNetDisplayListRebuild((SMNetDisplayList*)(page + 852), nets);
 			int list = Item(pageWindow, 4104), button = Item(pageWindow, 4105);
 			Assert.Equal(new[] { "Home", "Cafe" }, Module1.Win32Get(list).Items.Select(i => i.Text));
 
@@ -83,7 +83,7 @@ public unsafe class SiteMonitorTests
 			*(int*)(monitor + 32) = monitorWindow;
 			*(int*)(page + 1868) = (int)monitor;
 			var wlNets = (WlNetArray*)(monitor + 124);
-			Module1.syv(wlNets, 2, -1);
+			Module1.WlNetArraySetSize(wlNets, 2, -1);
 			SetName((byte*)Module1.vyt(wlNets, 0), "Home");
 			SetName((byte*)Module1.vyt(wlNets, 1), "Cafe");
 			*(int*)(page + 2184) = 1;
@@ -122,7 +122,7 @@ public unsafe class SiteMonitorTests
 				}
 				Module1.vxl(selector, name, 0, -1);
 			}
-			// four entries at most (vwu), the newest on top; choosing C again moves it up.
+			// four entries at most (SiteMonViewSelectorConstruct), the newest on top; choosing C again moves it up.
 			Assert.Equal(new[] { "C", "E", "D", "B" }, Module1.Win32Get(Item(pageWindow, 4102)).Items.Select(i => i.Text));
 			Assert.Equal(4, Module1.vwc(selector));
 		});
@@ -148,7 +148,7 @@ public unsafe class SiteMonitorTests
 		var netList = Alloc(600);
 		*(int*)(netList + 32) = list;
 		var rows = (ayn*)(netList + 220);
-		Module1.urw(rows, 3, -1);
+		Module1.NetDataArraySetSize(rows, 3, -1);
 		NetData(rows, 0, "Home", 1, 0xA1);
 		NetData(rows, 1, "Home", 1, 0xA2);
 		NetData(rows, 2, "Cafe", 2, 0);
@@ -157,7 +157,7 @@ public unsafe class SiteMonitorTests
 			Module1.Win32Get(list).Items.Add(new Win32Item());
 		}
 		var wanted = (ayn*)Alloc(20);
-		Module1.urw(wanted, 2, -1);
+		Module1.NetDataArraySetSize(wanted, 2, -1);
 		NetData(wanted, 0, "Home", 1, 0xA1);  // the same name and id, and BSSID when both have one
 		NetData(wanted, 1, "Cafe", 3, 0);     // another id: not the same network
 
@@ -274,11 +274,11 @@ public unsafe class SiteMonitorTests
 	{
 		var monitor = Alloc(260);
 		var wlNets = (WlNetArray*)(monitor + 124);
-		Module1.syv(wlNets, 1, -1);
+		Module1.WlNetArraySetSize(wlNets, 1, -1);
 		SetName((byte*)Module1.vyt(wlNets, 0), "Home");
 		*(int*)((byte*)Module1.vyt(wlNets, 0) + 4) = 1;
 		var sites = (ayp*)Alloc(20);
-		Module1.vos(sites, 3, -1);
+		Module1.SiteNetArraySetSize(sites, 3, -1);
 		string[] names = { "Home", "Home", "Cafe" };
 		int[] modes = { 1, 2, 1 };
 		for (int i = 0; i < 3; i++)

@@ -24,7 +24,7 @@ public unsafe class StartTests
 			var sheet = (CPropertySheet*)(nint)sheetWindow.Object;
 			if (step == 0)
 			{
-				// tfk's order: Status, Statistics, Site Monitor, Diagnostics, Information; no Connection Management.
+				// UserSheetAddPages's order: Status, Statistics, Site Monitor, Diagnostics, Information; no Connection Management.
 				int[] slots = { 252, 272, 256, 260, 264 };
 				Assert.Equal(slots.Length, Module1.AfxSheetPageCount(sheet));
 				for (int i = 0; i < slots.Length; i++)
@@ -54,7 +54,7 @@ public unsafe class StartTests
 		Assert.Equal(0, Module1.CPlApplet(cpl, 7, 0, 0));
 	}
 
-	// The sheet's keys: tfs hands a posted Ctrl+Tab to its tab bar, which selects the next page; Ctrl+Shift+Tab goes back.
+	// The sheet's keys: UserSheetPreTranslateMessage hands a posted Ctrl+Tab to its tab bar, which selects the next page; Ctrl+Shift+Tab goes back.
 	[Fact]
 	public void CtrlTabPostedToTheSheetSelectsTheNextPage()
 	{

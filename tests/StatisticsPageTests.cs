@@ -12,7 +12,7 @@ public unsafe class StatisticsPageTests
 			var obj = (byte*)Module1.Win32Get(page).Object;
 			var data = (StatisticsDataBase*)*(int*)(obj + 556);
 			var applet = (WlApplet*)*(int*)((byte*)ControlPanelHost.Sheet(sheetWindow) + 212);
-			Assert.Equal((int)Module1.tlh(applet), data->pSession);
+			Assert.Equal((int)Module1.WlAppletGetSession(applet), data->pSession);
 			Assert.Equal(new[] { 1, 2 }, new[] { *(int*)(obj + 560), *(int*)(obj + 564) });
 
 			Module1.Win32HelpTopic = null;
@@ -62,12 +62,12 @@ public unsafe class StatisticsPageTests
 			int page = ControlPanelHost.ShowPage(sheetWindow, 1);
 			data = (StatisticsDataBase*)*(int*)((byte*)Module1.Win32Get(page).Object + 556);
 			var entries = (DptNodeArray*)((byte*)data + 220);
-			Module1.tbk(entries, Node(1, 10));
-			Module1.tbk(entries, Node(2, 20));
+			Module1.DptNodeArrayAdd(entries, Node(1, 10));
+			Module1.DptNodeArrayAdd(entries, Node(2, 20));
 			Module1.StatisticsAttachPruner(data);
 			Module1.StatisticsClearEntries(data);
-			Module1.tbk(entries, Node(2, 21));
-			Module1.tbk(entries, Node(3, 30));
+			Module1.DptNodeArrayAdd(entries, Node(2, 21));
+			Module1.DptNodeArrayAdd(entries, Node(3, 30));
 			Module1.StatisticsAttachPruner(data);
 
 			var list = Module1.StatisticsGetDisplayList(data);
@@ -75,7 +75,7 @@ public unsafe class StatisticsPageTests
 			var values = new int[3];
 			for (int i = 0; i < 3; i++)
 			{
-				values[i] = *(byte*)Module1.ucy(list, i);
+				values[i] = *(byte*)Module1.DptNodeArrayGetAt(list, i);
 			}
 			Assert.Equal(new[] { 10, 21, 30 }, values);
 		});

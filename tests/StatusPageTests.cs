@@ -30,19 +30,19 @@ public unsafe class StatusPageTests
 		var history = (adp*)(graph + 140);
 		foreach (int value in new[] { 10, 20, 30 })
 		{
-			Module1.tuf(history, value);
+			Module1.IntArrayAdd(history, value);
 		}
-		Module1.tst((StatusGraphCtrl*)graph, 40);
-		Module1.tsy((StatusGraphCtrl*)graph);
-		Assert.Equal(3, Module1.tub(history));
-		int* values = Module1.tue(history);
+		Module1.StatusGraphCtrlSetCurrentValue((StatusGraphCtrl*)graph, 40);
+		Module1.StatusGraphCtrlUpdateHistory((StatusGraphCtrl*)graph);
+		Assert.Equal(3, Module1.IntArrayGetSize(history));
+		int* values = Module1.IntArrayGetData(history);
 		Assert.Equal(new[] { 20, 30, 40 }, new[] { values[0], values[1], values[2] });
 
 		var shown = new StatusGraphType[3];
 		for (int i = 0; i < 3; i++)
 		{
-			Module1.tti((StatusGraphCtrl*)graph, 0u, default);
-			shown[i] = Module1.tsu((StatusGraphCtrl*)graph);
+			Module1.StatusGraphCtrlOnClick((StatusGraphCtrl*)graph, 0u, default);
+			shown[i] = Module1.StatusGraphCtrlGetGraphType((StatusGraphCtrl*)graph);
 		}
 		Assert.Equal(new[] { StatusGraphType.StatusGraphPieChart, StatusGraphType.StatusGraphHorizontal, StatusGraphType.StatusGraphVertical }, shown);
 	}

@@ -48,7 +48,7 @@ static unsafe class ControlPanel
 		return 0;
 	}
 
-	// The sheet's pages in its order, named by the UserSheet member that holds each (tfk).
+	// The sheet's pages in its order, named by the UserSheet member that holds each (UserSheetAddPages).
 	static string Pages(int sheet)
 	{
 		var names = new[] { (252, "Status"), (272, "Statistics"), (256, "Site Monitor"), (260, "Diagnostics"), (264, "Information"), (268, "Connection Management") };

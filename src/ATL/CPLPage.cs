@@ -1,7 +1,7 @@
 internal partial class Module1
 {
-	internal unsafe static int sqf(PropTab* tab, int iTab)
+	internal unsafe static int PropTabIsTabEnabled(PropTab* tab, int iTab)
 	{
-		return tft((UserSheet*)aefd(GetParent(((CWnd*)tab)->m_hWnd)), iTab);
+		return UserSheetIsTabEnabled((UserSheet*)aefd(GetParent(((CWnd*)tab)->m_hWnd)), iTab);
 	}
 }

@@ -7,7 +7,7 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)&tei);
 	}
 
-	internal unsafe static int tej(CWnd* wnd, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
+	internal unsafe static int WndRedrawWindow(CWnd* wnd, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
 	{
 		void* ptr2;
 		if (prgnUpdate == null)
@@ -22,7 +22,7 @@ internal partial class Module1
 		return RedrawWindow(wnd->m_hWnd, lpRectUpdate, (HRGN__*)ptr2, flags);
 	}
 
-	internal unsafe static int tek(CWnd* wnd, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
+	internal unsafe static int WndOnCopyData(CWnd* wnd, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
 	{
 		return aeef(wnd);
 	}
