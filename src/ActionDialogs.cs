@@ -1238,7 +1238,7 @@ internal unsafe partial class Module1
         woz((ActContDlg*)that, 1);
     }
 
-    internal static bool vkl(
+    internal static bool StringNotEquals(
       ATL.cj* str1,
       ATL.cj* str2)
     {

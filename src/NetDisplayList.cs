@@ -1096,10 +1096,10 @@ internal partial class Module1
         }
         else
         {
-            int hit = uwo(button, point);
+            int hit = PushMenuBtnHitTestArrow(button, point);
             if ((hit != 0) && (*(int*)((byte*)button + 116) != 0))
             {
-                uwf(button);
+                PushMenuBtnShowMenu(button);
             }
             else
             {
@@ -1168,7 +1168,7 @@ internal partial class Module1
         {
             if (*(int*)((byte*)button + 116) != 0)
             {
-                uwf(button);
+                PushMenuBtnShowMenu(button);
             }
             return 1;
         }
@@ -1177,7 +1177,7 @@ internal partial class Module1
 
     // Hit test of the button's drop-down part: the square at its right end (as wide as the button is high),
     // where the arrow of its menu is.
-    internal static unsafe int uwo(PushMenuBtn* button, CPoint point)
+    internal static unsafe int PushMenuBtnHitTestArrow(PushMenuBtn* button, CPoint point)
     {
         tagRECT rect;
         GetClientRect((HWND__*)(*(int*)((byte*)button + 32)), &rect);
@@ -1192,7 +1192,7 @@ internal partial class Module1
     // Shows the button's menu (+116, an HMENU) under the button; the chosen command goes to the parent as
     // WM_COMMAND. A menu closed by a click (left button still down) lets that click on to the button: +180
     // marks it, so that OnLButtonDown takes it as the end of the menu rather than as a new press.
-    internal static unsafe void uwf(PushMenuBtn* button)
+    internal static unsafe void PushMenuBtnShowMenu(PushMenuBtn* button)
     {
         HWND__* hWnd = (HWND__*)(*(int*)((byte*)button + 32));
         tagRECT rect;

@@ -74,10 +74,10 @@ internal unsafe partial class Module1
 		{
 			AfxVtbl* v = AfxNewVtbl();
 			*v = *WlPropPageVtbl();
-			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<SiteMonPage*, CDataExchange*, void>)&vsa;
-			v->OnSetActive = (delegate*<CWnd*, int>)(delegate*<SiteMonPage*, int>)&vsh;
-			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<SiteMonPage*, int>)&vsi;
-			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<SiteMonPage*, AFX_MSGMAP*>)&vsb;
+			v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(delegate*<SiteMonPage*, CDataExchange*, void>)&SiteMonPageDoDataExchange;
+			v->OnSetActive = (delegate*<CWnd*, int>)(delegate*<SiteMonPage*, int>)&SiteMonPageOnSetActive;
+			v->OnKillActive = (delegate*<CWnd*, int>)(delegate*<SiteMonPage*, int>)&SiteMonPageOnKillActive;
+			v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<SiteMonPage*, AFX_MSGMAP*>)&SiteMonPageGetMessageMap;
 			siteMonPageVtbl = v;
 		}
 		return siteMonPageVtbl;

@@ -279,7 +279,7 @@ internal unsafe partial class Module1
 		int count = *(int*)((byte*)nets + 8);
 		for (int i = 0; i < count; i++)
 		{
-			SiteNet* net = vts(nets, i);
+			SiteNet* net = SiteNetArrayGetAt(nets, i);
 			ListCtrlInsertItem(listCtrl, 1u | 4u, i, WlNetGetName((CWlNet*)net), 0u, 0u, 0, i);
 		}
 	}
@@ -298,18 +298,18 @@ internal unsafe partial class Module1
 		int hWnd = *(int*)((byte*)selector + 32);
 		int keep = *(int*)((byte*)selector + 152) + *(int*)((byte*)selector + 156);
 		for (int i = SendMessageW((HWND__*)hWnd, 326u, 0u, 0) - 1; i >= keep && i >= 0; i--)
-			vxd(selector, i);
+			SiteMonViewSelectorDeleteItem(selector, i);
 		WlNetArray* array = (WlNetArray*)netArray;
 		int count = *(int*)((byte*)array + 8);
 		for (int i = 0; i < count; i++)
 		{
-			CWlNet* net = vyt((ayk*)array, i);
-			vxc(selector, -1, (ATL.cj*)((byte*)net + 8), 0, -1);
+			CWlNet* net = GetNetworkAt((ayk*)array, i);
+			SiteMonViewSelectorInsertItem(selector, -1, (ATL.cj*)((byte*)net + 8), 0, -1);
 		}
 	}
 
 	// SiteMonViewSelector constructor (180 bytes from @new, zero-filled): no MRU entry yet (+152 first MRU item,
-	// +156 count). The MRU size (+160, read by vwd/vxl) is set nowhere in the files: 4 is this stand-in's choice.
+	// +156 count). The MRU size (+160, read by SiteMonViewSelectorGetMRUSize/SiteMonViewSelectorAddMRUItem) is set nowhere in the files: 4 is this stand-in's choice.
 	internal static SiteMonViewSelector* SiteMonViewSelectorConstruct(SiteMonViewSelector* selector)
 	{
 		byte* p = (byte*)selector;

@@ -81,10 +81,10 @@ internal unsafe partial class Module1
 		if (siteMonPageMap != null)
 			return siteMonPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&vsf);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vsg);
-		AfxMapEntry(map, 2, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&vta);
-		AfxMapEntry(map, 3, WM_NOTIFY, LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (void*)(delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&vsz);
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&SiteMonPageOnCreate);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&SiteMonPageOnDestroy);
+		AfxMapEntry(map, 2, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&SiteMonPageOnHelp);
+		AfxMapEntry(map, 3, WM_NOTIFY, LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (void*)(delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&SiteMonPageOnListItemChanged);
 		return siteMonPageMap = map;
 	}
 
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
 		if (viewSelectorMap != null)
 			return viewSelectorMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonViewSelector*, void>)&vxv);
+		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonViewSelector*, void>)&SiteMonViewSelectorOnDestroy);
 		return viewSelectorMap = map;
 	}
 
@@ -156,8 +156,8 @@ internal unsafe partial class Module1
 		if (siteMonCtxMenuMap != null)
 			return siteMonCtxMenuMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&vyr);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonCtxMenuBase*, void>)&vys);
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&SiteMonCtxMenuBaseOnCreate);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonCtxMenuBase*, void>)&SiteMonCtxMenuBaseOnDestroy);
 		return siteMonCtxMenuMap = map;
 	}
 
@@ -181,11 +181,11 @@ internal unsafe partial class Module1
 		return signalCtrlClass;
 	}
 
-	// SiteMonViewSelector: serial (created by vwo, 180 bytes; its base class getter is vwp), schema 1.
+	// SiteMonViewSelector: serial (created by SiteMonViewSelectorCreateObject, 180 bytes; its base class getter is vwp), schema 1.
 	internal static CRuntimeClass* SiteMonViewSelectorGetThisClass()
 	{
 		if (viewSelectorClass == null)
-			viewSelectorClass = AfxNewRuntimeClass("SiteMonViewSelector", 180, 1, vwp(), &vwo);
+			viewSelectorClass = AfxNewRuntimeClass("SiteMonViewSelector", 180, 1, SiteMonViewSelectorGetBaseClass(), &SiteMonViewSelectorCreateObject);
 		return viewSelectorClass;
 	}
 }

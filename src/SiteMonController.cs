@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe int vjv(SiteMonCtlrBase* _this, uint wParam, int lParam)
+    internal static unsafe int SiteMonCtlrBaseOnStop(SiteMonCtlrBase* _this, uint wParam, int lParam)
     {
         *(int*)((byte*)_this + 244) = 1;
         uint timerId = (uint)*(int*)((byte*)_this + 256);
@@ -11,7 +11,7 @@ internal partial class Module1
             KillTimer(*(int*)((byte*)_this + 32), timerId);
             *(int*)((byte*)_this + 256) = 0;
         }
-        vke(_this, 32u, 0);
+        SiteMonCtlrBaseAddChanges(_this, 32u, 0);
         vkj(_this);
         return 0;
     }
@@ -26,15 +26,15 @@ internal partial class Module1
         return (SiteNetListPruner*)((byte*)_this + 192);
     }
 
-    internal static unsafe void vkb(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void SiteMonCtlrBaseGetSiteNets(SiteMonCtlrBase* _this, ayp* siteNetArray)
     {
         if (*(int*)((byte*)_this + 144) == 1)
         {
-            vnj(siteNetArray, (ayp*)((byte*)vjz(_this) + 4));
+            SiteNetArrayAppend(siteNetArray, (ayp*)((byte*)vjz(_this) + 4));
         }
         else
         {
-            vnj(siteNetArray, (ayp*)((byte*)vka(_this) + 4));
+            SiteNetArrayAppend(siteNetArray, (ayp*)((byte*)vka(_this) + 4));
         }
     }
 
@@ -42,19 +42,19 @@ internal partial class Module1
     {
         ayp* prunerArray;
         prunerArray = (ayp*)((byte*)_this + 172);
-        vkd(_this, prunerArray);
-        vnj(siteNetArray, prunerArray);
+        SiteMonCtlrBaseMarkListedNets(_this, prunerArray);
+        SiteNetArrayAppend(siteNetArray, prunerArray);
     }
 
     internal static unsafe void vka(SiteMonCtlrBase* _this, ayp* siteNetArray)
     {
         ayp* prunerArray;
         prunerArray = (ayp*)((byte*)_this + 196);
-        vkd(_this, prunerArray);
-        vnj(siteNetArray, prunerArray);
+        SiteMonCtlrBaseMarkListedNets(_this, prunerArray);
+        SiteNetArrayAppend(siteNetArray, prunerArray);
     }
 
-    internal static unsafe void vkd(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void SiteMonCtlrBaseMarkListedNets(SiteMonCtlrBase* _this, ayp* siteNetArray)
     {
         for (int netIndex = 0; netIndex < *(int*)((byte*)siteNetArray + 8); netIndex++)
         {
@@ -73,7 +73,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vke(SiteMonCtlrBase* _this, uint flags, int changesParam)
+    internal static unsafe void SiteMonCtlrBaseAddChanges(SiteMonCtlrBase* _this, uint flags, int changesParam)
     {
         unchecked
         {
@@ -87,13 +87,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool rdq(char* psz1, ATL.cj* str2)
+    internal static unsafe bool PszEqualsString(char* psz1, ATL.cj* str2)
     {
         return aedz(str2, psz1) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vkl(ATL.cj* str1, char* psz2)
+    internal static unsafe bool StringNotEquals(ATL.cj* str1, char* psz2)
     {
         int result;
         if (aedz(str1, psz2) == 0)
@@ -108,7 +108,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vkl(char* psz1, ATL.cj* str2)
+    internal static unsafe bool StringNotEquals(char* psz1, ATL.cj* str2)
     {
         int result;
         if (aedz(str2, psz1) == 0)
@@ -134,7 +134,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.DScanSsidVector* vkm(std.DScanSsidVector* _this)
+    internal static unsafe std.DScanSsidVector* DScanSsidVectorConstruct(std.DScanSsidVector* _this)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -142,39 +142,34 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vkn(std.DScanSsidVector* _this)
+    internal static unsafe void DScanSsidVectorDestroy(std.DScanSsidVector* _this)
     {
-        vlq(_this);
+        DScanSsidVectorTidy(_this);
     }
 
-    internal static unsafe std.DScanSsidVectorIterator* vkp(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
+    internal static unsafe std.DScanSsidVectorIterator* DScanSsidVectorBegin(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal static unsafe std.DScanSsidVectorIterator* vkq(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
+    internal static unsafe std.DScanSsidVectorIterator* DScanSsidVectorEnd(std.DScanSsidVector* vector, std.DScanSsidVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal static unsafe uint vkr(std.DScanSsidVector* _this)
+    internal static unsafe uint DScanSsidVectorSize(std.DScanSsidVector* _this)
     {
         return (uint)(*(int*)((byte*)_this + 4) - *(int*)_this >> 3);
     }
 
-    internal static unsafe DScanSsid* vks(std.DScanSsidVector* _this, uint _Pos)
+    internal static unsafe DScanSsid* DScanSsidVectorAt(std.DScanSsidVector* _this, uint _Pos)
     {
         return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
     }
 
-    internal static unsafe DScanSsid* aeuf(std.DScanSsidVector* _this, uint _Pos)
-    {
-        return (DScanSsid*)((int)(_Pos * 8u) + *(int*)_this);
-    }
-
-    internal static unsafe void vkt(std.DScanSsidVector* vector, DScanSsid* _Val)
+    internal static unsafe void DScanSsidVectorPushBack(std.DScanSsidVector* vector, DScanSsid* _Val)
     {
         uint last;
         uint index;
@@ -195,7 +190,7 @@ internal partial class Module1
             {
                 DScanSsidVectorReserve(vector, 1u);
             }
-            voa((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), (DScanSsid*)((int)(index * 8u) + *(int*)vector));
+            DScanSsidConsVal((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), (DScanSsid*)((int)(index * 8u) + *(int*)vector));
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
         }
         else
@@ -204,12 +199,12 @@ internal partial class Module1
             {
                 DScanSsidVectorReserve(vector, 1u);
             }
-            vob((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), _Val);
+            DScanSsidConsVal((std.DScanSsidAllocator*)((byte*)vector + 12), (DScanSsid*)*(int*)((byte*)vector + 4), _Val);
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 8;
         }
     }
 
-    internal static unsafe std.WndPtrVector* vkv(std.WndPtrVector* _this)
+    internal static unsafe std.WndPtrVector* WndPtrVectorConstruct(std.WndPtrVector* _this)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -217,7 +212,7 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vkw(std.WndPtrVector* _this)
+    internal static unsafe void WndPtrVectorDestroy(std.WndPtrVector* _this)
     {
         if (*(int*)_this != 0)
         {
@@ -229,19 +224,19 @@ internal partial class Module1
         *(int*)((byte*)_this + 8) = 0;
     }
 
-    internal static unsafe std.WndPtrVectorIterator* vkx(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
+    internal static unsafe std.WndPtrVectorIterator* WndPtrVectorBegin(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal static unsafe std.WndPtrVectorIterator* vky(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
+    internal static unsafe std.WndPtrVectorIterator* WndPtrVectorEnd(std.WndPtrVector* vector, std.WndPtrVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal static unsafe void vkz(std.WndPtrVector* vector, CWnd** _Val)
+    internal static unsafe void WndPtrVectorPushBack(std.WndPtrVector* vector, CWnd** _Val)
     {
         uint last;
         uint index;
@@ -262,7 +257,7 @@ internal partial class Module1
             {
                 WndPtrVectorReserve(vector, 1u);
             }
-            vod((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), (CWnd**)((int)(index * 4u) + *(int*)vector));
+            WndPtrConsVal((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), (CWnd**)((int)(index * 4u) + *(int*)vector));
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
         }
         else
@@ -271,13 +266,13 @@ internal partial class Module1
             {
                 WndPtrVectorReserve(vector, 1u);
             }
-            voe((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), _Val);
+            WndPtrConsValConst((std.WndPtrAllocator*)((byte*)vector + 12), (CWnd**)*(int*)((byte*)vector + 4), _Val);
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlb(std.StringVectorConstIterator* value, std.StringVectorConstIterator* _Right)
+    internal static unsafe bool StringVectorConstIteratorLess(std.StringVectorConstIterator* value, std.StringVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)value < (uint)*(int*)_Right)
@@ -291,13 +286,13 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe DScanSsid* vlc(std.DScanSsidVectorConstIterator* iterator)
+    internal static unsafe DScanSsid* DScanSsidConstIteratorDeref(std.DScanSsidVectorConstIterator* iterator)
     {
         return (DScanSsid*)*(int*)iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vle(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
+    internal static unsafe bool DScanSsidConstIteratorLess(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)iterator < (uint)*(int*)_Right)
@@ -311,18 +306,18 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe CWnd** vlf(std.WndPtrVectorIterator* iterator)
+    internal static unsafe CWnd** WndPtrIteratorDeref(std.WndPtrVectorIterator* iterator)
     {
         return (CWnd**)*(int*)iterator;
     }
 
-    internal static unsafe CWnd** vlh(std.WndPtrVectorConstIterator* iterator)
+    internal static unsafe CWnd** WndPtrConstIteratorDeref(std.WndPtrVectorConstIterator* iterator)
     {
         return (CWnd**)*(int*)iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlj(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* _Right)
+    internal static unsafe bool WndPtrConstIteratorLess(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* _Right)
     {
         int result;
         if ((uint)*(int*)iterator < (uint)*(int*)_Right)
@@ -336,12 +331,12 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe uint vlk(std.DScanSsidVector* _this)
+    internal static unsafe uint DScanSsidVectorCapacity(std.DScanSsidVector* _this)
     {
         return (uint)(*(int*)((byte*)_this + 8) - *(int*)_this >> 3);
     }
 
-    internal static unsafe void vln(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last)
+    internal static unsafe void DScanSsidVectorDestroyElements(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last)
     {
         DScanSsid* current = _First;
         if (_First != _Last)
@@ -349,14 +344,14 @@ internal partial class Module1
             std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
             do
             {
-                vpo(allocator, current);
+                DScanSsidDestVal(allocator, current);
                 current = (DScanSsid*)((byte*)current + 8);
             } while (current != _Last);
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vlo(std.DScanSsidVector* vector, DScanSsid* _Ptr)
+    internal static unsafe bool DScanSsidVectorInside(std.DScanSsidVector* vector, DScanSsid* _Ptr)
     {
         int result;
         if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
@@ -370,7 +365,7 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe void vlq(std.DScanSsidVector* vector)
+    internal static unsafe void DScanSsidVectorTidy(std.DScanSsidVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -382,7 +377,7 @@ internal partial class Module1
                 std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
                 do
                 {
-                    vpo(allocator, current);
+                    DScanSsidDestVal(allocator, current);
                     current = (DScanSsid*)((byte*)current + 8);
                 } while (current != last);
             }
@@ -393,11 +388,11 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void vlr(std.DScanSsidVector* _this, DScanSsid* _Whereptr, DScanSsid* _Oldptr)
+    internal static unsafe void DScanSsidVectorOrphanRange(std.DScanSsidVector* _this, DScanSsid* _Whereptr, DScanSsid* _Oldptr)
     {
     }
 
-    internal static unsafe std.DScanSsidVectorVal* vls(std.DScanSsidVectorVal* _this, std.DScanSsidAllocator* _Al)
+    internal static unsafe std.DScanSsidVectorVal* DScanSsidVectorValConstruct(std.DScanSsidVectorVal* _this, std.DScanSsidAllocator* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -405,32 +400,32 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vlt(std.DScanSsidVectorVal* _this)
+    internal static unsafe void DScanSsidVectorValDestroy(std.DScanSsidVectorVal* _this)
     {
     }
 
-    internal static unsafe std.DScanSsidAllocator* vlu(std.DScanSsidAllocator* allocator)
+    internal static unsafe std.DScanSsidAllocator* DScanSsidAllocatorConstruct(std.DScanSsidAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.DScanSsidAllocator* vlu(std.DScanSsidAllocator* allocator, std.DScanSsidAllocator* other)
+    internal static unsafe std.DScanSsidAllocator* DScanSsidAllocatorConstruct(std.DScanSsidAllocator* allocator, std.DScanSsidAllocator* other)
     {
         return allocator;
     }
 
-    internal static unsafe void vlv(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, uint count)
+    internal static unsafe void DScanSsidAllocatorDeallocate(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void vlx(std.WndPtrVector* vector, CWnd** _First, CWnd** _Last)
+    internal static unsafe void WndPtrVectorDestroyElements(std.WndPtrVector* vector, CWnd** _First, CWnd** _Last)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vly(std.WndPtrVector* vector, CWnd** _Ptr)
+    internal static unsafe bool WndPtrVectorInside(std.WndPtrVector* vector, CWnd** _Ptr)
     {
         int result;
         if ((uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr)
@@ -444,7 +439,7 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe void vma(std.WndPtrVector* vector)
+    internal static unsafe void WndPtrVectorTidy(std.WndPtrVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -456,11 +451,11 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void vmb(std.WndPtrVector* vector, CWnd** _Whereptr, CWnd** _Oldptr)
+    internal static unsafe void WndPtrVectorOrphanRange(std.WndPtrVector* vector, CWnd** _Whereptr, CWnd** _Oldptr)
     {
     }
 
-    internal static unsafe std.WndPtrVectorVal* vmc(std.WndPtrVectorVal* _this, std.WndPtrAllocator* _Al)
+    internal static unsafe std.WndPtrVectorVal* WndPtrVectorValConstruct(std.WndPtrVectorVal* _this, std.WndPtrAllocator* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -468,70 +463,70 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void vmd(std.WndPtrVectorVal* _this)
+    internal static unsafe void WndPtrVectorValDestroy(std.WndPtrVectorVal* _this)
     {
     }
 
-    internal static unsafe std.WndPtrAllocator* vme(std.WndPtrAllocator* allocator)
+    internal static unsafe std.WndPtrAllocator* WndPtrAllocatorConstruct(std.WndPtrAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.WndPtrAllocator* vme(std.WndPtrAllocator* allocator, std.WndPtrAllocator* other)
+    internal static unsafe std.WndPtrAllocator* WndPtrAllocatorConstruct(std.WndPtrAllocator* allocator, std.WndPtrAllocator* other)
     {
         return allocator;
     }
 
-    internal static unsafe DScanSsid* vmf(std.DScanSsidVectorConstIterator* _this)
+    internal static unsafe DScanSsid* DScanSsidConstIteratorArrow(std.DScanSsidVectorConstIterator* _this)
     {
         return (DScanSsid*)*(int*)_this;
     }
 
-    internal static unsafe std.DScanSsidVectorConstIterator* vld(std.DScanSsidVectorConstIterator* _this)
+    internal static unsafe std.DScanSsidVectorConstIterator* DScanSsidConstIteratorIncrement(std.DScanSsidVectorConstIterator* _this)
     {
         *(int*)_this = *(int*)_this + 8;
         return _this;
     }
 
-    internal static unsafe void vmg(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* other)
+    internal static unsafe void DScanSsidConstIteratorCompat(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* other)
     {
     }
 
-    internal static unsafe std.DScanSsidVectorIterator* vmh(std.DScanSsidVectorIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
-    {
-        *(int*)iterator = (int)_Parg;
-        return iterator;
-    }
-
-    internal static unsafe std.WndPtrVectorIterator* vmi(std.WndPtrVectorIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DScanSsidVectorIterator* DScanSsidIteratorConstruct(std.DScanSsidVectorIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
-    internal static unsafe std.WndPtrVectorIterator* vlg(std.WndPtrVectorIterator* iterator)
+    internal static unsafe std.WndPtrVectorIterator* WndPtrIteratorConstruct(std.WndPtrVectorIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+
+    internal static unsafe std.WndPtrVectorIterator* WndPtrIteratorIncrement(std.WndPtrVectorIterator* iterator)
     {
         *(int*)iterator = *(int*)iterator + 4;
         return iterator;
     }
 
-    internal static unsafe std.WndPtrVectorConstIterator* vli(std.WndPtrVectorConstIterator* iterator)
+    internal static unsafe std.WndPtrVectorConstIterator* WndPtrConstIteratorIncrement(std.WndPtrVectorConstIterator* iterator)
     {
         *(int*)iterator = *(int*)iterator + 4;
         return iterator;
     }
 
-    internal static unsafe void vmj(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* other)
+    internal static unsafe void WndPtrConstIteratorCompat(std.WndPtrVectorConstIterator* iterator, std.WndPtrVectorConstIterator* other)
     {
     }
 
-    internal static unsafe uint vmm(std.DScanSsidVector* vector)
+    internal static unsafe uint DScanSsidVectorMaxSize(std.DScanSsidVector* vector)
     {
         return 536870911u;
     }
 
-    internal static unsafe uint vmn(std.DScanSsidVector* vector, uint _Count)
+    internal static unsafe uint DScanSsidVectorGrowTo(std.DScanSsidVector* vector, uint _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 3);
         uint half = capacity >> 1;
@@ -551,27 +546,27 @@ internal partial class Module1
         return newCapacity;
     }
 
-    internal static unsafe DScanSsid* vmp(std.DScanSsidAllocator* allocator, uint _Count)
+    internal static unsafe DScanSsid* DScanSsidAllocatorAllocate(std.DScanSsidAllocator* allocator, uint _Count)
     {
         return StdAllocateDScanSsids(_Count, 0);
     }
 
-    internal static unsafe uint vmr(std.WndPtrVector* vector)
+    internal static unsafe uint WndPtrVectorCapacity(std.WndPtrVector* vector)
     {
         return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
     }
 
-    internal static unsafe uint vms(std.WndPtrVector* vector)
+    internal static unsafe uint WndPtrVectorSize(std.WndPtrVector* vector)
     {
         return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
     }
 
-    internal static unsafe uint vmt(std.WndPtrVector* vector)
+    internal static unsafe uint WndPtrVectorMaxSize(std.WndPtrVector* vector)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint vmu(std.WndPtrVector* vector, uint _Count)
+    internal static unsafe uint WndPtrVectorGrowTo(std.WndPtrVector* vector, uint _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         uint half = capacity >> 1;
@@ -591,19 +586,19 @@ internal partial class Module1
         return newCapacity;
     }
 
-    internal static unsafe void vmw(std.WndPtrAllocator* allocator, CWnd** _Ptr, uint count)
+    internal static unsafe void WndPtrAllocatorDeallocate(std.WndPtrAllocator* allocator, CWnd** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.DScanSsidVectorConstIterator* vmx(std.DScanSsidVectorConstIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DScanSsidVectorConstIterator* DScanSsidConstIteratorConstruct(std.DScanSsidVectorConstIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vmy(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
+    internal static unsafe bool DScanSsidConstIteratorNotEqual(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if (*(int*)iterator != *(int*)_Right)
@@ -617,29 +612,29 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe std.WndPtrVectorConstIterator* vmz(std.WndPtrVectorConstIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.WndPtrVectorConstIterator* WndPtrConstIteratorConstruct(std.WndPtrVectorConstIterator* iterator, CWnd** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
 
-    internal static unsafe uint vna(std.DScanSsidAllocator* allocator)
+    internal static unsafe uint DScanSsidAllocatorMaxSize(std.DScanSsidAllocator* allocator)
     {
         return 536870911u;
     }
 
-    internal static unsafe CWnd** vnb(std.WndPtrAllocator* allocator, uint _Count)
+    internal static unsafe CWnd** WndPtrAllocatorAllocate(std.WndPtrAllocator* allocator, uint _Count)
     {
         return StdAllocateWndPtrs(_Count, 0);
     }
 
-    internal static unsafe uint vnc(std.WndPtrAllocator* allocator)
+    internal static unsafe uint WndPtrAllocatorMaxSize(std.WndPtrAllocator* allocator)
     {
         return 1073741823u;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool vnd(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
+    internal static unsafe bool DScanSsidConstIteratorEqual(std.DScanSsidVectorConstIterator* iterator, std.DScanSsidVectorConstIterator* _Right)
     {
         int result;
         if (*(int*)iterator != *(int*)_Right)
@@ -653,17 +648,17 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe int vnf(ayp* array)
+    internal static unsafe int SiteNetArrayGetCount(ayp* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal static unsafe void vng(ayp* array)
+    internal static unsafe void SiteNetArrayRemoveAll(ayp* array)
     {
         SiteNetArraySetSize(array, 0, -1);
     }
 
-    internal static unsafe SiteNet* vnh(ayp* array, int nIndex)
+    internal static unsafe SiteNet* SiteNetArrayElementAt(ayp* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -674,26 +669,15 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe SiteNet* aeug(ayp* array, int nIndex)
-    {
-        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
-        {
-            return (SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4));
-        }
-
-        AfxThrowInvalidArgException();
-        return null;
-    }
-
-    internal static unsafe int vni(ayp* array, SiteNet* newElement)
+    internal static unsafe int SiteNetArrayAdd(ayp* array, SiteNet* newElement)
     {
         int nIndex;
         nIndex = *(int*)((byte*)array + 8);
-        vot(array, nIndex, newElement);
+        SiteNetArraySetAtGrow(array, nIndex, newElement);
         return nIndex;
     }
 
-    internal static unsafe int vnj(ayp* array, ayp* src)
+    internal static unsafe int SiteNetArrayAppend(ayp* array, ayp* src)
     {
         if (array == src)
         {
@@ -721,7 +705,7 @@ internal partial class Module1
         return startIndex;
     }
 
-    internal static unsafe void vnm(ayp* array, CArchive* ar)
+    internal static unsafe void SiteNetArraySerialize(ayp* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -732,26 +716,15 @@ internal partial class Module1
             uint count = aeih(ar);
             SiteNetArraySetSize(array, (int)count, -1);
         }
-        vov(ar, (SiteNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+        SerializeSiteNetElements(ar, (SiteNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
 
-    internal static unsafe int vno(ayk* array)
+    internal static unsafe int WlNetArrayGetSize(ayk* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal static unsafe CWlNet* vnp(ayk* array, int nIndex)
-    {
-        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
-        {
-            return (CWlNet*)(nIndex * 12 + *(int*)((byte*)array + 4));
-        }
-
-        AfxThrowInvalidArgException();
-        return null;
-    }
-
-    internal static unsafe void vnr(ayk* array, CArchive* ar)
+    internal static unsafe void WlNetArraySerialize(ayk* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -762,21 +735,10 @@ internal partial class Module1
             uint count = aeih(ar);
             WlNetArraySetSize(array, (int)count, -1);
         }
-        vow(ar, (CWlNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+        SerializeWlNetElements(ar, (CWlNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
 
-    internal static unsafe CAvailNet* vnt(ayl* array, int nIndex)
-    {
-        if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
-        {
-            return (CAvailNet*)(nIndex * 100 + *(int*)((byte*)array + 4));
-        }
-
-        AfxThrowInvalidArgException();
-        return null;
-    }
-
-    internal static unsafe void vnw(ayl* array, CArchive* ar)
+    internal static unsafe void AvailNetArraySerialize(ayl* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -787,7 +749,7 @@ internal partial class Module1
             uint count = aeih(ar);
             AvailNetArraySetSize(array, (int)count, -1);
         }
-        vox(ar, (CAvailNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+        SerializeAvailNetElements(ar, (CAvailNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
 
     internal static unsafe DScanSsid* vnx(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest)
@@ -811,7 +773,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DScanSsid* vny(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    internal static unsafe DScanSsid* DScanSsidVectorUcopy(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StdUninitCopyDScanSsids(_First, _Last, _Ptr, (std.DScanSsidAllocator*)((byte*)vector + 12), tag);
@@ -827,7 +789,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void vod(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
+    internal static unsafe void WndPtrConsVal(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
     {
         CWnd** dest = _Pdest;
         bool constructed = false;
@@ -848,7 +810,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void voe(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
+    internal static unsafe void WndPtrConsValConst(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
     {
         CWnd** dest = _Pdest;
         void* place = (void*)_Pdest;
@@ -899,7 +861,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void voh(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al)
+    internal static unsafe void DScanSsidDestroyRange(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al)
     {
         DScanSsid* current;
         current = _First;
@@ -907,17 +869,17 @@ internal partial class Module1
         {
             do
             {
-                vpo(_Al, current);
+                DScanSsidDestVal(_Al, current);
                 current = (DScanSsid*)((byte*)current + 8);
             } while (current != _Last);
         }
     }
 
-    internal static unsafe void voi(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al)
+    internal static unsafe void WndPtrDestroyRange(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe DScanSsid* voj(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
+    internal static unsafe DScanSsid* DScanSsidVectorUmove(std.DScanSsidVector* vector, DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StdUninitMoveDScanSsids(_First, _Last, _Ptr, (std.DScanSsidAllocator*)((byte*)vector + 12), 0, tag);
@@ -952,7 +914,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vot(ayp* array, int nIndex, SiteNet* newElement)
+    internal static unsafe void SiteNetArraySetAtGrow(ayp* array, int nIndex, SiteNet* newElement)
     {
         if (nIndex < 0)
         {
@@ -965,7 +927,7 @@ internal partial class Module1
         SiteNetAssign((SiteNet*)(nIndex * 104 + *(int*)((byte*)array + 4)), newElement);
     }
 
-    internal static unsafe void vou(SiteNet* pDest, SiteNet* pSrc, int nCount)
+    internal static unsafe void CopySiteNetElements(SiteNet* pDest, SiteNet* pSrc, int nCount)
     {
         if (nCount != 0)
         {
@@ -983,7 +945,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vov(CArchive* ar, SiteNet* pElements, int nCount)
+    internal static unsafe void SerializeSiteNetElements(CArchive* ar, SiteNet* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -1020,7 +982,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vow(CArchive* ar, CWlNet* pElements, int nCount)
+    internal static unsafe void SerializeWlNetElements(CArchive* ar, CWlNet* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -1057,7 +1019,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vox(CArchive* ar, CAvailNet* pElements, int nCount)
+    internal static unsafe void SerializeAvailNetElements(CArchive* ar, CAvailNet* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -1094,7 +1056,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std._Nonscalar_ptr_iterator_tag voy(DScanSsid* first, DScanSsid* second)
+    internal static unsafe std._Nonscalar_ptr_iterator_tag DScanSsidPtrCat(DScanSsid* first, DScanSsid* second)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return tag;
@@ -1115,7 +1077,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe DScanSsid* voz(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
+    internal static unsafe DScanSsid* DScanSsidUninitializedCopy(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StdUninitCopyDScanSsids(_First, _Last, _Dest, _Al, tag);
@@ -1137,10 +1099,10 @@ internal partial class Module1
     }
 }
 
-// allocator<DScanSsid>::construct (voa, vob): copy-constructs *_Val at _Ptr (CString +0, int +4).
+// allocator<DScanSsid>::construct (DScanSsidConsVal): copy-constructs *_Val at _Ptr (CString +0, int +4).
 internal partial class Module1
 {
-    internal static unsafe void voa(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
+    internal static unsafe void DScanSsidConsVal(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
     {
         if (_Ptr != null)
         {
@@ -1149,8 +1111,4 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void vob(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, DScanSsid* _Val)
-    {
-        voa(allocator, _Ptr, _Val);
-    }
 }

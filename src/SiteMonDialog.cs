@@ -2,17 +2,17 @@ using ATL;
 
 internal partial class Module1
 {
-	internal unsafe static int sya(ChannelScanner* scanner, AvailNetArray* alist)
+	internal unsafe static int ChannelScannerGetAvailNets(ChannelScanner* scanner, AvailNetArray* alist)
 	{
 		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
 	}
 
-	internal unsafe static int syg(ActiveScanner* scanner, AvailNetArray* alist)
+	internal unsafe static int ActiveScannerGetAvailNets(ActiveScanner* scanner, AvailNetArray* alist)
 	{
 		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
 	}
 
-	internal unsafe static int sym(SiteMonData* data)
+	internal unsafe static int SiteMonDataIsAdapterValid(SiteMonData* data)
 	{
 		return (Module1.IsAdapterValid((AdapterData*)((byte*)data + 280)) != 0) ? 1 : 0;
 	}
@@ -27,31 +27,31 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void syr(WlNetArray* array)
+	internal unsafe static void WlNetArrayRemoveAll(WlNetArray* array)
 	{
 		Module1.WlNetArraySetSize(array, 0, unchecked((int)0xFFFFFFFF));
 	}
 
-	internal unsafe static int sys(WlNetArray* array, CWlNet* newElement)
+	internal unsafe static int WlNetArrayAdd(WlNetArray* array, CWlNet* newElement)
 	{
 		int num = array->m_nSize;
-		Module1.syw(array, num, newElement);
+		Module1.WlNetArraySetAtGrow(array, num, newElement);
 		return num;
 	}
 
-	internal unsafe static void syt(AvailNetArray* array)
+	internal unsafe static void AvailNetArrayRemoveAll(AvailNetArray* array)
 	{
 		Module1.AvailNetArraySetSize(array, 0, unchecked((int)0xFFFFFFFF));
 	}
 
-	internal unsafe static int syu(AvailNetArray* array, CAvailNet* newElement)
+	internal unsafe static int AvailNetArrayAdd(AvailNetArray* array, CAvailNet* newElement)
 	{
 		int num = array->m_nSize;
-		Module1.syy(array, num, newElement);
+		Module1.AvailNetArraySetAtGrow(array, num, newElement);
 		return num;
 	}
 
-	internal unsafe static void syw(WlNetArray* array, int nIndex, CWlNet* newElement)
+	internal unsafe static void WlNetArraySetAtGrow(WlNetArray* array, int nIndex, CWlNet* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -64,7 +64,7 @@ internal partial class Module1
 		Module1.WlNetAssign((CWlNet*)((byte*)array->m_pData + nIndex * 12), newElement);
 	}
 
-	internal unsafe static void syy(AvailNetArray* array, int nIndex, CAvailNet* newElement)
+	internal unsafe static void AvailNetArraySetAtGrow(AvailNetArray* array, int nIndex, CAvailNet* newElement)
 	{
 		if (nIndex < 0)
 		{

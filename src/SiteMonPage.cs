@@ -27,7 +27,7 @@ internal unsafe partial class Module1
 
     internal static CWnd** vpf(CWnd** _Arg) =>
         _Arg;
-    internal static std._Scalar_ptr_iterator_tag vpg(CWnd** _First, CWnd** _Last) =>
+    internal static std._Scalar_ptr_iterator_tag WndPtrPtrCat(CWnd** _First, CWnd** _Last) =>
         default;
     internal static CWnd** vof(CWnd** _First, CWnd** _Last, CWnd** _Dest, std._Scalar_ptr_iterator_tag _Tag)
     {
@@ -41,7 +41,7 @@ internal unsafe partial class Module1
         {
             do
             {
-                vpl(_Dest, _First);
+                DScanSsidAssign(_Dest, _First);
                 _Dest++;
                 _First++;
             } while (_First != _Last);
@@ -49,21 +49,21 @@ internal unsafe partial class Module1
 
         return _Dest;
     }
-    internal static void voh(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
+    internal static void DScanSsidDestroyRange(DScanSsid* _First, DScanSsid* _Last, std.DScanSsidAllocator* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
     {
         if (_First != _Last)
         {
             do
             {
-                vpo(_Al, _First);
+                DScanSsidDestVal(_Al, _First);
                 _First++;
             } while (_First != _Last);
         }
     }
-    internal static void voi(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al, std._Scalar_ptr_iterator_tag _Tag)
+    internal static void WndPtrDestroyRange(CWnd** _First, CWnd** _Last, std.WndPtrAllocator* _Al, std._Scalar_ptr_iterator_tag _Tag)
     {
     }
-    internal static DScanSsid* vph(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
+    internal static DScanSsid* DScanSsidUninitializedMove(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag _Iter_cat_t = default;
         return StdUninitMoveDScanSsids(_First, _Last, _Dest, _Al, null, _Iter_cat_t);
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static DScanSsid* vpl(DScanSsid* _Dest, DScanSsid* _Src)
+    internal static DScanSsid* DScanSsidAssign(DScanSsid* _Dest, DScanSsid* _Src)
     {
         aedq((ATL.cj*)_Dest, (ATL.cj*)_Src);
         *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Src + 4);
@@ -108,22 +108,22 @@ internal unsafe partial class Module1
 
     internal static DScanSsid* vpn(DScanSsid* _Arg) =>
         _Arg;
-    internal static void vpo(std.DScanSsidAllocator* _Alval, DScanSsid* _Pdest) =>
+    internal static void DScanSsidDestVal(std.DScanSsidAllocator* _Alval, DScanSsid* _Pdest) =>
         aedd((ATL.cj*)_Pdest);
-    internal static DScanSsid* vpp(DScanSsid* _First) =>
+    internal static DScanSsid* DScanSsidValType(DScanSsid* _First) =>
         default;
-    internal static CWnd** vpr(CWnd** _First) =>
+    internal static CWnd** WndPtrValType(CWnd** _First) =>
         default;
-    internal static CWnd** vps(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.WndPtrAllocator* _Al, CWnd** _Unused, std._Scalar_ptr_iterator_tag _Tag)
+    internal static CWnd** WndPtrUninitMove(CWnd** _First, CWnd** _Last, CWnd** _Dest, std.WndPtrAllocator* _Al, CWnd** _Unused, std._Scalar_ptr_iterator_tag _Tag)
     {
         var _Count = (uint)((_Last - _First) * 4);
         return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal static void vpt(std.DScanSsidAllocator* _Al, DScanSsid* _Ptr) =>
+    internal static void DScanSsidAllocatorDestroyValue(std.DScanSsidAllocator* _Al, DScanSsid* _Ptr) =>
         aedd((ATL.cj*)_Ptr);
     internal static void vpv(DScanSsid* _Ptr) =>
         aedd((ATL.cj*)_Ptr);
-    internal static void* vpw(DScanSsid* @this, uint __flags)
+    internal static void* DScanSsidDelete(DScanSsid* @this, uint __flags)
     {
         aedd((ATL.cj*)@this);
         if ((__flags & 0x00000001) != 0)
@@ -137,13 +137,13 @@ internal unsafe partial class Module1
         _Arg;
     internal static void vre() =>
         _atexit_m((delegate*<void>)(&vrf));
-    internal static int vri(CComboBox* @this, int nStartChar, int nEndChar) =>
+    internal static int ComboBoxSetEditSel(CComboBox* @this, int nStartChar, int nEndChar) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 322u, 0u, (ushort)nEndChar << 16 | (ushort)nStartChar);
     internal static int vrl(SiteMonCtlrBase* @this) =>
         (*(int*)((byte*)@this + 220) - *(int*)((byte*)@this + 216)) >> 2;
-    internal static void vrm(CNetDisplayList* @this, ATL.cj* strKey) =>
+    internal static void NetDisplayListSetKey(CNetDisplayList* @this, ATL.cj* strKey) =>
         aedq((ATL.cj*)((byte*)@this + 520), strKey);
-    internal static void vrn(SMNetDisplayList* @this, int totalColumns) =>
+    internal static void SMNetDisplayListSetTotalColumns(SMNetDisplayList* @this, int totalColumns) =>
         *(int*)((byte*)@this + 524) = totalColumns;
     internal static void vro(SiteMonCtxMenuBase* @this, int bEnable) =>
         *(int*)((byte*)@this + 236) = bEnable;
@@ -151,14 +151,14 @@ internal unsafe partial class Module1
         *(int*)((byte*)@this + 240) = bEnable;
     internal static int vrq(SiteMonPage* @this) =>
         *(int*)((byte*)@this + 1824);
-    internal static SiteMonPage.VIEWCTX_TYPE vrr(SiteMonPage* @this) =>
+    internal static SiteMonPage.VIEWCTX_TYPE SiteMonPageViewCtxType(SiteMonPage* @this) =>
         (SiteMonPage.VIEWCTX_TYPE)(*(int*)((byte*)@this + 1820));
-    internal static void vrr(SiteMonPage* @this, SiteMonPage.VIEWCTX_TYPE viewCtx) =>
+    internal static void SiteMonPageViewCtxType(SiteMonPage* @this, SiteMonPage.VIEWCTX_TYPE viewCtx) =>
         *(int*)((byte*)@this + 1820) = (int)viewCtx;
     internal static int vrs(SiteMonPage* @this) =>
         *(int*)((byte*)@this + 1820) == 1 ? 1 : 0;
 
-    internal static CObject* vrt()
+    internal static CObject* SiteMonPageCreateObject()
     {
         const uint _Size = 2192;
         var @this = (SiteMonPage*)@new(_Size);
@@ -183,9 +183,9 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static CRuntimeClass* vru() =>
+    internal static CRuntimeClass* SiteMonPageGetBaseClass() =>
         WlPropPageGetThisClass();
-    internal static void vsa(SiteMonPage* @this, CDataExchange* pDX)
+    internal static void SiteMonPageDoDataExchange(SiteMonPage* @this, CDataExchange* pDX)
     {
         DDX_Control(pDX, 4102, (CWnd*)((byte*)@this + 208));
         DDX_Control(pDX, 4099, (CWnd*)((byte*)@this + 388));
@@ -197,10 +197,10 @@ internal unsafe partial class Module1
         DDX_Control(pDX, 4100, (CWnd*)((byte*)@this + 1612));
     }
 
-    internal static AFX_MSGMAP* vsb(SiteMonPage* @this) =>
+    internal static AFX_MSGMAP* SiteMonPageGetMessageMap(SiteMonPage* @this) =>
         SiteMonPageGetThisMessageMap();
 
-    internal static int vsf(SiteMonPage* @this, tagCREATESTRUCTW* lpCreateStruct)
+    internal static int SiteMonPageOnCreate(SiteMonPage* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
         var _Result = -1;
         if (aeef((CWnd*)@this) != -1)
@@ -210,7 +210,7 @@ internal unsafe partial class Module1
         return _Result;
     }
 
-    internal static void vsg(SiteMonPage* @this)
+    internal static void SiteMonPageOnDestroy(SiteMonPage* @this)
     {
         vto(@this);
         var viewCtx = (uint)*(int*)((byte*)@this + 1868);
@@ -222,7 +222,7 @@ internal unsafe partial class Module1
         WlPropPageOnDestroy((WlPropPage*)@this);
     }
 
-    internal static int vsh(SiteMonPage* @this)
+    internal static int SiteMonPageOnSetActive(SiteMonPage* @this)
     {
         if (*(int*)((byte*)@this + 2184) != 0)
         {
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
         }
         return aejk((CPropertyPage*)@this);
     }
-    internal static int vsi(SiteMonPage* @this)
+    internal static int SiteMonPageOnKillActive(SiteMonPage* @this)
     {
         var viewCtx = (uint)*(int*)((byte*)@this + 1868);
         if (viewCtx != 0 && *(int*)((byte*)@this + 1824) == 0)
@@ -253,12 +253,12 @@ internal unsafe partial class Module1
         }
         return aejl((CPropertyPage*)@this);
     }
-    internal static int vsk(SiteMonPage* @this, uint wParam, int lParam) =>
+    internal static int SiteMonPageOnListMessage(SiteMonPage* @this, uint wParam, int lParam) =>
         CNetDisplayList_HandleMessage((CNetDisplayList*)((byte*)@this + 852), wParam, lParam);
-    internal static void vsn(SiteMonPage* @this) =>
+    internal static void SiteMonPageEnableActionButton(SiteMonPage* @this) =>
         aeed((CWnd*)((byte*)@this + 1496), 1);
 
-    internal static void vsz(SiteMonPage* @this, tagNMHDR* pNMHDR, int* pResult)
+    internal static void SiteMonPageOnListItemChanged(SiteMonPage* @this, tagNMHDR* pNMHDR, int* pResult)
     {
         var listView = (byte*)pNMHDR;
         if (*(int*)((byte*)@this + 2188) == 0 && (*(int*)(listView + 28) & 8) != 0 && ((*(int*)(listView + 24) ^ *(int*)(listView + 20)) & 3) != 0)
@@ -268,7 +268,7 @@ internal unsafe partial class Module1
             _Index = CNetDisplayListGetNetIndex((CNetDisplayList*)((byte*)@this + 852), *(int*)(listView + 12));
             if (_Index >= 0 && _SelectedCount == 1)
             {
-                SiteMonPageShowSelectedNet(@this, (CAvailNet*)vts((ayp*)((byte*)@this + 1828), _Index));
+                SiteMonPageShowSelectedNet(@this, (CAvailNet*)SiteNetArrayGetAt((ayp*)((byte*)@this + 1828), _Index));
             }
             else
             {
@@ -277,24 +277,24 @@ internal unsafe partial class Module1
         }
         *pResult = 0;
     }
-    internal static void vta(SiteMonPage* @this) =>
+    internal static void SiteMonPageOnHelp(SiteMonPage* @this) =>
         WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
 
-    internal static SMStatus* vtc(SMStatus* @this)
+    internal static SMStatus* SMStatusConstruct(SMStatus* @this)
     {
         aedc((ATL.cj*)((byte*)@this + 36));
         return @this;
     }
-    internal static void vtd(SMStatus* @this) =>
+    internal static void SMStatusDestroy(SMStatus* @this) =>
         aedd((ATL.cj*)((byte*)@this + 36));
-    internal static void vtk(SiteMonPage* @this)
+    internal static void SiteMonPageStopMonitor(SiteMonPage* @this)
     {
         if (*(int*)((byte*)@this + 196) != 0)
         {
             SiteMonCtlrBaseStop(*(int*)((byte*)@this + 1868));
         }
     }
-    internal static void vtm(SiteMonPage* @this)
+    internal static void SiteMonPageClearNetList(SiteMonPage* @this)
     {
         if (*(int*)((byte*)@this + 196) != 0)
         {
@@ -306,9 +306,9 @@ internal unsafe partial class Module1
             SiteMonPageShowSelectedNet(@this, null);
         }
     }
-    internal static int vtp(aym* @this) =>
+    internal static int UIntArrayGetSize(aym* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static uint* vtq(aym* @this, int nIndex)
+    internal static uint* UIntArrayGetAt(aym* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -317,9 +317,9 @@ internal unsafe partial class Module1
         AfxThrowInvalidArgException();
         return default;
     }
-    internal static int vtr(ayp* @this) =>
+    internal static int SiteNetArrayGetSize(ayp* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static SiteNet* vts(ayp* @this, int nIndex)
+    internal static SiteNet* SiteNetArrayGetAt(ayp* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -328,7 +328,7 @@ internal unsafe partial class Module1
         AfxThrowInvalidArgException();
         return default;
     }
-    internal static uint* vtt(aym* @this, int nIndex)
+    internal static uint* UIntArrayElementAt(aym* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -353,12 +353,12 @@ internal unsafe partial class Module1
     }
     internal static HWND__* GetNextWindow(HWND__* hWnd, uint nDirection) =>
         GetWindow(hWnd, nDirection);
-    internal static AFX_CLASSINIT* vtu(AFX_CLASSINIT* @this, CRuntimeClass* pNewClass)
+    internal static AFX_CLASSINIT* ClassInitConstruct(AFX_CLASSINIT* @this, CRuntimeClass* pNewClass)
     {
         AfxClassInit(pNewClass);
         return @this;
     }
-    internal static int vtv(uint* piResult, uint iLeft, uint iRight)
+    internal static int AtlMultiply(uint* piResult, uint iLeft, uint iRight)
     {
         var _Left64 = (ulong)iLeft;
         var _Right64 = (ulong)iRight;
@@ -372,31 +372,31 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void* vtw(uint nBytes) =>
+    internal static void* CrtAllocatorAllocate(uint nBytes) =>
         malloc(nBytes);
-    internal static void vtx(void* p) =>
+    internal static void CrtAllocatorFree(void* p) =>
         free(p);
-    internal static int vve(CArchive* @this) =>
+    internal static int ArchiveIsLoading(CArchive* @this) =>
         *(int*)((byte*)@this + 24) & 1;
     internal static void vvh() =>
         _atexit_m((delegate*<void>)(&vvi));
-    internal static uint vvj(CDC* @this) =>
+    internal static uint DcGetTextColor(CDC* @this) =>
         GetTextColor((HDC__*)*(int*)((byte*)@this + 8));
-    internal static CWnd* vvk(CWnd* @this, uint nFlag) =>
+    internal static CWnd* WndGetNextWindow(CWnd* @this, uint nFlag) =>
         aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nFlag));
-    internal static CWnd* vvl(CWnd* @this, uint nCmd) =>
+    internal static CWnd* WndGetWindow(CWnd* @this, uint nCmd) =>
         aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nCmd));
-    internal static int vvm(CListBox* @this, int nIndex, tagRECT* lpRect) =>
+    internal static int ListBoxGetItemRect(CListBox* @this, int nIndex, tagRECT* lpRect) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 408u, (uint)nIndex, (int)lpRect);
-    internal static int vvn(CComboBox* @this, uint nIndex) =>
+    internal static int ComboBoxDeleteString(CComboBox* @this, uint nIndex) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 324u, nIndex, 0);
-    internal static int vvo(CComboBox* @this, int nIndex, char* lpszString) =>
+    internal static int ComboBoxInsertString(CComboBox* @this, int nIndex, char* lpszString) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 330u, (uint)nIndex, (int)lpszString);
-    internal static int vvp(CComboBox* @this, int nIndex, uint cyItemHeight) =>
+    internal static int ComboBoxSetItemHeight(CComboBox* @this, int nIndex, uint cyItemHeight) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 339u, (uint)nIndex, (ushort)cyItemHeight);
-    internal static int vvq(CComboBox* @this, int nIndex) =>
+    internal static int ComboBoxGetItemHeight(CComboBox* @this, int nIndex) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 340u, (uint)nIndex, 0);
-    internal static int vvr(CComboBox* @this, tagCOMBOBOXINFO* pcbi)
+    internal static int ComboBoxGetComboBoxInfo(CComboBox* @this, tagCOMBOBOXINFO* pcbi)
     {
         if (pcbi == null)
         {
@@ -404,17 +404,17 @@ internal unsafe partial class Module1
         }
         return GetComboBoxInfo((HWND__*)*(int*)((byte*)@this + 32), pcbi);
     }
-    internal static CStatusBarCtrl* vvs(CStatusBar* @this) =>
+    internal static CStatusBarCtrl* StatusBarGetStatusBarCtrl(CStatusBar* @this) =>
         (CStatusBarCtrl*)@this;
-    internal static int vvt(CStatusBarCtrl* @this, int iPart, HICON__* hIcon)
+    internal static int StatusBarCtrlSetIcon(CStatusBarCtrl* @this, int iPart, HICON__* hIcon)
     {
         return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 1039u, (uint)iPart, (int)hIcon);
     }
     internal static int vvw(CWlNet* @this) =>
         *(int*)((byte*)@this + 4) == 0 ? 1 : 0;
-    internal static void vvx(CNetDisplayList* @this, int bXPIcon) =>
+    internal static void NetDisplayListSetXPIcon(CNetDisplayList* @this, int bXPIcon) =>
         *(int*)((byte*)@this + 308) = bXPIcon;
-    internal static void vvy(CNetDisplayList* @this, int bUseImage) =>
+    internal static void NetDisplayListSetUseImage(CNetDisplayList* @this, int bUseImage) =>
         *(int*)((byte*)@this + 312) = bUseImage;
     internal static int vvz(SiteMonRes* @this)
     {
@@ -422,13 +422,13 @@ internal unsafe partial class Module1
     }
     internal static int vwa(SiteMonRes* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static CImageList* vwb(SiteMonRes* @this) =>
+    internal static CImageList* SiteMonResGetImageList(SiteMonRes* @this) =>
         (CImageList*)*(int*)@this;
-    internal static int vwc(SiteMonViewSelector* @this) =>
+    internal static int SiteMonViewSelectorGetMRUCount(SiteMonViewSelector* @this) =>
         *(int*)((byte*)@this + 156);
-    internal static int vwd(SiteMonViewSelector* @this) =>
+    internal static int SiteMonViewSelectorGetMRUSize(SiteMonViewSelector* @this) =>
         *(int*)((byte*)@this + 160);
-    internal static int vwe(SiteMonViewSelector* @this) =>
+    internal static int SiteMonViewSelectorGetFirstMRUItem(SiteMonViewSelector* @this) =>
         *(int*)((byte*)@this + 152);
     internal static int vwf(SiteMonStatusBar* @this) =>
         *(int*)((byte*)@this + 196);
@@ -436,14 +436,14 @@ internal unsafe partial class Module1
         *(int*)((byte*)@this + 236);
     internal static int vrp(SiteMonCtxMenuBase* @this) =>
         *(int*)((byte*)@this + 240);
-    internal static SiteMonRes* vwk(SiteMonRes* @this)
+    internal static SiteMonRes* SiteMonResConstruct(SiteMonRes* @this)
     {
         *(int*)@this = 0;
         *(int*)((byte*)@this + 8) = 12;
         *(int*)((byte*)@this + 4) = 12;
         return @this;
     }
-    internal static int vwn(SiteMonRes* @this, int bSearchFound, int bIsIBSS)
+    internal static int SiteMonResGetNetworkImageIndex(SiteMonRes* @this, int bSearchFound, int bIsIBSS)
     {
         if (*(int*)@this == 0)
         {
@@ -452,7 +452,7 @@ internal unsafe partial class Module1
         var _Index = bSearchFound == 0 ? SiteMonRes.NETWORK_RES_INDEX.NWRES_DEFAULT : (bIsIBSS != 0 ? SiteMonRes.NETWORK_RES_INDEX.NWRES_IBSS : SiteMonRes.NETWORK_RES_INDEX.NWRES_SSID);
         return (int)_Index;
     }
-    internal static CObject* vwo()
+    internal static CObject* SiteMonViewSelectorCreateObject()
     {
         const uint _Size = 180;
         var @this = (SiteMonViewSelector*)@new(_Size);
@@ -477,21 +477,21 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static CRuntimeClass* vwp() =>
+    internal static CRuntimeClass* SiteMonViewSelectorGetBaseClass() =>
         aemn();
-    internal static void vws() =>
+    internal static void SiteMonViewSelectorClassInit() =>
         AfxClassInit(SiteMonViewSelectorGetThisClass());
-    internal static CArchive* vwt(CArchive* ar, SiteMonViewSelector** pOb)
+    internal static CArchive* ArchiveReadViewSelector(CArchive* ar, SiteMonViewSelector** pOb)
     {
         *pOb = (SiteMonViewSelector*)aemg(ar, SiteMonViewSelectorGetThisClass());
         return ar;
     }
 
-    internal static AFX_MSGMAP* vwx(SiteMonViewSelector* @this) =>
+    internal static AFX_MSGMAP* SiteMonViewSelectorGetMessageMap(SiteMonViewSelector* @this) =>
         SiteMonViewSelectorGetThisMessageMap();
-    internal static void vwz(SiteMonViewSelector* @this) =>
+    internal static void SiteMonViewSelectorPreSubclassWindow(SiteMonViewSelector* @this) =>
         aele((CWnd*)@this);
-    internal static int vxc(SiteMonViewSelector* @this, int iItem, ATL.cj* strItem, int bBold, int imageIdx)
+    internal static int SiteMonViewSelectorInsertItem(SiteMonViewSelector* @this, int iItem, ATL.cj* strItem, int bBold, int imageIdx)
     {
         var _Text = aedf((ATL.et*)strItem);
 
@@ -502,13 +502,13 @@ internal unsafe partial class Module1
         {
             return iItem;
         }
-        vxe(@this, itemData, imageIdx);
-        vxg(@this, itemData, bBold);
+        SiteMonViewSelectorSetItemDataImage(@this, itemData, imageIdx);
+        SiteMonViewSelectorSetItemDataBold(@this, itemData, bBold);
         return iItem;
 
     }
 
-    internal static void vxd(SiteMonViewSelector* @this, int iItem)
+    internal static void SiteMonViewSelectorDeleteItem(SiteMonViewSelector* @this, int iItem)
     {
         var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
         if (itemData != null)
@@ -519,45 +519,45 @@ internal unsafe partial class Module1
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 324u, (uint)iItem, 0);
     }
 
-    internal static void vxe(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int imageIdx)
+    internal static void SiteMonViewSelectorSetItemDataImage(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int imageIdx)
     {
         *(int*)((byte*)lpItemData + 4) = imageIdx;
         if (imageIdx != -1)
         {
-            vxj(@this, *(int*)((byte*)@this + 172), *(int*)((byte*)@this + 176));
+            SiteMonViewSelectorUpdateItemSize(@this, *(int*)((byte*)@this + 172), *(int*)((byte*)@this + 176));
         }
     }
 
-    internal static void vxf(SiteMonViewSelector* @this, int iItem, int imageIdx)
+    internal static void SiteMonViewSelectorSetItemImage(SiteMonViewSelector* @this, int iItem, int imageIdx)
     {
         var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
         if ((int)itemData != -1)
         {
-            vxe(@this, itemData, imageIdx);
+            SiteMonViewSelectorSetItemDataImage(@this, itemData, imageIdx);
             InvalidateRect((HWND__*)*(int*)((byte*)@this + 32), null, 1);
         }
     }
 
-    internal static void vxg(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int bBold)
+    internal static void SiteMonViewSelectorSetItemDataBold(SiteMonViewSelector* @this, SiteMonViewSelector._tViewItemData* lpItemData, int bBold)
     {
         *(int*)lpItemData = bBold;
     }
 
-    internal static void vxh(SiteMonViewSelector* @this, int iItem, int bBold)
+    internal static void SiteMonViewSelectorSetItemBold(SiteMonViewSelector* @this, int iItem, int bBold)
     {
         var itemData = (SiteMonViewSelector._tViewItemData*)SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 336u, (uint)iItem, 0);
         if ((int)itemData != -1)
         {
-            vxg(@this, itemData, bBold);
+            SiteMonViewSelectorSetItemDataBold(@this, itemData, bBold);
             InvalidateRect((HWND__*)*(int*)((byte*)@this + 32), null, 1);
         }
     }
-    internal static void vxi(SiteMonViewSelector* @this, tagMEASUREITEMSTRUCT* lpMeasureItem)
+    internal static void SiteMonViewSelectorMeasureItem(SiteMonViewSelector* @this, tagMEASUREITEMSTRUCT* lpMeasureItem)
     {
         *(int*)((byte*)lpMeasureItem + 12) = *(int*)((byte*)@this + 116) + 2;
         *(int*)((byte*)lpMeasureItem + 16) = *(int*)((byte*)@this + 120) + 2;
     }
-    internal static void vxj(SiteMonViewSelector* @this, int width, int height)
+    internal static void SiteMonViewSelectorUpdateItemSize(SiteMonViewSelector* @this, int width, int height)
     {
         if (width > *(int*)((byte*)@this + 116))
         {
@@ -572,7 +572,7 @@ internal unsafe partial class Module1
             SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 339u, (uint)i, (ushort)(*(int*)((byte*)@this + 120) + 6));
         }
     }
-    internal static int vxl(SiteMonViewSelector* @this, ATL.cj* strItem, int bBold, int imageIdx)
+    internal static int SiteMonViewSelectorAddMRUItem(SiteMonViewSelector* @this, ATL.cj* strItem, int bBold, int imageIdx)
     {
         var _Text = aedf((ATL.et*)strItem);
         var matchedIndex = SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 344u, (uint)*(int*)((byte*)@this + 152), (int)_Text);
@@ -581,16 +581,16 @@ internal unsafe partial class Module1
             var base_0 = *(int*)((byte*)@this + 152);
             if (matchedIndex >= base_0 && matchedIndex < base_0 + *(int*)((byte*)@this + 156))
             {
-                vxm(@this, matchedIndex - base_0);
+                SiteMonViewSelectorRemoveMRUItem(@this, matchedIndex - base_0);
             }
         }
         var max = *(int*)((byte*)@this + 160);
         var count = *(int*)((byte*)@this + 156);
         if (count >= max)
         {
-            vxm(@this, count - 1);
+            SiteMonViewSelectorRemoveMRUItem(@this, count - 1);
         }
-        var iItem = vxc(@this, *(int*)((byte*)@this + 152), strItem, bBold, imageIdx);
+        var iItem = SiteMonViewSelectorInsertItem(@this, *(int*)((byte*)@this + 152), strItem, bBold, imageIdx);
         ++*(int*)((byte*)@this + 156);
         if (*(int*)((byte*)@this + 156) >= max)
         {
@@ -599,14 +599,14 @@ internal unsafe partial class Module1
         vxs(@this, 1, *(int*)((byte*)@this + 156));
         return iItem;
     }
-    internal static void vxm(SiteMonViewSelector* @this, int iMostRecentNetwork)
+    internal static void SiteMonViewSelectorRemoveMRUItem(SiteMonViewSelector* @this, int iMostRecentNetwork)
     {
-        vxd(@this, *(int*)((byte*)@this + 152) + iMostRecentNetwork);
+        SiteMonViewSelectorDeleteItem(@this, *(int*)((byte*)@this + 152) + iMostRecentNetwork);
         *(int*)((byte*)@this + 156) -= 1;
         var count = *(int*)((byte*)@this + 156);
         vxs(@this, 1, count);
     }
-    internal static void vxp(SiteMonViewSelector* @this, CArchive* ar)
+    internal static void SiteMonViewSelectorSerialize(SiteMonViewSelector* @this, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -617,7 +617,7 @@ internal unsafe partial class Module1
             vxo(@this, ar);
         }
     }
-    internal static void vxv(SiteMonViewSelector* @this)
+    internal static void SiteMonViewSelectorOnDestroy(SiteMonViewSelector* @this)
     {
         vxn(@this);
 
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
 
         aegw((CWnd*)@this);
     }
-    internal static int vxw(SiteMonViewSelector* @this, tagMSG* pMsg)
+    internal static int SiteMonViewSelectorPreTranslateMessage(SiteMonViewSelector* @this, tagMSG* pMsg)
     {
         if (*(int*)((byte*)pMsg + 4) == 256 && *(int*)((byte*)pMsg + 8) == 13)
         {
@@ -647,11 +647,11 @@ internal unsafe partial class Module1
         return aefx((CWnd*)@this, pMsg);
     }
 
-    internal static AFX_MSGMAP* vxx(SiteMonStatusBar* @this) =>
+    internal static AFX_MSGMAP* SiteMonStatusBarGetMessageMap(SiteMonStatusBar* @this) =>
         SiteMonStatusBarGetThisMessageMap();
-    internal static void vyd(SiteMonStatusBar* @this, ATL.cj* strMessage) =>
+    internal static void SiteMonStatusBarSetMessage(SiteMonStatusBar* @this, ATL.cj* strMessage) =>
         aedg((CWnd*)@this, aedf((ATL.et*)strMessage));
-    internal static AFX_MSGMAP* vyf(SiteMonCtxMenuBase* @this) =>
+    internal static AFX_MSGMAP* SiteMonCtxMenuBaseGetMessageMap(SiteMonCtxMenuBase* @this) =>
         SiteMonCtxMenuBaseGetThisMessageMap();
     internal static void vyl(SiteMonCtxMenuBase* @this)
     { }
@@ -666,7 +666,7 @@ internal unsafe partial class Module1
 
     internal static void vyp(SiteMonCtxMenuBase* @this) =>
         vsx(*(int*)((byte*)@this + 228));
-    internal static int vyq(SiteMonCtxMenuBase* @this, SiteNet* selectedSiteNet, int bManagePNList)
+    internal static int SiteMonCtxMenuBaseShowMenu(SiteMonCtxMenuBase* @this, SiteNet* selectedSiteNet, int bManagePNList)
     {
         uint MenuResourceID;
         if (*(int*)((byte*)@this + 116) != 0 && bManagePNList != 0)
@@ -682,7 +682,7 @@ internal unsafe partial class Module1
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), WM_COMMAND, MenuResourceID, 0);
         return 1;
     }
-    internal static int vyr(SiteMonCtxMenuBase* @this, tagCREATESTRUCTW* lpCreateStruct)
+    internal static int SiteMonCtxMenuBaseOnCreate(SiteMonCtxMenuBase* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
         var _Result = -1;
         if (aeef((CWnd*)@this) != -1)
@@ -692,22 +692,13 @@ internal unsafe partial class Module1
         return _Result;
     }
 
-    internal static void vys(SiteMonCtxMenuBase* @this) =>
+    internal static void SiteMonCtxMenuBaseOnDestroy(SiteMonCtxMenuBase* @this) =>
         aegw((CWnd*)@this);
-    internal static CWlNet* vyt(ayk* @this, int nIndex)
-    {
-        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
-        {
-            return (CWlNet*)(nIndex * 12 + *(int*)((byte*)@this + 4));
-        }
-        AfxThrowInvalidArgException();
-        return default;
-    }
-    internal static int vyv(ayq* @this) =>
+    internal static int IntArrayGetSize(ayq* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static void vyw(ayq* @this) =>
+    internal static void IntArrayRemoveAll(ayq* @this) =>
         IntArraySetSize(@this, 0, -1);
-    internal static int vyx(ayq* @this, int* newElement)
+    internal static int IntArrayAdd(ayq* @this, int* newElement)
     {
         var iResult = *(int*)((byte*)@this + 8);
         IntArraySetAtGrow(@this, iResult, newElement);
@@ -715,16 +706,7 @@ internal unsafe partial class Module1
         return iResult;
 
     }
-    internal static int* vyy(ayq* @this, int nIndex)
-    {
-        if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
-        {
-            return (int*)(nIndex * 4 + *(int*)((byte*)@this + 4));
-        }
-        AfxThrowInvalidArgException();
-        return default;
-    }
-    internal static void vyz(ayq* @this, int nIndex, int nCount)
+    internal static void IntArrayRemoveAt(ayq* @this, int nIndex, int nCount)
     {
         var nUpperCount = nIndex + nCount;
 
@@ -744,7 +726,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)@this + 8) -= nCount;
         }
     }
-    internal static void vzb(ayq* @this, CArchive* ar)
+    internal static void IntArraySerialize(ayq* @this, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -758,7 +740,7 @@ internal unsafe partial class Module1
         SerializeIntElements(ar, (int*)*(int*)((byte*)@this + 4), *(int*)((byte*)@this + 8));
     }
 
-    internal static CArchive* vzc(CArchive* ar, ATL.cj* str)
+    internal static CArchive* ArchiveWriteString(CArchive* ar, ATL.cj* str)
     {
         var _Length = aedo((ATL.et*)str);
         AfxWriteStringLength(ar, (uint)_Length, 1);
@@ -766,7 +748,7 @@ internal unsafe partial class Module1
         return ar;
     }
 
-    internal static uint vze(uint tLeft, uint tRight)
+    internal static uint AtlMultiplyThrow(uint tLeft, uint tRight)
     {
         var _Left = (ulong)tLeft;
         var _Right = (ulong)tRight;
@@ -786,7 +768,7 @@ internal unsafe partial class Module1
         return _Ret_val;
     }
 
-    internal static ATL.cjj* vzg(ATL.cjj* @this, uint nElements)
+    internal static ATL.cjj* AnsiBufferConstruct(ATL.cjj* @this, uint nElements)
     {
         *(int*)@this = 0;
         uint _SizeOfElements = default;
@@ -809,18 +791,18 @@ internal unsafe partial class Module1
         }
         return @this;
     }
-    internal static void vzh(ATL.cjj* @this)
+    internal static void AnsiBufferDestroy(ATL.cjj* @this)
     {
         if (*(int*)@this != (int)((byte*)@this + 4))
         {
-            vzn(@this);
+            FreeAnsiBufferHeap(@this);
         }
     }
-    internal static sbyte* vzi(ATL.cjj* @this)
+    internal static sbyte* AnsiBufferGetPointer(ATL.cjj* @this)
     {
         return (sbyte*)*(int*)@this;
     }
-    internal static ATL.cjk* vzj(ATL.cjk* @this, uint nElements)
+    internal static ATL.cjk* CharBufferConstruct(ATL.cjk* @this, uint nElements)
     {
         *(int*)@this = 0;
         uint _SizeOfElements = default;
@@ -843,19 +825,19 @@ internal unsafe partial class Module1
         }
         return @this;
     }
-    internal static void vzk(ATL.cjk* @this)
+    internal static void CharBufferDestroy(ATL.cjk* @this)
     {
         if (*(int*)@this != (int)((byte*)@this + 4))
         {
             FreeCharBufferHeap(@this);
         }
     }
-    internal static char* vzl(ATL.cjk* @this)
+    internal static char* CharBufferGetPointer(ATL.cjk* @this)
     {
         return (char*)*(int*)@this;
     }
 
-    internal static sbyte* vzm(ATL.cjj* @this, uint nElements)
+    internal static sbyte* AllocateAnsiBuffer(ATL.cjj* @this, uint nElements)
     {
         uint _SizeOfElements = default;
         var _SizeInBytes = (ulong)nElements;
@@ -878,7 +860,7 @@ internal unsafe partial class Module1
         return (sbyte*)*(int*)@this;
 
     }
-    internal static void vzn(ATL.cjj* @this)
+    internal static void FreeAnsiBufferHeap(ATL.cjj* @this)
     {
         free((void*)*(int*)@this);
     }

@@ -21,7 +21,7 @@ internal unsafe partial struct SiteMonPage
 
 internal unsafe partial struct SiteMonRes
 {
-	// Image index of a network row (vwn).
+	// Image index of a network row (SiteMonResGetNetworkImageIndex).
 	internal enum NETWORK_RES_INDEX
 	{
 		NWRES_DEFAULT,

@@ -567,7 +567,7 @@ internal partial class Module1
 
 	// ---- vector<DScanSsid> (cfl, allocator cfp; 8-byte elements) ----
 
-	// vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (vmn).
+	// vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (DScanSsidVectorGrowTo).
 	internal static unsafe void DScanSsidVectorReserve(std.DScanSsidVector* vector, uint _Count)
 	{
 		DScanSsid* first = (DScanSsid*)*(int*)vector;
@@ -578,18 +578,18 @@ internal partial class Module1
 		{
 			return;
 		}
-		if (vmm(vector) - size < _Count)
+		if (DScanSsidVectorMaxSize(vector) - size < _Count)
 		{
 			throw new System.InvalidOperationException("vector<T> too long");
 		}
-		uint capacity = vmn(vector, size + _Count);
+		uint capacity = DScanSsidVectorGrowTo(vector, size + _Count);
 		std.DScanSsidAllocator* allocator = (std.DScanSsidAllocator*)((byte*)vector + 12);
-		DScanSsid* block = vmp(allocator, capacity);
-		vny(vector, first, last, block);
+		DScanSsid* block = DScanSsidAllocatorAllocate(allocator, capacity);
+		DScanSsidVectorUcopy(vector, first, last, block);
 		if (first != null)
 		{
-			vln(vector, first, last);
-			vlv(allocator, first, vlk(vector));
+			DScanSsidVectorDestroyElements(vector, first, last);
+			DScanSsidAllocatorDeallocate(allocator, first, DScanSsidVectorCapacity(vector));
 		}
 		*(int*)vector = (int)block;
 		*(int*)((byte*)vector + 4) = (int)block + (int)(size * 8u);
@@ -599,8 +599,8 @@ internal partial class Module1
 	internal static unsafe DScanSsid* StdAllocateDScanSsids(uint _Count, int _Unused) => (DScanSsid*)StdAllocate(_Count, 8u);
 
 	internal static unsafe DScanSsid* StdUninitCopyDScanSsids(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
-		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.DScanSsidAllocator*, DScanSsid*, DScanSsid*, void>)&voa,
-			(delegate*<void*, void*, void*, void>)(delegate*<DScanSsid*, DScanSsid*, std.DScanSsidAllocator*, void>)&voh);
+		=> (DScanSsid*)StdUninitializedCopy(_First, _Last, _Dest, 8u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.DScanSsidAllocator*, DScanSsid*, DScanSsid*, void>)&DScanSsidConsVal,
+			(delegate*<void*, void*, void*, void>)(delegate*<DScanSsid*, DScanSsid*, std.DScanSsidAllocator*, void>)&DScanSsidDestroyRange);
 
 	internal static unsafe DScanSsid* StdUninitMoveDScanSsids(DScanSsid* _First, DScanSsid* _Last, DScanSsid* _Dest, std.DScanSsidAllocator* _Al, DScanSsid* _Unused, std._Nonscalar_ptr_iterator_tag tag)
 		=> StdUninitCopyDScanSsids(_First, _Last, _Dest, _Al, tag);
@@ -614,7 +614,7 @@ internal partial class Module1
 		if (dest == src)
 			return;
 		byte* d = (byte*)dest, s = (byte*)src;
-		vln(dest, (DScanSsid*)*(int*)d, (DScanSsid*)*(int*)(d + 4));
+		DScanSsidVectorDestroyElements(dest, (DScanSsid*)*(int*)d, (DScanSsid*)*(int*)(d + 4));
 		*(int*)(d + 4) = *(int*)d;
 		DScanSsidVectorReserve(dest, (uint)(*(int*)(s + 4) - *(int*)s) / 8u);
 		*(int*)(d + 4) = (int)StdUninitCopyDScanSsids((DScanSsid*)*(int*)s, (DScanSsid*)*(int*)(s + 4), (DScanSsid*)*(int*)d, (std.DScanSsidAllocator*)(d + 12), default);
@@ -625,24 +625,24 @@ internal partial class Module1
 	{
 		CWnd** first = (CWnd**)*(int*)vector;
 		CWnd** last = (CWnd**)*(int*)((byte*)vector + 4);
-		uint size = vms(vector);
+		uint size = WndPtrVectorSize(vector);
 		uint unused = (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 2);
 		if (unused >= _Count)
 		{
 			return;
 		}
-		if (vmt(vector) - size < _Count)
+		if (WndPtrVectorMaxSize(vector) - size < _Count)
 		{
 			throw new System.InvalidOperationException("vector<T> too long");
 		}
-		uint capacity = vmu(vector, size + _Count);
+		uint capacity = WndPtrVectorGrowTo(vector, size + _Count);
 		std.WndPtrAllocator* allocator = (std.WndPtrAllocator*)((byte*)vector + 12);
-		CWnd** block = vnb(allocator, capacity);
+		CWnd** block = WndPtrAllocatorAllocate(allocator, capacity);
 		vol(vector, first, last, block);
 		if (first != null)
 		{
-			vlx(vector, first, last);
-			vmw(allocator, first, vmr(vector));
+			WndPtrVectorDestroyElements(vector, first, last);
+			WndPtrAllocatorDeallocate(allocator, first, WndPtrVectorCapacity(vector));
 		}
 		*(int*)vector = (int)block;
 		*(int*)((byte*)vector + 4) = (int)block + (int)(size * 4u);

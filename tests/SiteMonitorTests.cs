@@ -53,8 +53,8 @@ public unsafe class SiteMonitorTests
 			var page = (byte*)Module1.Win32Get(pageWindow).Object;
 			var nets = (ayp*)(page + 1828);
 			Module1.SiteNetArraySetSize(nets, 2, -1);
-			SetName((byte*)Module1.vts(nets, 0), "Home");
-			SetName((byte*)Module1.vts(nets, 1), "Cafe");
+			SetName((byte*)Module1.SiteNetArrayGetAt(nets, 0), "Home");
+			SetName((byte*)Module1.SiteNetArrayGetAt(nets, 1), "Cafe");
 			Module1.SMNetDisplayListRebuild((SMNetDisplayList*)(page + 852), nets);
 			int list = Item(pageWindow, 4104), button = Item(pageWindow, 4105);
 			Assert.Equal(new[] { "Home", "Cafe" }, Module1.Win32Get(list).Items.Select(i => i.Text));
@@ -84,8 +84,8 @@ public unsafe class SiteMonitorTests
 			*(int*)(page + 1868) = (int)monitor;
 			var wlNets = (WlNetArray*)(monitor + 124);
 			Module1.WlNetArraySetSize(wlNets, 2, -1);
-			SetName((byte*)Module1.vyt(wlNets, 0), "Home");
-			SetName((byte*)Module1.vyt(wlNets, 1), "Cafe");
+			SetName((byte*)Module1.GetNetworkAt(wlNets, 0), "Home");
+			SetName((byte*)Module1.GetNetworkAt(wlNets, 1), "Cafe");
 			*(int*)(page + 2184) = 1;
 
 			int pageWindow = ControlPanelHost.ShowPage(sheet, 2);
@@ -120,11 +120,11 @@ public unsafe class SiteMonitorTests
 				{
 					Module1.aedq(name, chars);
 				}
-				Module1.vxl(selector, name, 0, -1);
+				Module1.SiteMonViewSelectorAddMRUItem(selector, name, 0, -1);
 			}
 			// four entries at most (SiteMonViewSelectorConstruct), the newest on top; choosing C again moves it up.
 			Assert.Equal(new[] { "C", "E", "D", "B" }, Module1.Win32Get(Item(pageWindow, 4102)).Items.Select(i => i.Text));
-			Assert.Equal(4, Module1.vwc(selector));
+			Assert.Equal(4, Module1.SiteMonViewSelectorGetMRUCount(selector));
 		});
 	}
 
@@ -275,20 +275,20 @@ public unsafe class SiteMonitorTests
 		var monitor = Alloc(260);
 		var wlNets = (WlNetArray*)(monitor + 124);
 		Module1.WlNetArraySetSize(wlNets, 1, -1);
-		SetName((byte*)Module1.vyt(wlNets, 0), "Home");
-		*(int*)((byte*)Module1.vyt(wlNets, 0) + 4) = 1;
+		SetName((byte*)Module1.GetNetworkAt(wlNets, 0), "Home");
+		*(int*)((byte*)Module1.GetNetworkAt(wlNets, 0) + 4) = 1;
 		var sites = (ayp*)Alloc(20);
 		Module1.SiteNetArraySetSize(sites, 3, -1);
 		string[] names = { "Home", "Home", "Cafe" };
 		int[] modes = { 1, 2, 1 };
 		for (int i = 0; i < 3; i++)
 		{
-			SetName((byte*)Module1.vts(sites, i), names[i]);
-			*(int*)((byte*)Module1.vts(sites, i) + 4) = modes[i];
-			*(int*)((byte*)Module1.vts(sites, i) + 52) = 1;
+			SetName((byte*)Module1.SiteNetArrayGetAt(sites, i), names[i]);
+			*(int*)((byte*)Module1.SiteNetArrayGetAt(sites, i) + 4) = modes[i];
+			*(int*)((byte*)Module1.SiteNetArrayGetAt(sites, i) + 52) = 1;
 		}
-		Module1.vkd((SiteMonCtlrBase*)monitor, sites);
-		Assert.Equal(new[] { 1, 0, 0 }, Enumerable.Range(0, 3).Select(i => *(int*)((byte*)Module1.vts(sites, i) + 52)));
+		Module1.SiteMonCtlrBaseMarkListedNets((SiteMonCtlrBase*)monitor, sites);
+		Assert.Equal(new[] { 1, 0, 0 }, Enumerable.Range(0, 3).Select(i => *(int*)((byte*)Module1.SiteNetArrayGetAt(sites, i) + 52)));
 	}
 
 	static uint menuShown;
@@ -311,15 +311,15 @@ public unsafe class SiteMonitorTests
 		var net = Alloc(104);
 		SetName(net, "Home");
 
-		Module1.vyq((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
+		Module1.SiteMonCtxMenuBaseShowMenu((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
 		Assert.Equal(4186u, menuShown);  // no preferred-network list to manage
 		*(int*)(menu + 116) = 1;
-		Module1.vyq((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
+		Module1.SiteMonCtxMenuBaseShowMenu((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
 		Assert.Equal(4180u, menuShown);
-		*(int*)(net + 52) = 1;            // the network is in the monitor's list (vkd)
-		Module1.vyq((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
+		*(int*)(net + 52) = 1;            // the network is in the monitor's list (SiteMonCtlrBaseMarkListedNets)
+		Module1.SiteMonCtxMenuBaseShowMenu((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 1);
 		Assert.Equal(4182u, menuShown);
-		Module1.vyq((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 0);
+		Module1.SiteMonCtxMenuBaseShowMenu((SiteMonCtxMenuBase*)menu, (SiteNet*)net, 0);
 		Assert.Equal(4186u, menuShown);
 		Assert.Equal("Home", new string(Module1.WlNetGetName((CWlNet*)(menu + 124))));
 		Module1.Win32DestroyWindow(hwnd);
