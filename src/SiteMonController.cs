@@ -1110,5 +1110,4 @@ internal partial class Module1
             *(int*)((byte*)_Ptr + 4) = *(int*)((byte*)_Val + 4);
         }
     }
-
 }
