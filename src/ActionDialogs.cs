@@ -320,7 +320,7 @@ internal unsafe partial class Module1
                 } else if (
                   aend(
                     selData,
-                    ygu()) != 0) {
+                    ActionPageGetThisClass()) != 0) {
                     yhs(
                       selData,
                       bEnable);

@@ -6,7 +6,7 @@ internal partial class Module1
     /// Return type: ActionRecord*
     ///pInfo: ContDBInfo*
     ///bNew: int
-    internal static unsafe ActionRecord* acwi(ContDBInfo* pInfo, int bNew)
+    internal static unsafe ActionRecord* ActionRecordCreateFromInfo(ContDBInfo* pInfo, int bNew)
     {
         if (pInfo == null)
         {
@@ -19,7 +19,7 @@ internal partial class Module1
             bool constructed = false;
             try
             {
-                record = memory != null ? acvz(memory) : null;
+                record = memory != null ? ActionRecordConstruct(memory) : null;
                 constructed = true;
             }
             finally
@@ -54,7 +54,7 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void acxh(ghi* list)
+    internal static unsafe void WCharListRemoveAll(ghi* list)
     {
         ghi.CNode* node = ((ghi.CNode*)*(int*)((byte*)list + 4));
         while (node != null)
@@ -70,14 +70,14 @@ internal partial class Module1
     }
 
     /// Return type: POSITION*
-    internal static unsafe __POSITION* acxi(ghi* list)
+    internal static unsafe __POSITION* WCharListGetHeadPosition(ghi* list)
     {
         return ((__POSITION*)*(int*)((byte*)list + 4));
     }
 
     /// Return type: wchar_t*
     ///rPosition: POSITION**
-    internal static unsafe ushort* acxj(ghi* list, __POSITION** rPosition)
+    internal static unsafe ushort* WCharListGetNext(ghi* list, __POSITION** rPosition)
     {
         ghi.CNode* node = (ghi.CNode*)*rPosition;
         *rPosition = ((__POSITION*)*(int*)(node));
@@ -87,7 +87,7 @@ internal partial class Module1
     /// Return type: POSITION*
     ///searchValue: wchar_t*
     ///startAfter: POSITION*
-    internal static unsafe __POSITION* acxl(ghi* list, ushort* searchValue, __POSITION* startAfter)
+    internal static unsafe __POSITION* WCharListFind(ghi* list, ushort* searchValue, __POSITION* startAfter)
     {
         ghi.CNode* node;
         if (startAfter == null)
@@ -116,13 +116,13 @@ internal partial class Module1
     }
 
     /// Return type: int
-    internal static unsafe int acxp(gtr* array)
+    internal static unsafe int DiffArrayGetSize(gtr* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
     /// Return type: void
-    internal static unsafe void acxq(gtr* array)
+    internal static unsafe void DiffArrayRemoveAll(gtr* array)
     {
         uint data = (uint)*(int*)((byte*)array + 4);
         if (data != 0u)
@@ -136,7 +136,7 @@ internal partial class Module1
 
     /// Return type: diff_t*
     ///nIndex: int
-    internal static unsafe ActionRecord.diff_t* acxs(gtr* array, int nIndex)
+    internal static unsafe ActionRecord.diff_t* DiffArrayGetAt(gtr* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -148,7 +148,7 @@ internal partial class Module1
 
     /// Return type: void
     ///ar: CArchive*
-    internal static unsafe void acxu(gtr* array, CArchive* ar)
+    internal static unsafe void DiffArraySerialize(gtr* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -157,14 +157,14 @@ internal partial class Module1
         else
         {
             uint count = aeih(ar);
-            acyb(array, (int)count, -1);
+            DiffArraySetSize(array, (int)count, -1);
         }
-        acye(ar, ((ActionRecord.diff_t*)*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
+        SerializeDiffElements(ar, ((ActionRecord.diff_t*)*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
 
     /// Return type: void
     ///pNode: Node*
-    internal static unsafe void acxy(ghi* list, ghi.CNode* pNode)
+    internal static unsafe void WCharListFreeNode(ghi* list, ghi.CNode* pNode)
     {
         *(int*)(pNode) = (int)(((ghi.CNode*)*(int*)((byte*)list + 16)));
         *(int*)((byte*)list + 16) = (int)(pNode);
@@ -188,7 +188,7 @@ internal partial class Module1
     /// Return type: int
     ///pElement1: uint16_t*
     ///pElement2: uint16_t*
-    internal static unsafe int acxz(ushort* pElement1, ushort* pElement2)
+    internal static unsafe int CompareWCharElements(ushort* pElement1, ushort* pElement2)
     {
         if (pElement1 == null || pElement2 == null)
         {
@@ -201,7 +201,7 @@ internal partial class Module1
     ///ar: CArchive*
     ///pElements: uint16_t*
     ///nCount: int
-    internal static unsafe void acya(CArchive* ar, ushort* pElements, int nCount)
+    internal static unsafe void SerializeWCharElements(CArchive* ar, ushort* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -238,7 +238,7 @@ internal partial class Module1
 
     /// Return type: diff_t*
     ///nIndex: int
-    internal static unsafe ActionRecord.diff_t* acyc(gtr* array, int nIndex)
+    internal static unsafe ActionRecord.diff_t* DiffArrayElementAt(gtr* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -250,7 +250,7 @@ internal partial class Module1
 
     /// Return type: void
     ///ar: CArchive*
-    internal static unsafe void acye(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
+    internal static unsafe void SerializeDiffElements(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -302,7 +302,7 @@ internal partial class Module1
 
     /// Return type: void
     ///Info: PrinterInfo*
-    internal static unsafe void acyj(PrintMgr* mgr, PrinterInfo* Info)
+    internal static unsafe void PrintMgrSetInfo(PrintMgr* mgr, PrinterInfo* Info)
     {
         acsy((PrinterInfo*)((byte*)mgr + 8), Info);
         *(int*)((byte*)mgr + 16) = 0;
@@ -310,13 +310,13 @@ internal partial class Module1
 
     /// Return type: void
     ///Info: VPNInfo*
-    internal static unsafe void acyo(Vpn* vpn, VPNInfo* Info)
+    internal static unsafe void VpnSetInfo(Vpn* vpn, VPNInfo* Info)
     {
         acpy((VPNInfo*)((byte*)vpn + 4), Info);
     }
 
     /// Return type: VPNInfo*
-    internal static unsafe VPNInfo* acyp(Vpn* vpn)
+    internal static unsafe VPNInfo* VpnGetInfo(Vpn* vpn)
     {
         return (VPNInfo*)((byte*)vpn + 4);
     }
@@ -329,7 +329,7 @@ internal partial class Module1
 
     /// Return type: void
     ///bRunning: int
-    internal static unsafe void acys(Vpn* vpn, int bRunning)
+    internal static unsafe void VpnSetRunning(Vpn* vpn, int bRunning)
     {
     }
 
@@ -367,7 +367,7 @@ internal partial class Module1
     ///_First1: wchar_t*
     ///_First2: wchar_t*
     ///_Count: unsigned int
-    internal static unsafe char* acyz(char* _First1, char* _First2, uint _Count)
+    internal static unsafe char* WCharTraitsMove(char* _First1, char* _First2, uint _Count)
     {
         return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
     }
@@ -375,7 +375,7 @@ internal partial class Module1
     /// Return type: void
     ///_Left: wchar_t*
     ///_Right: wchar_t*
-    internal static unsafe void acza(char* _Left, char* _Right)
+    internal static unsafe void WCharTraitsAssign(char* _Left, char* _Right)
     {
         *(ushort*)_Left = *(ushort*)_Right;
     }
@@ -384,7 +384,7 @@ internal partial class Module1
     ///_First1: char*
     ///_First2: char*
     ///_Count: unsigned int
-    internal static unsafe sbyte* aczc(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal static unsafe sbyte* CharTraitsMove(sbyte* _First1, sbyte* _First2, uint _Count)
     {
         return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
     }
@@ -392,20 +392,20 @@ internal partial class Module1
     /// Return type: void
     ///_Left: char*
     ///_Right: char*
-    internal static unsafe void aczd(sbyte* _Left, sbyte* _Right)
+    internal static unsafe void CharTraitsAssign(sbyte* _Left, sbyte* _Right)
     {
         *_Left = *_Right;
     }
 
     /// Return type: void
-    internal static unsafe void aczf(std.runtime_error* error)
+    internal static unsafe void RuntimeErrorDestroy(std.runtime_error* error)
     {
         aegm((std.exception*)error);
     }
 
     /// Return type: locale*
     ///_Right: locale*
-    internal static unsafe std.locale* aczh(std.locale* locale, std.locale* _Right)
+    internal static unsafe std.locale* LocaleConstruct(std.locale* locale, std.locale* _Right)
     {
         int impl = *(int*)_Right;
         *(int*)locale = impl;
@@ -414,33 +414,33 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void aczj(std.system_error* error)
+    internal static unsafe void SystemErrorDestroy(std.system_error* error)
     {
         aegm((std.exception*)error);
     }
 
     /// Return type: void
-    internal static unsafe void aczl(std.ios_base.failure* error)
+    internal static unsafe void IosBaseFailureDestroy(std.ios_base.failure* error)
     {
         aegm((std.exception*)error);
     }
 
     /// Return type: char
-    internal static unsafe byte aczo(ApiStateChange* change)
+    internal static unsafe byte ApiStateChangeIsConnected(ApiStateChange* change)
     {
         return *((byte*)change + 29);
     }
 
     /// Return type: void
     ///deliver: char
-    internal static unsafe void aczp(ApiStateChange* change, byte deliver)
+    internal static unsafe void ApiStateChangeSetDeliver(ApiStateChange* change, byte deliver)
     {
         *((byte*)change + 30) = deliver;
     }
 
     /// Return type: void
     ///eAction: ACTION_STATUS
-    internal static unsafe void aczu(Vpn* vpn, tagACTION_STATUS eAction)
+    internal static unsafe void VpnSetStatus(Vpn* vpn, tagACTION_STATUS eAction)
     {
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)vpn + 52);
         EnterCriticalSection(section);
@@ -471,20 +471,20 @@ internal partial class Module1
     }
 
     /// Return type: int
-    internal static unsafe int adbi(CiscoVpn* vpn)
+    internal static unsafe int CiscoVpnIsApiLoaded(CiscoVpn* vpn)
     {
-        return adhh();
+        return LoadVpnClientApi();
     }
 
     /// Return type: VPNInfo*
-    internal static unsafe VPNInfo* adcq(VpnMgr* mgr)
+    internal static unsafe VPNInfo* VpnMgrGetInfo(VpnMgr* mgr)
     {
         return (VPNInfo*)(((byte*)*(int*)((byte*)mgr + 4)) + 4);
     }
 
     /// Return type: basic_string*
     ///_Right: basic_string*
-    internal static unsafe std.StdString* adcx(std.StdString* str, std.StdString* _Right)
+    internal static unsafe std.StdString* StdStringConstruct(std.StdString* str, std.StdString* _Right)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -494,14 +494,14 @@ internal partial class Module1
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adcy(std.StdString* str)
+    internal static unsafe uint StdStringSize(std.StdString* str)
     {
         return (uint)*(int*)((byte*)str + 16);
     }
 
     /// Return type: basic_string*
     ///_Right: basic_string*
-    internal static unsafe std.StdWString* adcz(std.StdWString* str, std.StdWString* _Right)
+    internal static unsafe std.StdWString* StdWStringConstruct(std.StdWString* str, std.StdWString* _Right)
     {
         *(int*)((byte*)str + 20) = 7;
         *(int*)((byte*)str + 16) = 0;
@@ -511,7 +511,7 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void adda(std.StdWString* str)
+    internal static unsafe void StdWStringDestroy(std.StdWString* str)
     {
         if (8u <= (uint)*(int*)((byte*)str + 20))
         {
@@ -523,59 +523,59 @@ internal partial class Module1
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint addb(std.StdWString* str)
+    internal static unsafe uint StdWStringSize(std.StdWString* str)
     {
         return (uint)*(int*)((byte*)str + 16);
     }
 
     /// Return type: allocator*
     ///_Al: allocator*
-    internal static unsafe std.StdStringVal* addf(std.StdStringVal* holder, std.CharAllocator* _Al)
+    internal static unsafe std.StdStringVal* StdStringValConstruct(std.StdStringVal* holder, std.CharAllocator* _Al)
     {
         return holder;
     }
 
     /// Return type: void
-    internal static unsafe void addg(std.StdStringVal* holder)
+    internal static unsafe void StdStringValDestroy(std.StdStringVal* holder)
     {
     }
 
     /// Return type: allocator*
     ///_Right: allocator*
-    internal static unsafe std.CharAllocator* addh(std.CharAllocator* alloc, std.CharAllocator* _Right)
+    internal static unsafe std.CharAllocator* StdCharAllocatorConstruct(std.CharAllocator* alloc, std.CharAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: allocator_wchar_t*
     ///_Al: allocator<wchar_t>*
-    internal static unsafe std.StdWStringVal* addl(std.StdWStringVal* holder, std.WcharAllocator* _Al)
+    internal static unsafe std.StdWStringVal* StdWStringValConstruct(std.StdWStringVal* holder, std.WcharAllocator* _Al)
     {
         return holder;
     }
 
     /// Return type: void
-    internal static unsafe void addm(std.StdWStringVal* holder)
+    internal static unsafe void StdWStringValDestroy(std.StdWStringVal* holder)
     {
     }
 
     /// Return type: allocator_wchar_t*
     ///_Right: allocator<wchar_t>*
-    internal static unsafe std.WcharAllocator* addn(std.WcharAllocator* alloc, std.WcharAllocator* _Right)
+    internal static unsafe std.WcharAllocator* StdWCharAllocatorConstruct(std.WcharAllocator* alloc, std.WcharAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: void
     ///_Ptr: void*
-    internal static unsafe void addt(std.CharAllocator* alloc, sbyte* _Ptr, uint count)
+    internal static unsafe void StdCharAllocatorDeallocate(std.CharAllocator* alloc, sbyte* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     /// Return type: void
     ///_Newsize: unsigned int
-    internal static unsafe void addv(std.StdWString* str, uint _Newsize)
+    internal static unsafe void StdWStringEos(std.StdWString* str, uint _Newsize)
     {
         *(int*)((byte*)str + 16) = (int)_Newsize;
         char* buffer;
@@ -592,38 +592,38 @@ internal partial class Module1
 
     /// Return type: void
     ///_Ptr: void*
-    internal static unsafe void addy(std.WcharAllocator* alloc, char* _Ptr, uint count)
+    internal static unsafe void StdWCharAllocatorDeallocate(std.WcharAllocator* alloc, char* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint addz(std.StdString* str)
+    internal static unsafe uint StdStringMaxSize(std.StdString* str)
     {
         return 4294967294u;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adec(std.StdWString* str)
+    internal static unsafe uint StdWStringMaxSize(std.StdWString* str)
     {
         return 2147483646u;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adeg(std.CharAllocator* alloc)
+    internal static unsafe uint StdCharAllocatorMaxSize(std.CharAllocator* alloc)
     {
         return uint.MaxValue;
     }
 
     /// Return type: wchar_t*
     ///_Count: unsigned int
-    internal static unsafe char* adeh(std.WcharAllocator* alloc, uint _Count)
+    internal static unsafe char* StdWCharAllocatorAllocate(std.WcharAllocator* alloc, uint _Count)
     {
         return StdAllocateWchars(_Count, null);
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adei(std.WcharAllocator* alloc)
+    internal static unsafe uint StdWCharAllocatorMaxSize(std.WcharAllocator* alloc)
     {
         return 2147483647u;
     }
@@ -638,7 +638,7 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void adeo(gwz* map)
+    internal static unsafe void MapDriveInfoMapDestroy(gwz* map)
     {
         aepr((CMapStringToPtr*)map);
     }
@@ -663,7 +663,7 @@ internal partial class Module1
 
     /// Return type: void
     ///Info: MapDriveInfo*
-    internal static unsafe void adev(MapDriveMgr* mgr, MapDriveInfo* Info)
+    internal static unsafe void MapDriveMgrSetInfo(MapDriveMgr* mgr, MapDriveInfo* Info)
     {
         acbh((MapDriveInfo*)((byte*)mgr + 56), Info);
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
@@ -674,7 +674,7 @@ internal partial class Module1
 
     /// Return type: void
     ///eAction: tagACTION_STATUS
-    internal static unsafe void adew(MapDriveMgr* mgr, tagACTION_STATUS eAction)
+    internal static unsafe void MapDriveMgrSetStatus(MapDriveMgr* mgr, tagACTION_STATUS eAction)
     {
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 8);
         EnterCriticalSection(section);
@@ -684,7 +684,7 @@ internal partial class Module1
 
     /// Return type: void
     ///bMapped: int
-    internal static unsafe void adex(MapDriveMgr* mgr, int bMapped)
+    internal static unsafe void MapDriveMgrSetMapped(MapDriveMgr* mgr, int bMapped)
     {
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
         EnterCriticalSection(section);
@@ -693,7 +693,7 @@ internal partial class Module1
     }
 
     /// Return type: tagLAUNCH_MAP_THREAD_INFO*
-    internal static unsafe MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* adfb(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* info)
+    internal static unsafe MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* LaunchMapThreadInfoConstruct(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* info)
     {
         acbg((MapDriveInfo*)info);
         return info;
@@ -712,7 +712,7 @@ internal partial class Module1
     ///rPosition: POSITION**
     ///rKey: wchar_t**
     ///rValue: MapDriveInfo**
-    internal static unsafe void adft(gwz* map, __POSITION** rPosition, ATL.cj* rKey, MapDriveInfo** rValue)
+    internal static unsafe void MapDriveInfoMapGetNextAssoc(gwz* map, __POSITION** rPosition, ATL.cj* rKey, MapDriveInfo** rValue)
     {
         aerb((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
     }
@@ -739,7 +739,7 @@ internal partial class Module1
     }
 
     /// Return type: int
-    internal static unsafe int adhh()
+    internal static unsafe int LoadVpnClientApi()
     {
         adhg();
         if (qbw != null && qby != null && qbn != null && qcb != null && qbt != null && qbp != null && qbu != null && qbo != null && qce != null && qbs != null && qbv != null && qbq != null && qca != null && qcd != null && qbx != null && qbz != null && qcc != null)
@@ -756,7 +756,7 @@ internal partial class Module1
 
     /// Return type: unsigned int
     ///_First: char*
-    internal static unsafe uint adhj(sbyte* _First)
+    internal static unsafe uint CharTraitsLength(sbyte* _First)
     {
         sbyte* end = _First;
         while (*end != 0)
@@ -770,13 +770,13 @@ internal partial class Module1
     ///_Left: int*
     ///_Right: int*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adhk(int* _Left, int* _Right)
+    internal static unsafe bool CharTraitsEqIntType(int* _Left, int* _Right)
     {
         return *_Left == *_Right;
     }
 
     /// Return type: int
-    internal static int adhl()
+    internal static int CharTraitsEof()
     {
         return -1;
     }
@@ -794,7 +794,7 @@ internal partial class Module1
 
     /// Return type: void
     ///running: char
-    internal static unsafe void adho(ApiConnectBase* conn, byte running)
+    internal static unsafe void ApiConnectBaseSetRunning(ApiConnectBase* conn, byte running)
     {
         *((byte*)conn + 17) = running;
     }
@@ -806,27 +806,27 @@ internal partial class Module1
     }
 
     /// Return type: char
-    internal static unsafe byte adhq(ApiStateChange* change)
+    internal static unsafe byte ApiStateChangeGetDeliver(ApiStateChange* change)
     {
         return *((byte*)change + 30);
     }
 
     /// Return type: ApiCbType
-    internal static unsafe VpnEnums.ApiCbType adhr(ApiStateChange* change)
+    internal static unsafe VpnEnums.ApiCbType ApiStateChangeGetType(ApiStateChange* change)
     {
         return VpnEnums.ApiCbType.StateChange;
     }
 
     /// Return type: void
     ///conn: vpn_state_t
-    internal static unsafe void adhy(ApiStateChange* change, vpn_state_t conn)
+    internal static unsafe void ApiStateChangeSetState(ApiStateChange* change, vpn_state_t conn)
     {
         bool connected = conn == vpn_state_t.Connected;
         *(bool*)((byte*)change + 29) = connected;
     }
 
     /// Return type: void
-    internal static unsafe void adia(std.StdString* str)
+    internal static unsafe void StdStringDestroy(std.StdString* str)
     {
         if (16u <= (uint)*(int*)((byte*)str + 20))
         {
@@ -852,13 +852,13 @@ internal partial class Module1
 
     /// Return type: void
     ///expired: char
-    internal static unsafe void adil(ApiConnectBase* conn, byte expired)
+    internal static unsafe void ApiConnectBaseSetExpired(ApiConnectBase* conn, byte expired)
     {
         *((byte*)conn + 18) = expired;
     }
 
     /// Return type: bool
-    internal static unsafe byte adim(ApiConnectBase* conn)
+    internal static unsafe byte ApiConnectBaseIsExpired(ApiConnectBase* conn)
     {
         bool expired = *((byte*)conn + 18) != 0;
         return (byte)(expired ? 1 : 0);
@@ -877,13 +877,13 @@ internal partial class Module1
     }
 
     /// Return type: bool
-    internal static unsafe byte adiq(ApiConnectBase* conn)
+    internal static unsafe byte ApiConnectBaseIsRunning(ApiConnectBase* conn)
     {
         return *((byte*)conn + 17);
     }
 
     /// Return type: void
-    internal static unsafe void adit(std.ApiCbMap* map)
+    internal static unsafe void ApiCbMapDestroy(std.ApiCbMap* map)
     {
         ApiCbMapTreeDestroy((std.ApiCbMapTree*)map);
     }
@@ -899,7 +899,7 @@ internal partial class Module1
     }
 
     /// Return type: basic_string*
-    internal static unsafe std.StdString* adcx(std.StdString* str)
+    internal static unsafe std.StdString* StdStringConstruct(std.StdString* str)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -909,7 +909,7 @@ internal partial class Module1
 
     /// Return type: basic_string*
     ///_Ptr: char*
-    internal static unsafe std.StdString* adcx(std.StdString* str, sbyte* _Ptr)
+    internal static unsafe std.StdString* StdStringConstruct(std.StdString* str, sbyte* _Ptr)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -926,7 +926,7 @@ internal partial class Module1
 
     /// Return type: basic_string*
     ///_Ptr: char*
-    internal static unsafe std.StdString* adjv(std.StdString* str, sbyte* _Ptr)
+    internal static unsafe std.StdString* StdStringOperatorAssign(std.StdString* str, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         while (*end != 0)
@@ -938,7 +938,7 @@ internal partial class Module1
     }
 
     /// Return type: _Nodeptr*
-    internal static unsafe std.ApiCbMapIterator* adjz(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapEnd(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result)
     {
         *(int*)result = *(int*)((byte*)tree + 4);
         return result;
@@ -946,20 +946,20 @@ internal partial class Module1
 
     /// Return type: bool
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adka(std.ApiCbMapTree* tree)
+    internal static unsafe bool ApiCbMapEmpty(std.ApiCbMapTree* tree)
     {
         return *(int*)((byte*)tree + 8) == 0;
     }
 
     /// Return type: _Nodeptr*
-    internal static unsafe std.ApiCbMapIterator* adke(std.ApiCbMapIterator* iter)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapIteratorConstruct(std.ApiCbMapIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.ApiCbMapPair* adkf(std.ApiCbMapIterator* iter)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapIteratorDeref(std.ApiCbMapIterator* iter)
     {
         return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
@@ -967,7 +967,7 @@ internal partial class Module1
     /// Return type: bool
     ///_Right: _Tree_const_iterator*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adkh(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
+    internal static unsafe bool ApiCbMapConstIteratorEqual(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
     {
         return *(int*)iter == *(int*)_Right;
     }
@@ -975,7 +975,7 @@ internal partial class Module1
     /// Return type: bool
     ///_Right: _Tree_const_iterator*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adki(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
+    internal static unsafe bool ApiCbMapConstIteratorNotEqual(std.ApiCbMapConstIterator* iter, std.ApiCbMapConstIterator* _Right)
     {
         return !(*(int*)iter == *(int*)_Right);
     }
@@ -994,108 +994,100 @@ internal partial class Module1
     }
 
     /// Return type: allocator*
-    internal static unsafe std.CharAllocator* addh(std.CharAllocator* alloc)
+    internal static unsafe std.CharAllocator* StdCharAllocatorConstruct(std.CharAllocator* alloc)
     {
         return alloc;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint adkk(std.ApiCbMapTree* tree)
+    internal static unsafe uint ApiCbMapSize(std.ApiCbMapTree* tree)
     {
         return (uint)*(int*)((byte*)tree + 8);
     }
 
     /// Return type: _Nodeptr*
     ///_Keyval: ApiCbType*
-    internal static unsafe std.ApiCbMapIterator* adkl(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result, VpnEnums.ApiCbType* _Keyval)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapLowerBound(std.ApiCbMapTree* tree, std.ApiCbMapIterator* result, VpnEnums.ApiCbType* _Keyval)
     {
         *(int*)result = (int)ApiCbMapLbound(tree, _Keyval);
         return result;
     }
 
-    /// Return type: _Nodeptr*
-    ///_Keyval: ApiCbType*
-    internal static unsafe std.ApiCbMapIteratorPair* adkm(std.ApiCbMapTree* tree, std.ApiCbMapIteratorPair* result, VpnEnums.ApiCbType* _Keyval)
-    {
-        ApiCbMapEqualRange(tree, result, _Keyval);
-        return result;
-    }
-
     /// Return type: _Node**
-    internal static unsafe std.ApiCbMapTreeNod._Node** adkn(std.ApiCbMapTree* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapLeftmost(std.ApiCbMapTree* tree)
     {
         return (std.ApiCbMapTreeNod._Node**)((byte*)*(int*)((byte*)tree + 4));
     }
 
     /// Return type: _Node**
-    internal static unsafe std.ApiCbMapTreeNod._Node** adkp(std.ApiCbMapTree* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapRightmost(std.ApiCbMapTree* tree)
     {
         return (std.ApiCbMapTreeNod._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 8);
     }
 
     /// Return type: _Node**
-    internal static unsafe std.ApiCbMapTreeNod._Node** adkq(std.ApiCbMapTree* tree)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapRoot(std.ApiCbMapTree* tree)
     {
         return (std.ApiCbMapTreeNod._Node**)(((byte*)*(int*)((byte*)tree + 4)) + 4);
     }
 
     /// Return type: void
-    internal static unsafe void adkt(std.ApiCbMapTreeVal* tree)
+    internal static unsafe void ApiCbMapFreeHead(std.ApiCbMapTreeVal* tree)
     {
         delete(((void*)*(int*)((byte*)tree + 4)));
     }
 
     /// Return type: sbyte*
     ///_Pnode: _Node*
-    internal static unsafe sbyte* adku(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe sbyte* ApiCbMapNodeColor(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
     /// Return type: sbyte*
     ///_Pnode: _Node*
-    internal static unsafe sbyte* adkv(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe sbyte* ApiCbMapNodeIsNil(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 21);
     }
 
     /// Return type: ApiCbType*
     ///_Pnode: _Node*
-    internal static unsafe VpnEnums.ApiCbType* adkw(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe VpnEnums.ApiCbType* ApiCbMapNodeKey(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (VpnEnums.ApiCbType*)((byte*)_Pnode + 12);
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.ApiCbMapTreeNod._Node** adkx(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapNodeLeft(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (std.ApiCbMapTreeNod._Node**)_Pnode;
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.ApiCbMapTreeNod._Node** adky(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapNodeParent(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (std.ApiCbMapTreeNod._Node**)((byte*)_Pnode + 4);
     }
 
     /// Return type: _Node**
     ///_Pnode: _Node*
-    internal static unsafe std.ApiCbMapTreeNod._Node** adkz(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe std.ApiCbMapTreeNod._Node** ApiCbMapNodeRight(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (std.ApiCbMapTreeNod._Node**)((byte*)_Pnode + 8);
     }
 
     /// Return type: pair*
     ///_Pnode: _Node*
-    internal static unsafe std.ApiCbMapPair* adla(std.ApiCbMapTreeNod._Node* _Pnode)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapNodeValue(std.ApiCbMapTreeNod._Node* _Pnode)
     {
         return (std.ApiCbMapPair*)((byte*)_Pnode + 12);
     }
 
     /// Return type: _Alty*
-    internal static unsafe std.ApiCbMapPairAllocator* adld(std.ApiCbMapPairAllocator* alloc)
+    internal static unsafe std.ApiCbMapPairAllocator* ApiCbMapPairAllocatorConstruct(std.ApiCbMapPairAllocator* alloc)
     {
         return alloc;
     }
@@ -1104,14 +1096,14 @@ internal partial class Module1
     ///_Left: ApiCbType*
     ///_Right: ApiCbType*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adle(std.ApiCbTypeLess* comparer, VpnEnums.ApiCbType* _Left, VpnEnums.ApiCbType* _Right)
+    internal static unsafe bool ApiCbMapKeyLess(std.ApiCbTypeLess* comparer, VpnEnums.ApiCbType* _Left, VpnEnums.ApiCbType* _Right)
     {
         return *(int*)_Left < *(int*)_Right;
     }
 
     /// Return type: void
     ///_Ptr: _Node*
-    internal static unsafe void adlf(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapTreeNod._Node* _Ptr, uint count)
+    internal static unsafe void ApiCbMapNodeAllocatorDeallocate(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapTreeNod._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -1119,48 +1111,48 @@ internal partial class Module1
     /// Return type: _Nodeptr*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.ApiCbMapIterator* adke(std.ApiCbMapIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapIteratorConstruct(std.ApiCbMapIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.ApiCbMapPair* adlg(std.ApiCbMapIterator* iter)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapIteratorArrow(std.ApiCbMapIterator* iter)
     {
         return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_iterator*
-    internal static unsafe std.ApiCbMapIterator* adkg(std.ApiCbMapIterator* iter)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapIteratorIncrement(std.ApiCbMapIterator* iter)
     {
         ApiCbMapUncheckedIteratorIncrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.ApiCbMapConstIterator* adlh(std.ApiCbMapConstIterator* iter)
+    internal static unsafe std.ApiCbMapConstIterator* ApiCbMapConstIteratorConstruct(std.ApiCbMapConstIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.ApiCbMapConstIterator* adli(std.ApiCbMapConstIterator* iter)
+    internal static unsafe std.ApiCbMapConstIterator* ApiCbMapConstIteratorIncrement(std.ApiCbMapConstIterator* iter)
     {
         ApiCbMapUncheckedIteratorIncrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: _Node*
-    internal static unsafe std.ApiCbMapTreeNod._Node* adlj(std.ApiCbMapUncheckedIterator* iter)
+    internal static unsafe std.ApiCbMapTreeNod._Node* ApiCbMapUncheckedIteratorNode(std.ApiCbMapUncheckedIterator* iter)
     {
         return ((std.ApiCbMapTreeNod._Node*)*(int*)(iter));
     }
 
     /// Return type: _Alty*
     ///_Right: _Alty*
-    internal static unsafe std.ApiCbMapPairAllocator* adld(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
+    internal static unsafe std.ApiCbMapPairAllocator* ApiCbMapPairAllocatorConstruct(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
     {
         return alloc;
     }
@@ -1168,20 +1160,20 @@ internal partial class Module1
     /// Return type: _Tree_const_iterator*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.ApiCbMapConstIterator* adlh(std.ApiCbMapConstIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
+    internal static unsafe std.ApiCbMapConstIterator* ApiCbMapConstIteratorConstruct(std.ApiCbMapConstIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
     }
 
     /// Return type: pair*
-    internal static unsafe std.ApiCbMapPair* adln(std.ApiCbMapConstIterator* iter)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapConstIteratorArrow(std.ApiCbMapConstIterator* iter)
     {
         return (std.ApiCbMapPair*)(((byte*)*(int*)(iter)) + 12);
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.ApiCbMapUncheckedIterator* adlo(std.ApiCbMapUncheckedIterator* iter)
+    internal static unsafe std.ApiCbMapUncheckedIterator* ApiCbMapUncheckedIteratorConstruct(std.ApiCbMapUncheckedIterator* iter)
     {
         *(int*)iter = 0;
         return iter;
@@ -1190,7 +1182,7 @@ internal partial class Module1
     /// Return type: bool
     ///_Ptr: char*
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool adlq(std.StdString* str, sbyte* _Ptr)
+    internal static unsafe bool StdStringInside(std.StdString* str, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -1215,14 +1207,14 @@ internal partial class Module1
     /// Return type: _Node**
     ///_Parg: comparer*
     ///_Al: _Alty*
-    internal static unsafe std.ApiCbMapTreeNod* adls(std.ApiCbMapTreeNod* tree, std.ApiCbTypeLess* _Parg, std.ApiCbMapPairAllocator* _Al)
+    internal static unsafe std.ApiCbMapTreeNod* ApiCbMapTreeConstruct(std.ApiCbMapTreeNod* tree, std.ApiCbTypeLess* _Parg, std.ApiCbMapPairAllocator* _Al)
     {
         return tree;
     }
 
     /// Return type: _Node*
     ///_Count: unsigned int
-    internal static unsafe std.ApiCbMapTreeNod._Node* adlt(std.ApiCbMapNodeAllocator* alloc, uint _Count)
+    internal static unsafe std.ApiCbMapTreeNod._Node* ApiCbMapNodeAllocatorAllocate(std.ApiCbMapNodeAllocator* alloc, uint _Count)
     {
         return StdAllocateApiCbMapNodes(_Count, null);
     }
@@ -1230,7 +1222,7 @@ internal partial class Module1
     /// Return type: _Tree_iterator*
     ///_Pnode: _Nodeptr*
     ///_Plist: _Alloc*
-    internal static unsafe std.ApiCbMapUncheckedIterator* adlo(std.ApiCbMapUncheckedIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
+    internal static unsafe std.ApiCbMapUncheckedIterator* ApiCbMapUncheckedIteratorConstruct(std.ApiCbMapUncheckedIterator* iter, std.ApiCbMapTreeNod._Node* _Pnode, std.ApiCbMapTreeVal* _Plist)
     {
         *(int*)(iter) = (int)(_Pnode);
         return iter;
@@ -1238,12 +1230,12 @@ internal partial class Module1
 
     /// Return type: void
     ///_Rootnode: _Node*
-    internal static unsafe void adlu(std.ApiCbMapTree* tree, std.ApiCbMapTreeNod._Node* _Rootnode)
+    internal static unsafe void ApiCbMapEraseSubtree(std.ApiCbMapTree* tree, std.ApiCbMapTreeNod._Node* _Rootnode)
     {
         std.ApiCbMapTreeNod._Node* node = _Rootnode;
         while (*((sbyte*)node + 21) == 0)
         {
-            adlu(tree, ((std.ApiCbMapTreeNod._Node*)*(int*)((byte*)node + 8)));
+            ApiCbMapEraseSubtree(tree, ((std.ApiCbMapTreeNod._Node*)*(int*)((byte*)node + 8)));
             node = ((std.ApiCbMapTreeNod._Node*)*(int*)(node));
             delete((void*)_Rootnode);
             _Rootnode = node;
@@ -1252,7 +1244,7 @@ internal partial class Module1
 
     /// Return type: _Node**
     ///_Parg: const ?$_Tmap_traits@W4ApiCbType@VpnEnums@@PAVApiConnectBase@@U?$less@W4ApiCbType@VpnEnums@@@std@@_N$0A@@std@@@_1@@std@@*
-    internal static unsafe std.ApiCbMapTraits* adlv(std.ApiCbMapTraits* tree, std.ApiCbTypeLess _Parg)
+    internal static unsafe std.ApiCbMapTraits* ApiCbMapTreeValueConstruct(std.ApiCbMapTraits* tree, std.ApiCbTypeLess _Parg)
     {
         return tree;
     }
@@ -1260,7 +1252,7 @@ internal partial class Module1
     /// Return type: pair*
     ///_Val1: ApiCbType*
     ///_Val2: ApiConnectBase**
-    internal static unsafe std.ApiCbMapPair* adlw(std.ApiCbMapPair* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapPairConstruct(std.ApiCbMapPair* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)((byte*)pair + 4) = *(int*)_Val2;
@@ -1269,7 +1261,7 @@ internal partial class Module1
 
     /// Return type: _Pairib*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe std.ApiCbMapInsertResult* adlx(std.ApiCbMapTree* tree, std.ApiCbMapInsertResult* result, std.ApiCbMapPair* _Val)
+    internal static unsafe std.ApiCbMapInsertResult* ApiCbMapInsert(std.ApiCbMapTree* tree, std.ApiCbMapInsertResult* result, std.ApiCbMapPair* _Val)
     {
         ApiCbMapLinsert(tree, result, ApiCbMapBuyNode((std.ApiCbMapTreeVal*)tree, _Val), false);
         return result;
@@ -1277,7 +1269,7 @@ internal partial class Module1
 
     /// Return type: pair*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe std.ApiCbMapPair* adly(std.ApiCbMapPair* _Val)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapForwardPair(std.ApiCbMapPair* _Val)
     {
         return _Val;
     }
@@ -1285,66 +1277,66 @@ internal partial class Module1
     /// Return type: void
     ///_Alval: _Alty*
     ///_Pdest: _Alloc::value_type*
-    internal static unsafe void adlz(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest)
+    internal static unsafe void ApiCbMapDestroyPairValue(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest)
     {
     }
 
     /// Return type: std::_Tree_traits<ApiCbType, ApiConnectBase*, std::less<ApiCbType>, true>::value_type*
     ///_Val: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe VpnEnums.ApiCbType* admb(std.ApiCbMapPair* _Val)
+    internal static unsafe VpnEnums.ApiCbType* ApiCbMapPairKey(std.ApiCbMapPair* _Val)
     {
         return (VpnEnums.ApiCbType*)_Val;
     }
 
     /// Return type: _Alty*
     ///_Right: _Alty*
-    internal static unsafe std.ApiCbMapNodeAllocator* admd(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
+    internal static unsafe std.ApiCbMapNodeAllocator* ApiCbMapNodeAllocatorConstruct(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapPairAllocator* _Right)
     {
         return alloc;
     }
 
     /// Return type: void
     ///_Ptr: pair<const ApiCbType, ApiConnectBase*>*
-    internal static unsafe void admg(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPair* _Ptr)
+    internal static unsafe void ApiCbMapPairAllocatorDestroy(std.ApiCbMapPairAllocator* alloc, std.ApiCbMapPair* _Ptr)
     {
     }
 
     /// Return type: _Tree_iterator*
-    internal static unsafe std.ApiCbMapIterator* admi(std.ApiCbMapIterator* iter)
+    internal static unsafe std.ApiCbMapIterator* ApiCbMapIteratorDecrement(std.ApiCbMapIterator* iter)
     {
         ApiCbMapUncheckedIteratorDecrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint admk(std.ApiCbMapTree* tree)
+    internal static unsafe uint ApiCbMapMaxSize(std.ApiCbMapTree* tree)
     {
         return 536870911u;
     }
 
     /// Return type: _Tree_const_iterator*
-    internal static unsafe std.ApiCbMapConstIterator* adml(std.ApiCbMapConstIterator* iter)
+    internal static unsafe std.ApiCbMapConstIterator* ApiCbMapConstIteratorDecrement(std.ApiCbMapConstIterator* iter)
     {
         ApiCbMapUncheckedIteratorDecrement((std.ApiCbMapUncheckedIterator*)iter);
         return iter;
     }
 
     /// Return type: unsigned int
-    internal static unsafe uint admn(std.ApiCbMapPairAllocator* alloc)
+    internal static unsafe uint ApiCbMapPairAllocatorMaxSize(std.ApiCbMapPairAllocator* alloc)
     {
         return 536870911u;
     }
 
     /// Return type: const ApiCbType&
     ///_Arg: const ApiCbType&
-    internal static unsafe VpnEnums.ApiCbType* admp(VpnEnums.ApiCbType* _Arg)
+    internal static unsafe VpnEnums.ApiCbType* ApiCbMapForwardKeyArg(VpnEnums.ApiCbType* _Arg)
     {
         return _Arg;
     }
 
     /// Return type: ApiConnectBase*const &
     ///_Arg: ApiConnectBase*const &
-    internal static unsafe ApiConnectBase** admq(ApiConnectBase** _Arg)
+    internal static unsafe ApiConnectBase** ApiCbMapForwardConnArg(ApiConnectBase** _Arg)
     {
         return _Arg;
     }
@@ -1352,7 +1344,7 @@ internal partial class Module1
     /// Return type: _Val_types*
     ///_Val1: const ApiCbType*
     ///_Val2: ApiConnectBase*const *
-    internal static unsafe std.ApiCbMapPairBase* admr(std.ApiCbMapPairBase* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
+    internal static unsafe std.ApiCbMapPairBase* ApiCbMapConstructInsertPair(std.ApiCbMapPairBase* pair, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)((byte*)pair + 4) = *(int*)_Val2;
@@ -1361,7 +1353,7 @@ internal partial class Module1
 
     /// Return type: const _Alty::value_type&
     ///_Arg: const _Alty::value_type&
-    internal static unsafe std.ApiCbMapPair* adms(std.ApiCbMapPair* _Arg)
+    internal static unsafe std.ApiCbMapPair* ApiCbMapForwardValuePair(std.ApiCbMapPair* _Arg)
     {
         return _Arg;
     }
@@ -1370,7 +1362,7 @@ internal partial class Module1
 
     /// Return type: ActionRecord*
     /// ActionRecord (112 bytes): +12 CString name, +20 flags, +40 kind, +72/+73, +84 list of wchar_t (CList, block size +108).
-    internal static unsafe ActionRecord* acvz(ActionRecord* record)
+    internal static unsafe ActionRecord* ActionRecordConstruct(ActionRecord* record)
     {
         aedc((ATL.cj*)((byte*)record + 12));
         ListInit((byte*)record + 84, 10);
@@ -1380,7 +1372,7 @@ internal partial class Module1
     /// Return type: void
     ///nNewSize: int
     ///nGrowBy: int
-    internal static unsafe void acyb(gtr* array, int nNewSize, int nGrowBy)
+    internal static unsafe void DiffArraySetSize(gtr* array, int nNewSize, int nGrowBy)
     {
         ArraySetSize((void*)array, nNewSize, nGrowBy, 8);
     }

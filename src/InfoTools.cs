@@ -6,7 +6,7 @@
 internal unsafe partial class Module1
 {
 	// InfoToolTipCtrl::SetText(LPCTSTR)
-	internal static void yyt(InfoToolTipCtrl* toolTip, char* lpStrText)
+	internal static void InfoToolTipSetText(InfoToolTipCtrl* toolTip, char* lpStrText)
 	{
 		if (toolTip == null)
 		{
@@ -29,7 +29,7 @@ internal unsafe partial class Module1
 	}
 
 	// InfoToolTipCtrl::SetText(UINT idString): the text from the string table.
-	internal static void yyt(InfoToolTipCtrl* toolTip, uint idString)
+	internal static void InfoToolTipSetText(InfoToolTipCtrl* toolTip, uint idString)
 	{
 		if (toolTip == null)
 		{
@@ -42,12 +42,12 @@ internal unsafe partial class Module1
 		{
 			buffer[0] = '\0';
 		}
-		yyt(toolTip, buffer);
+		InfoToolTipSetText(toolTip, buffer);
 	}
 
 	// InfoToolTipCtrl for a tool window (pWndTool): allocated and set up with its style
 	// (see InfoToolTipSetStyle for the order of the two flags).
-	internal static InfoToolTipCtrl* yyu(CWnd* pWndTool, int bHasTitleAndIcon, int bAutoAdjustVisib)
+	internal static InfoToolTipCtrl* InfoToolTipCreate(CWnd* pWndTool, int bHasTitleAndIcon, int bAutoAdjustVisib)
 	{
 		if (pWndTool == null)
 		{
@@ -89,24 +89,24 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void yzh(BitmapInfoTool* tool)
+	internal static void BitmapInfoToolRelayEvent(BitmapInfoTool* tool)
 	{
 		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
 	}
 
-	internal static void yzz(IconInfoTool* tool)
+	internal static void IconInfoToolRelayEvent(IconInfoTool* tool)
 	{
 		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
 	}
 
-	internal static void zba(InfoTool* tool)
+	internal static void InfoToolRelayEvent(InfoTool* tool)
 	{
 		InfoToolRelayCurrentMessage((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
 	}
 
 	// The tool that belongs to a control of the parent (InfoToolsManagerSetText): tools keep the control id
 	// at +152; the parent itself stands for idCtrl -1.
-	internal static InfoTool* zda(InfoToolsManager* manager, CWnd* pWndCtrl)
+	internal static InfoTool* InfoToolsManagerFindToolByWindow(InfoToolsManager* manager, CWnd* pWndCtrl)
 	{
 		if (pWndCtrl == null)
 		{

@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        *(int*)((byte*)tool + 148) = (int)(yyu((CWnd*)tool, 0, 1));
+        *(int*)((byte*)tool + 148) = (int)(InfoToolTipCreate((CWnd*)tool, 0, 1));
         // IMAGE_BITMAP, LR_CREATEDIBSECTION | LR_SHARED
         HBITMAP__* bitmap = (HBITMAP__*)LoadImageW(*(HINSTANCE__**)((byte*)AfxGetModuleState() + 12), (char*)4485, 0u, 0, 0, 40960u);
         if (bitmap != null)
@@ -115,7 +115,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
         if (toolTip != null)
         {
-            yyt(toolTip, lpStrText);
+            InfoToolTipSetText(toolTip, lpStrText);
         }
     }
 
@@ -124,49 +124,49 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 148));
         if (toolTip != null)
         {
-            yyt(toolTip, idString);
+            InfoToolTipSetText(toolTip, idString);
         }
     }
 
     internal static void BitmapInfoToolOnLButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnLButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnLButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnMouseMove(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzh(tool);
+        BitmapInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        *(int*)((byte*)tool + 116) = (int)(yyu((CWnd*)tool, 0, 1));
+        *(int*)((byte*)tool + 116) = (int)(InfoToolTipCreate((CWnd*)tool, 0, 1));
         // IDI_INFORMATION, IMAGE_ICON, LR_SHARED
         HICON__* icon = (HICON__*)LoadImageW(null, (char*)32516, 1u, 0, 0, 32768u);
         SendMessageW(WindowHandle(tool), 368u, (uint)icon, 0);
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
         if (toolTip != null)
         {
-            yyt(toolTip, lpStrText);
+            InfoToolTipSetText(toolTip, lpStrText);
         }
     }
 
@@ -207,7 +207,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 116));
         if (toolTip != null)
         {
-            yyt(toolTip, idString);
+            InfoToolTipSetText(toolTip, idString);
         }
     }
 
@@ -218,43 +218,43 @@ internal unsafe partial class Module1
 
     internal static void IconInfoToolOnLButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnLButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnLButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnMouseMove(IconInfoTool* tool, uint nFlags, CPoint point)
     {
-        yzz(tool);
+        IconInfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
-            yyt(toolTip, lpStrText);
+            InfoToolTipSetText(toolTip, lpStrText);
         }
     }
 
@@ -292,7 +292,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
-            yyt(toolTip, idString);
+            InfoToolTipSetText(toolTip, idString);
         }
     }
 
@@ -323,43 +323,43 @@ internal unsafe partial class Module1
 
     internal static void InfoToolOnLButtonDown(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnLButtonUp(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnLButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonDown(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonUp(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
     internal static void InfoToolOnMouseMove(InfoTool* tool, uint nFlags, CPoint point)
     {
-        zba(tool);
+        InfoToolRelayEvent(tool);
         aeef((CWnd*)tool);
     }
 
@@ -436,7 +436,7 @@ internal unsafe partial class Module1
             {
                 control = aeeb(parent, idCtrl);
             }
-            InfoTool* tool = zda(manager, control);
+            InfoTool* tool = InfoToolsManagerFindToolByWindow(manager, control);
             if (tool != null)
             {
                 InfoToolSetText(tool, lpStrText);
@@ -476,7 +476,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* MapDriveActionPageGetBaseClass()
     {
-        return ygu();
+        return ActionPageGetThisClass();
     }
 
     internal static ActDlg* MapDriveActionPageCreateDialog(MapDriveActionPage* page)
@@ -491,7 +491,7 @@ internal unsafe partial class Module1
 
     internal static void MapDriveActionPageDoDataExchange(MapDriveActionPage* page, CDataExchange* pDX)
     {
-        ygz((ActionPage*)page, pDX);
+        DoDataExchange((ActionPage*)page, pDX);
     }
 
     internal static AFX_MSGMAP* MapDriveActionPageGetMessageMap(MapDriveActionPage* page)
@@ -501,7 +501,7 @@ internal unsafe partial class Module1
 
     internal static int MapDriveActionPageOnSetActive(MapDriveActionPage* page)
     {
-        return zva((WizardPage*)page);
+        return WizardPageOnSetActive((WizardPage*)page);
     }
 
     internal static int MapDriveActionPageOnInitDialog(MapDriveActionPage* page)
@@ -512,7 +512,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* PrinterActionPageGetBaseClass()
     {
-        return ygu();
+        return ActionPageGetThisClass();
     }
 
     internal static ActDlg* PrinterActionPageCreateDialog(PrinterActionPage* page)
@@ -527,7 +527,7 @@ internal unsafe partial class Module1
 
     internal static void PrinterActionPageDoDataExchange(PrinterActionPage* page, CDataExchange* pDX)
     {
-        ygz((ActionPage*)page, pDX);
+        DoDataExchange((ActionPage*)page, pDX);
     }
 
     internal static AFX_MSGMAP* PrinterActionPageGetMessageMap(PrinterActionPage* page)
@@ -558,7 +558,7 @@ internal unsafe partial class Module1
     internal static void ProfileActionListBoxReset(ProfileActionListBox* listBox, int bCanHaveFocus)
     {
         *(int*)((byte*)listBox + 132) = bCanHaveFocus;
-        zio(listBox);
+        ProfileActionListBoxDeleteItemData(listBox);
         // LB_RESETCONTENT
         SendMessageW(WindowHandle(listBox), 388u, 0u, 0);
     }
@@ -592,8 +592,8 @@ internal unsafe partial class Module1
     internal static void ProfileActionListBoxOnDestroy(ProfileActionListBox* listBox)
     {
         aegw((CWnd*)listBox);
-        zit(listBox);
-        zip(listBox);
+        ProfileActionListBoxDeleteItemData(listBox);
+        ProfileActionListBoxResetContent(listBox);
     }
 
     internal static int ProfileActionListBoxOnCreate(ProfileActionListBox* listBox, tagCREATESTRUCTW* lpCreateStruct)
@@ -616,7 +616,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ScriptActionPageGetBaseClass()
     {
-        return ygu();
+        return ActionPageGetThisClass();
     }
 
     internal static ActDlg* ScriptActionPageCreateDialog(ScriptActionPage* page)
@@ -631,7 +631,7 @@ internal unsafe partial class Module1
 
     internal static void ScriptActionPageDoDataExchange(ScriptActionPage* page, CDataExchange* pDX)
     {
-        ygz((ActionPage*)page, pDX);
+        DoDataExchange((ActionPage*)page, pDX);
     }
 
     internal static AFX_MSGMAP* ScriptActionPageGetMessageMap(ScriptActionPage* page)
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ShareActionPageGetBaseClass()
     {
-        return ygu();
+        return ActionPageGetThisClass();
     }
 
     internal static ActDlg* ShareActionPageCreateDialog(ShareActionPage* page)
@@ -666,7 +666,7 @@ internal unsafe partial class Module1
 
     internal static void ShareActionPageDoDataExchange(ShareActionPage* page, CDataExchange* pDX)
     {
-        ygz((ActionPage*)page, pDX);
+        DoDataExchange((ActionPage*)page, pDX);
     }
 
     internal static AFX_MSGMAP* ShareActionPageGetMessageMap(ShareActionPage* page)
@@ -682,7 +682,7 @@ internal unsafe partial class Module1
 
     internal static int ShareActionPageOnSetActive(ShareActionPage* page)
     {
-        return zva((WizardPage*)page);
+        return WizardPageOnSetActive((WizardPage*)page);
     }
 
     internal static uint ButtonGetStyle(CButton* button)
@@ -751,7 +751,7 @@ internal unsafe partial class Module1
 
     internal static int StartUpPageBaseOnSetActive(StartUpPageBase* page)
     {
-        int result = zva((WizardPage*)page);
+        int result = WizardPageOnSetActive((WizardPage*)page);
         CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
@@ -775,7 +775,7 @@ internal unsafe partial class Module1
             else
             {
                 int nextPageId = *(int*)((byte*)page + 208);
-                int index = zuc(sheet, nextPageId);
+                int index = WizardSheetGetPageIndexById(sheet, nextPageId);
                 if (index >= 0)
                 {
                     aehg((CPropertySheet*)sheet, index);
@@ -804,13 +804,13 @@ internal unsafe partial class Module1
         WizardSheet* sheet = ((WizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
-            zuj(sheet, 1015u);
+            WizardSheetShowHelp(sheet, 1015u);
         }
     }
 
     internal static CRuntimeClass* StartUpPageGetBaseClass()
     {
-        return zok();
+        return StartUpPageBaseGetThisClass();
     }
 
     internal static void StartUpPageDoDataExchange(StartUpPage* page, CDataExchange* pDX)
@@ -828,7 +828,7 @@ internal unsafe partial class Module1
         CMWizardSheet* sheet = ((CMWizardSheet*)*(int*)((byte*)page + 188));
         if (sheet != null)
         {
-            WizardPage* targetPage = zua((WizardSheet*)sheet, 3);
+            WizardPage* targetPage = WizardSheetGetPageById((WizardSheet*)sheet, 3);
             if (targetPage != null)
             {
                 *(int*)((byte*)targetPage + 204) = *(int*)((byte*)page + 192);
@@ -852,7 +852,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ProfWizardStartUpPageGetBaseClass()
     {
-        return zok();
+        return StartUpPageBaseGetThisClass();
     }
 
     internal static void ProfWizardStartUpPageDoDataExchange(ProfWizardStartUpPage* page, CDataExchange* pDX)
@@ -901,7 +901,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* VpnActionPageGetBaseClass()
     {
-        return ygu();
+        return ActionPageGetThisClass();
     }
 
     internal static ActDlg* VpnActionPageCreateDialog(VPNActionPage* page)
@@ -916,7 +916,7 @@ internal unsafe partial class Module1
 
     internal static void VpnActionPageDoDataExchange(VPNActionPage* page, CDataExchange* pDX)
     {
-        ygz((ActionPage*)page, pDX);
+        DoDataExchange((ActionPage*)page, pDX);
     }
 
     internal static AFX_MSGMAP* VpnActionPageGetMessageMap(VPNActionPage* page)
@@ -1051,7 +1051,7 @@ internal unsafe partial class Module1
 
     internal static void WizardSheetShowDefaultHelp(WizardSheet* sheet)
     {
-        zuj(sheet, 1006u);
+        WizardSheetShowHelp(sheet, 1006u);
     }
 
     internal static CObject* WizardPageCreateObject()
@@ -1061,7 +1061,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (CObject*)zuo(page, -2, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+        return (CObject*)WizardPageConstruct(page, -2, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
     }
 
     internal static CRuntimeClass* WizardPageGetBaseClass()
@@ -1083,23 +1083,21 @@ internal unsafe partial class Module1
     private static int rcActionPage, rcStartUpPageBase;
 
     // RUNTIME_CLASS(ActionPage): the base of the Map drive, Printer, Script, Share and VPN action pages.
-    internal static CRuntimeClass* ygu()
+    internal static CRuntimeClass* ActionPageGetThisClass()
     {
         return MakeRuntimeClass(ref rcActionPage, "ActionPage", 0, zum());
     }
 
     // RUNTIME_CLASS(StartUpPageBase): the base of StartUpPage and ProfWizardStartUpPage.
-    internal static CRuntimeClass* zok()
+    internal static CRuntimeClass* StartUpPageBaseGetThisClass()
     {
         return MakeRuntimeClass(ref rcStartUpPageBase, "StartUpPageBase", 232, zum());
     }
 
-    internal static void ygz(ActionPage* page, CDataExchange* pDX) => DoDataExchange(page, pDX);
-
     // WizardPage construction: the CPropertyPage base (MFC stand-in), the header texts (+180/+184, WizardPageSetHeader),
     // page id (+192), position in the sheet (+196), enabled (+200), back/next page ids (+204/+208, 0 = the neighbour),
     // flag (+212), the user can continue (+216).
-    internal static WizardPage* zuo(WizardPage* page, int pageId, WizardPage.SheetPos position, uint idTitle, uint idSubtitle, uint nIDTemplate, uint nIDCaption)
+    internal static WizardPage* WizardPageConstruct(WizardPage* page, int pageId, WizardPage.SheetPos position, uint idTitle, uint idSubtitle, uint nIDTemplate, uint nIDCaption)
     {
         AfxConstructPropertyPage((CPropertyPage*)page, nIDTemplate, nIDCaption);
         AfxSetVtbl(page, WizardPageVtbl());
@@ -1125,8 +1123,8 @@ internal unsafe partial class Module1
         v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<WizardPage*, AFX_MSGMAP*>)&WizardPageGetMessageMap;
         v->PreCreateWindow = (delegate*<CWnd*, tagCREATESTRUCTW*, int>)(void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPagePreCreateWindow;
         v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<WizardPage*, CDataExchange*, void>)&WizardPageDoDataExchange;
-        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&zuz;
-        v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&zva;
+        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnInitDialog;
+        v->OnSetActive = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnSetActive;
         v->OnWizardBack = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnWizardBack;
         v->OnWizardNext = (delegate*<CWnd*, int>)(void*)(delegate*<WizardPage*, int>)&WizardPageOnWizardNext;
         return v;
@@ -1143,7 +1141,7 @@ internal unsafe partial class Module1
     }
 
     // WizardPage::OnInitDialog: the dialog's own and the translation of its texts.
-    internal static int zuz(WizardPage* page)
+    internal static int WizardPageOnInitDialog(WizardPage* page)
     {
         DialogOnInitDialog((CDialog*)page);
         LocalizeDialog((CWnd*)page, 1);
@@ -1151,16 +1149,16 @@ internal unsafe partial class Module1
     }
 
     // WizardPage::OnSetActive: show the Back/Next/Finish buttons for the page's position.
-    internal static int zva(WizardPage* page)
+    internal static int WizardPageOnSetActive(WizardPage* page)
     {
         WizardPageUpdateButtons(page);
         return 1;
     }
 
     // The sheet's own page list (CPtrArray at +208: data +212, count +216).
-    internal static WizardPage* zua(WizardSheet* sheet, int pageId)
+    internal static WizardPage* WizardSheetGetPageById(WizardSheet* sheet, int pageId)
     {
-        int index = zuc(sheet, pageId);
+        int index = WizardSheetGetPageIndexById(sheet, pageId);
         if (index < 0)
         {
             return null;
@@ -1168,7 +1166,7 @@ internal unsafe partial class Module1
         return (WizardPage*)*(int*)(*(int*)((byte*)sheet + 212) + index * 4);
     }
 
-    internal static int zub(WizardSheet* sheet, WizardPage* page)
+    internal static int WizardSheetGetPageIndex(WizardSheet* sheet, WizardPage* page)
     {
         int count = *(int*)((byte*)sheet + 216);
         int* pages = (int*)*(int*)((byte*)sheet + 212);
@@ -1182,7 +1180,7 @@ internal unsafe partial class Module1
         return -1;
     }
 
-    internal static int zuc(WizardSheet* sheet, int pageId)
+    internal static int WizardSheetGetPageIndexById(WizardSheet* sheet, int pageId)
     {
         int count = *(int*)((byte*)sheet + 216);
         int* pages = (int*)*(int*)((byte*)sheet + 212);
@@ -1197,7 +1195,7 @@ internal unsafe partial class Module1
     }
 
     // GetPage(index) of a wizard sheet: its pages are kept in the sheet's own list, in AddPage order.
-    internal static CPropertyPage* smg(CPropertySheet* sheet, int index)
+    internal static CPropertyPage* PropertySheetGetPage(CPropertySheet* sheet, int index)
     {
         int count = *(int*)((byte*)sheet + 216);
         if (index < 0 || index >= count)
@@ -1208,14 +1206,14 @@ internal unsafe partial class Module1
     }
 
     // Help topic of the wizard.
-    internal static void zuj(WizardSheet* sheet, uint helpId)
+    internal static void WizardSheetShowHelp(WizardSheet* sheet, uint helpId)
     {
         HWND__* window = sheet != null ? WindowHandle(sheet) : null;
         WLHelpShow(WLHelpGetObject(), window, 15u, helpId);
     }
 
     // ProfileActionListBox: the item data are ActDBInfo copies (ProfileActionListBoxAddAction).
-    internal static void zio(ProfileActionListBox* listBox)
+    internal static void ProfileActionListBoxDeleteItemData(ProfileActionListBox* listBox)
     {
         HWND__* hwnd = WindowHandle(listBox);
         // LB_GETCOUNT
@@ -1234,19 +1232,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void zit(ProfileActionListBox* listBox)
-    {
-        zio(listBox);
-    }
-
-    internal static void zip(ProfileActionListBox* listBox)
+    internal static void ProfileActionListBoxResetContent(ProfileActionListBox* listBox)
     {
         // LB_RESETCONTENT
         SendMessageW(WindowHandle(listBox), 388u, 0u, 0);
     }
 
     // InfoToolsManager: show the string messageId on the info tool of control idCtrl (-1 clears it), then keep one visible.
-    internal static void zdd(uint tools, int idCtrl, int messageId)
+    internal static void InfoToolsManagerShowMessage(uint tools, int idCtrl, int messageId)
     {
         InfoToolsManager* manager = (InfoToolsManager*)(nint)tools;
         CWnd* parent = ((CWnd*)*(int*)((byte*)manager + 32));
@@ -1255,7 +1248,7 @@ internal unsafe partial class Module1
             return;
         }
         CWnd* control = idCtrl == -1 ? parent : aeeb(parent, idCtrl);
-        InfoTool* tool = zda(manager, control);
+        InfoTool* tool = InfoToolsManagerFindToolByWindow(manager, control);
         if (tool == null)
         {
             return;

@@ -398,7 +398,7 @@ internal partial class Module1 {
             } else {
                 messageId = 5134;
             }
-            zdd(tools, 4466, messageId);
+            InfoToolsManagerShowMessage(tools, 4466, messageId);
         }
         return missing == 0 ? 1 : 0;
     }
@@ -477,7 +477,7 @@ internal partial class Module1 {
         return yjt();
     }
     internal static unsafe int OnSetActive(ChooseProfilePageBase* page) {
-        int result = zva((WizardPage*)page);
+        int result = WizardPageOnSetActive((WizardPage*)page);
         yjw(page);
         return result;
     }
@@ -678,7 +678,7 @@ internal partial class Module1 {
         return yro();
     }
     internal static unsafe int OnInitDialog(CommitNewProfilePage* page) {
-        zuz((WizardPage*)page);
+        WizardPageOnInitDialog((WizardPage*)page);
         zin((ProfileActionListBox*)((nint)page + 224), 0);
         return 1;
     }
@@ -689,7 +689,7 @@ internal partial class Module1 {
         return zvb((WizardPage*)page);
     }
     internal static unsafe int OnSetActive(CommitNewProfilePage* page) {
-        int result = zva((WizardPage*)page);
+        int result = WizardPageOnSetActive((WizardPage*)page);
         yru(page);
         yrs(page, 0);
         return result;
@@ -699,7 +699,7 @@ internal partial class Module1 {
         if (sheet == null) {
             return 0;
         }
-        WizardPage* createPage = zua((WizardSheet*)sheet, 3);
+        WizardPage* createPage = WizardSheetGetPageById((WizardSheet*)sheet, 3);
         if (createPage != null && aend((CObject*)createPage, yvp()) != 0) {
             ContDBInfo* info = (ContDBInfo*)((nint)sheet + 284);
             if (info == null) {
@@ -1071,14 +1071,14 @@ internal partial class Module1 {
     private static int rcProfWizardStartUpPage, rcChooseEditProfilePage, rcChooseRemoveProfilePage;
     private static int vtProfWizardStartUpPage, vtChooseEditProfilePage, vtChooseRemoveProfilePage;
     internal static unsafe CRuntimeClass* ProfWizardStartUpPageGetRuntimeClass(CObject* page) =>
-        MakeRuntimeClass(ref rcProfWizardStartUpPage, "ProfWizardStartUpPage", 232, zok());
+        MakeRuntimeClass(ref rcProfWizardStartUpPage, "ProfWizardStartUpPage", 232, StartUpPageBaseGetThisClass());
     internal static unsafe CRuntimeClass* ChooseEditProfilePageGetRuntimeClass(CObject* page) =>
         MakeRuntimeClass(ref rcChooseEditProfilePage, "ChooseEditProfilePage", 496, yjm());
     internal static unsafe CRuntimeClass* ChooseRemoveProfilePageGetRuntimeClass(CObject* page) =>
         MakeRuntimeClass(ref rcChooseRemoveProfilePage, "ChooseRemoveProfilePage", 496, yjm());
 
     internal static unsafe ProfWizardStartUpPage* zpq(ProfWizardStartUpPage* page) {
-        zuo((WizardPage*)page, 11, (WizardPage.SheetPos)1, 0u, 0u, 0u, 0u);
+        WizardPageConstruct((WizardPage*)page, 11, (WizardPage.SheetPos)1, 0u, 0u, 0u, 0u);
         if (vtProfWizardStartUpPage == 0) {
             AfxVtbl* v = NewWizardPageVtbl();
             v->GetRuntimeClass = &ProfWizardStartUpPageGetRuntimeClass;
@@ -1092,7 +1092,7 @@ internal partial class Module1 {
         return page;
     }
     internal static unsafe ChooseEditProfilePage* yko(ChooseEditProfilePage* page) {
-        zuo((WizardPage*)page, 12, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+        WizardPageConstruct((WizardPage*)page, 12, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
         *(int*)((nint)page + 204) = 11;
         if (vtChooseEditProfilePage == 0) {
             AfxVtbl* v = NewWizardPageVtbl();
@@ -1107,7 +1107,7 @@ internal partial class Module1 {
         return page;
     }
     internal static unsafe ChooseRemoveProfilePage* yla(ChooseRemoveProfilePage* page) {
-        zuo((WizardPage*)page, 13, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
+        WizardPageConstruct((WizardPage*)page, 13, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
         *(int*)((nint)page + 204) = 11;
         if (vtChooseRemoveProfilePage == 0) {
             AfxVtbl* v = NewWizardPageVtbl();

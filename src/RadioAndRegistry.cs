@@ -181,13 +181,13 @@ internal partial class Module1
     {
         var length = aedo((ATL.et*)value);
         var buffer = aeel((ATL.et*)value, length);
-        aazz(registry, path, (byte*)buffer, (uint)(length * 2 + 2));
+        WriteRegistryValue(registry, path, (byte*)buffer, (uint)(length * 2 + 2));
         aeem((ATL.et*)value, length);
     }
 
     internal static unsafe void WriteRegistryBinary(Registry* registry, ATL.cj* path, CByteArray* value)
     {
-        aazz(registry, path, ((byte*)*(int*)((nint)value + 4)), (uint)(*(int*)((nint)value + 8)));
+        WriteRegistryValue(registry, path, ((byte*)*(int*)((nint)value + 4)), (uint)(*(int*)((nint)value + 8)));
     }
 
     internal static unsafe void SetRegistryBinary(Registry* registry, HKEY__* hKey, char* vName, byte* pData, uint dwDataLen)
@@ -367,9 +367,9 @@ internal partial class Module1
     internal static unsafe int FindElement(IEEnumerator* enumerator, byte id)
     {
         var savedPosition = *(int*)((nint)enumerator + 20);
-        while (abdf(enumerator) != 0)
+        while (NextElement(enumerator) != 0)
         {
-            if (abdh(enumerator) == id)
+            if (GetElementId(enumerator) == id)
             {
                 return 1;
             }
@@ -382,9 +382,9 @@ internal partial class Module1
     internal static unsafe int FindVendorElement(IEEnumerator* enumerator, byte id, byte* oui, byte oui_type)
     {
         var savedPosition = *(int*)((nint)enumerator + 20);
-        while (abdf(enumerator) != 0)
+        while (NextElement(enumerator) != 0)
         {
-            if (abdh(enumerator) != id)
+            if (GetElementId(enumerator) != id)
             {
                 continue;
             }
@@ -449,7 +449,7 @@ internal partial class Module1
 
     internal static unsafe int GetElementSsid(IEEnumerator* enumerator, ATL.cj* ssid)
     {
-        sbyte* ssidText = abdv(enumerator);
+        sbyte* ssidText = GetElementSsidCopy(enumerator);
         if (ssidText == null)
         {
             aedn((ATL.et*)ssid);
@@ -1152,7 +1152,7 @@ internal partial class Module1
     // IEEnumerator is a CByteArray of information elements (+4 data, +8 size) with the current element's
     // offset at +20 (-1: before the first). Each element is id, length, then length bytes.
     // Next: steps to the following element; 0 (position at the end) when no whole element follows.
-    internal static unsafe int abdf(IEEnumerator* enumerator)
+    internal static unsafe int NextElement(IEEnumerator* enumerator)
     {
         var data = (byte*)*(int*)((nint)enumerator + 4);
         var size = *(int*)((nint)enumerator + 8);
@@ -1182,7 +1182,7 @@ internal partial class Module1
     }
 
     // The id of the current element (0 when there is none).
-    internal static unsafe byte abdh(IEEnumerator* enumerator)
+    internal static unsafe byte GetElementId(IEEnumerator* enumerator)
     {
         var position = *(int*)((nint)enumerator + 20);
         if (position >= 0 && position + 2 <= *(int*)((nint)enumerator + 8))
@@ -1195,7 +1195,7 @@ internal partial class Module1
 
     // The SSID element (id 0) as a new zero-terminated string (the caller frees it with aede), or null.
     // The current position is kept.
-    internal static unsafe sbyte* abdv(IEEnumerator* enumerator)
+    internal static unsafe sbyte* GetElementSsidCopy(IEEnumerator* enumerator)
     {
         var savedPosition = *(int*)((nint)enumerator + 20);
         ResetElementPosition(enumerator);
@@ -1224,7 +1224,7 @@ internal partial class Module1
     // opened one by one (SplitRegistryPath), the last part names the value. The data is stored as REG_BINARY
     // (WriteRegistryString hands in the string with its terminator, WriteRegistryBinary the array's bytes).
     // The result goes to +4 like every other Registry call.
-    internal static unsafe void aazz(Registry* registry, ATL.cj* path, byte* data, uint dataLength)
+    internal static unsafe void WriteRegistryValue(Registry* registry, ATL.cj* path, byte* data, uint dataLength)
     {
         var pathText = aedf((ATL.et*)path);
         var pathLength = 0;

@@ -1,5 +1,5 @@
 // Members of the support code: OS version checks, the UINT array,
-// the log's static objects, the tooltip window's construction, and a join.
+// the log's static objects, the tooltip window's construction.
 
 using System;
 
@@ -18,12 +18,12 @@ internal unsafe partial class Module1
 	}
 
 	// CArray<UINT> (aym): SetSize and SetAtGrow.
-	internal static void aauq(aym* array, int nNewSize, int nGrowBy)
+	internal static void UIntArraySetSize(aym* array, int nNewSize, int nGrowBy)
 	{
 		ArraySetSize((void*)array, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void aaur(aym* array, int nIndex, uint newElement)
+	internal static void UIntArraySetAtGrow(aym* array, int nIndex, uint newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -85,10 +85,8 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static int abfz(int level) => SignalToPercent(level);
-
 	// CWndToolTip (136 bytes): +116 client rectangle, +132 text state; the rest is the window's (zero until created).
-	internal static CWndToolTip* aajd(CWndToolTip* toolTip)
+	internal static CWndToolTip* ToolTipConstruct(CWndToolTip* toolTip)
 	{
 		*(int*)((byte*)toolTip + 132) = 0;
 		return toolTip;

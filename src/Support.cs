@@ -33,16 +33,16 @@ internal partial class Module1 {
             }
             int index;
             if (pageId == 0) {
-                int current = zub(sheet, page);
+                int current = WizardSheetGetPageIndex(sheet, page);
                 index = bForward != 0 ? current + 1 : current - 1;
             } else {
-                index = zuc(sheet, pageId);
+                index = WizardSheetGetPageIndexById(sheet, pageId);
             }
             if (index < 0) {
                 return -1;
             }
             aehg((CPropertySheet*)sheet, index);
-            WizardPage* target = (WizardPage*)smg((CPropertySheet*)sheet, index);
+            WizardPage* target = (WizardPage*)PropertySheetGetPage((CPropertySheet*)sheet, index);
             if (target == null) {
                 return -1;
             }
@@ -108,7 +108,7 @@ internal partial class Module1 {
         }
         int canProceed = *(int*)((nint)page + 216);
         int buttonMode = *(int*)((nint)page + 196);
-        if (*(int*)((nint)sheet + 228) == zub(sheet, page)) {
+        if (*(int*)((nint)sheet + 228) == WizardSheetGetPageIndex(sheet, page)) {
             buttonMode = 1;
         }
         int buttons;
@@ -512,7 +512,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ToolTipsManagerDestroy(ToolTipsManager* manager) {
-        aaju(manager);
+        ToolTipsManagerRemoveAll(manager);
         aepe((CPtrList*)manager);
     }
 
@@ -540,7 +540,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                toolTip = aajd(memory);
+                toolTip = ToolTipConstruct(memory);
             }
             constructed = true;
         } finally {
@@ -736,7 +736,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int AvailNetGetSignalStrength(CAvailNet* net) {
-        return abfz((int)(*(sbyte*)((nint)net + 16)));
+        return SignalToPercent((int)(*(sbyte*)((nint)net + 16)));
     }
 
     internal static unsafe uint AvailNetGetAttributes(CAvailNet* net) {
@@ -758,13 +758,13 @@ internal partial class Module1 {
 
     internal static unsafe int UIntArrayAdd(aym* array, uint newElement) {
         int index = *(int*)((nint)array + 8);
-        aaur(array, index, newElement);
+        UIntArraySetAtGrow(array, index, newElement);
         return index;
     }
 
     internal static unsafe void UIntArrayCopy(aym* array, aym* src) {
         if ((nint)array != (nint)src) {
-            aauq(array, *(int*)((nint)src + 8), -1);
+            UIntArraySetSize(array, *(int*)((nint)src + 8), -1);
             int count = *(int*)((nint)src + 8);
             uint* source = ((uint*)*(int*)((nint)src + 4));
             uint* destination = ((uint*)*(int*)((nint)array + 4));
@@ -788,7 +788,7 @@ internal partial class Module1 {
             aeii(archive, *(uint*)((nint)array + 8));
         } else {
             uint count = aeih(archive);
-            aauq(array, (int)count, -1);
+            UIntArraySetSize(array, (int)count, -1);
         }
         SerializeUIntElements(archive, ((uint*)*(int*)((nint)array + 4)), *(int*)((nint)array + 8));
     }
@@ -900,7 +900,7 @@ internal partial class Module1 {
 
     // ToolTipsManager::RemoveAll: gives back every control that ToolTipsManagerAdd subclassed (aekw),
     // frees its CWndToolTip (136 bytes from @new) and empties the list.
-    internal static unsafe void aaju(ToolTipsManager* manager) {
+    internal static unsafe void ToolTipsManagerRemoveAll(ToolTipsManager* manager) {
         __POSITION* position = ((__POSITION*)*(int*)((nint)manager + 4));
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;

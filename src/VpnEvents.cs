@@ -17,19 +17,19 @@ internal partial class Module1
 		return (std.bidirectional_iterator_tag*)(a);
 	}
 
-	internal unsafe static std.ApiCbMapConstIterator* admw(std.ApiCbMapConstIterator* _Arg)
+	internal unsafe static std.ApiCbMapConstIterator* ApiCbMapForwardConstIterator(std.ApiCbMapConstIterator* _Arg)
 	{
 		return (std.ApiCbMapConstIterator*)(_Arg);
 	}
 
-	internal unsafe static void admz(std.ApiCbMapPair* _Ptr)
+	internal unsafe static void ApiCbMapDestroyPair(std.ApiCbMapPair* _Ptr)
 	{
 	}
-	internal unsafe static std.ApiCbMapIterator* adna(std.ApiCbMapIterator* _Arg)
+	internal unsafe static std.ApiCbMapIterator* ApiCbMapForwardIteratorFirst(std.ApiCbMapIterator* _Arg)
 	{
 		return (std.ApiCbMapIterator*)(_Arg);
 	}
-	internal unsafe static void adnc(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest, std.ApiCbMapPair* _Src)
+	internal unsafe static void ApiCbMapConstructNodeValue(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest, std.ApiCbMapPair* _Src)
 	{
 		std.ApiCbMapPair* _Ptr;
 		bool _Done;
@@ -55,11 +55,11 @@ internal partial class Module1
 			}
 		}
 	}
-	internal unsafe static std.ApiCbMapIterator* adnd(std.ApiCbMapIterator* _Arg)
+	internal unsafe static std.ApiCbMapIterator* ApiCbMapForwardIteratorSecond(std.ApiCbMapIterator* _Arg)
 	{
 		return (std.ApiCbMapIterator*)(_Arg);
 	}
-	internal unsafe static void adnf(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Ptr, std.ApiCbMapPair* _Val)
+	internal unsafe static void ApiCbMapAllocatorConstructValue(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Ptr, std.ApiCbMapPair* _Val)
 	{
 		std.ApiCbMapPair* _Ptr2;
 		bool _Done;
@@ -72,7 +72,7 @@ internal partial class Module1
 				_Done = true;
 				return;
 			}
-			adng(_Ptr, _Val);
+			ApiCbMapPairConstruct(_Ptr, _Val);
 			_Done = true;
 		}
 		finally
@@ -83,7 +83,7 @@ internal partial class Module1
 			}
 		}
 	}
-	internal unsafe static std.ApiCbMapPair* adng(std.ApiCbMapPair* a, std.ApiCbMapPair* _Right)
+	internal unsafe static std.ApiCbMapPair* ApiCbMapPairConstruct(std.ApiCbMapPair* a, std.ApiCbMapPair* _Right)
 	{
 		*(int*)(a) = *(int*)(_Right);
 		*(int*)((int)a + 4) = *(int*)((int)_Right + 4);
@@ -97,27 +97,27 @@ internal partial class Module1
 		return (std.ApiCbMapPairBase*)(a);
 	}
 
-	internal unsafe static VpnEnums.ApiCbType* adni(VpnEnums.ApiCbType* _Arg)
+	internal unsafe static VpnEnums.ApiCbType* ApiCbMapForwardKeyFirst(VpnEnums.ApiCbType* _Arg)
 	{
 		return (VpnEnums.ApiCbType*)(_Arg);
 	}
 
-	internal unsafe static ApiConnectBase** adnj(ApiConnectBase** _Arg)
+	internal unsafe static ApiConnectBase** ApiCbMapForwardConnSecond(ApiConnectBase** _Arg)
 	{
 		return (ApiConnectBase**)(_Arg);
 	}
 
-	internal unsafe static VpnEnums.ApiCbType* adnk(VpnEnums.ApiCbType* _Arg)
+	internal unsafe static VpnEnums.ApiCbType* ApiCbMapForwardKeyValue(VpnEnums.ApiCbType* _Arg)
 	{
 		return (VpnEnums.ApiCbType*)(_Arg);
 	}
 
-	internal unsafe static ApiConnectBase** adnl(ApiConnectBase** _Arg)
+	internal unsafe static ApiConnectBase** ApiCbMapForwardConnValue(ApiConnectBase** _Arg)
 	{
 		return (ApiConnectBase**)(_Arg);
 	}
 
-	internal unsafe static VpnEnums.ApiCbType adnm(ApiDisconnect* a)
+	internal unsafe static VpnEnums.ApiCbType ApiDisconnectGetType(ApiDisconnect* a)
 	{
 		return VpnEnums.ApiCbType.DISCONNECT_CB;
 	}
@@ -127,12 +127,12 @@ internal partial class Module1
 		adjd((ApiConnectBase*)a, VpnEnums.OpType.DISCONNECT, result);
 	}
 
-	internal unsafe static byte adnw(SvcStateEvent* a)
+	internal unsafe static byte SvcStateEventIsRemote(SvcStateEvent* a)
 	{
 		return *(byte*)((int)a + 124);
 	}
 
-	internal unsafe static void adoc(SvcStateEvent* a, vpn_ip_addr_t* peer)
+	internal unsafe static void SvcStateEventSetPeer(SvcStateEvent* a, vpn_ip_addr_t* peer)
 	{
 		if (peer != null)
 		{
@@ -155,12 +155,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void adod(SvcStateEvent* a, int result)
+	internal unsafe static void SvcStateEventSetResult(SvcStateEvent* a, int result)
 	{
 		*(int*)((int)a + 120) = result;
 	}
 
-	internal unsafe static void adof(SvcStateEvent* a, sbyte* reason)
+	internal unsafe static void SvcStateEventSetReason(SvcStateEvent* a, sbyte* reason)
 	{
 		if (reason != null)
 		{
@@ -183,23 +183,23 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void adog(SvcStateEvent* a, uint isRemote)
+	internal unsafe static void SvcStateEventSetRemote(SvcStateEvent* a, uint isRemote)
 	{
 		int _Tmp;
 		_Tmp = (isRemote != 0 ? 1 : 0);
 		*(bool*)((int)a + 124) = _Tmp != 0;
 	}
 
-	internal unsafe static std.StdString* aeup(std.StdString* a, std.StdString* _Right)
+	internal unsafe static std.StdString* StdStringMoveConstruct(std.StdString* a, std.StdString* _Right)
 	{
 		*(int*)((int)a + 20) = 15;
 		*(int*)((int)a + 16) = 0;
 		*(sbyte*)(a) = 0;
-		adjv(a, _Right);
+		StdStringOperatorAssign(a, _Right);
 		return (std.StdString*)(a);
 	}
 
-	internal unsafe static std.StdString* adjv(std.StdString* a, std.StdString* _Right)
+	internal unsafe static std.StdString* StdStringOperatorAssign(std.StdString* a, std.StdString* _Right)
 	{
 		return StdStringAssign(a, _Right);
 	}
@@ -248,7 +248,7 @@ internal partial class Module1
 		return StdStringAppend(a, _Right, 0, unchecked((uint)-1));
 	}
 
-	internal unsafe static std.CharAllocator* adoj(std.StdString* a, std.CharAllocator* b)
+	internal unsafe static std.CharAllocator* StdStringGetAllocator(std.StdString* a, std.CharAllocator* b)
 	{
 		return (std.CharAllocator*)(b);
 	}
@@ -263,7 +263,7 @@ internal partial class Module1
 		return (std.StdString*)(_Arg);
 	}
 
-	internal unsafe static bool adon(std.CharAllocator* _Left, std.CharAllocator* _Right)
+	internal unsafe static bool StdCharAllocatorNotEqual(std.CharAllocator* _Left, std.CharAllocator* _Right)
 	{
 		return false;
 	}
@@ -313,7 +313,7 @@ internal partial class Module1
 		return StdStringInsert(a, _Off, _Ptr, (uint)_Count);
 	}
 
-	internal unsafe static uint adop(std.StdString* a)
+	internal unsafe static uint StdStringCapacity(std.StdString* a)
 	{
 		return *(uint*)((int)a + 20);
 	}
@@ -323,12 +323,12 @@ internal partial class Module1
 		return (std.StdString*)(_Arg);
 	}
 
-	internal unsafe static bool ador(std.CharAllocator* a, std.CharAllocator* b)
+	internal unsafe static bool StdCharAllocatorEqual(std.CharAllocator* a, std.CharAllocator* b)
 	{
 		return true;
 	}
 
-	internal unsafe static void adou(std.EnumTextMap* a)
+	internal unsafe static void EnumTextMapDestroy(std.EnumTextMap* a)
 	{
 		EnumTextMapTreeDestroy((std.EnumTextMapTree*)a);
 	}
@@ -337,7 +337,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void adpk(std.EnumTextPair* a)
+	internal unsafe static void EnumTextPairDestroy(std.EnumTextPair* a)
 	{
 		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
@@ -352,7 +352,7 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static void adpl(std.EnumTextPairBase* a)
+	internal unsafe static void EnumTextPairBaseDestroy(std.EnumTextPairBase* a)
 	{
 		std.StdString* _Tmp = (std.StdString*)((int)a + 4);
 
@@ -367,172 +367,172 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.EnumTextMapIterator* adpv(std.EnumTextMapTree* a, std.EnumTextMapIterator* b)
+	internal unsafe static std.EnumTextMapIterator* EnumTextMapEnd(std.EnumTextMapTree* a, std.EnumTextMapIterator* b)
 	{
 		*(int*)(b) = *(int*)((int)a + 4);
 		return (std.EnumTextMapIterator*)(b);
 	}
 
-	internal unsafe static bool adpw(std.EnumTextMapTree* a)
+	internal unsafe static bool EnumTextMapEmpty(std.EnumTextMapTree* a)
 	{
 		return *(int*)((int)a + 8) == 0;
 	}
 
-	internal unsafe static std.EnumTextMapIterator* adpy(std.EnumTextMapIterator* a)
+	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorConstruct(std.EnumTextMapIterator* a)
 	{
 		*(int*)(a) = 0;
 		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adpz(std.EnumTextMapIterator* a)
+	internal unsafe static std.EnumTextPair* EnumTextMapIteratorDeref(std.EnumTextMapIterator* a)
 	{
 		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static bool adqa(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
+	internal unsafe static bool EnumTextMapConstIteratorEqual(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
 	{
 		return (*(int*)(a) == *(int*)(_Right));
 	}
 
-	internal unsafe static uint adqc(std.EnumTextMapTree* a)
+	internal unsafe static uint EnumTextMapSize(std.EnumTextMapTree* a)
 	{
 		return *(uint*)((int)a + 8);
 	}
 
-	internal unsafe static std.EnumTextMapIterator* adqd(std.EnumTextMapTree* a, std.EnumTextMapIterator* b, int* _Keyval)
+	internal unsafe static std.EnumTextMapIterator* EnumTextMapLowerBound(std.EnumTextMapTree* a, std.EnumTextMapIterator* b, int* _Keyval)
 	{
 		*(int*)(b) = (int)EnumTextMapLbound(a, _Keyval);
 		return (std.EnumTextMapIterator*)(b);
 	}
 
-	internal unsafe static void adqf(std.EnumTextMapTreeVal* a)
+	internal unsafe static void EnumTextMapFreeHead(std.EnumTextMapTreeVal* a)
 	{
 		delete((void*)(*(int*)((int)a + 4)));
 	}
 
-	internal unsafe static int* adqg(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static int* EnumTextMapNodeKey(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (int*)((int)_Pnode + 12);
 	}
 
-	internal unsafe static std.EnumTextPairAllocator* adqh(std.EnumTextPairAllocator* a)
+	internal unsafe static std.EnumTextPairAllocator* EnumTextPairAllocatorConstruct(std.EnumTextPairAllocator* a)
 	{
 		return (std.EnumTextPairAllocator*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapIterator* adpy(std.EnumTextMapIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
+	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorConstruct(std.EnumTextMapIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
 		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adqi(std.EnumTextMapIterator* a)
+	internal unsafe static std.EnumTextPair* EnumTextMapIteratorArrow(std.EnumTextMapIterator* a)
 	{
 		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static std.EnumTextMapConstIterator* adqj(std.EnumTextMapConstIterator* a)
+	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorConstruct(std.EnumTextMapConstIterator* a)
 	{
 		*(int*)(a) = 0;
 		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node* adqk(std.EnumTextMapUncheckedIterator* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node* EnumTextMapUncheckedIteratorNode(std.EnumTextMapUncheckedIterator* a)
 	{
 		return (std.EnumTextMapTreeNod._Node*)(*(int*)(a));
 	}
 
-	internal unsafe static std.EnumTextPair* adqp(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static std.EnumTextPair* EnumTextMapNodeValue(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (std.EnumTextPair*)((int)_Pnode + 12);
 	}
 
-	internal unsafe static std.EnumTextPairAllocator* adqh(std.EnumTextPairAllocator* a, std.EnumTextPairAllocator* b)
+	internal unsafe static std.EnumTextPairAllocator* EnumTextPairAllocatorConstruct(std.EnumTextPairAllocator* a, std.EnumTextPairAllocator* b)
 	{
 		return (std.EnumTextPairAllocator*)(a);
 	}
 
-	internal unsafe static void adqq(std.EnumTextMapNodeAllocator* a, std.EnumTextMapTreeNod._Node* _Ptr, uint _Count)
+	internal unsafe static void EnumTextMapNodeAllocatorDeallocate(std.EnumTextMapNodeAllocator* a, std.EnumTextMapTreeNod._Node* _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.EnumTextMapConstIterator* adqj(std.EnumTextMapConstIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
+	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorConstruct(std.EnumTextMapConstIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
 		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adqr(std.EnumTextMapConstIterator* a)
+	internal unsafe static std.EnumTextPair* EnumTextMapConstIteratorArrow(std.EnumTextMapConstIterator* a)
 	{
 		return (std.EnumTextPair*)(*(int*)(a) + 12);
 	}
 
-	internal unsafe static std.EnumTextMapUncheckedIterator* adqs(std.EnumTextMapUncheckedIterator* a)
+	internal unsafe static std.EnumTextMapUncheckedIterator* EnumTextMapUncheckedIteratorConstruct(std.EnumTextMapUncheckedIterator* a)
 	{
 		*(int*)(a) = 0;
 		return (std.EnumTextMapUncheckedIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adqu(std.EnumTextMapTree* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapLeftmost(std.EnumTextMapTree* a)
 	{
 		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4));
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adqv(std.EnumTextMapTree* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapRoot(std.EnumTextMapTree* a)
 	{
 		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4) + 4);
 	}
 
-	internal unsafe static sbyte* adqw(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static sbyte* EnumTextMapNodeColor(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (sbyte*)((int)_Pnode + 44);
 	}
 
-	internal unsafe static sbyte* adqx(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static sbyte* EnumTextMapNodeIsNil(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (sbyte*)((int)_Pnode + 45);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adqy(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapNodeLeft(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (std.EnumTextMapTreeNod._Node**)(_Pnode);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adqz(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapNodeParent(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (std.EnumTextMapTreeNod._Node**)((int)_Pnode + 4);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adra(std.EnumTextMapTreeNod._Node* _Pnode)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapNodeRight(std.EnumTextMapTreeNod._Node* _Pnode)
 	{
 		return (std.EnumTextMapTreeNod._Node**)((int)_Pnode + 8);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod* adrb(std.EnumTextMapTreeNod* a, std.IntLess* _Parg, std.EnumTextPairAllocator* _Al)
+	internal unsafe static std.EnumTextMapTreeNod* EnumTextMapTreeConstruct(std.EnumTextMapTreeNod* a, std.IntLess* _Parg, std.EnumTextPairAllocator* _Al)
 	{
 		std.IntLess _Newtree;
 		_Newtree = *_Parg;
 		return (std.EnumTextMapTreeNod*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node* adrc(std.EnumTextMapNodeAllocator* a, uint _Count)
+	internal unsafe static std.EnumTextMapTreeNod._Node* EnumTextMapNodeAllocatorAllocate(std.EnumTextMapNodeAllocator* a, uint _Count)
 	{
 		return StdAllocateEnumTextMapNodes(_Count, 0);
 	}
 
-	internal unsafe static bool adre(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
+	internal unsafe static bool EnumTextMapConstIteratorNotEqual(std.EnumTextMapConstIterator* a, std.EnumTextMapConstIterator* _Right)
 	{
 		return !((*(int*)(a) == *(int*)(_Right)));
 	}
 
-	internal unsafe static std.EnumTextMapUncheckedIterator* adqs(std.EnumTextMapUncheckedIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
+	internal unsafe static std.EnumTextMapUncheckedIterator* EnumTextMapUncheckedIteratorConstruct(std.EnumTextMapUncheckedIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
 		return (std.EnumTextMapUncheckedIterator*)(a);
 	}
 
-	internal unsafe static void adrf(std.EnumTextMapTree* a, std.EnumTextMapTreeNod._Node* _Rootnode)
+	internal unsafe static void EnumTextMapEraseSubtree(std.EnumTextMapTree* a, std.EnumTextMapTreeNod._Node* _Rootnode)
 	{
 		std.EnumTextMapTreeNod._Node* _Tmp = _Rootnode;
 
@@ -546,9 +546,9 @@ internal partial class Module1
 			_Alval = _Tmp2;
 			do
 			{
-				adrf(a, ((std.EnumTextMapTreeNod._Node*)*(int*)((int)_Root + 8)));
+				EnumTextMapEraseSubtree(a, ((std.EnumTextMapTreeNod._Node*)*(int*)((int)_Root + 8)));
 				_Root = ((std.EnumTextMapTreeNod._Node*)*(int*)(_Root));
-				adtw((std.EnumTextPairAllocator*)_Alval, (std.EnumTextPair*)((int)_Rootnode + 12));
+				EnumTextMapDestroyPairValue((std.EnumTextPairAllocator*)_Alval, (std.EnumTextPair*)((int)_Rootnode + 12));
 				delete((void*)_Rootnode);
 				_Rootnode = _Root;
 			} while (*(sbyte*)((int)_Root + 45) == 0);
@@ -556,387 +556,387 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.EnumTextMapTreeNod._Node** adrh(std.EnumTextMapTree* a)
+	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapRightmost(std.EnumTextMapTree* a)
 	{
 		return (std.EnumTextMapTreeNod._Node**)(*(int*)((int)a + 4) + 8);
 	}
 
-	internal unsafe static std.EnumTextMapTraits* adrl(std.EnumTextMapTraits* a, std.IntLess _Parg)
+	internal unsafe static std.EnumTextMapTraits* EnumTextMapTreeValueConstruct(std.EnumTextMapTraits* a, std.IntLess _Parg)
 	{
 		return (std.EnumTextMapTraits*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapConstIterator* adrd(std.EnumTextMapConstIterator* a)
+	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorDecrement(std.EnumTextMapConstIterator* a)
 	{
 		EnumTextMapUncheckedIteratorDecrement((std.EnumTextMapUncheckedIterator*)(a));
 		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrn(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bct* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bct* _Val2)
 	{
-		adul((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextMapInsertResult* adro(std.EnumTextMapTree* a, std.EnumTextMapInsertResult* b, std.EnumTextPair* _Val)
+	internal unsafe static std.EnumTextMapInsertResult* EnumTextMapInsert(std.EnumTextMapTree* a, std.EnumTextMapInsertResult* b, std.EnumTextPair* _Val)
 	{
 		EnumTextMapLinsert(a, b, EnumTextMapBuyNode((std.EnumTextMapTreeVal*)(a), _Val), false);
 		return (std.EnumTextMapInsertResult*)(b);
 	}
 
-	internal unsafe static std.EnumTextPair* adrp(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bp* _Val2)
-	{
-		adup((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
-	}
-
-	internal unsafe static std.EnumTextPair* adrq(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bk* _Val2)
-	{
-		adur((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
-	}
-
-	internal unsafe static std.EnumTextPair* adrr(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hav* _Val2)
-	{
-		adut((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
-	}
-
-	internal unsafe static std.EnumTextPair* adrs(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haw* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bp* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrt(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hax* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adru(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hay* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hav* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrv(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzg* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrw(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ap* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hax* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrx(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haz* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hay* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adry(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aq* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adrz(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ckr* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ap* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsa(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hba* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haz* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsb(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aq* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsc(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbb* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ckr* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsd(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbc* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hba* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adse(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbd* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsf(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbe* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbb* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsg(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.erw* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbc* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsh(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.emv* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbd* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsi(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbf* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbe* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsj(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbg* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.erw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsk(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gur* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.emv* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsl(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbh* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsm(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzf* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsn(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.at* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gur* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adso(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbi* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsp(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbj* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsq(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.au* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.at* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsr(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bj* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbi* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adss(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbk* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbj* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adst(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbl* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.au* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsu(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzh* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bj* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsv(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.an* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsw(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzf* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbl* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsx(std.EnumTextPair* a, VpnEnums.States* _Val1, d.hbm* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsy(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bg* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.an* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adsz(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gur* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adta(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bh* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.hbm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtb(std.EnumTextPair* a, VpnEnums.States* _Val1, d.emv* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtc(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzh* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gur* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtd(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.wu* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adte(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bn* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.emv* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtf(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtg(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bl* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.wu* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adth(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bf* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bn* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adti(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.ejp* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtj(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bl* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtk(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtl(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bo* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.ejp* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtm(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtn(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.be* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adto(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.au* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bo* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtp(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.bm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtq(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.aw* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.be* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtr(std.EnumTextPair* a, vpn_hash_t* _Val1, d.bm* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.au* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adts(std.EnumTextPair* a, vpn_compress_t* _Val1, d.am* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adtt(std.EnumTextPair* a, vpn_compress_t* _Val1, d.bi* _Val2)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
 		return (std.EnumTextPair*)(a);
 	}
 
-	internal unsafe static int* adtu(std.EnumTextPair* _Val)
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_hash_t* _Val1, d.bm* _Val2)
+	{
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
+	}
+
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_compress_t* _Val1, d.am* _Val2)
+	{
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
+	}
+
+	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_compress_t* _Val1, d.bi* _Val2)
+	{
+		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
+		return (std.EnumTextPair*)(a);
+	}
+
+	internal unsafe static int* EnumTextPairKey(std.EnumTextPair* _Val)
 	{
 		return (int*)(_Val);
 	}
 
-	internal unsafe static std.EnumTextPair* adtv(std.EnumTextPair* _Val)
+	internal unsafe static std.EnumTextPair* EnumTextMapForwardPair(std.EnumTextPair* _Val)
 	{
 		return (std.EnumTextPair*)(_Val);
 	}
 
-	internal unsafe static void adtw(std.EnumTextPairAllocator* _Alval, std.EnumTextPair* _Pdest)
+	internal unsafe static void EnumTextMapDestroyPairValue(std.EnumTextPairAllocator* _Alval, std.EnumTextPair* _Pdest)
 	{
 		std.StdString* _Tmp = (std.StdString*)((int)_Pdest + 4);
 
@@ -951,12 +951,12 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.EnumTextMapNodeAllocator* adtx(std.EnumTextMapNodeAllocator* a, std.EnumTextPairAllocator* b)
+	internal unsafe static std.EnumTextMapNodeAllocator* EnumTextMapNodeAllocatorConstruct(std.EnumTextMapNodeAllocator* a, std.EnumTextPairAllocator* b)
 	{
 		return (std.EnumTextMapNodeAllocator*)(a);
 	}
 
-	internal unsafe static void adua(std.EnumTextPairAllocator* a, std.EnumTextPair* _Ptr)
+	internal unsafe static void EnumTextPairAllocatorDestroy(std.EnumTextPairAllocator* a, std.EnumTextPair* _Ptr)
 	{
 		std.StdString* _Tmp = (std.StdString*)((int)_Ptr + 4);
 
@@ -971,39 +971,39 @@ internal partial class Module1
 		*(sbyte*)(_Node) = 0;
 	}
 
-	internal unsafe static std.EnumTextMapIterator* adud(std.EnumTextMapIterator* a)
+	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorIncrement(std.EnumTextMapIterator* a)
 	{
 		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
 		return (std.EnumTextMapIterator*)(a);
 	}
 
-	internal unsafe static uint adue(std.EnumTextMapTree* a)
+	internal unsafe static uint EnumTextMapMaxSize(std.EnumTextMapTree* a)
 	{
 		return 134217727;
 	}
 
-	internal unsafe static std.EnumTextMapConstIterator* adug(std.EnumTextMapConstIterator* a)
+	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorIncrement(std.EnumTextMapConstIterator* a)
 	{
 		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
 		return (std.EnumTextMapConstIterator*)(a);
 	}
 
-	internal unsafe static uint aduh(std.EnumTextPairAllocator* a)
+	internal unsafe static uint EnumTextPairAllocatorMaxSize(std.EnumTextPairAllocator* a)
 	{
 		return 134217727;
 	}
 
-	internal unsafe static VpnEnums.Results* aduj(VpnEnums.Results* _Arg)
+	internal unsafe static VpnEnums.Results* EnumTextForwardResult(VpnEnums.Results* _Arg)
 	{
 		return (VpnEnums.Results*)(_Arg);
 	}
 
-	internal unsafe static d.bct* aduk(d.bct* _Arg)
+	internal unsafe static d.bct* EnumTextForwardText(d.bct* _Arg)
 	{
 		return (d.bct*)(_Arg);
 	}
 
-	internal unsafe static std.EnumTextPairBase* adul(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bct* _Val2)
+	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bct* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bct* _Ptr;
@@ -1028,17 +1028,17 @@ internal partial class Module1
 		return (std.EnumTextPairBase*)(a);
 	}
 
-	internal unsafe static std.EnumTextPair* adum(std.EnumTextPair* _Arg)
+	internal unsafe static std.EnumTextPair* EnumTextMapForwardValuePair(std.EnumTextPair* _Arg)
 	{
 		return (std.EnumTextPair*)(_Arg);
 	}
 
-	internal unsafe static d.bp* aduo(d.bp* _Arg)
+	internal unsafe static d.bp* EnumTextForwardText(d.bp* _Arg)
 	{
 		return (d.bp*)(_Arg);
 	}
 
-	internal unsafe static std.EnumTextPairBase* adup(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bp* _Val2)
+	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bp* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bp* _Ptr;
@@ -1063,12 +1063,12 @@ internal partial class Module1
 		return (std.EnumTextPairBase*)(a);
 	}
 
-	internal unsafe static d.bk* aduq(d.bk* _Arg)
+	internal unsafe static d.bk* EnumTextForwardText(d.bk* _Arg)
 	{
 		return (d.bk*)(_Arg);
 	}
 
-	internal unsafe static std.EnumTextPairBase* adur(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bk* _Val2)
+	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bk* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.bk* _Ptr;
@@ -1093,12 +1093,12 @@ internal partial class Module1
 		return (std.EnumTextPairBase*)(a);
 	}
 
-	internal unsafe static d.hav* adus(d.hav* _Arg)
+	internal unsafe static d.hav* EnumTextForwardText(d.hav* _Arg)
 	{
 		return (d.hav*)(_Arg);
 	}
 
-	internal unsafe static std.EnumTextPairBase* adut(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hav* _Val2)
+	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hav* _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		d.hav* _Ptr;
@@ -1123,7 +1123,7 @@ internal partial class Module1
 		return (std.EnumTextPairBase*)(a);
 	}
 
-	internal unsafe static d.haw* aduu(d.haw* _Arg)
+	internal unsafe static d.haw* EnumTextForwardText(d.haw* _Arg)
 	{
 		return (d.haw*)(_Arg);
 	}

@@ -195,7 +195,7 @@ internal partial class Module1
 
 	internal unsafe static void WlPropPageOnDestroy(WlPropPage* page)
 	{
-		aaju((ToolTipsManager*)((byte*)page + 168));
+		ToolTipsManagerRemoveAll((ToolTipsManager*)((byte*)page + 168));
 		aegw((CWnd*)page);
 	}
 

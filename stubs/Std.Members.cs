@@ -426,7 +426,7 @@ internal partial class Module1
 	// ~_Tree: erase every node (destroying its string), free the head
 	internal static unsafe void EnumTextMapTreeDestroy(std.EnumTextMapTree* a) => StdTextMap(a).Destroy(&StdDestroyTextNode);
 
-	static unsafe void StdDestroyTextNode(int node) => adtw(null, (std.EnumTextPair*)(nint)(node + 12));
+	static unsafe void StdDestroyTextNode(int node) => EnumTextMapDestroyPairValue(null, (std.EnumTextPair*)(nint)(node + 12));
 
 	internal static unsafe std.EnumTextMapTreeNod._Node* EnumTextMapLbound(std.EnumTextMapTree* a, int* _Keyval)
 		=> (std.EnumTextMapTreeNod._Node*)(nint)StdTextMap(a).LowerBound(*_Keyval);
@@ -453,7 +453,7 @@ internal partial class Module1
 		int where = StdTextMap(a).Insert((int)(nint)_Node, _Leftish, out bool inserted);
 		if (!inserted)
 		{
-			adtw((std.EnumTextPairAllocator*)a, (std.EnumTextPair*)((byte*)_Node + 12));
+			EnumTextMapDestroyPairValue((std.EnumTextPairAllocator*)a, (std.EnumTextPair*)((byte*)_Node + 12));
 			delete((void*)_Node);
 		}
 		*(int*)b = where;

@@ -17,7 +17,7 @@ public unsafe class InfoToolsTests
 		var vtbl = Module1.AfxNewVtbl();
 		vtbl->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<InfoTool*, AFX_MSGMAP*>)&Module1.InfoToolGetMessageMap;
 		*(int*)tool = (int)vtbl;
-		*(int*)((byte*)tool + 120) = (int)Module1.yyu((CWnd*)tool, 0, 1);
+		*(int*)((byte*)tool + 120) = (int)Module1.InfoToolTipCreate((CWnd*)tool, 0, 1);
 		*(int*)((byte*)tool + 124) = 0x55; // the next slot is in use: the tip pointer is a 4-byte slot
 		*(int*)((byte*)tool + 152) = idCtrl;
 		return tool;

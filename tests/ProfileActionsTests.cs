@@ -143,8 +143,8 @@ public unsafe class ProfileActionsTests
 		*(int*)((byte*)info + 12) = 0x0201;
 		*(int*)((byte*)info + 72) = 7;
 		*(int*)((byte*)info + 76) = 3;
-		Assert.True(Module1.acwi(null, 1) == null);
-		var record = (byte*)Module1.acwi(info, 1);
+		Assert.True(Module1.ActionRecordCreateFromInfo(null, 1) == null);
+		var record = (byte*)Module1.ActionRecordCreateFromInfo(info, 1);
 		Assert.Equal("Office", Str(record + 12));
 		Assert.Equal(0x0301, *(short*)(record + 20));
 		Assert.Equal(new byte[] { 1, 2 }, new[] { record[72], record[73] });
@@ -155,11 +155,11 @@ public unsafe class ProfileActionsTests
 	public void VpnStateEventKeepsThePeerAddressAndReasonAsText()
 	{
 		var ev = (SvcStateEvent*)Alloc(128);
-		Module1.adcx((std.StdString*)((byte*)ev + 36));
-		Module1.adcx((std.StdString*)((byte*)ev + 92));
+		Module1.StdStringConstruct((std.StdString*)((byte*)ev + 36));
+		Module1.StdStringConstruct((std.StdString*)((byte*)ev + 92));
 		var peer = Alloc(16);
 		peer[12] = 10; peer[13] = 1; peer[14] = 2; peer[15] = 3;
-		Module1.adoc(ev, (vpn_ip_addr_t*)peer);
+		Module1.SvcStateEventSetPeer(ev, (vpn_ip_addr_t*)peer);
 		Assert.Equal("10.1.2.3", StdText((byte*)ev + 36));
 		var reason = (sbyte*)Alloc(32);
 		var text = System.Text.Encoding.ASCII.GetBytes("peer closed the tunnel");
@@ -167,9 +167,9 @@ public unsafe class ProfileActionsTests
 		{
 			reason[i] = (sbyte)text[i];
 		}
-		Module1.adof(ev, reason);
+		Module1.SvcStateEventSetReason(ev, reason);
 		Assert.Equal("peer closed the tunnel", StdText((byte*)ev + 92));
-		Module1.adog(ev, 5);
-		Assert.Equal(1, Module1.adnw(ev));
+		Module1.SvcStateEventSetRemote(ev, 5);
+		Assert.Equal(1, Module1.SvcStateEventIsRemote(ev));
 	}
 }

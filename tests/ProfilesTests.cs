@@ -223,8 +223,8 @@ public unsafe class ProfilesTests
 		int start = Page(sheet, 396), edit = Page(sheet, 400), remove = Page(sheet, 404);
 		Assert.Equal((nint)Module1.yne(), (nint)Module1.AfxVtblOf(sheet)->GetMessageMap((CWnd*)sheet));
 		Assert.Equal(3, Module1.AfxSheetPageCount(ps));
-		Assert.Equal(edit, (int)Module1.zua((WizardSheet*)sheet, 12));
-		Assert.Equal(2, Module1.zub((WizardSheet*)sheet, (WizardPage*)remove));
+		Assert.Equal(edit, (int)Module1.WizardSheetGetPageById((WizardSheet*)sheet, 12));
+		Assert.Equal(2, Module1.WizardSheetGetPageIndex((WizardSheet*)sheet, (WizardPage*)remove));
 		var seen = new int[3];
 		Assert.Equal(2, RunWizard(sheet, () =>
 		{

@@ -160,7 +160,7 @@ public unsafe class RadioRulesTests
 		}
 		Assert.Equal(24U, Module1.RemoveCurrentElement(enumerator));
 		Assert.Equal(Elements.Length - 24, *(int*)((byte*)enumerator + 8));
-		Assert.Equal(221, Module1.abdh(enumerator));
+		Assert.Equal(221, Module1.GetElementId(enumerator));
 
 		Module1.InsertElementData(enumerator, rsn);
 		Assert.Equal(Elements.Length, *(int*)((byte*)enumerator + 8));
