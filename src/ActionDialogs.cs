@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    internal static void wkj(KeyInputDlg* that)
+    internal static void KeyInputOnOK(KeyInputDlg* that)
     {
         int inEditGroupAccept;
         inEditGroupAccept = wkh(
@@ -18,7 +18,7 @@ internal unsafe partial class Module1
         wkg(that, inEditGroupAccept);
     }
 
-    internal static void wkk(KeyInputDlg* that)
+    internal static void KeyInputOnCancel(KeyInputDlg* that)
     {
         *(int*)((nint)that + 192) = 0;
         if (*(int*)((nint)that + 20) != 0) {
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int wkm(KeyInputDlg* that)
+    internal static int KeyInputIsKeyChanged(KeyInputDlg* that)
     {
         nint distance;
         short prev;
@@ -63,7 +63,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static ATL.cj* wlt(CStringList* that, __POSITION* position)
+    internal static ATL.cj* StringListGetAt(CStringList* that, __POSITION* position)
     {
         if (position == null) {
             AfxThrowInvalidArgException();
@@ -77,34 +77,34 @@ internal unsafe partial class Module1
         _atexit_m((delegate*<void>)(&wlv));
     }
 
-    internal static bool wly(
+    internal static bool IsImageListGetImageCountMissing(
       CComCtlWrapper.ImageList_GetImageCount_Type* that)
     {
         return *(int*)that == 0;
     }
 
-    internal static bool wmd(
+    internal static bool IsImageListRemoveMissing(
       CComCtlWrapper.ImageList_Remove_Type* that)
     {
         return *(int*)that == 0;
     }
 
-    internal static void* wmg(CPlex* that)
+    internal static void* PlexData(CPlex* that)
     {
         return (void*)((nint)that + 4);
     }
 
-    internal static int wml(CListBox* that)
+    internal static int ListBoxGetCount(CListBox* that)
     {
         return SendMessageW(*(HWND__**)((nint)that + 32), 395, 0, 0);
     }
 
-    internal static int wmm(CListBox* that)
+    internal static int ListBoxGetCurSel(CListBox* that)
     {
         return SendMessageW(*(HWND__**)((nint)that + 32), 392, 0, 0);
     }
 
-    internal static int wmn(CListBox* that, int nSelect)
+    internal static int ListBoxSetCurSel(CListBox* that, int nSelect)
     {
         return SendMessageW(
           *(HWND__**)((nint)that + 32),
@@ -113,7 +113,7 @@ internal unsafe partial class Module1
           0);
     }
 
-    internal static int wmo(
+    internal static int ListBoxSetItemData(
       CListBox* that,
       int nIndex,
       uint dwItemData)
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
             (int)dwItemData);
     }
 
-    internal static void* wmp(CListBox* that, int nIndex)
+    internal static void* ListBoxGetItemDataPtr(CListBox* that, int nIndex)
     {
         return
           (void*)
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
             (uint)nIndex, 0);
     }
 
-    internal static int wmq(
+    internal static int ListBoxSetItemDataPtr(
       CListBox* that,
       int nIndex,
       void* pData)
@@ -147,7 +147,7 @@ internal unsafe partial class Module1
             (int)pData);
     }
 
-    internal static int wmr(
+    internal static int ListBoxSetTabStops(
       CListBox* that,
       int* cxEachStop)
     {
@@ -159,7 +159,7 @@ internal unsafe partial class Module1
             (int)cxEachStop);
     }
 
-    internal static int wms(
+    internal static int ListBoxFindStringExact(
       CListBox* that,
       int nIndexStart,
       char* lpszFind)
@@ -172,7 +172,7 @@ internal unsafe partial class Module1
             (int)lpszFind);
     }
 
-    internal static int wmt(
+    internal static int ListBoxAddString(
       CListBox* that,
       char* lpszItem)
     {
@@ -181,13 +181,13 @@ internal unsafe partial class Module1
           (int)lpszItem);
     }
 
-    internal static int wmu(CListBox* that, uint nIndex)
+    internal static int ListBoxDeleteString(CListBox* that, uint nIndex)
     {
         return SendMessageW(*(HWND__**)((nint)that + 32), 386,
           nIndex, 0);
     }
 
-    internal static int wmv(
+    internal static int ListBoxInsertString(
       CListBox* that,
       int nIndex,
       char* lpszItem)
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
             (int)lpszItem);
     }
 
-    internal static int wmw(
+    internal static int ListBoxSelectString(
       CListBox* that,
       int nStartAfter,
       char* lpszItem)
@@ -213,7 +213,7 @@ internal unsafe partial class Module1
             (int)lpszItem);
     }
 
-    internal static int wmx(
+    internal static int ComboBoxSelectString(
       CComboBox* that,
       int nStartAfter,
       char* lpszString)
@@ -226,12 +226,12 @@ internal unsafe partial class Module1
             (int)lpszString);
     }
 
-    internal static ActionData* wna(WlControlPanelApp* that)
+    internal static ActionData* WlControlPanelAppGetActionData(WlControlPanelApp* that)
     {
         return ((ActionData*)*(int*)((nint)that + 220));
     }
 
-    internal static int wnr(
+    internal static int ActionDataGetAttribute(
       ActionData* that,
       tagACTION_ATTRIBUTE eAttribute)
     {
@@ -248,14 +248,14 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void wny(
+    internal static void ImageComboBoxSetImageList(
       CImageComboBox* that,
       CImageList* imageList)
     {
         *(int*)((nint)that + 116) = (int)(imageList);
     }
 
-    internal static void woa(
+    internal static void ImageListBoxSetImageList(
       CImageListBox* that,
       CImageList* imageList)
     {
@@ -272,38 +272,38 @@ internal unsafe partial class Module1
         return (ATL.cj*)((nint)that + 164);
     }
 
-    internal static void woi(
+    internal static void ActDlgSetWizard(
       ActDlg* that,
       int bWizard)
     {
         *(int*)((nint)that + 208) = bWizard;
     }
 
-    internal static CStrEncList* wok(CGenericListDlg* that)
+    internal static CStrEncList* GenericListDlgGetList(CGenericListDlg* that)
     {
         return (CStrEncList*)
           ((nint)(that) +
             156);
     }
 
-    internal static CRuntimeClass* woq()
+    internal static CRuntimeClass* ActContDlgGetBaseClass()
     {
         return aeeg();
     }
 
-    internal static void wow(
+    internal static void ActContDlgDoDataExchange(
       ActContDlg* that,
       CDataExchange* pDX)
     {
     }
 
-    internal static int woy(ActContDlg* that)
+    internal static int ActContDlgOnInitDialog(ActContDlg* that)
     {
-        qzx((CBaseDlg*)that);
+        BaseDlgOnInitDialog((CBaseDlg*)that);
         return 1;
     }
 
-    internal static void woz(
+    internal static void ActContDlgSetModified(
       ActContDlg* that,
       int bEnable)
     {
@@ -312,7 +312,7 @@ internal unsafe partial class Module1
             if (*(int*)((nint)that + 160) != 0) {
                 if (aend(
                       selData,
-                      xrt()) !=
+                      ProfilesDlgGetThisClass()) !=
                   0) {
                     ProfilesDlgSetModified(
                       (ProfilesDlg*)selData,
@@ -329,81 +329,81 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static AFX_MSGMAP* wpb(ActContDlg* that)
+    internal static AFX_MSGMAP* ActContDlgGetMessageMap(ActContDlg* that)
     {
-        return wpc();
+        return ActContDlgGetThisMessageMap();
     }
 
-    internal static void wpd(ActContDlg* that)
-    {
-    }
-
-    internal static void wpe(ActContDlg* that)
+    internal static void ActContDlgOnOK(ActContDlg* that)
     {
     }
 
-    internal static CRuntimeClass* wpg()
+    internal static void ActContDlgOnCancel(ActContDlg* that)
     {
-        return wor();
+    }
+
+    internal static CRuntimeClass* ActDlgGetBaseClass()
+    {
+        return ActContDlgGetThisClass();
     }
 
     internal static tagACT_NODE_DATA*
       wpl(tagACT_NODE_DATA* that)
     {
-        abyn((ActDBInfo*)((nint)that + 4));
+        ActDBInfoConstruct((ActDBInfo*)((nint)that + 4));
         return that;
     }
 
-    internal static void wpm(tagACT_NODE_DATA* that)
+    internal static void ActNodeDataDestroy(tagACT_NODE_DATA* that)
     {
-        wnt((ActDBInfo*)((nint)that + 4));
+        ActDBInfoDestroy((ActDBInfo*)((nint)that + 4));
     }
 
-    internal static void wpp(
+    internal static void ActDlgDoDataExchange(
       ActDlg* that,
       CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* wpq(ActDlg* that)
+    internal static AFX_MSGMAP* ActDlgGetMessageMap(ActDlg* that)
     {
-        return wpr();
+        return ActDlgGetThisMessageMap();
     }
 
-    internal static CRuntimeClass* wps()
+    internal static CRuntimeClass* ContDlgGetBaseClass()
     {
-        return wor();
+        return ActContDlgGetThisClass();
     }
 
     internal static tagCONT_NODE_DATA*
       wpx(tagCONT_NODE_DATA* that)
     {
-        abys((ContDBInfo*)((nint)that + 4));
+        ContDBInfoConstruct((ContDBInfo*)((nint)that + 4));
         return that;
     }
 
-    internal static void wpy(tagCONT_NODE_DATA* that)
+    internal static void ContNodeDataDestroy(tagCONT_NODE_DATA* that)
     {
-        wnw((ContDBInfo*)((nint)that + 4));
+        ContDBInfoDestroy((ContDBInfo*)((nint)that + 4));
     }
 
-    internal static void wqb(
+    internal static void ContDlgDoDataExchange(
       ContDlg* that,
       CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* wqc(ContDlg* that)
+    internal static AFX_MSGMAP* ContDlgGetMessageMap(ContDlg* that)
     {
-        return wqd();
+        return ContDlgGetThisMessageMap();
     }
 
-    internal static CRuntimeClass* wqe()
+    internal static CRuntimeClass* IntrinsicActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wqk(
+    internal static void IntrinsicActDlgDoDataExchange(
       IntrinsicActDlg* that,
       CDataExchange* pDX)
     {
@@ -412,15 +412,15 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wql(IntrinsicActDlg* that)
     {
-        return wqm();
+        return IntrinsicActDlgGetThisMessageMap();
     }
 
-    internal static CRuntimeClass* wqo()
+    internal static CRuntimeClass* VpnActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wqu(
+    internal static void VpnActDlgDoDataExchange(
       VpnActDlg* that,
       CDataExchange* pDX)
     {
@@ -458,52 +458,52 @@ internal unsafe partial class Module1
           (CWnd*)((nint)(that) + 800));
     }
 
-    internal static AFX_MSGMAP* wqv(VpnActDlg* that)
+    internal static AFX_MSGMAP* VpnActDlgGetMessageMap(VpnActDlg* that)
     {
-        return wqw();
+        return VpnActDlgGetThisMessageMap();
     }
 
     internal static void wrd(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wre(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wrf(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wrg(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wrh(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wri(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wrj(VpnActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wrk()
+    internal static CRuntimeClass* HotspotActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wrq(
+    internal static void HotspotActDlgDoDataExchange(
       HotspotActDlg* that,
       CDataExchange* pDX)
     {
@@ -539,32 +539,32 @@ internal unsafe partial class Module1
           (CWnd*)((nint)(that) + 340));
     }
 
-    internal static AFX_MSGMAP* wrr(HotspotActDlg* that)
+    internal static AFX_MSGMAP* HotspotActDlgGetMessageMap(HotspotActDlg* that)
     {
-        return wrs();
+        return HotspotActDlgGetThisMessageMap();
     }
 
     internal static void wry(HotspotActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wrz(HotspotActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wsa(HotspotActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wsb()
+    internal static CRuntimeClass* PrinterActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wsh(
+    internal static void PrinterActDlgDoDataExchange(
       PrinterActDlg* that,
       CDataExchange* pDX)
     {
@@ -581,10 +581,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wsi(PrinterActDlg* that)
     {
-        return wsj();
+        return PrinterActDlgGetThisMessageMap();
     }
 
-    internal static int wsk(PrinterActDlg* that)
+    internal static int PrinterActDlgIsNameChanged(PrinterActDlg* that)
     {
         int matchStatus;
         int result;
@@ -608,20 +608,20 @@ internal unsafe partial class Module1
 
     internal static void wso(PrinterActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wsp(PrinterActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wsq()
+    internal static CRuntimeClass* ScriptActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wsw(
+    internal static void ScriptActDlgDoDataExchange(
       ScriptActDlg* that,
       CDataExchange* pDX)
     {
@@ -642,10 +642,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wsx(ScriptActDlg* that)
     {
-        return wsy();
+        return ScriptActDlgGetThisMessageMap();
     }
 
-    internal static int wsz(ScriptActDlg* that)
+    internal static int ScriptActDlgIsNameChanged(ScriptActDlg* that)
     {
         int matchStatus;
         int result;
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
         wte(that, 0);
     }
 
-    internal static void wtf(ScriptActDlg* that)
+    internal static void ScriptActDlgOnFirstScriptCheck(ScriptActDlg* that)
     {
         aeir((CWnd*)that, 1);
         if (*(int*)((nint)that + 220) != 0) {
@@ -708,10 +708,10 @@ internal unsafe partial class Module1
             aeir((CWnd*)that, 0);
         }
 
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static void wtg(ScriptActDlg* that)
+    internal static void ScriptActDlgOnSecondScriptCheck(ScriptActDlg* that)
     {
         aeir((CWnd*)that, 1);
         if (*(int*)((nint)that + 224) != 0) {
@@ -742,20 +742,20 @@ internal unsafe partial class Module1
             aeir((CWnd*)that, 0);
         }
 
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wth(ScriptActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wti()
+    internal static CRuntimeClass* MapDriveActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wto(
+    internal static void MapDriveActDlgDoDataExchange(
       MapDriveActDlg* that,
       CDataExchange* pDX)
     {
@@ -776,10 +776,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wtp(MapDriveActDlg* that)
     {
-        return wtq();
+        return MapDriveActDlgGetThisMessageMap();
     }
 
-    internal static int wts(MapDriveActDlg* that)
+    internal static int MapDriveActDlgIsNameChanged(MapDriveActDlg* that)
     {
         int matchStatus;
         int result;
@@ -801,9 +801,9 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static int wtu(MapDriveActDlg* that)
+    internal static int MapDriveActDlgOnInitDialog(MapDriveActDlg* that)
     {
-        woy((ActContDlg*)that);
+        ActContDlgOnInitDialog((ActContDlg*)that);
         if (oqy != 0) {
             aeec(
               aeeb(
@@ -837,20 +837,20 @@ internal unsafe partial class Module1
 
     internal static void wub(MapDriveActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wuc(MapDriveActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wud()
+    internal static CRuntimeClass* CreateMappingsDlgGetBaseClass()
     {
         return aeeg();
     }
 
-    internal static void wuj(
+    internal static void CreateMappingsDlgDoDataExchange(
       CreateMappingsDlg* that,
       CDataExchange* pDX)
     {
@@ -879,10 +879,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wuk(CreateMappingsDlg* that)
     {
-        return wul();
+        return CreateMappingsDlgGetThisMessageMap();
     }
 
-    internal static void wur(CreateMappingsDlg* that)
+    internal static void CreateMappingsDlgOnCheckClicked(CreateMappingsDlg* that)
     {
         aeir((CWnd*)that, 1);
         aeed(
@@ -897,12 +897,12 @@ internal unsafe partial class Module1
           *(int*)((nint)that + 408));
     }
 
-    internal static CRuntimeClass* wuy()
+    internal static CRuntimeClass* ShareActDlgGetBaseClass()
     {
-        return wph();
+        return ActDlgGetThisClass();
     }
 
-    internal static void wve(
+    internal static void ShareActDlgDoDataExchange(
       ShareActDlg* that,
       CDataExchange* pDX)
     {
@@ -931,10 +931,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wvf(ShareActDlg* that)
     {
-        return wvg();
+        return ShareActDlgGetThisMessageMap();
     }
 
-    internal static int wvi(ShareActDlg* that)
+    internal static int ShareActDlgIsNameChanged(ShareActDlg* that)
     {
         int matchStatus;
         int result;
@@ -956,9 +956,9 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static int wvk(ShareActDlg* that)
+    internal static int ShareActDlgOnInitDialog(ShareActDlg* that)
     {
-        woy((ActContDlg*)that);
+        ActContDlgOnInitDialog((ActContDlg*)that);
         aedg(
           (CWnd*)((nint)(that) + 328),
           aedf(
@@ -980,30 +980,30 @@ internal unsafe partial class Module1
 
     internal static void wvr(ShareActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wvs(ShareActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wvt(ShareActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wvu(ShareActDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static CRuntimeClass* wvv()
+    internal static CRuntimeClass* CreateSharesDlgGetBaseClass()
     {
         return aeeg();
     }
 
-    internal static void wwb(
+    internal static void CreateSharesDlgDoDataExchange(
       CreateSharesDlg* that,
       CDataExchange* pDX)
     {
@@ -1028,10 +1028,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wwc(CreateSharesDlg* that)
     {
-        return wwd();
+        return CreateSharesDlgGetThisMessageMap();
     }
 
-    internal static void wwe(CreateSharesDlg* that)
+    internal static void CreateSharesDlgOnDestroy(CreateSharesDlg* that)
     {
         aegw((CWnd*)that);
     }
@@ -1041,12 +1041,12 @@ internal unsafe partial class Module1
         wwm(that);
     }
 
-    internal static CRuntimeClass* wwo()
+    internal static CRuntimeClass* ContainerMainDlgGetBaseClass()
     {
-        return wpt();
+        return ContDlgGetThisClass();
     }
 
-    internal static void wwu(
+    internal static void ContainerMainDlgDoDataExchange(
       ContainerMainDlg* that,
       CDataExchange* pDX)
     {
@@ -1075,10 +1075,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP*
       wwv(ContainerMainDlg* that)
     {
-        return www();
+        return ContainerMainDlgGetThisMessageMap();
     }
 
-    internal static void wxg(ContainerMainDlg* that)
+    internal static void ContainerMainDlgOnComboSelChange(ContainerMainDlg* that)
     {
         HWND__* wnd = *(HWND__**)((nint)that + 412);
         *(int*)((nint)that + 756) = SendMessageW(
@@ -1086,7 +1086,7 @@ internal unsafe partial class Module1
           327,
           0,
           0);
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wxh(ContainerMainDlg* that)
@@ -1098,7 +1098,7 @@ internal unsafe partial class Module1
           1);
     }
 
-    internal static void wxn(ContainerMainDlg* that)
+    internal static void ContainerMainDlgEnableOrderOptions(ContainerMainDlg* that)
     {
         int enableFirst, enableSecond;
         enableFirst = SendMessageW(
@@ -1129,7 +1129,7 @@ internal unsafe partial class Module1
           enableSecond);
     }
 
-    internal static void wxo(ContainerMainDlg* that)
+    internal static void ContainerMainDlgUpdateButtons(ContainerMainDlg* that)
     {
         HWND__* wnd;
         int enable, selection, lastIndex;
@@ -1193,10 +1193,10 @@ internal unsafe partial class Module1
               0,
               0) !=
             -1) {
-            wxo(that);
+            ContainerMainDlgUpdateButtons(that);
         }
 
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static void wxr(ContainerMainDlg* that)
@@ -1207,20 +1207,20 @@ internal unsafe partial class Module1
               0,
               0) !=
             -1) {
-            wxo(that);
+            ContainerMainDlgUpdateButtons(that);
         }
 
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
-    internal static void wxt(ContainerMainDlg* that)
+    internal static void ContainerMainDlgOnMoveUp(ContainerMainDlg* that)
     {
-        wxs(that, 1);
+        ContainerMainDlgMoveSelection(that, 1);
     }
 
-    internal static void wxu(ContainerMainDlg* that)
+    internal static void ContainerMainDlgOnMoveDown(ContainerMainDlg* that)
     {
-        wxs(that, 0);
+        ContainerMainDlgMoveSelection(that, 0);
     }
 
     internal static int wxx(void* pItemDataPtr)
@@ -1235,7 +1235,7 @@ internal unsafe partial class Module1
 
     internal static void wyb(ContainerMainDlg* that)
     {
-        woz((ActContDlg*)that, 1);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 
     internal static bool StringNotEquals(
@@ -1256,12 +1256,12 @@ internal unsafe partial class Module1
         return equal != 0;
     }
 
-    internal static __POSITION* wyd(xy* that)
+    internal static __POSITION* MapDriveDataListGetHeadPosition(xy* that)
     {
         return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
-    internal static MapDriveData* wye(
+    internal static MapDriveData* MapDriveDataListGetNext(
       xy* that,
       __POSITION** rPosition)
     {
@@ -1271,12 +1271,12 @@ internal unsafe partial class Module1
         return (MapDriveData*)((nint)position + 8);
     }
 
-    internal static __POSITION* wyh(xz* that)
+    internal static __POSITION* ShareDataListGetHeadPosition(xz* that)
     {
         return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
-    internal static ShareData* wyi(
+    internal static ShareData* ShareDataListGetNext(
       xz* that,
       __POSITION** rPosition)
     {
@@ -1286,7 +1286,7 @@ internal unsafe partial class Module1
         return (ShareData*)((nint)position + 8);
     }
 
-    internal static void wyq(
+    internal static void SerializeMapDriveDataElements(
       CArchive* ar,
       MapDriveData* pElements,
       int nCount)
@@ -1343,7 +1343,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void wyt(
+    internal static void SerializeShareDataElements(
       CArchive* ar,
       ShareData* pElements,
       int nCount)
@@ -1406,24 +1406,24 @@ internal unsafe partial class Module1
         _atexit_m((delegate*<void>)(&xad));
     }
 
-    internal static void xae(CWnd* that)
+    internal static void WndEnableActiveAccessibility(CWnd* that)
     {
         *((byte*)((nint)(that) + 32) +
           4) = 1;
     }
 
-    internal static void xah(
+    internal static void CheckListBoxDestroy(
       CCheckListBox* that)
     {
         aena((CListBox*)that);
     }
 
-    internal static CRuntimeClass* xak()
+    internal static CRuntimeClass* CMOptionsGetBaseClass()
     {
         return aeeg();
     }
 
-    internal static void xaq(
+    internal static void CMOptionsDoDataExchange(
       CMOptions* that,
       CDataExchange* pDX)
     {
@@ -1449,14 +1449,14 @@ internal unsafe partial class Module1
           (int*)((nint)(that) + 164));
     }
 
-    internal static AFX_MSGMAP* xar(CMOptions* that)
+    internal static AFX_MSGMAP* CMOptionsGetMessageMap(CMOptions* that)
     {
         return xas();
     }
 
-    internal static int xat(CMOptions* that)
+    internal static int CMOptionsOnInitDialog(CMOptions* that)
     {
-        qzx((CBaseDlg*)that);
+        BaseDlgOnInitDialog((CBaseDlg*)that);
         xau(that);
         return 1;
     }
@@ -1478,12 +1478,12 @@ internal unsafe partial class Module1
         return *(int*)((nint)that + 48);
     }
 
-    internal static __POSITION* xeg(CPtrList* that)
+    internal static __POSITION* PtrListGetHeadPosition(CPtrList* that)
     {
         return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
-    internal static void** xeh(
+    internal static void** PtrListGetNext(
       CPtrList* that,
       __POSITION** rPosition)
     {
@@ -1497,7 +1497,7 @@ internal unsafe partial class Module1
         return (void**)((nint)position + 8);
     }
 
-    internal static void** xei(
+    internal static void** PtrListGetAt(
       CPtrList* that,
       __POSITION* position)
     {
@@ -1513,7 +1513,7 @@ internal unsafe partial class Module1
         _atexit_m((delegate*<void>)(&xek));
     }
 
-    internal static void xel(
+    internal static void WndOnInitMenuPopup(
       CWnd* that,
       CMenu* pPopupMenu,
       uint nIndex,
@@ -1522,12 +1522,12 @@ internal unsafe partial class Module1
         aeef(that);
     }
 
-    internal static int xem(CButton* that)
+    internal static int ButtonGetCheck(CButton* that)
     {
         return SendMessageW(*(HWND__**)((nint)that + 32), 240, 0, 0);
     }
 
-    internal static void xen(
+    internal static void ButtonSetCheck(
       CButton* that,
       int nCheck)
     {
@@ -1538,7 +1538,7 @@ internal unsafe partial class Module1
           0);
     }
 
-    internal static int xeo(
+    internal static int ListCtrlSetItemData(
       CListCtrl* that,
       int nItem,
       uint dwData)
@@ -1557,7 +1557,7 @@ internal unsafe partial class Module1
             dwData);
     }
 
-    internal static int xep(
+    internal static int ListCtrlDeleteItem(
       CListCtrl* that,
       int nItem)
     {
@@ -1568,7 +1568,7 @@ internal unsafe partial class Module1
             (uint)nItem, 0);
     }
 
-    internal static int xeq(
+    internal static int SyncObjectUnlock(
       CSyncObject* that,
       int dwTimeout,
       int* pReserved)
@@ -1633,7 +1633,7 @@ internal unsafe partial class Module1
         return ((CStringList*)*(int*)((nint)that + 324));
     }
 
-    internal static int xfj(
+    internal static int CMWizardSheetGetResult(
       CMWizardSheet* that)
     {
         return *(int*)((nint)that + 392);
@@ -1642,7 +1642,7 @@ internal unsafe partial class Module1
     // ---- the base dialog, class objects and constructors of the action/container dialogs ----
 
     // CBaseDlg::OnInitDialog: the dialog's own, then the translation of its texts when asked for (+148, BaseDlgSetLocalize).
-    internal static int qzx(CBaseDlg* that)
+    internal static int BaseDlgOnInitDialog(CBaseDlg* that)
     {
         DialogOnInitDialog((CDialog*)that);
         if (*(int*)((nint)that + 148) != 0) {
@@ -1655,25 +1655,25 @@ internal unsafe partial class Module1
     private static int rcActContDlg, rcActDlg, rcContDlg, rcProfilesDlg;
 
     // RUNTIME_CLASS(ActContDlg): the base of ActDlg and ContDlg.
-    internal static CRuntimeClass* wor()
+    internal static CRuntimeClass* ActContDlgGetThisClass()
     {
         return MakeRuntimeClass(ref rcActContDlg, "ActContDlg", 0, aeeg());
     }
 
     // RUNTIME_CLASS(ActDlg): the base of the action dialogs.
-    internal static CRuntimeClass* wph()
+    internal static CRuntimeClass* ActDlgGetThisClass()
     {
-        return MakeRuntimeClass(ref rcActDlg, "ActDlg", 212, wor());
+        return MakeRuntimeClass(ref rcActDlg, "ActDlg", 212, ActContDlgGetThisClass());
     }
 
     // RUNTIME_CLASS(ContDlg): the base of ContainerMainDlg.
-    internal static CRuntimeClass* wpt()
+    internal static CRuntimeClass* ContDlgGetThisClass()
     {
-        return MakeRuntimeClass(ref rcContDlg, "ContDlg", 0, wor());
+        return MakeRuntimeClass(ref rcContDlg, "ContDlg", 0, ActContDlgGetThisClass());
     }
 
-    // RUNTIME_CLASS(ProfilesDlg): the parent that ActContDlg::woz tells from an ActionPage.
-    internal static CRuntimeClass* xrt()
+    // RUNTIME_CLASS(ProfilesDlg): the parent that ActContDlg::ActContDlgSetModified tells from an ActionPage.
+    internal static CRuntimeClass* ProfilesDlgGetThisClass()
     {
         return MakeRuntimeClass(ref rcProfilesDlg, "ProfilesDlg", 0, aeeg());
     }
@@ -1681,7 +1681,7 @@ internal unsafe partial class Module1
     // ActContDlg members: CDialog (148 bytes, the MFC stand-in's AfxConstructDialog), +148 translate texts (CBaseDlg),
     // +152 parent (ProfilesDlg or ActionPage), +160 initialised, +164 CString, +168 mode, +172 node data
     // (tagACT_NODE_DATA / tagCONT_NODE_DATA: name at +12), +188 CString: the name when the dialog was made
-    // (wsk, wsz, wts, wvi compare it). The dialog templates are not in the first commit: template id 0.
+    // (PrinterActDlgIsNameChanged, ScriptActDlgIsNameChanged, MapDriveActDlgIsNameChanged, ShareActDlgIsNameChanged compare it). The dialog templates are not in the first commit: template id 0.
     internal static void ActContDlgInit(
       ActContDlg* that,
       CWnd* pParent,
@@ -1703,16 +1703,16 @@ internal unsafe partial class Module1
         }
     }
 
-    // The virtuals of ActContDlg: its map and DDX, OnInitDialog woy, and OnOK/OnCancel wpd/wpe, which do nothing
+    // The virtuals of ActContDlg: its map and DDX, OnInitDialog ActContDlgOnInitDialog, and OnOK/OnCancel ActContDlgOnOK/ActContDlgOnCancel, which do nothing
     // (the dialog lives inside its parent and does not end on Enter or Esc).
     internal static AfxVtbl* NewActContDlgVtbl()
     {
         AfxVtbl* v = AfxNewVtbl();
-        v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ActContDlg*, AFX_MSGMAP*>)&wpb;
-        v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ActContDlg*, CDataExchange*, void>)&wow;
-        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ActContDlg*, int>)&woy;
-        v->OnOK = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&wpd;
-        v->OnCancel = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&wpe;
+        v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ActContDlg*, AFX_MSGMAP*>)&ActContDlgGetMessageMap;
+        v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ActContDlg*, CDataExchange*, void>)&ActContDlgDoDataExchange;
+        v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ActContDlg*, int>)&ActContDlgOnInitDialog;
+        v->OnOK = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&ActContDlgOnOK;
+        v->OnCancel = (delegate*<CWnd*, void>)(void*)(delegate*<ActContDlg*, void>)&ActContDlgOnCancel;
         return v;
     }
 
@@ -1720,7 +1720,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* IntrinsicActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcIntrinsicActDlg, "IntrinsicActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcIntrinsicActDlg, "IntrinsicActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* IntrinsicActDlgVtbl()
@@ -1729,7 +1729,7 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &IntrinsicActDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<IntrinsicActDlg*, AFX_MSGMAP*>)&wql;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<IntrinsicActDlg*, CDataExchange*, void>)&wqk;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<IntrinsicActDlg*, CDataExchange*, void>)&IntrinsicActDlgDoDataExchange;
             vtIntrinsicActDlg = (int)v;
         }
 
@@ -1740,7 +1740,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* VpnActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcVpnActDlg, "VpnActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcVpnActDlg, "VpnActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* VpnActDlgVtbl()
@@ -1748,8 +1748,8 @@ internal unsafe partial class Module1
         if (vtVpnActDlg == 0) {
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &VpnActDlgGetRuntimeClass;
-            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<VpnActDlg*, AFX_MSGMAP*>)&wqv;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<VpnActDlg*, CDataExchange*, void>)&wqu;
+            v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<VpnActDlg*, AFX_MSGMAP*>)&VpnActDlgGetMessageMap;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<VpnActDlg*, CDataExchange*, void>)&VpnActDlgDoDataExchange;
             vtVpnActDlg = (int)v;
         }
 
@@ -1760,7 +1760,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* MapDriveActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcMapDriveActDlg, "MapDriveActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcMapDriveActDlg, "MapDriveActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* MapDriveActDlgVtbl()
@@ -1769,8 +1769,8 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &MapDriveActDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<MapDriveActDlg*, AFX_MSGMAP*>)&wtp;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<MapDriveActDlg*, CDataExchange*, void>)&wto;
-            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<MapDriveActDlg*, int>)&wtu;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<MapDriveActDlg*, CDataExchange*, void>)&MapDriveActDlgDoDataExchange;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<MapDriveActDlg*, int>)&MapDriveActDlgOnInitDialog;
             vtMapDriveActDlg = (int)v;
         }
 
@@ -1781,7 +1781,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* PrinterActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcPrinterActDlg, "PrinterActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcPrinterActDlg, "PrinterActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* PrinterActDlgVtbl()
@@ -1790,7 +1790,7 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &PrinterActDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<PrinterActDlg*, AFX_MSGMAP*>)&wsi;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<PrinterActDlg*, CDataExchange*, void>)&wsh;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<PrinterActDlg*, CDataExchange*, void>)&PrinterActDlgDoDataExchange;
             vtPrinterActDlg = (int)v;
         }
 
@@ -1801,7 +1801,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ScriptActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcScriptActDlg, "ScriptActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcScriptActDlg, "ScriptActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* ScriptActDlgVtbl()
@@ -1810,7 +1810,7 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &ScriptActDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ScriptActDlg*, AFX_MSGMAP*>)&wsx;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ScriptActDlg*, CDataExchange*, void>)&wsw;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ScriptActDlg*, CDataExchange*, void>)&ScriptActDlgDoDataExchange;
             vtScriptActDlg = (int)v;
         }
 
@@ -1821,7 +1821,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ShareActDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcShareActDlg, "ShareActDlg", 0, wph());
+        return MakeRuntimeClass(ref rcShareActDlg, "ShareActDlg", 0, ActDlgGetThisClass());
     }
 
     internal static AfxVtbl* ShareActDlgVtbl()
@@ -1830,8 +1830,8 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &ShareActDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ShareActDlg*, AFX_MSGMAP*>)&wvf;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ShareActDlg*, CDataExchange*, void>)&wve;
-            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ShareActDlg*, int>)&wvk;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ShareActDlg*, CDataExchange*, void>)&ShareActDlgDoDataExchange;
+            v->OnInitDialog = (delegate*<CWnd*, int>)(void*)(delegate*<ShareActDlg*, int>)&ShareActDlgOnInitDialog;
             vtShareActDlg = (int)v;
         }
 
@@ -1842,7 +1842,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ContainerMainDlgGetRuntimeClass(CObject* that)
     {
-        return MakeRuntimeClass(ref rcContainerMainDlg, "ContainerMainDlg", 0, wpt());
+        return MakeRuntimeClass(ref rcContainerMainDlg, "ContainerMainDlg", 0, ContDlgGetThisClass());
     }
 
     internal static AfxVtbl* ContainerMainDlgVtbl()
@@ -1851,14 +1851,14 @@ internal unsafe partial class Module1
             AfxVtbl* v = NewActContDlgVtbl();
             v->GetRuntimeClass = &ContainerMainDlgGetRuntimeClass;
             v->GetMessageMap = (delegate*<CWnd*, AFX_MSGMAP*>)(void*)(delegate*<ContainerMainDlg*, AFX_MSGMAP*>)&wwv;
-            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ContainerMainDlg*, CDataExchange*, void>)&wwu;
+            v->DoDataExchange = (delegate*<CWnd*, CDataExchange*, void>)(void*)(delegate*<ContainerMainDlg*, CDataExchange*, void>)&ContainerMainDlgDoDataExchange;
             vtContainerMainDlg = (int)v;
         }
 
         return (AfxVtbl*)vtContainerMainDlg;
     }
 
-    internal static IntrinsicActDlg* wqh(
+    internal static IntrinsicActDlg* IntrinsicActDlgConstruct(
       IntrinsicActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData)
@@ -1869,7 +1869,7 @@ internal unsafe partial class Module1
         return that;
     }
 
-    internal static VpnActDlg* wqr(
+    internal static VpnActDlg* VpnActDlgConstruct(
       VpnActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData)
@@ -1880,7 +1880,7 @@ internal unsafe partial class Module1
         return that;
     }
 
-    internal static MapDriveActDlg* wtl(
+    internal static MapDriveActDlg* MapDriveActDlgConstruct(
       MapDriveActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData)
@@ -1891,7 +1891,7 @@ internal unsafe partial class Module1
         return that;
     }
 
-    internal static PrinterActDlg* wse(
+    internal static PrinterActDlg* PrinterActDlgConstruct(
       PrinterActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData)
@@ -1902,8 +1902,8 @@ internal unsafe partial class Module1
         return that;
     }
 
-    // ScriptActDlg: +212 and +216 the two script paths (emptied by wtf/wtg), +220/+224 their check boxes.
-    internal static ScriptActDlg* wst(
+    // ScriptActDlg: +212 and +216 the two script paths (emptied by ScriptActDlgOnFirstScriptCheck/ScriptActDlgOnSecondScriptCheck), +220/+224 their check boxes.
+    internal static ScriptActDlg* ScriptActDlgConstruct(
       ScriptActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData)
@@ -1917,7 +1917,7 @@ internal unsafe partial class Module1
     }
 
     // ShareActDlg (684 bytes): the session value after its controls, at +680.
-    internal static ShareActDlg* wvb(
+    internal static ShareActDlg* ShareActDlgConstruct(
       ShareActDlg* that,
       CWnd* pParent,
       tagACT_NODE_DATA* pData,
@@ -1931,7 +1931,7 @@ internal unsafe partial class Module1
     }
 
     // ContainerMainDlg: the mode (+168) is the edit mode.
-    internal static ContainerMainDlg* wwr(
+    internal static ContainerMainDlg* ContainerMainDlgConstruct(
       ContainerMainDlg* that,
       CWnd* pParent,
       tagCONT_NODE_DATA* pData,
@@ -1943,7 +1943,7 @@ internal unsafe partial class Module1
     }
 
     // ContainerMainDlg: move the selected entry of the list (+620, window +652) one up (1) or down (0).
-    internal static void wxs(
+    internal static void ContainerMainDlgMoveSelection(
       ContainerMainDlg* that,
       int bUp)
     {
@@ -1976,7 +1976,7 @@ internal unsafe partial class Module1
         SendMessageW(wnd, 410, (uint)index, data);
         SendMessageW(wnd, 390, (uint)index, 0);
         delete((void*)text);
-        wxo(that);
-        woz((ActContDlg*)that, 1);
+        ContainerMainDlgUpdateButtons(that);
+        ActContDlgSetModified((ActContDlg*)that, 1);
     }
 }

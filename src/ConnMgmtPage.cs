@@ -407,7 +407,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GenericListDlgGetMessageMap(CGenericListDlg* dlg)
     {
-        return xky();
+        return GenericListDlgGetThisMessageMap();
     }
 
     internal static unsafe void GenericListDlgRemoveSelected(CGenericListDlg* dlg)
@@ -462,12 +462,12 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* SimpleEditDlgGetMessageMap(CSimpleEditDlg* dlg)
     {
-        return xlp();
+        return SimpleEditDlgGetThisMessageMap();
     }
 
     internal static unsafe int SimpleEditDlgOnInitDialog(CSimpleEditDlg* dlg)
     {
-        qzx((CBaseDlg*)dlg);
+        BaseDlgOnInitDialog((CBaseDlg*)dlg);
         aedg((CWnd*)dlg, aedf((ATL.et*)((nint)dlg + 156)));
         aeir((CWnd*)dlg, 0);
         return 1;
@@ -476,7 +476,7 @@ internal partial class Module1
     internal static unsafe void IpAddrEditDlgDoDataExchange(CIpAddrEditDlg* dlg, CDataExchange* pDX)
     {
         SimpleEditDlgDoDataExchange((CSimpleEditDlg*)dlg, pDX);
-        xls(dlg, pDX, (ATL.cj*)((nint)dlg + 152));
+        IpAddrEditDlgValidateAddress(dlg, pDX, (ATL.cj*)((nint)dlg + 152));
     }
 
     internal static unsafe void IpAddrEditDlgOnOK(CIpAddrEditDlg* dlg)
@@ -502,7 +502,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ScriptListDlgGetMessageMap(CScriptListDlg* dlg)
     {
-        return xly();
+        return ScriptListDlgGetThisMessageMap();
     }
 
     internal static unsafe void ScriptListDlgDoDataExchange(CScriptListDlg* dlg, CDataExchange* pDX)
@@ -587,7 +587,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* NewRuleDlgGetMessageMap(NewRuleDlg* dlg)
     {
-        return xol();
+        return NewRuleDlgGetThisMessageMap();
     }
 
     internal static unsafe int xoo(void* pItemDataPtr)
@@ -618,7 +618,7 @@ internal partial class Module1
         {
             if (database != null)
             {
-                database2 = abys(database, pInfo);
+                database2 = ContDBInfoConstruct(database, pInfo);
             }
             else
             {

@@ -7,387 +7,387 @@
 
 internal unsafe partial class Module1
 {
-	private static int map_xun;
+	private static int map_ActTree;
 	// ActTreeCtrl
-	internal static AFX_MSGMAP* xun()
+	internal static AFX_MSGMAP* ActTreeGetThisMessageMap()
 	{
-		if (map_xun == 0)
+		if (map_ActTree == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
 			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
 			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
-			map_xun = (int)map;
+			map_ActTree = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xun;
+		return (AFX_MSGMAP*)map_ActTree;
 	}
 
-	private static int map_xvr;
+	private static int map_ContTree;
 	// ContTreeCtrl
-	internal static AFX_MSGMAP* xvr()
+	internal static AFX_MSGMAP* ContTreeGetThisMessageMap()
 	{
-		if (map_xvr == 0)
+		if (map_ContTree == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
 			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
 			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);
-			map_xvr = (int)map;
+			map_ContTree = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xvr;
+		return (AFX_MSGMAP*)map_ContTree;
 	}
 
-	private static int map_xyl;
+	private static int map_ProfileWizardBtn;
 	// ProfileWizardBtn
-	internal static AFX_MSGMAP* xyl()
+	internal static AFX_MSGMAP* ProfileWizardBtnGetThisMessageMap()
 	{
-		if (map_xyl == 0)
+		if (map_ProfileWizardBtn == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_xyl = (int)map;
+			map_ProfileWizardBtn = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xyl;
+		return (AFX_MSGMAP*)map_ProfileWizardBtn;
 	}
 
-	private static int map_yam;
+	private static int map_RuleCounterDlg;
 	// CRuleCounterDlg
-	internal static AFX_MSGMAP* yam()
+	internal static AFX_MSGMAP* RuleCounterDlgGetThisMessageMap()
 	{
-		if (map_yam == 0)
+		if (map_RuleCounterDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_yam = (int)map;
+			map_RuleCounterDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yam;
+		return (AFX_MSGMAP*)map_RuleCounterDlg;
 	}
 
-	private static int map_yck;
+	private static int map_ImageComboBox;
 	// CImageComboBox
-	internal static AFX_MSGMAP* yck()
+	internal static AFX_MSGMAP* ImageComboBoxGetThisMessageMap()
 	{
-		if (map_yck == 0)
+		if (map_ImageComboBox == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_yck = (int)map;
+			map_ImageComboBox = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yck;
+		return (AFX_MSGMAP*)map_ImageComboBox;
 	}
 
-	private static int map_ycq;
+	private static int map_ImageListBox;
 	// CImageListBox
-	internal static AFX_MSGMAP* ycq()
+	internal static AFX_MSGMAP* ImageListBoxGetThisMessageMap()
 	{
-		if (map_ycq == 0)
+		if (map_ImageListBox == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_ycq = (int)map;
+			map_ImageListBox = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ycq;
+		return (AFX_MSGMAP*)map_ImageListBox;
 	}
 
-	private static int map_ycu;
+	private static int map_AutoCompletionComboBox;
 	// CAutoCompletionComboBox
-	internal static AFX_MSGMAP* ycu()
+	internal static AFX_MSGMAP* AutoCompletionComboBoxGetThisMessageMap()
 	{
-		if (map_ycu == 0)
+		if (map_AutoCompletionComboBox == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_ycu = (int)map;
+			map_AutoCompletionComboBox = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ycu;
+		return (AFX_MSGMAP*)map_AutoCompletionComboBox;
 	}
 
-	private static int map_yen;
+	private static int map_ActionCombo;
 	// ActionCombo
-	internal static AFX_MSGMAP* yen()
+	internal static AFX_MSGMAP* ActionComboGetThisMessageMap()
 	{
-		if (map_yen == 0)
+		if (map_ActionCombo == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
 			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ActionCombo*, void>)&ActionComboOnDestroy);
-			map_yen = (int)map;
+			map_ActionCombo = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yen;
+		return (AFX_MSGMAP*)map_ActionCombo;
 	}
 
-	private static int map_ytp;
+	private static int map_ContainerCombo;
 	// ContainerCombo
-	internal static AFX_MSGMAP* ytp()
+	internal static AFX_MSGMAP* ContainerComboGetThisMessageMap()
 	{
-		if (map_ytp == 0)
+		if (map_ContainerCombo == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
 			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ContainerCombo*, void>)&ContainerComboOnDestroy);
-			map_ytp = (int)map;
+			map_ContainerCombo = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ytp;
+		return (AFX_MSGMAP*)map_ContainerCombo;
 	}
 
-	private static int map_zil;
+	private static int map_ProfileActionListBox;
 	// ProfileActionListBox
-	internal static AFX_MSGMAP* zil()
+	internal static AFX_MSGMAP* ProfileActionListBoxGetThisMessageMap()
 	{
-		if (map_zil == 0)
+		if (map_ProfileActionListBox == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 3);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ProfileActionListBox*, tagCREATESTRUCTW*, int>)&ProfileActionListBoxOnCreate);
 			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ProfileActionListBox*, void>)&ProfileActionListBoxOnDestroy);
 			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ProfileActionListBox*, CWnd*, void>)&ProfileActionListBoxOnSetFocus);
-			map_zil = (int)map;
+			map_ProfileActionListBox = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zil;
+		return (AFX_MSGMAP*)map_ProfileActionListBox;
 	}
 
-	private static int map_zuu;
+	private static int map_WizardPage;
 	// WizardPage
-	internal static AFX_MSGMAP* zuu()
+	internal static AFX_MSGMAP* WizardPageGetThisMessageMap()
 	{
-		if (map_zuu == 0)
+		if (map_WizardPage == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPageOnCreate);
-			map_zuu = (int)map;
+			map_WizardPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zuu;
+		return (AFX_MSGMAP*)map_WizardPage;
 	}
 
-	private static int map_ztw;
+	private static int map_WizardSheet;
 	// WizardSheet
-	internal static AFX_MSGMAP* ztw()
+	internal static AFX_MSGMAP* WizardSheetGetThisMessageMap()
 	{
-		if (map_ztw == 0)
+		if (map_WizardSheet == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
 			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WizardSheet*, void>)&WizardSheetOnDestroy);
-			map_ztw = (int)map;
+			map_WizardSheet = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ztw;
+		return (AFX_MSGMAP*)map_WizardSheet;
 	}
 
-	private static int map_ype;
+	private static int map_CMWizardSheet;
 	// CMWizardSheet
-	internal static AFX_MSGMAP* ype()
+	internal static AFX_MSGMAP* CMWizardSheetGetThisMessageMap()
 	{
-		if (map_ype == 0)
+		if (map_CMWizardSheet == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&ztw, 0);
-			map_ype = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardSheetGetThisMessageMap, 0);
+			map_CMWizardSheet = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ype;
+		return (AFX_MSGMAP*)map_CMWizardSheet;
 	}
 
-	private static int map_yne;
+	private static int map_CMProfWizardSheet;
 	// CMProfWizardSheet
-	internal static AFX_MSGMAP* yne()
+	internal static AFX_MSGMAP* CMProfWizardSheetGetThisMessageMap()
 	{
-		if (map_yne == 0)
+		if (map_CMProfWizardSheet == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&ype, 0);
-			map_yne = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&CMWizardSheetGetThisMessageMap, 0);
+			map_CMProfWizardSheet = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yne;
+		return (AFX_MSGMAP*)map_CMProfWizardSheet;
 	}
 
-	private static int map_yhb;
+	private static int map_ActionPage;
 	// ActionPage
-	internal static AFX_MSGMAP* yhb()
+	internal static AFX_MSGMAP* ActionPageGetThisMessageMap()
 	{
-		if (map_yhb == 0)
+		if (map_ActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zuu, 0);
-			map_yhb = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardPageGetThisMessageMap, 0);
+			map_ActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yhb;
+		return (AFX_MSGMAP*)map_ActionPage;
 	}
 
-	private static int map_zez;
+	private static int map_MapDriveActionPage;
 	// MapDriveActionPage
-	internal static AFX_MSGMAP* zez()
+	internal static AFX_MSGMAP* MapDriveActionPageGetThisMessageMap()
 	{
-		if (map_zez == 0)
+		if (map_MapDriveActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yhb, 0);
-			map_zez = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActionPageGetThisMessageMap, 0);
+			map_MapDriveActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zez;
+		return (AFX_MSGMAP*)map_MapDriveActionPage;
 	}
 
-	private static int map_zgv;
+	private static int map_PrinterActionPage;
 	// PrinterActionPage
-	internal static AFX_MSGMAP* zgv()
+	internal static AFX_MSGMAP* PrinterActionPageGetThisMessageMap()
 	{
-		if (map_zgv == 0)
+		if (map_PrinterActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yhb, 0);
-			map_zgv = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActionPageGetThisMessageMap, 0);
+			map_PrinterActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zgv;
+		return (AFX_MSGMAP*)map_PrinterActionPage;
 	}
 
-	private static int map_zks;
+	private static int map_ScriptActionPage;
 	// ScriptActionPage
-	internal static AFX_MSGMAP* zks()
+	internal static AFX_MSGMAP* ScriptActionPageGetThisMessageMap()
 	{
-		if (map_zks == 0)
+		if (map_ScriptActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yhb, 0);
-			map_zks = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActionPageGetThisMessageMap, 0);
+			map_ScriptActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zks;
+		return (AFX_MSGMAP*)map_ScriptActionPage;
 	}
 
-	private static int map_zmm;
+	private static int map_ShareActionPage;
 	// ShareActionPage
-	internal static AFX_MSGMAP* zmm()
+	internal static AFX_MSGMAP* ShareActionPageGetThisMessageMap()
 	{
-		if (map_zmm == 0)
+		if (map_ShareActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yhb, 0);
-			map_zmm = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActionPageGetThisMessageMap, 0);
+			map_ShareActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zmm;
+		return (AFX_MSGMAP*)map_ShareActionPage;
 	}
 
-	private static int map_zrv;
+	private static int map_VpnActionPage;
 	// VPNActionPage
-	internal static AFX_MSGMAP* zrv()
+	internal static AFX_MSGMAP* VpnActionPageGetThisMessageMap()
 	{
-		if (map_zrv == 0)
+		if (map_VpnActionPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yhb, 0);
-			map_zrv = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActionPageGetThisMessageMap, 0);
+			map_VpnActionPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zrv;
+		return (AFX_MSGMAP*)map_VpnActionPage;
 	}
 
-	private static int map_yjt;
+	private static int map_ChooseProfilePageBase;
 	// ChooseProfilePageBase
-	internal static AFX_MSGMAP* yjt()
+	internal static AFX_MSGMAP* ChooseProfilePageBaseGetThisMessageMap()
 	{
-		if (map_yjt == 0)
+		if (map_ChooseProfilePageBase == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zuu, 0);
-			map_yjt = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardPageGetThisMessageMap, 0);
+			map_ChooseProfilePageBase = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yjt;
+		return (AFX_MSGMAP*)map_ChooseProfilePageBase;
 	}
 
-	private static int map_ykh;
+	private static int map_ChooseProfilePage;
 	// ChooseProfilePage
-	internal static AFX_MSGMAP* ykh()
+	internal static AFX_MSGMAP* ChooseProfilePageGetThisMessageMap()
 	{
-		if (map_ykh == 0)
+		if (map_ChooseProfilePage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yjt, 0);
-			map_ykh = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ChooseProfilePageBaseGetThisMessageMap, 0);
+			map_ChooseProfilePage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ykh;
+		return (AFX_MSGMAP*)map_ChooseProfilePage;
 	}
 
-	private static int map_ykt;
+	private static int map_ChooseEditProfilePage;
 	// ChooseEditProfilePage
-	internal static AFX_MSGMAP* ykt()
+	internal static AFX_MSGMAP* ChooseEditProfilePageGetThisMessageMap()
 	{
-		if (map_ykt == 0)
+		if (map_ChooseEditProfilePage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yjt, 0);
-			map_ykt = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ChooseProfilePageBaseGetThisMessageMap, 0);
+			map_ChooseEditProfilePage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ykt;
+		return (AFX_MSGMAP*)map_ChooseEditProfilePage;
 	}
 
-	private static int map_ylf;
+	private static int map_ChooseRemoveProfilePage;
 	// ChooseRemoveProfilePage
-	internal static AFX_MSGMAP* ylf()
+	internal static AFX_MSGMAP* ChooseRemoveProfilePageGetThisMessageMap()
 	{
-		if (map_ylf == 0)
+		if (map_ChooseRemoveProfilePage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&yjt, 0);
-			map_ylf = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ChooseProfilePageBaseGetThisMessageMap, 0);
+			map_ChooseRemoveProfilePage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_ylf;
+		return (AFX_MSGMAP*)map_ChooseRemoveProfilePage;
 	}
 
-	private static int map_yro;
+	private static int map_CommitNewProfilePage;
 	// CommitNewProfilePage
-	internal static AFX_MSGMAP* yro()
+	internal static AFX_MSGMAP* CommitNewProfilePageGetThisMessageMap()
 	{
-		if (map_yro == 0)
+		if (map_CommitNewProfilePage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zuu, 0);
-			map_yro = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardPageGetThisMessageMap, 0);
+			map_CommitNewProfilePage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yro;
+		return (AFX_MSGMAP*)map_CommitNewProfilePage;
 	}
 
-	private static int map_yvw;
+	private static int map_CreateNewProfilePage;
 	// CreateNewProfilePage
-	internal static AFX_MSGMAP* yvw()
+	internal static AFX_MSGMAP* CreateNewProfilePageGetThisMessageMap()
 	{
-		if (map_yvw == 0)
+		if (map_CreateNewProfilePage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zuu, 0);
-			map_yvw = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardPageGetThisMessageMap, 0);
+			map_CreateNewProfilePage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yvw;
+		return (AFX_MSGMAP*)map_CreateNewProfilePage;
 	}
 
-	private static int map_zor;
+	private static int map_StartUpPageBase;
 	// StartUpPageBase
-	internal static AFX_MSGMAP* zor()
+	internal static AFX_MSGMAP* StartUpPageBaseGetThisMessageMap()
 	{
-		if (map_zor == 0)
+		if (map_StartUpPageBase == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zuu, 0);
-			map_zor = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&WizardPageGetThisMessageMap, 0);
+			map_StartUpPageBase = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zor;
+		return (AFX_MSGMAP*)map_StartUpPageBase;
 	}
 
-	private static int map_zpj;
+	private static int map_StartUpPage;
 	// StartUpPage
-	internal static AFX_MSGMAP* zpj()
+	internal static AFX_MSGMAP* StartUpPageGetThisMessageMap()
 	{
-		if (map_zpj == 0)
+		if (map_StartUpPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zor, 1);
+			AFX_MSGMAP* map = AfxNewMessageMap(&StartUpPageBaseGetThisMessageMap, 1);
 			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4457u, 4457u, AfxSig.vv, (void*)(delegate*<StartUpPage*, void>)&StartUpPageOnCreateProfile);
-			map_zpj = (int)map;
+			map_StartUpPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zpj;
+		return (AFX_MSGMAP*)map_StartUpPage;
 	}
 
-	private static int map_zpv;
+	private static int map_ProfWizardStartUpPage;
 	// ProfWizardStartUpPage
-	internal static AFX_MSGMAP* zpv()
+	internal static AFX_MSGMAP* ProfWizardStartUpPageGetThisMessageMap()
 	{
-		if (map_zpv == 0)
+		if (map_ProfWizardStartUpPage == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&zor, 2);
+			AFX_MSGMAP* map = AfxNewMessageMap(&StartUpPageBaseGetThisMessageMap, 2);
 			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4478u, 4478u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnFirstOption);
 			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4479u, 4479u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnSecondOption);
-			map_zpv = (int)map;
+			map_ProfWizardStartUpPage = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zpv;
+		return (AFX_MSGMAP*)map_ProfWizardStartUpPage;
 	}
 
-	private static int map_yyr;
+	private static int map_InfoToolTip;
 	// InfoToolTipCtrl
-	internal static AFX_MSGMAP* yyr()
+	internal static AFX_MSGMAP* InfoToolTipGetThisMessageMap()
 	{
-		if (map_yyr == 0)
+		if (map_InfoToolTip == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_yyr = (int)map;
+			map_InfoToolTip = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yyr;
+		return (AFX_MSGMAP*)map_InfoToolTip;
 	}
 
-	private static int map_yzd;
+	private static int map_BitmapInfoTool;
 	// BitmapInfoTool
-	internal static AFX_MSGMAP* yzd()
+	internal static AFX_MSGMAP* BitmapInfoToolGetThisMessageMap()
 	{
-		if (map_yzd == 0)
+		if (map_BitmapInfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
 			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDown);
@@ -397,16 +397,16 @@ internal unsafe partial class Module1
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonUp);
 			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDblClk);
 			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnMouseMove);
-			map_yzd = (int)map;
+			map_BitmapInfoTool = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yzd;
+		return (AFX_MSGMAP*)map_BitmapInfoTool;
 	}
 
-	private static int map_yzw;
+	private static int map_IconInfoTool;
 	// IconInfoTool
-	internal static AFX_MSGMAP* yzw()
+	internal static AFX_MSGMAP* IconInfoToolGetThisMessageMap()
 	{
-		if (map_yzw == 0)
+		if (map_IconInfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
 			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDown);
@@ -416,16 +416,16 @@ internal unsafe partial class Module1
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonUp);
 			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDblClk);
 			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnMouseMove);
-			map_yzw = (int)map;
+			map_IconInfoTool = (int)map;
 		}
-		return (AFX_MSGMAP*)map_yzw;
+		return (AFX_MSGMAP*)map_IconInfoTool;
 	}
 
-	private static int map_zap;
+	private static int map_InfoTool;
 	// InfoTool
-	internal static AFX_MSGMAP* zap()
+	internal static AFX_MSGMAP* InfoToolGetThisMessageMap()
 	{
-		if (map_zap == 0)
+		if (map_InfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
 			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDown);
@@ -435,234 +435,234 @@ internal unsafe partial class Module1
 			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonUp);
 			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDblClk);
 			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnMouseMove);
-			map_zap = (int)map;
+			map_InfoTool = (int)map;
 		}
-		return (AFX_MSGMAP*)map_zap;
+		return (AFX_MSGMAP*)map_InfoTool;
 	}
 
-	private static int map_wpc;
+	private static int map_ActContDlg;
 	// ActContDlg
-	internal static AFX_MSGMAP* wpc()
+	internal static AFX_MSGMAP* ActContDlgGetThisMessageMap()
 	{
-		if (map_wpc == 0)
+		if (map_ActContDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_wpc = (int)map;
+			map_ActContDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wpc;
+		return (AFX_MSGMAP*)map_ActContDlg;
 	}
 
-	private static int map_wpr;
+	private static int map_ActDlg;
 	// ActDlg
-	internal static AFX_MSGMAP* wpr()
+	internal static AFX_MSGMAP* ActDlgGetThisMessageMap()
 	{
-		if (map_wpr == 0)
+		if (map_ActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpc, 0);
-			map_wpr = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActContDlgGetThisMessageMap, 0);
+			map_ActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wpr;
+		return (AFX_MSGMAP*)map_ActDlg;
 	}
 
-	private static int map_wqd;
+	private static int map_ContDlg;
 	// ContDlg
-	internal static AFX_MSGMAP* wqd()
+	internal static AFX_MSGMAP* ContDlgGetThisMessageMap()
 	{
-		if (map_wqd == 0)
+		if (map_ContDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpc, 0);
-			map_wqd = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActContDlgGetThisMessageMap, 0);
+			map_ContDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wqd;
+		return (AFX_MSGMAP*)map_ContDlg;
 	}
 
-	private static int map_wqm;
+	private static int map_IntrinsicActDlg;
 	// IntrinsicActDlg
-	internal static AFX_MSGMAP* wqm()
+	internal static AFX_MSGMAP* IntrinsicActDlgGetThisMessageMap()
 	{
-		if (map_wqm == 0)
+		if (map_IntrinsicActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wqm = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_IntrinsicActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wqm;
+		return (AFX_MSGMAP*)map_IntrinsicActDlg;
 	}
 
-	private static int map_wqw;
+	private static int map_VpnActDlg;
 	// VpnActDlg
-	internal static AFX_MSGMAP* wqw()
+	internal static AFX_MSGMAP* VpnActDlgGetThisMessageMap()
 	{
-		if (map_wqw == 0)
+		if (map_VpnActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wqw = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_VpnActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wqw;
+		return (AFX_MSGMAP*)map_VpnActDlg;
 	}
 
-	private static int map_wrs;
+	private static int map_HotspotActDlg;
 	// HotspotActDlg
-	internal static AFX_MSGMAP* wrs()
+	internal static AFX_MSGMAP* HotspotActDlgGetThisMessageMap()
 	{
-		if (map_wrs == 0)
+		if (map_HotspotActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wrs = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_HotspotActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wrs;
+		return (AFX_MSGMAP*)map_HotspotActDlg;
 	}
 
-	private static int map_wsj;
+	private static int map_PrinterActDlg;
 	// PrinterActDlg
-	internal static AFX_MSGMAP* wsj()
+	internal static AFX_MSGMAP* PrinterActDlgGetThisMessageMap()
 	{
-		if (map_wsj == 0)
+		if (map_PrinterActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wsj = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_PrinterActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wsj;
+		return (AFX_MSGMAP*)map_PrinterActDlg;
 	}
 
-	private static int map_wsy;
+	private static int map_ScriptActDlg;
 	// ScriptActDlg
-	internal static AFX_MSGMAP* wsy()
+	internal static AFX_MSGMAP* ScriptActDlgGetThisMessageMap()
 	{
-		if (map_wsy == 0)
+		if (map_ScriptActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 2);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4262u, 4262u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtf);
-			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4263u, 4263u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&wtg);
-			map_wsy = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 2);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4262u, 4262u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&ScriptActDlgOnFirstScriptCheck);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4263u, 4263u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&ScriptActDlgOnSecondScriptCheck);
+			map_ScriptActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wsy;
+		return (AFX_MSGMAP*)map_ScriptActDlg;
 	}
 
-	private static int map_wtq;
+	private static int map_MapDriveActDlg;
 	// MapDriveActDlg
-	internal static AFX_MSGMAP* wtq()
+	internal static AFX_MSGMAP* MapDriveActDlgGetThisMessageMap()
 	{
-		if (map_wtq == 0)
+		if (map_MapDriveActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wtq = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_MapDriveActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wtq;
+		return (AFX_MSGMAP*)map_MapDriveActDlg;
 	}
 
-	private static int map_wvg;
+	private static int map_ShareActDlg;
 	// ShareActDlg
-	internal static AFX_MSGMAP* wvg()
+	internal static AFX_MSGMAP* ShareActDlgGetThisMessageMap()
 	{
-		if (map_wvg == 0)
+		if (map_ShareActDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wpr, 0);
-			map_wvg = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 0);
+			map_ShareActDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wvg;
+		return (AFX_MSGMAP*)map_ShareActDlg;
 	}
 
-	private static int map_wul;
+	private static int map_CreateMappingsDlg;
 	// CreateMappingsDlg
-	internal static AFX_MSGMAP* wul()
+	internal static AFX_MSGMAP* CreateMappingsDlgGetThisMessageMap()
 	{
-		if (map_wul == 0)
+		if (map_CreateMappingsDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4288u, 4288u, AfxSig.vv, (void*)(delegate*<CreateMappingsDlg*, void>)&wur);
-			map_wul = (int)map;
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4288u, 4288u, AfxSig.vv, (void*)(delegate*<CreateMappingsDlg*, void>)&CreateMappingsDlgOnCheckClicked);
+			map_CreateMappingsDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wul;
+		return (AFX_MSGMAP*)map_CreateMappingsDlg;
 	}
 
-	private static int map_wwd;
+	private static int map_CreateSharesDlg;
 	// CreateSharesDlg
-	internal static AFX_MSGMAP* wwd()
+	internal static AFX_MSGMAP* CreateSharesDlgGetThisMessageMap()
 	{
-		if (map_wwd == 0)
+		if (map_CreateSharesDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<CreateSharesDlg*, void>)&wwe);
-			map_wwd = (int)map;
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<CreateSharesDlg*, void>)&CreateSharesDlgOnDestroy);
+			map_CreateSharesDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_wwd;
+		return (AFX_MSGMAP*)map_CreateSharesDlg;
 	}
 
-	private static int map_www;
+	private static int map_ContainerMainDlg;
 	// ContainerMainDlg
-	internal static AFX_MSGMAP* www()
+	internal static AFX_MSGMAP* ContainerMainDlgGetThisMessageMap()
 	{
-		if (map_www == 0)
+		if (map_ContainerMainDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&wqd, 1);
-			AfxMapEntry(map, 0, WM_COMMAND, 1u, 4271u, 4271u, AfxSig.vv, (void*)(delegate*<ContainerMainDlg*, void>)&wxg);
-			map_www = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&ContDlgGetThisMessageMap, 1);
+			AfxMapEntry(map, 0, WM_COMMAND, 1u, 4271u, 4271u, AfxSig.vv, (void*)(delegate*<ContainerMainDlg*, void>)&ContainerMainDlgOnComboSelChange);
+			map_ContainerMainDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_www;
+		return (AFX_MSGMAP*)map_ContainerMainDlg;
 	}
 
-	private static int map_xky;
+	private static int map_GenericListDlg;
 	// CGenericListDlg
-	internal static AFX_MSGMAP* xky()
+	internal static AFX_MSGMAP* GenericListDlgGetThisMessageMap()
 	{
-		if (map_xky == 0)
+		if (map_GenericListDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_xky = (int)map;
+			map_GenericListDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xky;
+		return (AFX_MSGMAP*)map_GenericListDlg;
 	}
 
-	private static int map_xlp;
+	private static int map_SimpleEditDlg;
 	// CSimpleEditDlg
-	internal static AFX_MSGMAP* xlp()
+	internal static AFX_MSGMAP* SimpleEditDlgGetThisMessageMap()
 	{
-		if (map_xlp == 0)
+		if (map_SimpleEditDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 0);
-			map_xlp = (int)map;
+			map_SimpleEditDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xlp;
+		return (AFX_MSGMAP*)map_SimpleEditDlg;
 	}
 
-	private static int map_xly;
+	private static int map_ScriptListDlg;
 	// CScriptListDlg
-	internal static AFX_MSGMAP* xly()
+	internal static AFX_MSGMAP* ScriptListDlgGetThisMessageMap()
 	{
-		if (map_xly == 0)
+		if (map_ScriptListDlg == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&xky, 0);
-			map_xly = (int)map;
+			AFX_MSGMAP* map = AfxNewMessageMap(&GenericListDlgGetThisMessageMap, 0);
+			map_ScriptListDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xly;
+		return (AFX_MSGMAP*)map_ScriptListDlg;
 	}
 
-	private static int map_xol;
+	private static int map_NewRuleDlg;
 	// NewRuleDlg
-	internal static AFX_MSGMAP* xol()
+	internal static AFX_MSGMAP* NewRuleDlgGetThisMessageMap()
 	{
-		if (map_xol == 0)
+		if (map_NewRuleDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
 			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4218);
 			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4215);
 			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4216);
 			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4214);
-			map_xol = (int)map;
+			map_NewRuleDlg = (int)map;
 		}
-		return (AFX_MSGMAP*)map_xol;
+		return (AFX_MSGMAP*)map_NewRuleDlg;
 	}
 
-	private static int map_aaji;
+	private static int map_ToolTip;
 	// CWndToolTip
-	internal static AFX_MSGMAP* aaji()
+	internal static AFX_MSGMAP* ToolTipGetThisMessageMap()
 	{
-		if (map_aaji == 0)
+		if (map_ToolTip == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<CWndToolTip*, tagCREATESTRUCTW*, int>)&ToolTipOnCreate);
-			map_aaji = (int)map;
+			map_ToolTip = (int)map;
 		}
-		return (AFX_MSGMAP*)map_aaji;
+		return (AFX_MSGMAP*)map_ToolTip;
 	}
 }

@@ -73,7 +73,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* InfoToolTipGetMessageMap(InfoToolTipCtrl* toolTip)
     {
-        return yyr();
+        return InfoToolTipGetThisMessageMap();
     }
 
     internal static void InfoToolTipCallDefault(InfoToolTipCtrl* toolTip)
@@ -88,7 +88,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* BitmapInfoToolGetMessageMap(BitmapInfoTool* tool)
     {
-        return yzd();
+        return BitmapInfoToolGetThisMessageMap();
     }
 
     internal static int BitmapInfoToolInit(BitmapInfoTool* tool)
@@ -177,7 +177,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* IconInfoToolGetMessageMap(IconInfoTool* tool)
     {
-        return yzw();
+        return IconInfoToolGetThisMessageMap();
     }
 
     internal static int IconInfoToolInit(IconInfoTool* tool)
@@ -265,7 +265,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* InfoToolGetMessageMap(InfoTool* tool)
     {
-        return zap();
+        return InfoToolGetThisMessageMap();
     }
 
     internal static void InfoToolSetVisible(InfoTool* tool, int bVisib)
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (ActDlg*)wtl(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+        return (ActDlg*)MapDriveActDlgConstruct(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
     }
 
     internal static void MapDriveActionPageDoDataExchange(MapDriveActionPage* page, CDataExchange* pDX)
@@ -496,7 +496,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* MapDriveActionPageGetMessageMap(MapDriveActionPage* page)
     {
-        return zez();
+        return MapDriveActionPageGetThisMessageMap();
     }
 
     internal static int MapDriveActionPageOnSetActive(MapDriveActionPage* page)
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (ActDlg*)wse(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+        return (ActDlg*)PrinterActDlgConstruct(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
     }
 
     internal static void PrinterActionPageDoDataExchange(PrinterActionPage* page, CDataExchange* pDX)
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* PrinterActionPageGetMessageMap(PrinterActionPage* page)
     {
-        return zgv();
+        return PrinterActionPageGetThisMessageMap();
     }
 
     internal static void ProfileActionListBoxSetCanHaveFocus(ProfileActionListBox* listBox, int bCanHaveFocus)
@@ -542,7 +542,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* ProfileActionListBoxGetMessageMap(ProfileActionListBox* listBox)
     {
-        return zil();
+        return ProfileActionListBoxGetThisMessageMap();
     }
 
     internal static int ActionListBoxGetItemType(void* pItemDataPtr)
@@ -571,7 +571,7 @@ internal unsafe partial class Module1
         ActDBInfo* copy = (ActDBInfo*)@new(28u);
         if (copy != null)
         {
-            copy = abyn(copy, pInfo);
+            copy = ActDBInfoConstruct(copy, pInfo);
         }
         // LB_SETITEMDATA
         SendMessageW(WindowHandle(listBox), 410u, (uint)index, (int)copy);
@@ -626,7 +626,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (ActDlg*)wst(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+        return (ActDlg*)ScriptActDlgConstruct(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
     }
 
     internal static void ScriptActionPageDoDataExchange(ScriptActionPage* page, CDataExchange* pDX)
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* ScriptActionPageGetMessageMap(ScriptActionPage* page)
     {
-        return zks();
+        return ScriptActionPageGetThisMessageMap();
     }
 
     internal static CRuntimeClass* ShareActionPageGetBaseClass()
@@ -661,7 +661,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (ActDlg*)wvb(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224), sessionValue);
+        return (ActDlg*)ShareActDlgConstruct(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224), sessionValue);
     }
 
     internal static void ShareActionPageDoDataExchange(ShareActionPage* page, CDataExchange* pDX)
@@ -671,7 +671,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* ShareActionPageGetMessageMap(ShareActionPage* page)
     {
-        return zmm();
+        return ShareActionPageGetThisMessageMap();
     }
 
     internal static int ShareActionPageOnInitDialog(ShareActionPage* page)
@@ -736,7 +736,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* StartUpPageBaseGetBaseClass()
     {
-        return zum();
+        return WizardPageGetThisClass();
     }
 
     internal static void StartUpPageBaseDoDataExchange(StartUpPageBase* page, CDataExchange* pDX)
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* StartUpPageBaseGetMessageMap(StartUpPageBase* page)
     {
-        return zor();
+        return StartUpPageBaseGetThisMessageMap();
     }
 
     internal static int StartUpPageBaseOnSetActive(StartUpPageBase* page)
@@ -820,7 +820,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* StartUpPageGetMessageMap(StartUpPage* page)
     {
-        return zpj();
+        return StartUpPageGetThisMessageMap();
     }
 
     internal static int StartUpPageOnInitDialog(StartUpPage* page)
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* ProfWizardStartUpPageGetMessageMap(ProfWizardStartUpPage* page)
     {
-        return zpv();
+        return ProfWizardStartUpPageGetThisMessageMap();
     }
 
     internal static int ProfWizardStartUpPageOnInitDialog(ProfWizardStartUpPage* page)
@@ -911,7 +911,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        return (ActDlg*)wqr(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
+        return (ActDlg*)VpnActDlgConstruct(dialog, (CWnd*)page, (tagACT_NODE_DATA*)((byte*)page + 224));
     }
 
     internal static void VpnActionPageDoDataExchange(VPNActionPage* page, CDataExchange* pDX)
@@ -921,7 +921,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* VpnActionPageGetMessageMap(VPNActionPage* page)
     {
-        return zrv();
+        return VpnActionPageGetThisMessageMap();
     }
 
     internal static int FontCreateFont(CFont* font, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* WizardSheetGetMessageMap(WizardSheet* sheet)
     {
-        return ztw();
+        return WizardSheetGetThisMessageMap();
     }
 
     internal static void WizardSheetOnDestroy(WizardSheet* sheet)
@@ -1075,7 +1075,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* WizardPageGetMessageMap(WizardPage* page)
     {
-        return zuu();
+        return WizardPageGetThisMessageMap();
     }
 
     // ---- wizard sheet and page members, action page class objects, the action list box ----
@@ -1085,13 +1085,13 @@ internal unsafe partial class Module1
     // RUNTIME_CLASS(ActionPage): the base of the Map drive, Printer, Script, Share and VPN action pages.
     internal static CRuntimeClass* ActionPageGetThisClass()
     {
-        return MakeRuntimeClass(ref rcActionPage, "ActionPage", 0, zum());
+        return MakeRuntimeClass(ref rcActionPage, "ActionPage", 0, WizardPageGetThisClass());
     }
 
     // RUNTIME_CLASS(StartUpPageBase): the base of StartUpPage and ProfWizardStartUpPage.
     internal static CRuntimeClass* StartUpPageBaseGetThisClass()
     {
-        return MakeRuntimeClass(ref rcStartUpPageBase, "StartUpPageBase", 232, zum());
+        return MakeRuntimeClass(ref rcStartUpPageBase, "StartUpPageBase", 232, WizardPageGetThisClass());
     }
 
     // WizardPage construction: the CPropertyPage base (MFC stand-in), the header texts (+180/+184, WizardPageSetHeader),
@@ -1113,7 +1113,7 @@ internal unsafe partial class Module1
         return page;
     }
 
-    internal static CRuntimeClass* WizardPageGetRuntimeClass(CObject* page) => zum();
+    internal static CRuntimeClass* WizardPageGetRuntimeClass(CObject* page) => WizardPageGetThisClass();
 
     // The virtuals of WizardPage; the derived pages copy this table and override their own slots.
     internal static AfxVtbl* NewWizardPageVtbl()
@@ -1224,7 +1224,7 @@ internal unsafe partial class Module1
             int data = SendMessageW(hwnd, 409u, (uint)i, 0);
             if (data != 0 && data != -1)
             {
-                wnt((ActDBInfo*)(nint)data);
+                ActDBInfoDestroy((ActDBInfo*)(nint)data);
                 delete((void*)(nint)data);
                 // LB_SETITEMDATA
                 SendMessageW(hwnd, 410u, (uint)i, 0);

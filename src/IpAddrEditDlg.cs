@@ -5,7 +5,7 @@ internal unsafe partial class Module1
 	// CIpAddrEditDlg: DDX of the address text (after DDX_Text of the same member). When saving, the text must be
 	// empty or a dotted IPv4 address (four numbers 0..255); otherwise the exchange fails (CUserException, as
 	// CDataExchange::Fail), so UpdateData gives 0 and the dialog stays open.
-	internal static void xls(CIpAddrEditDlg* dlg, CDataExchange* pDX, ATL.cj* value)
+	internal static void IpAddrEditDlgValidateAddress(CIpAddrEditDlg* dlg, CDataExchange* pDX, ATL.cj* value)
 	{
 		if (*(int*)pDX == 0)
 		{

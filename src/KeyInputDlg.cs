@@ -6,7 +6,7 @@ internal unsafe partial class Module1
 {
 	// Shows a placeholder in an edit of the group while the key is encrypted: the key itself cannot be shown.
 	// KeyInputResetEditGroup calls it for both edits, marks the placeholder (+28) and disables "show key" (4056).
-	internal static void wjx(KeyInputDlg* dialog, HWND__* hWndEdit)
+	internal static void KeyInputShowPlaceholder(KeyInputDlg* dialog, HWND__* hWndEdit)
 	{
 		if (hWndEdit == null)
 		{
@@ -20,7 +20,7 @@ internal unsafe partial class Module1
 
 	// Shows or obscures the key in both edits of the group (EM_SETPASSWORDCHAR through KeyInputSetObscure),
 	// then redraws them when asked.
-	internal static void wkf(KeyInputDlg* dialog, int bShowKey, KeyInputDlg._tKeyInEditGroup* pEditGroup, int bRedraw)
+	internal static void KeyInputShowKey(KeyInputDlg* dialog, int bShowKey, KeyInputDlg._tKeyInEditGroup* pEditGroup, int bRedraw)
 	{
 		if (pEditGroup == null)
 		{

@@ -2,23 +2,23 @@ internal partial class Module1 {
     internal static unsafe void DeleteNodeData(ProfTreeCtrl* tree, tagNODE_DATA* pData) {
         if (pData != null) {
             if (*(int*)pData == 0) {
-                wnt((ActDBInfo*)((nint)pData + 4));
+                ActDBInfoDestroy((ActDBInfo*)((nint)pData + 4));
                 delete((void*)pData);
             } else {
-                wnw((ContDBInfo*)((nint)pData + 4));
+                ContDBInfoDestroy((ContDBInfo*)((nint)pData + 4));
                 delete((void*)pData);
             }
         }
     }
     internal static unsafe void* DestroyActNodeData(tagACT_NODE_DATA* node, uint nFlags) {
-        wnt((ActDBInfo*)((nint)node + 4));
+        ActDBInfoDestroy((ActDBInfo*)((nint)node + 4));
         if ((nFlags & 1u) != 0u) {
             delete((void*)node);
         }
         return (void*)node;
     }
     internal static unsafe void* DestroyContNodeData(tagCONT_NODE_DATA* node, uint nFlags) {
-        wnw((ContDBInfo*)((nint)node + 4));
+        ContDBInfoDestroy((ContDBInfo*)((nint)node + 4));
         if ((nFlags & 1u) != 0u) {
             delete((void*)node);
         }
@@ -27,27 +27,27 @@ internal partial class Module1 {
     internal static unsafe void ProfTreeShutDown(ProfTreeCtrl* tree) {
         aeec((CWnd*)tree, 5);
         ProfTreeDeleteAllItems(tree);
-        xud(tree);
+        ProfTreeCloseShownDialog(tree);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ActTreeCtrl* tree) {
-        return xun();
+        return ActTreeGetThisMessageMap();
     }
     internal static unsafe int ActTreeOnCreate(ActTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
         int result = -1;
-        if (xtr((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
+        if (ProfTreeOnCreate((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
             result = ~result;
         }
         return result;
     }
     internal static unsafe int ActTreeInitBase(ActTreeCtrl* tree) {
-        return xts((ProfTreeCtrl*)tree);
+        return ProfTreeInitBase((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ActTreeUpdateBase(ActTreeCtrl* tree) {
-        xtt((ProfTreeCtrl*)tree);
+        ProfTreeUpdateBase((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ActTreeSetResourceId(ActTreeCtrl* tree) {
         *(int*)((nint)tree + 124) = 4269;
-        xtu((ProfTreeCtrl*)tree);
+        ProfTreeSetImageList((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ActTreeOnKillFocus(ActTreeCtrl* tree, CWnd* pNewWnd) {
         aeef((CWnd*)tree);
@@ -56,12 +56,12 @@ internal partial class Module1 {
         aelf((CWnd*)tree, pOldWnd);
     }
     internal static unsafe _TREEITEM* ActTreeAddItem(ActTreeCtrl* tree, ActDBInfo* pInfo) {
-        return xux(tree, pInfo);
+        return ActTreeInsertItem(tree, pInfo);
     }
     internal static unsafe void ActTreeOnSelChanged(ActTreeCtrl* tree) {
         _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
         if (item != null) {
-            xud((ProfTreeCtrl*)tree);
+            ProfTreeCloseShownDialog((ProfTreeCtrl*)tree);
             tagACT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
             if (node != null) {
                 ProfilesDlg* dlg;
@@ -88,7 +88,7 @@ internal partial class Module1 {
         try {
             if (memory != null) {
                 ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                dlg = wqh(memory, (CWnd*)parent, pData);
+                dlg = IntrinsicActDlgConstruct(memory, (CWnd*)parent, pData);
             }
             constructed = true;
         } finally {
@@ -97,27 +97,27 @@ internal partial class Module1 {
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
-        return wox((ActContDlg*)dlg, 4296u);
+        return ActContDlgCreate((ActContDlg*)dlg, 4296u);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ContTreeCtrl* tree) {
-        return xvr();
+        return ContTreeGetThisMessageMap();
     }
     internal static unsafe int ContTreeOnCreate(ContTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
         int result = -1;
-        if (xtr((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
+        if (ProfTreeOnCreate((ProfTreeCtrl*)tree, lpCreateStruct) != -1) {
             result = ~result;
         }
         return result;
     }
     internal static unsafe int ContTreeInitBase(ContTreeCtrl* tree) {
-        return xts((ProfTreeCtrl*)tree);
+        return ProfTreeInitBase((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ContTreeUpdateBase(ContTreeCtrl* tree) {
-        xtt((ProfTreeCtrl*)tree);
+        ProfTreeUpdateBase((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ContTreeSetResourceId(ContTreeCtrl* tree) {
         *(int*)((nint)tree + 124) = 4225;
-        xtu((ProfTreeCtrl*)tree);
+        ProfTreeSetImageList((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ContTreeOnKillFocus(ContTreeCtrl* tree, CWnd* pNewWnd) {
         aeef((CWnd*)tree);
@@ -146,7 +146,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                abys((ContDBInfo*)((nint)memory + 4));
+                ContDBInfoConstruct((ContDBInfo*)((nint)memory + 4));
                 node = memory;
             }
             constructed = true;
@@ -155,14 +155,14 @@ internal partial class Module1 {
                 delete((void*)memory);
             }
         }
-        abyt((ContDBInfo*)((nint)node + 4), pInfo);
+        AssignContDBInfo((ContDBInfo*)((nint)node + 4), pInfo);
         *(int*)node = 1;
-        return xub((ProfTreeCtrl*)tree, hParent, aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+        return ProfTreeInsertItem((ProfTreeCtrl*)tree, hParent, aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
     }
     internal static unsafe void ContTreeOnSelChanged(ContTreeCtrl* tree) {
         _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
         if (item != null) {
-            xud((ProfTreeCtrl*)tree);
+            ProfTreeCloseShownDialog((ProfTreeCtrl*)tree);
             tagCONT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
             if (node != null) {
                 ProfilesDlg* dlg;
@@ -187,7 +187,7 @@ internal partial class Module1 {
         try {
             if (memory != null) {
                 ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
-                dlg = wwr(memory, (CWnd*)parent, pData, bEditMode);
+                dlg = ContainerMainDlgConstruct(memory, (CWnd*)parent, pData, bEditMode);
             }
             constructed = true;
         } finally {
@@ -196,7 +196,7 @@ internal partial class Module1 {
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
-        return wox((ActContDlg*)dlg, 4296u);
+        return ActContDlgCreate((ActContDlg*)dlg, 4296u);
     }
     internal static unsafe tagPARENT_ATTRIBUTE_ST** GetNextParentAttribute(dav* list, __POSITION** rPosition) {
         CPtrList.CNode* node = ((CPtrList.CNode*)*(int*)(rPosition));
@@ -221,7 +221,7 @@ internal partial class Module1 {
         return aeog();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ProfileWizardBtn* button) {
-        return xyl();
+        return ProfileWizardBtnGetThisMessageMap();
     }
     internal static unsafe int ProfileWizardBtnPreCreateWindow(ProfileWizardBtn* button, tagCREATESTRUCTW* cs) {
         *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) | 12;
@@ -247,7 +247,7 @@ internal partial class Module1 {
     internal static unsafe void DoDataExchange(CRuleCounterDlg* dlg, CDataExchange* pDX) {
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CRuleCounterDlg* dlg) {
-        return yam();
+        return RuleCounterDlgGetThisMessageMap();
     }
     internal static unsafe void RegisterImageComboStatics() {
         _atexit_m((delegate*<void>)(&ybw));
@@ -260,16 +260,16 @@ internal partial class Module1 {
         return (uint)SendMessageW(*(int*)((nint)combo + 32), 320u, 0u, 0);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CImageComboBox* combo) {
-        return yck();
+        return ImageComboBoxGetThisMessageMap();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CImageListBox* listBox) {
-        return ycq();
+        return ImageListBoxGetThisMessageMap();
     }
     internal static unsafe void ImageListBoxMeasureItem(CImageListBox* listBox, tagMEASUREITEMSTRUCT* lpMeasureItemStruct) {
         *(int*)((nint)lpMeasureItemStruct + 16) = 16;
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CAutoCompletionComboBox* combo) {
-        return ycu();
+        return AutoCompletionComboBoxGetThisMessageMap();
     }
     internal static unsafe int AutoCompletionPreTranslateMessage(CAutoCompletionComboBox* combo, tagMSG* pMsg) {
         if (*(int*)((nint)pMsg + 4) == 256) {
@@ -291,7 +291,7 @@ internal partial class Module1 {
         return (tagACTION_ATTRIBUTE)(*(int*)((nint)combo + 132));
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ActionCombo* combo) {
-        return yen();
+        return ActionComboGetThisMessageMap();
     }
     internal static unsafe int ActionItemValue(void* pItemDataPtr) {
         int value = 0;
@@ -318,7 +318,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                copy = abyn(memory, pInfo);
+                copy = ActDBInfoConstruct(memory, pInfo);
             }
             constructed = true;
         } finally {
@@ -338,7 +338,7 @@ internal partial class Module1 {
     }
     internal static unsafe void ActionComboOnDestroy(ActionCombo* combo) {
         aegw((CWnd*)combo);
-        yew(combo);
+        ActionComboDeleteItemData(combo);
         yeq(combo);
     }
     internal static unsafe void RegisterActionPageStatics() {
@@ -366,14 +366,14 @@ internal partial class Module1 {
         return (ContDBInfo*)((nint)sheet + 284);
     }
     internal static unsafe CRuntimeClass* ActionPageRuntimeClass() {
-        return zum();
+        return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(ActionPage* page, CDataExchange* pDX) {
-        zus((WizardPage*)page, pDX);
+        WizardPageDoDataExchange((WizardPage*)page, pDX);
         DDX_Control(pDX, 4466, (CWnd*)((nint)page + 308));
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ActionPage* page) {
-        return yhb();
+        return ActionPageGetThisMessageMap();
     }
     internal static unsafe ActDlg* GetActDlg(ActionPage* page) {
         return null;
@@ -466,15 +466,15 @@ internal partial class Module1 {
         return ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
     }
     internal static unsafe CRuntimeClass* ChooseProfilePageBaseRuntimeClass() {
-        return zum();
+        return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseProfilePageBase* page, CDataExchange* pDX) {
-        zus((WizardPage*)page, pDX);
+        WizardPageDoDataExchange((WizardPage*)page, pDX);
         DDX_Control(pDX, 4462, (CWnd*)((nint)page + 224));
         DDX_Control(pDX, 4463, (CWnd*)((nint)page + 360));
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseProfilePageBase* page) {
-        return yjt();
+        return ChooseProfilePageBaseGetThisMessageMap();
     }
     internal static unsafe int OnSetActive(ChooseProfilePageBase* page) {
         int result = WizardPageOnSetActive((WizardPage*)page);
@@ -482,13 +482,13 @@ internal partial class Module1 {
         return result;
     }
     internal static unsafe CRuntimeClass* ChooseProfilePageRuntimeClass() {
-        return yjm();
+        return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseProfilePage* page, CDataExchange* pDX) {
         DoDataExchange((ChooseProfilePageBase*)page, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseProfilePage* page) {
-        return ykh();
+        return ChooseProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseProfilePage* page) {
         return yju((ChooseProfilePageBase*)page);
@@ -497,13 +497,13 @@ internal partial class Module1 {
         return OnSetActive((ChooseProfilePageBase*)page);
     }
     internal static unsafe CRuntimeClass* ChooseEditProfilePageRuntimeClass() {
-        return yjm();
+        return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseEditProfilePage* page, CDataExchange* pDX) {
         DoDataExchange((ChooseProfilePageBase*)page, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseEditProfilePage* page) {
-        return ykt();
+        return ChooseEditProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseEditProfilePage* page) {
         yju((ChooseProfilePageBase*)page);
@@ -513,13 +513,13 @@ internal partial class Module1 {
         return OnSetActive((ChooseProfilePageBase*)page);
     }
     internal static unsafe CRuntimeClass* ChooseRemoveProfilePageRuntimeClass() {
-        return yjm();
+        return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseRemoveProfilePage* page, CDataExchange* pDX) {
         DoDataExchange((ChooseProfilePageBase*)page, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ChooseRemoveProfilePage* page) {
-        return ylf();
+        return ChooseRemoveProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseRemoveProfilePage* page) {
         yju((ChooseProfilePageBase*)page);
@@ -538,20 +538,20 @@ internal partial class Module1 {
         *(int*)((nint)sheet + 268) = bShow;
     }
     internal static unsafe CRuntimeClass* ProfWizardSheetRuntimeClass() {
-        return yoy();
+        return CMWizardSheetGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CMProfWizardSheet* sheet) {
-        return yne();
+        return CMProfWizardSheetGetThisMessageMap();
     }
     internal static unsafe void InitProfWizardSheet(CMProfWizardSheet* sheet, Session* pSession) {
-        ypi((CMWizardSheet*)sheet, pSession);
+        CMWizardSheetConstruct((CMWizardSheet*)sheet, pSession);
         AfxSetVtbl(sheet, CMProfWizardSheetVtbl());
         ProfWizardStartUpPage* startMemory = (ProfWizardStartUpPage*)@new(232u);
         ProfWizardStartUpPage* startPage = null;
         bool startConstructed = false;
         try {
             if (startMemory != null) {
-                startPage = zpq(startMemory);
+                startPage = ProfWizardStartUpPageConstruct(startMemory);
             }
             startConstructed = true;
         } finally {
@@ -560,13 +560,13 @@ internal partial class Module1 {
             }
         }
         *(int*)((nint)sheet + 396) = (int)(startPage);
-        ztz((WizardSheet*)sheet, (WizardPage*)startPage);
+        WizardSheetAddPage((WizardSheet*)sheet, (WizardPage*)startPage);
         ChooseEditProfilePage* editMemory = (ChooseEditProfilePage*)@new(496u);
         ChooseEditProfilePage* editPage = null;
         bool editConstructed = false;
         try {
             if (editMemory != null) {
-                editPage = yko(editMemory);
+                editPage = ChooseEditProfilePageConstruct(editMemory);
             }
             editConstructed = true;
         } finally {
@@ -575,13 +575,13 @@ internal partial class Module1 {
             }
         }
         *(int*)((nint)sheet + 400) = (int)(editPage);
-        ztz((WizardSheet*)sheet, (WizardPage*)editPage);
+        WizardSheetAddPage((WizardSheet*)sheet, (WizardPage*)editPage);
         ChooseRemoveProfilePage* removeMemory = (ChooseRemoveProfilePage*)@new(496u);
         ChooseRemoveProfilePage* removePage = null;
         bool removeConstructed = false;
         try {
             if (removeMemory != null) {
-                removePage = yla(removeMemory);
+                removePage = ChooseRemoveProfilePageConstruct(removeMemory);
             }
             removeConstructed = true;
         } finally {
@@ -590,8 +590,8 @@ internal partial class Module1 {
             }
         }
         *(int*)((nint)sheet + 404) = (int)(removePage);
-        ztz((WizardSheet*)sheet, (WizardPage*)removePage);
-        zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
+        WizardSheetAddPage((WizardSheet*)sheet, (WizardPage*)removePage);
+        WizardSheetSetStyle((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
     internal static unsafe int GetSize(CPtrArray* array) {
         return *(int*)((nint)array + 8);
@@ -617,15 +617,15 @@ internal partial class Module1 {
         return (CPtrArray*)((nint)sheet + 248);
     }
     internal static unsafe CRuntimeClass* WizardSheetRuntimeClass() {
-        return ztq();
+        return WizardSheetGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CMWizardSheet* sheet) {
-        return ype();
+        return CMWizardSheetGetThisMessageMap();
     }
     internal static unsafe void InitWizardSheet(CMWizardSheet* sheet, Session* pSession) {
-        ypi(sheet, pSession);
+        CMWizardSheetConstruct(sheet, pSession);
         ypg(sheet);
-        zud((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
+        WizardSheetSetStyle((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
     internal static unsafe void SetProfileId(CMWizardSheet* sheet, ATL.cj* strProfileID) {
         ConnRuleInfo* rule = ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
@@ -668,14 +668,14 @@ internal partial class Module1 {
         return (ActDBInfo*)((nint)page + 464);
     }
     internal static unsafe CRuntimeClass* CommitNewProfilePageRuntimeClass() {
-        return zum();
+        return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(CommitNewProfilePage* page, CDataExchange* pDX) {
-        zus((WizardPage*)page, pDX);
+        WizardPageDoDataExchange((WizardPage*)page, pDX);
         DDX_Control(pDX, 4463, (CWnd*)((nint)page + 224));
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CommitNewProfilePage* page) {
-        return yro();
+        return CommitNewProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(CommitNewProfilePage* page) {
         WizardPageOnInitDialog((WizardPage*)page);
@@ -686,7 +686,7 @@ internal partial class Module1 {
         if (CommitProfile(page) == 0) {
             return -1;
         }
-        return zvb((WizardPage*)page);
+        return WizardPageOnWizardNext((WizardPage*)page);
     }
     internal static unsafe int OnSetActive(CommitNewProfilePage* page) {
         int result = WizardPageOnSetActive((WizardPage*)page);
@@ -700,7 +700,7 @@ internal partial class Module1 {
             return 0;
         }
         WizardPage* createPage = WizardSheetGetPageById((WizardSheet*)sheet, 3);
-        if (createPage != null && aend((CObject*)createPage, yvp()) != 0) {
+        if (createPage != null && aend((CObject*)createPage, CreateNewProfilePageGetThisClass()) != 0) {
             ContDBInfo* info = (ContDBInfo*)((nint)sheet + 284);
             if (info == null) {
                 return 0;
@@ -719,7 +719,7 @@ internal partial class Module1 {
         return *(int*)((nint)combo + 132);
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ContainerCombo* combo) {
-        return ytp();
+        return ContainerComboGetThisMessageMap();
     }
     internal static unsafe int ContainerItemFlag(void* pItemDataPtr) {
         int flag = 0;
@@ -736,7 +736,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                copy = abys(memory, pInfo);
+                copy = ContDBInfoConstruct(memory, pInfo);
             }
             constructed = true;
         } finally {
@@ -756,7 +756,7 @@ internal partial class Module1 {
     }
     internal static unsafe void ContainerComboOnDestroy(ContainerCombo* combo) {
         aegw((CWnd*)combo);
-        ytw(combo);
+        ContainerComboDeleteItemData(combo);
     }
     internal static unsafe void RegisterCreatePageStatics() {
         _atexit_m((delegate*<void>)(&yvh));
@@ -774,15 +774,15 @@ internal partial class Module1 {
         return (uint)(*(int*)((nint)page + 304));
     }
     internal static unsafe CRuntimeClass* CreateNewProfilePageRuntimeClass() {
-        return zum();
+        return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(CreateNewProfilePage* page, CDataExchange* pDX) {
-        zus((WizardPage*)page, pDX);
+        WizardPageDoDataExchange((WizardPage*)page, pDX);
         DDX_Control(pDX, 4466, (CWnd*)((nint)page + 224));
         DDX_Control(pDX, 4465, (CWnd*)((nint)page + 348));
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CreateNewProfilePage* page) {
-        return yvw();
+        return CreateNewProfilePageGetThisMessageMap();
     }
     internal static unsafe int IsOptionChecked(CreateNewProfilePage* page) {
         CButton* button = (CButton*)aeeb((CWnd*)page, 4467);
@@ -823,28 +823,28 @@ internal partial class Module1 {
     }
     private static int rcWizardPage, rcWizardSheet, rcCMWizardSheet, rcChooseProfilePageBase, rcCreateNewProfilePage;
     // RUNTIME_CLASS(WizardPage): the base of ActionPage, ChooseProfilePageBase, CommitNewProfilePage, CreateNewProfilePage, StartUpPageBase.
-    internal static unsafe CRuntimeClass* zum() {
+    internal static unsafe CRuntimeClass* WizardPageGetThisClass() {
         return MakeRuntimeClass(ref rcWizardPage, "WizardPage", 224, aegx(), &WizardPageCreateObject);
     }
     // RUNTIME_CLASS(ChooseProfilePageBase): the base of the three choose pages.
-    internal static unsafe CRuntimeClass* yjm() {
-        return MakeRuntimeClass(ref rcChooseProfilePageBase, "ChooseProfilePageBase", 496, zum());
+    internal static unsafe CRuntimeClass* ChooseProfilePageBaseGetThisClass() {
+        return MakeRuntimeClass(ref rcChooseProfilePageBase, "ChooseProfilePageBase", 496, WizardPageGetThisClass());
     }
     // RUNTIME_CLASS(CreateNewProfilePage): page 3 of the create wizard (CommitProfile).
-    internal static unsafe CRuntimeClass* yvp() {
-        return MakeRuntimeClass(ref rcCreateNewProfilePage, "CreateNewProfilePage", 0, zum());
+    internal static unsafe CRuntimeClass* CreateNewProfilePageGetThisClass() {
+        return MakeRuntimeClass(ref rcCreateNewProfilePage, "CreateNewProfilePage", 0, WizardPageGetThisClass());
     }
     // RUNTIME_CLASS(WizardSheet): the base of CMWizardSheet.
-    internal static unsafe CRuntimeClass* ztq() {
+    internal static unsafe CRuntimeClass* WizardSheetGetThisClass() {
         return MakeRuntimeClass(ref rcWizardSheet, "WizardSheet", 0, aehb());
     }
     // RUNTIME_CLASS(CMWizardSheet): the base of CMProfWizardSheet (whose pages live at +396..+404).
-    internal static unsafe CRuntimeClass* yoy() {
-        return MakeRuntimeClass(ref rcCMWizardSheet, "CMWizardSheet", 396, ztq());
+    internal static unsafe CRuntimeClass* CMWizardSheetGetThisClass() {
+        return MakeRuntimeClass(ref rcCMWizardSheet, "CMWizardSheet", 396, WizardSheetGetThisClass());
     }
 
     // ActDBInfo (28 bytes): +4 CString, +8 CString name, +16 int kind, +20 CString, +24 int.
-    internal static unsafe ActDBInfo* abyn(ActDBInfo* info) {
+    internal static unsafe ActDBInfo* ActDBInfoConstruct(ActDBInfo* info) {
         aedc((ATL.cj*)((nint)info + 4));
         aedc((ATL.cj*)((nint)info + 8));
         *(int*)((nint)info + 16) = 0;
@@ -852,12 +852,12 @@ internal partial class Module1 {
         *(int*)((nint)info + 24) = 0;
         return info;
     }
-    internal static unsafe ActDBInfo* abyn(ActDBInfo* info, ActDBInfo* Info) {
-        abyn(info);
+    internal static unsafe ActDBInfo* ActDBInfoConstruct(ActDBInfo* info, ActDBInfo* Info) {
+        ActDBInfoConstruct(info);
         CopyActDBInfo(info, Info);
         return info;
     }
-    internal static unsafe void wnt(ActDBInfo* info) {
+    internal static unsafe void ActDBInfoDestroy(ActDBInfo* info) {
         aedd((ATL.cj*)((nint)info + 20));
         aedd((ATL.cj*)((nint)info + 8));
         aedd((ATL.cj*)((nint)info + 4));
@@ -865,7 +865,7 @@ internal partial class Module1 {
 
     // ContDBInfo (80 bytes): +4 CString id, +8 CString name, +12 flags, +16 CStringList, +44..+80 plain values
     // (+56 read-only flag, +72, +76).
-    internal static unsafe ContDBInfo* abys(ContDBInfo* info) {
+    internal static unsafe ContDBInfo* ContDBInfoConstruct(ContDBInfo* info) {
         aedc((ATL.cj*)((nint)info + 4));
         aedc((ATL.cj*)((nint)info + 8));
         *(int*)((nint)info + 12) = 0;
@@ -875,13 +875,12 @@ internal partial class Module1 {
         }
         return info;
     }
-    internal static unsafe ContDBInfo* abys(ContDBInfo* info, ContDBInfo* Info) {
-        abys(info);
-        abyu(info, Info);
+    internal static unsafe ContDBInfo* ContDBInfoConstruct(ContDBInfo* info, ContDBInfo* Info) {
+        ContDBInfoConstruct(info);
+        CopyContDBInfo(info, Info);
         return info;
     }
-    internal static unsafe ContDBInfo* abyt(ContDBInfo* info, ContDBInfo* Info) => AssignContDBInfo(info, Info);
-    internal static unsafe void abyu(ContDBInfo* info, ContDBInfo* Info) {
+    internal static unsafe void CopyContDBInfo(ContDBInfo* info, ContDBInfo* Info) {
         aedq((ATL.cj*)((nint)info + 4), (ATL.cj*)((nint)Info + 4));
         aedq((ATL.cj*)((nint)info + 8), (ATL.cj*)((nint)Info + 8));
         *(int*)((nint)info + 12) = *(int*)((nint)Info + 12);
@@ -891,7 +890,7 @@ internal partial class Module1 {
             *(int*)((nint)info + offset) = *(int*)((nint)Info + offset);
         }
     }
-    internal static unsafe void wnw(ContDBInfo* info) {
+    internal static unsafe void ContDBInfoDestroy(ContDBInfo* info) {
         StringListClear((CStringList*)((nint)info + 16));
         aedd((ATL.cj*)((nint)info + 8));
         aedd((ATL.cj*)((nint)info + 4));
@@ -911,24 +910,24 @@ internal partial class Module1 {
     }
 
     // ProfTreeCtrl (180 bytes): +32 window, +124 bitmap id of the item images, +128 the dialog shown for the selected node.
-    internal static unsafe int xtr(ProfTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
+    internal static unsafe int ProfTreeOnCreate(ProfTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
         if (aeef((CWnd*)tree) == -1) {
             return -1;
         }
         return 0;
     }
-    internal static unsafe int xts(ProfTreeCtrl* tree) {
+    internal static unsafe int ProfTreeInitBase(ProfTreeCtrl* tree) {
         *(int*)((nint)tree + 128) = 0;
-        xtu(tree);
+        ProfTreeSetImageList(tree);
         return 1;
     }
     // Update: drop the shown dialog and every item (with its node data); the derived tree refills.
-    internal static unsafe void xtt(ProfTreeCtrl* tree) {
-        xud(tree);
+    internal static unsafe void ProfTreeUpdateBase(ProfTreeCtrl* tree) {
+        ProfTreeCloseShownDialog(tree);
         ProfTreeDeleteAllItems(tree);
     }
     // The item images come from the bitmap at +124; bitmaps are missing (blank placeholders): the tree keeps no image list.
-    internal static unsafe void xtu(ProfTreeCtrl* tree) {
+    internal static unsafe void ProfTreeSetImageList(ProfTreeCtrl* tree) {
         // TVM_SETIMAGELIST, TVSIL_NORMAL
         HWND__* hwnd = *(HWND__**)((nint)tree + 32);
         if (hwnd != null) {
@@ -936,7 +935,7 @@ internal partial class Module1 {
         }
     }
     // TVM_INSERTITEMW with a TVINSERTSTRUCTW in the 32-bit layout.
-    internal static unsafe _TREEITEM* xub(ProfTreeCtrl* tree, _TREEITEM* hParent, char* text, int image, int selectedImage, tagNODE_DATA* data) {
+    internal static unsafe _TREEITEM* ProfTreeInsertItem(ProfTreeCtrl* tree, _TREEITEM* hParent, char* text, int image, int selectedImage, tagNODE_DATA* data) {
         int* insert = (int*)@new(48u);
         if (insert == null) {
             return null;
@@ -953,7 +952,7 @@ internal partial class Module1 {
         return item;
     }
     // Close the dialog shown for the previous selection: destroy its window, then delete it (its virtual destructor).
-    internal static unsafe void xud(ProfTreeCtrl* tree) {
+    internal static unsafe void ProfTreeCloseShownDialog(ProfTreeCtrl* tree) {
         CWnd* dlg = (CWnd*)*(int*)((nint)tree + 128);
         if (dlg != null) {
             *(int*)((nint)tree + 128) = 0;
@@ -965,19 +964,19 @@ internal partial class Module1 {
         }
     }
     // An action node: tagACT_NODE_DATA (32 bytes) = +0 kind 0, +4 ActDBInfo; the image is the action kind.
-    internal static unsafe _TREEITEM* xux(ActTreeCtrl* tree, ActDBInfo* pInfo) {
+    internal static unsafe _TREEITEM* ActTreeInsertItem(ActTreeCtrl* tree, ActDBInfo* pInfo) {
         tagACT_NODE_DATA* node = (tagACT_NODE_DATA*)@new(32u);
         if (node == null) {
             return null;
         }
-        abyn((ActDBInfo*)((nint)node + 4), pInfo);
+        ActDBInfoConstruct((ActDBInfo*)((nint)node + 4), pInfo);
         *(int*)node = 0;
         int image = *(int*)((nint)pInfo + 16);
-        return xub((ProfTreeCtrl*)tree, (_TREEITEM*)(nint)(-65536), aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+        return ProfTreeInsertItem((ProfTreeCtrl*)tree, (_TREEITEM*)(nint)(-65536), aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
     }
     // Create the modeless action/container dialog (template id in CDialog at +116) as a child of its parent (+152),
     // over the placeholder control.
-    internal static unsafe int wox(ActContDlg* dlg, uint idPlaceHolder) {
+    internal static unsafe int ActContDlgCreate(ActContDlg* dlg, uint idPlaceHolder) {
         if (dlg == null) {
             return 0;
         }
@@ -1001,25 +1000,25 @@ internal partial class Module1 {
     }
 
     // OnDestroy of the combos: free the copies kept as item data (ActionComboAddItem, ContainerComboAddItem).
-    internal static unsafe void yew(ActionCombo* combo) {
+    internal static unsafe void ActionComboDeleteItemData(ActionCombo* combo) {
         HWND__* hwnd = *(HWND__**)((nint)combo + 32);
         int count = SendMessageW(hwnd, 326u, 0u, 0);
         for (int i = 0; i < count; i++) {
             int data = SendMessageW(hwnd, 336u, (uint)i, 0);
             if (data != 0 && data != -1) {
-                wnt((ActDBInfo*)(nint)data);
+                ActDBInfoDestroy((ActDBInfo*)(nint)data);
                 delete((void*)(nint)data);
                 SendMessageW(hwnd, 337u, (uint)i, 0);
             }
         }
     }
-    internal static unsafe void ytw(ContainerCombo* combo) {
+    internal static unsafe void ContainerComboDeleteItemData(ContainerCombo* combo) {
         HWND__* hwnd = *(HWND__**)((nint)combo + 32);
         int count = SendMessageW(hwnd, 326u, 0u, 0);
         for (int i = 0; i < count; i++) {
             int data = SendMessageW(hwnd, 336u, (uint)i, 0);
             if (data != 0 && data != -1) {
-                wnw((ContDBInfo*)(nint)data);
+                ContDBInfoDestroy((ContDBInfo*)(nint)data);
                 delete((void*)(nint)data);
                 SendMessageW(hwnd, 337u, (uint)i, 0);
             }
@@ -1029,19 +1028,19 @@ internal partial class Module1 {
     // CMWizardSheet set-up (InitWizardSheet, InitProfWizardSheet): the CPropertySheet base (MFC stand-in) and the
     // WizardSheet members, +272 session, +280 rule, +284 ContDBInfo of the new profile, +364 CStringList of profiles
     // (head +368, count +376), +392 result.
-    internal static unsafe void ypi(CMWizardSheet* sheet, Session* pSession) {
+    internal static unsafe void CMWizardSheetConstruct(CMWizardSheet* sheet, Session* pSession) {
         AfxConstructPropertySheet((CPropertySheet*)sheet, null, null, 0u);
         AfxSetVtbl(sheet, CMWizardSheetVtbl());
         WizardSheetInit((WizardSheet*)sheet);
         *(int*)((nint)sheet + 268) = 0;
         *(int*)((nint)sheet + 272) = (int)pSession;
         *(int*)((nint)sheet + 280) = 0;
-        abys((ContDBInfo*)((nint)sheet + 284));
+        ContDBInfoConstruct((ContDBInfo*)((nint)sheet + 284));
         aehz((CStringList*)((nint)sheet + 364), 10);
         *(int*)((nint)sheet + 392) = 0;
     }
     private static int vtCMWizardSheet;
-    internal static unsafe CRuntimeClass* CMWizardSheetGetRuntimeClass(CObject* sheet) => yoy();
+    internal static unsafe CRuntimeClass* CMWizardSheetGetRuntimeClass(CObject* sheet) => CMWizardSheetGetThisClass();
     internal static unsafe AfxVtbl* CMWizardSheetVtbl() {
         if (vtCMWizardSheet == 0) {
             AfxVtbl* v = AfxNewVtbl();
@@ -1073,11 +1072,11 @@ internal partial class Module1 {
     internal static unsafe CRuntimeClass* ProfWizardStartUpPageGetRuntimeClass(CObject* page) =>
         MakeRuntimeClass(ref rcProfWizardStartUpPage, "ProfWizardStartUpPage", 232, StartUpPageBaseGetThisClass());
     internal static unsafe CRuntimeClass* ChooseEditProfilePageGetRuntimeClass(CObject* page) =>
-        MakeRuntimeClass(ref rcChooseEditProfilePage, "ChooseEditProfilePage", 496, yjm());
+        MakeRuntimeClass(ref rcChooseEditProfilePage, "ChooseEditProfilePage", 496, ChooseProfilePageBaseGetThisClass());
     internal static unsafe CRuntimeClass* ChooseRemoveProfilePageGetRuntimeClass(CObject* page) =>
-        MakeRuntimeClass(ref rcChooseRemoveProfilePage, "ChooseRemoveProfilePage", 496, yjm());
+        MakeRuntimeClass(ref rcChooseRemoveProfilePage, "ChooseRemoveProfilePage", 496, ChooseProfilePageBaseGetThisClass());
 
-    internal static unsafe ProfWizardStartUpPage* zpq(ProfWizardStartUpPage* page) {
+    internal static unsafe ProfWizardStartUpPage* ProfWizardStartUpPageConstruct(ProfWizardStartUpPage* page) {
         WizardPageConstruct((WizardPage*)page, 11, (WizardPage.SheetPos)1, 0u, 0u, 0u, 0u);
         if (vtProfWizardStartUpPage == 0) {
             AfxVtbl* v = NewWizardPageVtbl();
@@ -1091,7 +1090,7 @@ internal partial class Module1 {
         AfxSetVtbl(page, (AfxVtbl*)vtProfWizardStartUpPage);
         return page;
     }
-    internal static unsafe ChooseEditProfilePage* yko(ChooseEditProfilePage* page) {
+    internal static unsafe ChooseEditProfilePage* ChooseEditProfilePageConstruct(ChooseEditProfilePage* page) {
         WizardPageConstruct((WizardPage*)page, 12, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
         *(int*)((nint)page + 204) = 11;
         if (vtChooseEditProfilePage == 0) {
@@ -1106,7 +1105,7 @@ internal partial class Module1 {
         AfxSetVtbl(page, (AfxVtbl*)vtChooseEditProfilePage);
         return page;
     }
-    internal static unsafe ChooseRemoveProfilePage* yla(ChooseRemoveProfilePage* page) {
+    internal static unsafe ChooseRemoveProfilePage* ChooseRemoveProfilePageConstruct(ChooseRemoveProfilePage* page) {
         WizardPageConstruct((WizardPage*)page, 13, WizardPage.SheetPos.Last, 0u, 0u, 0u, 0u);
         *(int*)((nint)page + 204) = 11;
         if (vtChooseRemoveProfilePage == 0) {
@@ -1121,10 +1120,4 @@ internal partial class Module1 {
         AfxSetVtbl(page, (AfxVtbl*)vtChooseRemoveProfilePage);
         return page;
     }
-
-    // Joins.
-    internal static unsafe void ztz(WizardSheet* sheet, WizardPage* pPage) => WizardSheetAddPage(sheet, pPage);
-    internal static unsafe void zud(WizardSheet* sheet, WizardSheet.WizardStyle style, uint idBmpWatermark, uint idBmpHeader) => WizardSheetSetStyle(sheet, style, idBmpWatermark, idBmpHeader);
-    internal static unsafe void zus(WizardPage* page, CDataExchange* pDX) => WizardPageDoDataExchange(page, pDX);
-    internal static unsafe int zvb(WizardPage* page) => WizardPageOnWizardNext(page);
 }

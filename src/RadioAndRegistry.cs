@@ -1138,7 +1138,7 @@ internal partial class Module1
             return target;
         }
 
-        abyu(target, Info);
+        CopyContDBInfo(target, Info);
         return target;
     }
 }

@@ -679,8 +679,8 @@ internal partial class Module1 {
     internal static unsafe void KeyInputResetEditGroup(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup, int bResetKey, int bResetConfirmKey) {
         if (pEditGroup != null) {
             if (*(int*)((nint)pEditGroup + 24) != 0) {
-                wjx(dialog, (HWND__*)*(int*)((nint)pEditGroup + 4));
-                wjx(dialog, (HWND__*)*(int*)((nint)pEditGroup + 8));
+                KeyInputShowPlaceholder(dialog, (HWND__*)*(int*)((nint)pEditGroup + 4));
+                KeyInputShowPlaceholder(dialog, (HWND__*)*(int*)((nint)pEditGroup + 8));
                 *(int*)((nint)pEditGroup + 28) = 1;
                 EnableWindow(GetDlgItem((HWND__*)*(int*)((nint)dialog + 8), 4056), 0);
             } else {
@@ -710,7 +710,7 @@ internal partial class Module1 {
         uint showKey = IsDlgButtonChecked((HWND__*)*(int*)((nint)dialog + 8), 4056);
         *(int*)((nint)dialog + 16) = (int)showKey;
         KeyInputDlg._tKeyInEditGroup* editGroup = (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24);
-        wkf(dialog, (int)showKey, editGroup, 1);
+        KeyInputShowKey(dialog, (int)showKey, editGroup, 1);
         wjv(dialog, editGroup);
     }
 }

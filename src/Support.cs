@@ -481,7 +481,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* ToolTipGetMessageMap(CWndToolTip* toolTip) {
-        return aaji();
+        return ToolTipGetThisMessageMap();
     }
 
     internal static unsafe void ToolTipRefresh(CWndToolTip* toolTip) {

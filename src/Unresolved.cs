@@ -129,7 +129,7 @@ internal unsafe partial class Module1
 	// ---- Connection management page
 	// acks: refreshes the rule list (ConnMgmtDataGetRuleList) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
 	// virtuals xey..xfh are empty base defaults, WLRemoting has no rule call, nothing sets page+444).
-	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (xol is its message map,
+	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (NewRuleDlgGetThisMessageMap is its message map,
 	// not a constructor), none fills it from a rule (NewRuleDlgSaveToRule is the other way), none stores the edited rule.
 	internal static void acks(int data) { }
 	internal static void xhd(ConnMgmtPage* page) { }
@@ -211,7 +211,7 @@ internal unsafe partial class Module1
 	internal static void zyg() { }
 	internal static void zwq() { }
 
-	// Flag tested before item data is read (ActionItemValue, ContainerItemFlag, xoo, wxx, wtu): what sets it is not shown.
+	// Flag tested before item data is read (ActionItemValue, ContainerItemFlag, xoo, wxx, MapDriveActDlgOnInitDialog): what sets it is not shown.
 	internal static int oqy;
 
 	// ActTreeCtrl: show the dialog of a non-intrinsic action node.

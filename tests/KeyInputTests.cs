@@ -40,7 +40,7 @@ public unsafe class KeyInputTests
 
 		// OK: a check of 0 accepts the key and ends the dialog with IDOK; any other result goes to wkg.
 		int check = Check(dialog);
-		Module1.wkj(dialog);
+		Module1.KeyInputOnOK(dialog);
 		Assert.Equal(check == 0 ? 1 : 0, Module1.KeyInputIsAccepted(dialog));
 		var window = Module1.Win32Get(*(int*)((byte*)dialog + 8));
 		Assert.Equal(check == 0, window.ModalEnded);
@@ -56,7 +56,7 @@ public unsafe class KeyInputTests
 		Assert.False(Item(dialog, 4056).Enabled);
 
 		Module1.KeyInputSetOkCancel(dialog, 1);
-		Module1.wkk(dialog);
+		Module1.KeyInputOnCancel(dialog);
 		Assert.Equal(0, Module1.KeyInputIsAccepted(dialog));
 		Assert.Equal(0, Module1.Win32Get(*(int*)((byte*)dialog + 8)).ModalResult);
 	}
@@ -68,7 +68,7 @@ public unsafe class KeyInputTests
 		Assert.False(Item(dialog, 1).Visible);
 		Assert.False(Item(dialog, 2).Visible);
 		int check = Check(dialog);
-		Module1.wkj(dialog);
+		Module1.KeyInputOnOK(dialog);
 		Assert.Equal(check == 0 ? 1 : 0, Module1.KeyInputIsAccepted(dialog));
 		Assert.False(Module1.Win32Get(*(int*)((byte*)dialog + 8)).ModalEnded);
 	}
@@ -77,15 +77,15 @@ public unsafe class KeyInputTests
 	public void TheKeyCountsAsChangedWhenItsTextOrEncryptionDiffers()
 	{
 		var dialog = Dialog("abc", 0);
-		Assert.Equal(0, Module1.wkm(dialog));
+		Assert.Equal(0, Module1.KeyInputIsKeyChanged(dialog));
 		((char*)((byte*)dialog + 56))[2] = 'd';
-		Assert.Equal(1, Module1.wkm(dialog));
+		Assert.Equal(1, Module1.KeyInputIsKeyChanged(dialog));
 		((char*)((byte*)dialog + 56))[2] = '\0';
-		Assert.Equal(1, Module1.wkm(dialog));
+		Assert.Equal(1, Module1.KeyInputIsKeyChanged(dialog));
 
-		Assert.Equal(0, Module1.wkm(Dialog("x", 1)));
+		Assert.Equal(0, Module1.KeyInputIsKeyChanged(Dialog("x", 1)));
 		var flagged = Dialog("x", 1);
 		*(int*)((byte*)flagged + 48) = 0;
-		Assert.Equal(1, Module1.wkm(flagged));
+		Assert.Equal(1, Module1.KeyInputIsKeyChanged(flagged));
 	}
 }

@@ -17,18 +17,18 @@ public unsafe class ProfileActionsTests
 	{
 		var node = (byte*)Alloc(32);
 		var info = ProfilesTests.Action(name, 3, 1);
-		Module1.abyn((ActDBInfo*)(node + 4), info);
+		Module1.ActDBInfoConstruct((ActDBInfo*)(node + 4), info);
 		return (tagACT_NODE_DATA*)node;
 	}
 
-	static CRuntimeClass* ProfilesDlgClass(CObject* dlg) => Module1.xrt();
+	static CRuntimeClass* ProfilesDlgClass(CObject* dlg) => Module1.ProfilesDlgGetThisClass();
 
 	[Fact]
 	public void ScriptCheckBoxesEnableTheirPathControlsAndUncheckingClearsThePath()
 	{
 		var parent = ProfilesTests.Parent();
-		var dlg = Module1.wst((ScriptActDlg*)Alloc(344), (CWnd*)parent, Node("Logon script"));
-		Assert.Equal(1, Module1.wox((ActContDlg*)dlg, 4296u));
+		var dlg = Module1.ScriptActDlgConstruct((ScriptActDlg*)Alloc(344), (CWnd*)parent, Node("Logon script"));
+		Assert.Equal(1, Module1.ActContDlgCreate((ActContDlg*)dlg, 4296u));
 		int wnd = ProfilesTests.Hwnd(dlg);
 		fixed (char* path = "C:\\logon.cmd")
 		{
@@ -60,14 +60,14 @@ public unsafe class ProfileActionsTests
 		int apply = Item(ProfilesTests.Hwnd(parent), 4293);
 		Module1.EnableWindow(apply, 0);
 		var node = Node("Drive H:");
-		var dlg = Module1.wtl((MapDriveActDlg*)Alloc(448), (CWnd*)parent, node);
+		var dlg = Module1.MapDriveActDlgConstruct((MapDriveActDlg*)Alloc(448), (CWnd*)parent, node);
 
 		Module1.wub(dlg);
 		Assert.False(Module1.Win32Get(apply).Enabled);
 
-		Module1.wox((ActContDlg*)dlg, 4296u);
+		Module1.ActContDlgCreate((ActContDlg*)dlg, 4296u);
 		Assert.Equal("Drive H:", Module1.Win32Get(Item(ProfilesTests.Hwnd(dlg), 4257)).Text);
-		Assert.Equal(0, Module1.wts(dlg));
+		Assert.Equal(0, Module1.MapDriveActDlgIsNameChanged(dlg));
 		Module1.wub(dlg);
 		Assert.True(Module1.Win32Get(apply).Enabled);
 
@@ -75,7 +75,7 @@ public unsafe class ProfileActionsTests
 		{
 			Module1.aedq((ATL.cj*)((byte*)node + 12), name);
 		}
-		Assert.Equal(1, Module1.wts(dlg)); // renamed since the dialog was made
+		Assert.Equal(1, Module1.MapDriveActDlgIsNameChanged(dlg)); // renamed since the dialog was made
 	}
 
 	// An action page of the create wizard (its constructors are in no file): "use an existing action" (4457)
@@ -86,7 +86,7 @@ public unsafe class ProfileActionsTests
 		var page = (ActionPage*)Alloc(400);
 		Module1.AfxConstructDialog((CDialog*)page, 0, null);
 		Module1.DialogCreate((CDialog*)page, 0u, null);
-		Module1.abyn((ActDBInfo*)((byte*)page + 228));
+		Module1.ActDBInfoConstruct((ActDBInfo*)((byte*)page + 228));
 		int wnd = ProfilesTests.Hwnd(page);
 		var combo = (ActionCombo*)((byte*)page + 308);
 		Module1.aekw((CWnd*)combo, (HWND__*)Module1.Win32CreateWindow(wnd, 4466, "ComboBox", "", 0x50000000u));
@@ -135,7 +135,7 @@ public unsafe class ProfileActionsTests
 	[Fact]
 	public void ActionRecordTakesTheProfilesNameAndSettings()
 	{
-		var info = Module1.abys((ContDBInfo*)Alloc(80));
+		var info = Module1.ContDBInfoConstruct((ContDBInfo*)Alloc(80));
 		fixed (char* name = "Office")
 		{
 			Module1.aedq((ATL.cj*)((byte*)info + 8), name);

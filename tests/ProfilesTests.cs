@@ -19,7 +19,7 @@ public unsafe class ProfilesTests
 	// An action of the profiles database (ActDBInfo): name +8, kind +16, +24 nonzero for a non-intrinsic action.
 	internal static ActDBInfo* Action(string name, int kind, int nonIntrinsic)
 	{
-		var info = Module1.abyn((ActDBInfo*)Alloc(28));
+		var info = Module1.ActDBInfoConstruct((ActDBInfo*)Alloc(28));
 		SetStr((byte*)info + 8, name);
 		*(int*)((byte*)info + 16) = kind;
 		*(int*)((byte*)info + 24) = nonIntrinsic;
@@ -94,7 +94,7 @@ public unsafe class ProfilesTests
 		int dlg = Hwnd(parent);
 		var tree = (ContTreeCtrl*)Tree(dlg, out int treeWnd);
 		Module1.ContTreeInitBase(tree);
-		var info = Module1.abys((ContDBInfo*)Alloc(80));
+		var info = Module1.ContDBInfoConstruct((ContDBInfo*)Alloc(80));
 		SetStr((byte*)info + 4, "{P1}");
 		SetStr((byte*)info + 8, "Home");
 		*(int*)((byte*)info + 56) = 1;
@@ -134,9 +134,9 @@ public unsafe class ProfilesTests
 	{
 		var parent = Parent();
 		var node = (byte*)Alloc(84);
-		Module1.abys((ContDBInfo*)(node + 4));
-		var dlg = Module1.wwr((ContainerMainDlg*)Alloc(760), (CWnd*)parent, (tagCONT_NODE_DATA*)node, 1);
-		Module1.wox((ActContDlg*)dlg, 4296u);
+		Module1.ContDBInfoConstruct((ContDBInfo*)(node + 4));
+		var dlg = Module1.ContainerMainDlgConstruct((ContainerMainDlg*)Alloc(760), (CWnd*)parent, (tagCONT_NODE_DATA*)node, 1);
+		Module1.ActContDlgCreate((ActContDlg*)dlg, 4296u);
 		int wnd = Hwnd(dlg);
 		Module1.SendMessageW((int)Module1.GetDlgItem(wnd, 4277), 0xF1u, 1u, 0); // ordered: BM_SETCHECK
 		int list = *(int*)((byte*)dlg + 652);
@@ -153,7 +153,7 @@ public unsafe class ProfilesTests
 		}
 		Module1.SendMessageW(list, 0x186u, 2u, 0); // LB_SETCURSEL
 
-		Module1.wxt(dlg);
+		Module1.ContainerMainDlgOnMoveUp(dlg);
 		var items = Module1.Win32Get(list).Items;
 		Assert.Equal(new[] { "VPN", "Drive", "Printer" }, items.ConvertAll(i => i.Text));
 		Assert.Equal(102, items[1].Data);
@@ -161,8 +161,8 @@ public unsafe class ProfilesTests
 		Assert.True(Enabled(wnd, 4275));
 		Assert.True(Enabled(wnd, 4276));
 
-		Module1.wxt(dlg);
-		Module1.wxt(dlg); // already first: nothing moves
+		Module1.ContainerMainDlgOnMoveUp(dlg);
+		Module1.ContainerMainDlgOnMoveUp(dlg); // already first: nothing moves
 		Assert.Equal(new[] { "Drive", "VPN", "Printer" }, Module1.Win32Get(list).Items.ConvertAll(i => i.Text));
 		Assert.False(Enabled(wnd, 4275));
 		Assert.True(Enabled(wnd, 4276));
@@ -221,7 +221,7 @@ public unsafe class ProfilesTests
 		var sheet = ProfWizard();
 		var ps = (CPropertySheet*)sheet;
 		int start = Page(sheet, 396), edit = Page(sheet, 400), remove = Page(sheet, 404);
-		Assert.Equal((nint)Module1.yne(), (nint)Module1.AfxVtblOf(sheet)->GetMessageMap((CWnd*)sheet));
+		Assert.Equal((nint)Module1.CMProfWizardSheetGetThisMessageMap(), (nint)Module1.AfxVtblOf(sheet)->GetMessageMap((CWnd*)sheet));
 		Assert.Equal(3, Module1.AfxSheetPageCount(ps));
 		Assert.Equal(edit, (int)Module1.WizardSheetGetPageById((WizardSheet*)sheet, 12));
 		Assert.Equal(2, Module1.WizardSheetGetPageIndex((WizardSheet*)sheet, (WizardPage*)remove));

@@ -38,7 +38,7 @@ public unsafe class RuleDialogsTests
 
 	static Win32Window Item(int window, int id) => Module1.Win32Get((int)Module1.GetDlgItem(window, id));
 
-	// NewRuleDlg: each condition's check box (NewRuleDlgOnCheck4218..NewRuleDlgOnCheck4214 through the map xol) enables the fields of its condition.
+	// NewRuleDlg: each condition's check box (NewRuleDlgOnCheck4218..NewRuleDlgOnCheck4214 through the map NewRuleDlgGetThisMessageMap) enables the fields of its condition.
 	[Fact]
 	public void RuleConditionChecksEnableTheirFields()
 	{
@@ -84,7 +84,7 @@ public unsafe class RuleDialogsTests
 		Assert.Equal(new[] { "", "ssid", "", "dns" }, new[] { Text(rule, 28), Text(rule, 32), Text(rule, 36), Text(rule, 40) });
 	}
 
-	// CIpAddrEditDlg: OK takes an empty text or a dotted IPv4 address; anything else keeps the dialog open (xls).
+	// CIpAddrEditDlg: OK takes an empty text or a dotted IPv4 address; anything else keeps the dialog open (IpAddrEditDlgValidateAddress).
 	[Fact]
 	public void TheAddressEditorTakesOnlyIPv4Addresses()
 	{
@@ -155,7 +155,7 @@ public unsafe class RuleDialogsTests
 			null, out int window);
 		Module1.aeir((CWnd*)dlg, 0);
 		byte* profile = Alloc(80);
-		Module1.abys((ContDBInfo*)profile);
+		Module1.ContDBInfoConstruct((ContDBInfo*)profile);
 		Set(profile, 8, "Corp");
 		*(int*)(profile + 56) = 1;
 		Module1.NewRuleDlgAddProfile((NewRuleDlg*)dlg, (ContDBInfo*)profile);
