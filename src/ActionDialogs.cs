@@ -63,13 +63,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static ATL.cj* StringListGetAt(CStringList* that, __POSITION* position)
+    internal static CString* StringListGetAt(CStringList* that, __POSITION* position)
     {
         if (position == null) {
             AfxThrowInvalidArgException();
         }
 
-        return (ATL.cj*)((nint)position + 8);
+        return (CString*)((nint)position + 8);
     }
 
     internal static void wlu()
@@ -267,9 +267,9 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static ATL.cj* woh(ActContDlg* that)
+    internal static CString* woh(ActContDlg* that)
     {
-        return (ATL.cj*)((nint)that + 164);
+        return (CString*)((nint)that + 164);
     }
 
     internal static void ActDlgSetWizard(
@@ -288,7 +288,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* ActContDlgGetBaseClass()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static void ActContDlgDoDataExchange(
@@ -310,7 +310,7 @@ internal unsafe partial class Module1
         CObject* selData = ((CObject*)*(int*)((nint)that + 152));
         if (selData != null) {
             if (*(int*)((nint)that + 160) != 0) {
-                if (aend(
+                if (ObjectIsKindOf(
                       selData,
                       ProfilesDlgGetThisClass()) !=
                   0) {
@@ -318,7 +318,7 @@ internal unsafe partial class Module1
                       (ProfilesDlg*)selData,
                       bEnable);
                 } else if (
-                  aend(
+                  ObjectIsKindOf(
                     selData,
                     ActionPageGetThisClass()) != 0) {
                     yhs(
@@ -511,7 +511,7 @@ internal unsafe partial class Module1
           pDX,
           4253,
           (CWnd*)((nint)(that) + 212));
-        ATL.cj* host = (ATL.cj*)((nint)that + 328);
+        CString* host = (CString*)((nint)that + 328);
         DDX_Text(
           pDX,
           4255,
@@ -520,7 +520,7 @@ internal unsafe partial class Module1
           pDX,
           host,
           255);
-        ATL.cj* password = (ATL.cj*)((nint)that + 332);
+        CString* password = (CString*)((nint)that + 332);
         DDX_Text(
           pDX,
           4256,
@@ -588,10 +588,10 @@ internal unsafe partial class Module1
     {
         int matchStatus;
         int result;
-        if (aedz(
-              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
-              aedf(
-                (ATL.et*)((nint)(that) + 188))) == 0) {
+        if (CStringCompare(
+              (CString*)(*(int*)((nint)that + 172) + 12),
+              SimpleStringGetString(
+                (ATL.CSimpleString*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
         } else {
             matchStatus = 1;
@@ -649,10 +649,10 @@ internal unsafe partial class Module1
     {
         int matchStatus;
         int result;
-        if (aedz(
-              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
-              aedf(
-                (ATL.et*)((nint)(that) + 188))) == 0) {
+        if (CStringCompare(
+              (CString*)(*(int*)((nint)that + 172) + 12),
+              SimpleStringGetString(
+                (ATL.CSimpleString*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
         } else {
             matchStatus = 1;
@@ -679,33 +679,33 @@ internal unsafe partial class Module1
 
     internal static void ScriptActDlgOnFirstScriptCheck(ScriptActDlg* that)
     {
-        aeir((CWnd*)that, 1);
+        WndUpdateData((CWnd*)that, 1);
         if (*(int*)((nint)that + 220) != 0) {
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4261),
               1);
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4265),
               1);
         } else {
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4261),
               0);
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4265),
               0);
-            aedn(
-              (ATL.et*)((nint)(that) +
+            StringEmpty(
+              (ATL.CSimpleString*)((nint)(that) +
                 212));
-            aeir((CWnd*)that, 0);
+            WndUpdateData((CWnd*)that, 0);
         }
 
         ActContDlgSetModified((ActContDlg*)that, 1);
@@ -713,33 +713,33 @@ internal unsafe partial class Module1
 
     internal static void ScriptActDlgOnSecondScriptCheck(ScriptActDlg* that)
     {
-        aeir((CWnd*)that, 1);
+        WndUpdateData((CWnd*)that, 1);
         if (*(int*)((nint)that + 224) != 0) {
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4264),
               1);
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4266),
               1);
         } else {
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4264),
               0);
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4266),
               0);
-            aedn(
-              (ATL.et*)((nint)(that) +
+            StringEmpty(
+              (ATL.CSimpleString*)((nint)(that) +
                 216));
-            aeir((CWnd*)that, 0);
+            WndUpdateData((CWnd*)that, 0);
         }
 
         ActContDlgSetModified((ActContDlg*)that, 1);
@@ -783,10 +783,10 @@ internal unsafe partial class Module1
     {
         int matchStatus;
         int result;
-        if (aedz(
-              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
-              aedf(
-                (ATL.et*)((nint)(that) + 188))) == 0) {
+        if (CStringCompare(
+              (CString*)(*(int*)((nint)that + 172) + 12),
+              SimpleStringGetString(
+                (ATL.CSimpleString*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
         } else {
             matchStatus = 1;
@@ -805,22 +805,22 @@ internal unsafe partial class Module1
     {
         ActContDlgOnInitDialog((ActContDlg*)that);
         if (oqy != 0) {
-            aeec(
-              aeeb(
+            WndShowWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4283),
               5);
-            aeed(
-              aeeb(
+            WndEnableWindow(
+              WndGetDlgItem(
                 (CWnd*)that,
                 4283),
               1);
         }
 
-        aedg(
+        WndSetWindowText(
           (CWnd*)((nint)(that) + 328),
-          aedf(
-            (ATL.et*)(*(int*)((nint)that + 172) + 12)));
+          SimpleStringGetString(
+            (ATL.CSimpleString*)(*(int*)((nint)that + 172) + 12)));
         wtv(that);
         *(int*)((nint)that + 160) = 1;
         return 1;
@@ -828,8 +828,8 @@ internal unsafe partial class Module1
 
     internal static void wtz(MapDriveActDlg* that)
     {
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4282),
           1);
@@ -847,7 +847,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* CreateMappingsDlgGetBaseClass()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static void CreateMappingsDlgDoDataExchange(
@@ -884,14 +884,14 @@ internal unsafe partial class Module1
 
     internal static void CreateMappingsDlgOnCheckClicked(CreateMappingsDlg* that)
     {
-        aeir((CWnd*)that, 1);
-        aeed(
-          aeeb(
+        WndUpdateData((CWnd*)that, 1);
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4198),
           *(int*)((nint)that + 408));
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4200),
           *(int*)((nint)that + 408));
@@ -938,10 +938,10 @@ internal unsafe partial class Module1
     {
         int matchStatus;
         int result;
-        if (aedz(
-              (ATL.cj*)(*(int*)((nint)that + 172) + 12),
-              aedf(
-                (ATL.et*)((nint)(that) + 188))) == 0) {
+        if (CStringCompare(
+              (CString*)(*(int*)((nint)that + 172) + 12),
+              SimpleStringGetString(
+                (ATL.CSimpleString*)((nint)(that) + 188))) == 0) {
             matchStatus = 0;
         } else {
             matchStatus = 1;
@@ -959,10 +959,10 @@ internal unsafe partial class Module1
     internal static int ShareActDlgOnInitDialog(ShareActDlg* that)
     {
         ActContDlgOnInitDialog((ActContDlg*)that);
-        aedg(
+        WndSetWindowText(
           (CWnd*)((nint)(that) + 328),
-          aedf(
-            (ATL.et*)(*(int*)((nint)that + 172) + 12)));
+          SimpleStringGetString(
+            (ATL.CSimpleString*)(*(int*)((nint)that + 172) + 12)));
         wvn(that);
         wvl(that);
         *(int*)((nint)that + 160) = 1;
@@ -971,8 +971,8 @@ internal unsafe partial class Module1
 
     internal static void wvq(ShareActDlg* that)
     {
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4394),
           1);
@@ -1000,7 +1000,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* CreateSharesDlgGetBaseClass()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static void CreateSharesDlgDoDataExchange(
@@ -1033,7 +1033,7 @@ internal unsafe partial class Module1
 
     internal static void CreateSharesDlgOnDestroy(CreateSharesDlg* that)
     {
-        aegw((CWnd*)that);
+        WndOnDestroy((CWnd*)that);
     }
 
     internal static void wwi(CreateSharesDlg* that)
@@ -1091,8 +1091,8 @@ internal unsafe partial class Module1
 
     internal static void wxh(ContainerMainDlg* that)
     {
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4274),
           1);
@@ -1109,8 +1109,8 @@ internal unsafe partial class Module1
             1
           ? 1
           : 0;
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4277),
           enableFirst);
@@ -1122,8 +1122,8 @@ internal unsafe partial class Module1
             1
           ? 1
           : 0;
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4278),
           enableSecond);
@@ -1133,12 +1133,12 @@ internal unsafe partial class Module1
     {
         HWND__* wnd;
         int enable, selection, lastIndex;
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4280),
           1);
-        aeir((CWnd*)that, 1);
+        WndUpdateData((CWnd*)that, 1);
         if (*(int*)((nint)that + 744) == 0 &&
           SendMessageW(
             *(HWND__**)((nint)that + 652),
@@ -1151,8 +1151,8 @@ internal unsafe partial class Module1
             enable = 0;
         }
 
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4275),
           enable);
@@ -1178,8 +1178,8 @@ internal unsafe partial class Module1
             enable = 0;
         }
 
-        aeed(
-          aeeb(
+        WndEnableWindow(
+          WndGetDlgItem(
             (CWnd*)that,
             4276),
           enable);
@@ -1239,14 +1239,14 @@ internal unsafe partial class Module1
     }
 
     internal static bool StringNotEquals(
-      ATL.cj* str1,
-      ATL.cj* str2)
+      CString* str1,
+      CString* str2)
     {
         int equal;
-        if (aedz(
+        if (CStringCompare(
               str1,
-              aedf(
-                (ATL.et*)str2)) ==
+              SimpleStringGetString(
+                (ATL.CSimpleString*)str2)) ==
             0) {
             equal = 0;
         } else {
@@ -1256,32 +1256,32 @@ internal unsafe partial class Module1
         return equal != 0;
     }
 
-    internal static __POSITION* MapDriveDataListGetHeadPosition(xy* that)
+    internal static __POSITION* MapDriveDataListGetHeadPosition(MapDriveDataList* that)
     {
         return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
     internal static MapDriveData* MapDriveDataListGetNext(
-      xy* that,
+      MapDriveDataList* that,
       __POSITION** rPosition)
     {
-        xy.CNode* position;
-        position = ((xy.CNode*)*(int*)(rPosition));
+        MapDriveDataList.CNode* position;
+        position = ((MapDriveDataList.CNode*)*(int*)(rPosition));
         *rPosition = ((__POSITION*)*(int*)(position));
         return (MapDriveData*)((nint)position + 8);
     }
 
-    internal static __POSITION* ShareDataListGetHeadPosition(xz* that)
+    internal static __POSITION* ShareDataListGetHeadPosition(ShareDataList* that)
     {
         return ((__POSITION*)*(int*)((nint)that + 4));
     }
 
     internal static ShareData* ShareDataListGetNext(
-      xz* that,
+      ShareDataList* that,
       __POSITION** rPosition)
     {
-        xz.CNode* position;
-        position = ((xz.CNode*)*(int*)(rPosition));
+        ShareDataList.CNode* position;
+        position = ((ShareDataList.CNode*)*(int*)(rPosition));
         *rPosition = ((__POSITION*)*(int*)(position));
         return (ShareData*)((nint)position + 8);
     }
@@ -1311,7 +1311,7 @@ internal unsafe partial class Module1
                     }
 
                     cb = blockSize * 20;
-                    aeil(ar, idxCount, cb);
+                    ArchiveWrite(ar, idxCount, cb);
                     remaining -= blockSize;
                     idxCount = (void*)((nint)(idxCount) +
                       (nint)(cb));
@@ -1328,7 +1328,7 @@ internal unsafe partial class Module1
                     }
 
                     cb = blockSize * 20;
-                    if (aeik(ar, idxCount, cb) !=
+                    if (ArchiveRead(ar, idxCount, cb) !=
                       cb) {
                         AfxThrowArchiveException(
                           3,
@@ -1369,7 +1369,7 @@ internal unsafe partial class Module1
 
                     cb = blockSize *
                       24;
-                    aeil(ar, idxCount, cb);
+                    ArchiveWrite(ar, idxCount, cb);
                     remaining -= blockSize;
                     idxCount = (void*)((nint)(idxCount) +
                       (nint)(cb));
@@ -1386,7 +1386,7 @@ internal unsafe partial class Module1
                     }
 
                     cb = blockSize * 24;
-                    if (aeik(ar, idxCount, cb) !=
+                    if (ArchiveRead(ar, idxCount, cb) !=
                       cb) {
                         AfxThrowArchiveException(
                           3,
@@ -1415,12 +1415,12 @@ internal unsafe partial class Module1
     internal static void CheckListBoxDestroy(
       CCheckListBox* that)
     {
-        aena((CListBox*)that);
+        ListBoxDestroy((CListBox*)that);
     }
 
     internal static CRuntimeClass* CMOptionsGetBaseClass()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static void CMOptionsDoDataExchange(
@@ -1519,7 +1519,7 @@ internal unsafe partial class Module1
       uint nIndex,
       int bSysMenu)
     {
-        aeef(that);
+        WndDefault(that);
     }
 
     internal static int ButtonGetCheck(CButton* that)
@@ -1544,7 +1544,7 @@ internal unsafe partial class Module1
       uint dwData)
     {
         return
-          aenr(
+          ListCtrlSetItem(
             that,
             nItem,
             0,
@@ -1657,7 +1657,7 @@ internal unsafe partial class Module1
     // RUNTIME_CLASS(ActContDlg): the base of ActDlg and ContDlg.
     internal static CRuntimeClass* ActContDlgGetThisClass()
     {
-        return MakeRuntimeClass(ref rcActContDlg, "ActContDlg", 0, aeeg());
+        return MakeRuntimeClass(ref rcActContDlg, "ActContDlg", 0, DialogGetThisClass());
     }
 
     // RUNTIME_CLASS(ActDlg): the base of the action dialogs.
@@ -1675,13 +1675,13 @@ internal unsafe partial class Module1
     // RUNTIME_CLASS(ProfilesDlg): the parent that ActContDlg::ActContDlgSetModified tells from an ActionPage.
     internal static CRuntimeClass* ProfilesDlgGetThisClass()
     {
-        return MakeRuntimeClass(ref rcProfilesDlg, "ProfilesDlg", 0, aeeg());
+        return MakeRuntimeClass(ref rcProfilesDlg, "ProfilesDlg", 0, DialogGetThisClass());
     }
 
     // ActContDlg members: CDialog (148 bytes, the MFC stand-in's AfxConstructDialog), +148 translate texts (CBaseDlg),
     // +152 parent (ProfilesDlg or ActionPage), +160 initialised, +164 CString, +168 mode, +172 node data
     // (tagACT_NODE_DATA / tagCONT_NODE_DATA: name at +12), +188 CString: the name when the dialog was made
-    // (PrinterActDlgIsNameChanged, ScriptActDlgIsNameChanged, MapDriveActDlgIsNameChanged, ShareActDlgIsNameChanged compare it). The dialog templates are not in the first commit: template id 0.
+    // (PrinterActDlgIsNameChanged, ScriptActDlgIsNameChanged, MapDriveActDlgIsNameChanged, ShareActDlgIsNameChanged compare it). The dialog templates are not in the code: template id 0.
     internal static void ActContDlgInit(
       ActContDlg* that,
       CWnd* pParent,
@@ -1692,14 +1692,14 @@ internal unsafe partial class Module1
         *(int*)((nint)that + 148) = 1;
         *(int*)((nint)that + 152) = (int)pParent;
         *(int*)((nint)that + 160) = 0;
-        aedc((ATL.cj*)((nint)that + 164));
+        StringConstruct((CString*)((nint)that + 164));
         *(int*)((nint)that + 168) = nMode;
         *(int*)((nint)that + 172) = (int)pData;
-        aedc((ATL.cj*)((nint)that + 188));
+        StringConstruct((CString*)((nint)that + 188));
         if (pData != null) {
-            aedq(
-              (ATL.cj*)((nint)that + 188),
-              (ATL.cj*)((nint)pData + 12));
+            StringAssign(
+              (CString*)((nint)that + 188),
+              (CString*)((nint)pData + 12));
         }
     }
 
@@ -1911,8 +1911,8 @@ internal unsafe partial class Module1
         ActContDlgInit((ActContDlg*)that, pParent, pData, 0);
         AfxSetVtbl(that, ScriptActDlgVtbl());
         *(int*)((nint)that + 208) = 0;
-        aedc((ATL.cj*)((nint)that + 212));
-        aedc((ATL.cj*)((nint)that + 216));
+        StringConstruct((CString*)((nint)that + 212));
+        StringConstruct((CString*)((nint)that + 216));
         return that;
     }
 

@@ -26,22 +26,22 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
                 }
             }
         }
         else
         {
-            record = acwm(aedf((ATL.et*)((byte*)pInfo + 4)));
+            record = acwm(SimpleStringGetString((ATL.CSimpleString*)((byte*)pInfo + 4)));
         }
         if (record != null)
         {
-            aedq((ATL.cj*)((byte*)record + 12), (ATL.cj*)((byte*)pInfo + 8));
+            StringAssign((CString*)((byte*)record + 12), (CString*)((byte*)pInfo + 8));
             *(short*)((byte*)record + 20) = (short)((byte)*(int*)((byte*)pInfo + 76) << 8 | 1);
             *((byte*)record + 72) = *((byte*)pInfo + 12);
             *((byte*)record + 73) = *((byte*)pInfo + 13);
             *(sbyte*)((byte*)record + 40) = (sbyte)*(int*)((byte*)pInfo + 72);
-            acxc((ghi*)((byte*)record + 84), (CStringList*)((byte*)pInfo + 16));
+            acxc((WCharList*)((byte*)record + 84), (CStringList*)((byte*)pInfo + 16));
         }
         return record;
     }
@@ -54,32 +54,32 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void WCharListRemoveAll(ghi* list)
+    internal static unsafe void WCharListRemoveAll(WCharList* list)
     {
-        ghi.CNode* node = ((ghi.CNode*)*(int*)((byte*)list + 4));
+        WCharList.CNode* node = ((WCharList.CNode*)*(int*)((byte*)list + 4));
         while (node != null)
         {
-            node = ((ghi.CNode*)*(int*)(node));
+            node = ((WCharList.CNode*)*(int*)(node));
         }
         *(int*)((byte*)list + 12) = 0;
         *(int*)((byte*)list + 16) = 0;
         *(int*)((byte*)list + 8) = 0;
         *(int*)((byte*)list + 4) = 0;
-        aenc(*(int*)((byte*)list + 20));
+        PlexFreeDataChain(*(int*)((byte*)list + 20));
         *(int*)((byte*)list + 20) = 0;
     }
 
     /// Return type: POSITION*
-    internal static unsafe __POSITION* WCharListGetHeadPosition(ghi* list)
+    internal static unsafe __POSITION* WCharListGetHeadPosition(WCharList* list)
     {
         return ((__POSITION*)*(int*)((byte*)list + 4));
     }
 
     /// Return type: wchar_t*
     ///rPosition: POSITION**
-    internal static unsafe ushort* WCharListGetNext(ghi* list, __POSITION** rPosition)
+    internal static unsafe ushort* WCharListGetNext(WCharList* list, __POSITION** rPosition)
     {
-        ghi.CNode* node = (ghi.CNode*)*rPosition;
+        WCharList.CNode* node = (WCharList.CNode*)*rPosition;
         *rPosition = ((__POSITION*)*(int*)(node));
         return (ushort*)((byte*)node + 8);
     }
@@ -87,16 +87,16 @@ internal partial class Module1
     /// Return type: POSITION*
     ///searchValue: wchar_t*
     ///startAfter: POSITION*
-    internal static unsafe __POSITION* WCharListFind(ghi* list, ushort* searchValue, __POSITION* startAfter)
+    internal static unsafe __POSITION* WCharListFind(WCharList* list, ushort* searchValue, __POSITION* startAfter)
     {
-        ghi.CNode* node;
+        WCharList.CNode* node;
         if (startAfter == null)
         {
-            node = ((ghi.CNode*)*(int*)((byte*)list + 4));
+            node = ((WCharList.CNode*)*(int*)((byte*)list + 4));
         }
         else
         {
-            node = ((ghi.CNode*)*(int*)(startAfter));
+            node = ((WCharList.CNode*)*(int*)(startAfter));
         }
         while (node != null)
         {
@@ -110,24 +110,24 @@ internal partial class Module1
             {
                 return (__POSITION*)node;
             }
-            node = ((ghi.CNode*)*(int*)(node));
+            node = ((WCharList.CNode*)*(int*)(node));
         }
         return null;
     }
 
     /// Return type: int
-    internal static unsafe int DiffArrayGetSize(gtr* array)
+    internal static unsafe int DiffArrayGetSize(ActionRecordDiffArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
     /// Return type: void
-    internal static unsafe void DiffArrayRemoveAll(gtr* array)
+    internal static unsafe void DiffArrayRemoveAll(ActionRecordDiffArray* array)
     {
         uint data = (uint)*(int*)((byte*)array + 4);
         if (data != 0u)
         {
-            aede(data);
+            OperatorDeleteArray(data);
             *(int*)((byte*)array + 4) = 0;
         }
         *(int*)((byte*)array + 12) = 0;
@@ -136,7 +136,7 @@ internal partial class Module1
 
     /// Return type: diff_t*
     ///nIndex: int
-    internal static unsafe ActionRecord.diff_t* DiffArrayGetAt(gtr* array, int nIndex)
+    internal static unsafe ActionRecord.diff_t* DiffArrayGetAt(ActionRecordDiffArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -148,15 +148,15 @@ internal partial class Module1
 
     /// Return type: void
     ///ar: CArchive*
-    internal static unsafe void DiffArraySerialize(gtr* array, CArchive* ar)
+    internal static unsafe void DiffArraySerialize(ActionRecordDiffArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)*(int*)((byte*)array + 8));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)array + 8));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             DiffArraySetSize(array, (int)count, -1);
         }
         SerializeDiffElements(ar, ((ActionRecord.diff_t*)*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
@@ -164,23 +164,23 @@ internal partial class Module1
 
     /// Return type: void
     ///pNode: Node*
-    internal static unsafe void WCharListFreeNode(ghi* list, ghi.CNode* pNode)
+    internal static unsafe void WCharListFreeNode(WCharList* list, WCharList.CNode* pNode)
     {
-        *(int*)(pNode) = (int)(((ghi.CNode*)*(int*)((byte*)list + 16)));
+        *(int*)(pNode) = (int)(((WCharList.CNode*)*(int*)((byte*)list + 16)));
         *(int*)((byte*)list + 16) = (int)(pNode);
         *(int*)((byte*)list + 12) = *(int*)((byte*)list + 12) - 1;
         if (*(int*)((byte*)list + 12) == 0)
         {
-            ghi.CNode* node = ((ghi.CNode*)*(int*)((byte*)list + 4));
+            WCharList.CNode* node = ((WCharList.CNode*)*(int*)((byte*)list + 4));
             while (node != null)
             {
-                node = ((ghi.CNode*)*(int*)(node));
+                node = ((WCharList.CNode*)*(int*)(node));
             }
             *(int*)((byte*)list + 12) = 0;
             *(int*)((byte*)list + 16) = 0;
             *(int*)((byte*)list + 8) = 0;
             *(int*)((byte*)list + 4) = 0;
-            aenc(*(int*)((byte*)list + 20));
+            PlexFreeDataChain(*(int*)((byte*)list + 20));
             *(int*)((byte*)list + 20) = 0;
         }
     }
@@ -214,7 +214,7 @@ internal partial class Module1
             while (remaining > 0u)
             {
                 uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
-                aeil(ar, (void*)current, chunk * 2u);
+                ArchiveWrite(ar, (void*)current, chunk * 2u);
                 remaining -= chunk;
                 current = (ushort*)((byte*)current + chunk * 2u);
             }
@@ -225,7 +225,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
                 uint size = chunk * 2u;
-                if (aeik(ar, (void*)current, size) != size)
+                if (ArchiveRead(ar, (void*)current, size) != size)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -238,7 +238,7 @@ internal partial class Module1
 
     /// Return type: diff_t*
     ///nIndex: int
-    internal static unsafe ActionRecord.diff_t* DiffArrayElementAt(gtr* array, int nIndex)
+    internal static unsafe ActionRecord.diff_t* DiffArrayElementAt(ActionRecordDiffArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -263,7 +263,7 @@ internal partial class Module1
             while (remaining > 0u)
             {
                 uint chunk = remaining < 268435455u ? remaining : 268435455u;
-                aeil(ar, (void*)current, chunk * 8u);
+                ArchiveWrite(ar, (void*)current, chunk * 8u);
                 remaining -= chunk;
                 current = (ActionRecord.diff_t*)((byte*)current + chunk * 8u);
             }
@@ -274,7 +274,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 268435455u ? remaining : 268435455u;
                 uint size = chunk * 8u;
-                if (aeik(ar, (void*)current, size) != size)
+                if (ArchiveRead(ar, (void*)current, size) != size)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -400,7 +400,7 @@ internal partial class Module1
     /// Return type: void
     internal static unsafe void RuntimeErrorDestroy(std.runtime_error* error)
     {
-        aegm((std.exception*)error);
+        ExceptionDestroy((std.exception*)error);
     }
 
     /// Return type: locale*
@@ -409,20 +409,20 @@ internal partial class Module1
     {
         int impl = *(int*)_Right;
         *(int*)locale = impl;
-        aerw(impl);
+        LocimpIncref(impl);
         return locale;
     }
 
     /// Return type: void
     internal static unsafe void SystemErrorDestroy(std.system_error* error)
     {
-        aegm((std.exception*)error);
+        ExceptionDestroy((std.exception*)error);
     }
 
     /// Return type: void
     internal static unsafe void IosBaseFailureDestroy(std.ios_base.failure* error)
     {
-        aegm((std.exception*)error);
+        ExceptionDestroy((std.exception*)error);
     }
 
     /// Return type: char
@@ -638,9 +638,9 @@ internal partial class Module1
     }
 
     /// Return type: void
-    internal static unsafe void MapDriveInfoMapDestroy(gwz* map)
+    internal static unsafe void MapDriveInfoMapDestroy(MapDriveInfoMap* map)
     {
-        aepr((CMapStringToPtr*)map);
+        MapStringToPtrRemoveAll((CMapStringToPtr*)map);
     }
 
     /// Return type: int
@@ -712,9 +712,9 @@ internal partial class Module1
     ///rPosition: POSITION**
     ///rKey: wchar_t**
     ///rValue: MapDriveInfo**
-    internal static unsafe void MapDriveInfoMapGetNextAssoc(gwz* map, __POSITION** rPosition, ATL.cj* rKey, MapDriveInfo** rValue)
+    internal static unsafe void MapDriveInfoMapGetNextAssoc(MapDriveInfoMap* map, __POSITION** rPosition, CString* rKey, MapDriveInfo** rValue)
     {
-        aerb((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
+        MapStringToPtrGetNextAssoc((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
     }
 
     /// Return type: BOOL->int
@@ -1364,7 +1364,7 @@ internal partial class Module1
     /// ActionRecord (112 bytes): +12 CString name, +20 flags, +40 kind, +72/+73, +84 list of wchar_t (CList, block size +108).
     internal static unsafe ActionRecord* ActionRecordConstruct(ActionRecord* record)
     {
-        aedc((ATL.cj*)((byte*)record + 12));
+        StringConstruct((CString*)((byte*)record + 12));
         ListInit((byte*)record + 84, 10);
         return record;
     }
@@ -1372,7 +1372,7 @@ internal partial class Module1
     /// Return type: void
     ///nNewSize: int
     ///nGrowBy: int
-    internal static unsafe void DiffArraySetSize(gtr* array, int nNewSize, int nGrowBy)
+    internal static unsafe void DiffArraySetSize(ActionRecordDiffArray* array, int nNewSize, int nGrowBy)
     {
         ArraySetSize((void*)array, nNewSize, nGrowBy, 8);
     }

@@ -1159,7 +1159,7 @@ internal unsafe partial class Module1
         HWND__* parent = GetParent(HandleOf(tab));
         int* nmhdr = (int*)@new(12u);
         nmhdr[0] = (int)HandleOf(tab);
-        nmhdr[1] = aefw((CWnd*)tab);
+        nmhdr[1] = WndGetDlgCtrlID((CWnd*)tab);
         nmhdr[2] = -552;
         int result = 0;
         if (SendMessageW(parent, WM_NOTIFY, (uint)nmhdr[1], (int)nmhdr) == 0)

@@ -3,5 +3,5 @@ internal unsafe partial class Module1
 {
 	// DPTDisplayListCtrl::ColumnSpec::~ColumnSpec(): the spec is an int and a CString at +4
 	// (see its assignment ColumnSpecAssign); destroying it destroys the string.
-	internal static unsafe void ColumnSpecDestroy(DPTDisplayListCtrl.ColumnSpec* self) => aedd((ATL.cj*)((byte*)self + 4));
+	internal static unsafe void ColumnSpecDestroy(DPTDisplayListCtrl.ColumnSpec* self) => StringDestroy((CString*)((byte*)self + 4));
 }

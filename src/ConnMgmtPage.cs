@@ -9,12 +9,12 @@ internal partial class Module1
         *(int*)((nint)data + 44) = 0;
         *(int*)((nint)data + 40) = 0;
         *(int*)((nint)data + 16) = 0;
-        aedn((ATL.et*)((nint)data + 12));
-        aedn((ATL.et*)((nint)data + 8));
+        StringEmpty((ATL.CSimpleString*)((nint)data + 12));
+        StringEmpty((ATL.CSimpleString*)((nint)data + 8));
         *(int*)((nint)data + 20) = 0;
         *(int*)((nint)data + 32) = 0;
-        aedn((ATL.et*)((nint)data + 28));
-        aedn((ATL.et*)((nint)data + 24));
+        StringEmpty((ATL.CSimpleString*)((nint)data + 28));
+        StringEmpty((ATL.CSimpleString*)((nint)data + 24));
         *(int*)((nint)data + 36) = 0;
     }
 
@@ -32,12 +32,12 @@ internal partial class Module1
 
     internal static unsafe void ConnMgmtPageOnHelp(ConnMgmtPage* page)
     {
-        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent(*(int*)((nint)page + 32))), 1016u);
+        WlPropSheetShowHelp((WlPropSheet*)WndFromHandle(GetParent(*(int*)((nint)page + 32))), 1016u);
     }
 
     internal static unsafe int ConnMgmtPageOnKillActive(ConnMgmtPage* page)
     {
-        return aejl((CPropertyPage*)page);
+        return PropertyPageOnKillActive((CPropertyPage*)page);
     }
 
     internal static unsafe void ConnMgmtPageEnable(ConnMgmtPage* page, int bEnable)
@@ -53,13 +53,13 @@ internal partial class Module1
 
     internal static unsafe void ConnMgmtPageEnableControls(ConnMgmtPage* page, int bEnable)
     {
-        CWnd* child = aefd(GetWindow(*(int*)((nint)page + 32), 5u));
+        CWnd* child = WndFromHandle(GetWindow(*(int*)((nint)page + 32), 5u));
         if (child != null)
         {
             do
             {
-                aeed(child, bEnable);
-                child = aefd(GetWindow(*(int*)((nint)child + 32), 2u));
+                WndEnableWindow(child, bEnable);
+                child = WndFromHandle(GetWindow(*(int*)((nint)child + 32), 2u));
             } while (child != null);
         }
     }
@@ -90,7 +90,7 @@ internal partial class Module1
         ConnRuleInfo* info = null;
         if (iIndex >= 0)
         {
-            position = aenq((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iIndex);
+            position = PtrListFindIndex((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iIndex);
             if (position != null)
             {
                 ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
@@ -121,7 +121,7 @@ internal partial class Module1
                 position = (__POSITION*)*(int*)position;
                 CListCtrl* list = (CListCtrl*)((nint)page + 208);
                 ListCtrlInsertItem(list, 11u, nItem, 0, 0u, 2u, 0, 0);
-                aenr(list, nItem, 0, 4u, 0, 0, 0u, 0u, nItem);
+                ListCtrlSetItem(list, nItem, 0, 4u, 0, 0, 0u, 0u, nItem);
                 ConnMgmtPageUpdateRuleRow(page, nItem);
                 nItem++;
             } while (position != null);
@@ -193,7 +193,7 @@ internal partial class Module1
             }
             ConnMgmtPageSaveSelection(page);
         }
-        aeef((CWnd*)page);
+        WndDefault((CWnd*)page);
     }
 
     internal static unsafe void ConnMgmtPageOnItemChangedRuleList(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
@@ -227,7 +227,7 @@ internal partial class Module1
                 uint color = (uint)*(int*)((nint)pNMHDR + 48);
                 ConnRuleInfo* rule;
                 __POSITION* position;
-                position = aenq((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iItem);
+                position = PtrListFindIndex((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iItem);
                 if (position != null)
                 {
                     ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
@@ -268,11 +268,11 @@ internal partial class Module1
         }
         else
         {
-            if (aedz((ATL.cj*)((nint)rule + 20), aedf((ATL.et*)rmic)) != 0)
+            if (CStringCompare((CString*)((nint)rule + 20), SimpleStringGetString((ATL.CSimpleString*)rmic)) != 0)
             {
                 result = 1;
             }
-            else if (aedz((ATL.cj*)((nint)rule + 20), aedf((ATL.et*)rmic)) == 0 && *(int*)((nint)page + 448) != *(int*)((nint)rmic + 8))
+            else if (CStringCompare((CString*)((nint)rule + 20), SimpleStringGetString((ATL.CSimpleString*)rmic)) == 0 && *(int*)((nint)page + 448) != *(int*)((nint)rmic + 8))
             {
                 result = 1;
             }
@@ -351,7 +351,7 @@ internal partial class Module1
         xik(page);
     }
 
-    internal static unsafe ConnRuleInfo** ConnRuleListGetNext(cvm* list, __POSITION** rPosition)
+    internal static unsafe ConnRuleInfo** ConnRuleListGetNext(ConnRuleList* list, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -362,7 +362,7 @@ internal partial class Module1
         return (ConnRuleInfo**)((nint)node + 8);
     }
 
-    internal static unsafe ConnRuleInfo** ConnRuleListGetAt(cvm* list, __POSITION* position)
+    internal static unsafe ConnRuleInfo** ConnRuleListGetAt(ConnRuleList* list, __POSITION* position)
     {
         if (position == null)
         {
@@ -371,18 +371,18 @@ internal partial class Module1
         return (ConnRuleInfo**)((nint)position + 8);
     }
 
-    internal static unsafe ATL.cj* StringListGetHeadString(CStringList* list)
+    internal static unsafe CString* StringListGetHeadString(CStringList* list)
     {
-        return (ATL.cj*)(*(int*)((nint)list + 4) + 8);
+        return (CString*)(*(int*)((nint)list + 4) + 8);
     }
 
-    internal static unsafe void StringListSetAt(CStringList* list, __POSITION* pos, ATL.cj* newElement)
+    internal static unsafe void StringListSetAt(CStringList* list, __POSITION* pos, CString* newElement)
     {
         if (pos == null)
         {
             AfxThrowInvalidArgException();
         }
-        aedq((ATL.cj*)((nint)pos + 8), newElement);
+        StringAssign((CString*)((nint)pos + 8), newElement);
     }
 
     internal static unsafe void xjy()
@@ -397,7 +397,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* xks()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static unsafe void GenericListDlgDoDataExchange(CGenericListDlg* dlg, CDataExchange* pDX)
@@ -416,13 +416,13 @@ internal partial class Module1
         SendMessageW(*(int*)((nint)dlg + 220), 4108u, (uint)index, 2);
         if (index >= 0)
         {
-            aeng((CStringList*)((nint)dlg + 156), aenz((CStringList*)((nint)dlg + 156), index));
+            StringListRemoveAt((CStringList*)((nint)dlg + 156), StringListFindIndex((CStringList*)((nint)dlg + 156), index));
             SendMessageW(*(int*)((nint)dlg + 220), 4104u, (uint)index, 0);
             if (index <= SendMessageW(*(int*)((nint)dlg + 220), 4100u, 0u, 0) - 1)
             {
-                aejr((CListCtrl*)((nint)dlg + 188), index, 2u, 2u);
+                ListCtrlSetItemState((CListCtrl*)((nint)dlg + 188), index, 2u, 2u);
             }
-            aejj((CWnd*)((nint)dlg + 188));
+            WndSetFocus((CWnd*)((nint)dlg + 188));
         }
     }
 
@@ -443,21 +443,21 @@ internal partial class Module1
         int count = SendMessageW(*(int*)((nint)dlg + 220), 4100u, 0u, 0);
         int index = SendMessageW(*(int*)((nint)dlg + 220), 4108u, uint.MaxValue, 2);
         SendMessageW(*(int*)((nint)dlg + 220), 4108u, (uint)index, 2);
-        aeed(aeeb((CWnd*)dlg, 4227), 1);
-        aeed(aeeb((CWnd*)dlg, 4228), index == -1 ? 0 : 1);
-        aeed(aeeb((CWnd*)dlg, 4229), index == -1 ? 0 : 1);
-        aeed(aeeb((CWnd*)dlg, 4230), index > 0 ? 1 : 0);
-        aeed(aeeb((CWnd*)dlg, 4231), index != -1 && index + 1 != count ? 1 : 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4227), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4228), index == -1 ? 0 : 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4229), index == -1 ? 0 : 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4230), index > 0 ? 1 : 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4231), index != -1 && index + 1 != count ? 1 : 0);
     }
 
     internal static unsafe CRuntimeClass* xlj()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static unsafe void SimpleEditDlgDoDataExchange(CSimpleEditDlg* dlg, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 4233, (ATL.cj*)((nint)dlg + 152));
+        DDX_Text(pDX, 4233, (CString*)((nint)dlg + 152));
     }
 
     internal static unsafe AFX_MSGMAP* SimpleEditDlgGetMessageMap(CSimpleEditDlg* dlg)
@@ -468,24 +468,24 @@ internal partial class Module1
     internal static unsafe int SimpleEditDlgOnInitDialog(CSimpleEditDlg* dlg)
     {
         BaseDlgOnInitDialog((CBaseDlg*)dlg);
-        aedg((CWnd*)dlg, aedf((ATL.et*)((nint)dlg + 156)));
-        aeir((CWnd*)dlg, 0);
+        WndSetWindowText((CWnd*)dlg, SimpleStringGetString((ATL.CSimpleString*)((nint)dlg + 156)));
+        WndUpdateData((CWnd*)dlg, 0);
         return 1;
     }
 
     internal static unsafe void IpAddrEditDlgDoDataExchange(CIpAddrEditDlg* dlg, CDataExchange* pDX)
     {
         SimpleEditDlgDoDataExchange((CSimpleEditDlg*)dlg, pDX);
-        IpAddrEditDlgValidateAddress(dlg, pDX, (ATL.cj*)((nint)dlg + 152));
+        IpAddrEditDlgValidateAddress(dlg, pDX, (CString*)((nint)dlg + 152));
     }
 
     internal static unsafe void IpAddrEditDlgOnOK(CIpAddrEditDlg* dlg)
     {
-        aeen((CDialog*)dlg);
+        DialogOnOK((CDialog*)dlg);
         CIpAddrEditDlg* text = (CIpAddrEditDlg*)((nint)dlg + 152);
-        if (!aedp((ATL.et*)text))
+        if (!StringIsEmpty((ATL.CSimpleString*)text))
         {
-            aenv((ATL.cj*)text);
+            aenv((CString*)text);
         }
     }
 
@@ -497,7 +497,7 @@ internal partial class Module1
 
     internal static unsafe void SSIDEditDlgOnOK(CSSIDEditDlg* dlg)
     {
-        aeen((CDialog*)dlg);
+        DialogOnOK((CDialog*)dlg);
     }
 
     internal static unsafe AFX_MSGMAP* ScriptListDlgGetMessageMap(CScriptListDlg* dlg)
@@ -508,7 +508,7 @@ internal partial class Module1
     internal static unsafe void ScriptListDlgDoDataExchange(CScriptListDlg* dlg, CDataExchange* pDX)
     {
         GenericListDlgDoDataExchange((CGenericListDlg*)dlg, pDX);
-        DDX_Text(pDX, 4304, (ATL.cj*)((nint)dlg + 308));
+        DDX_Text(pDX, 4304, (CString*)((nint)dlg + 308));
     }
 
     internal static unsafe void ScriptListDlgUpdateButtons(CScriptListDlg* dlg)
@@ -517,7 +517,7 @@ internal partial class Module1
         uint sel = (uint)SendMessageW(*(int*)((nint)dlg + 220), 4108u, uint.MaxValue, 2);
         SendMessageW(*(int*)((nint)dlg + 220), 4108u, sel, 2);
         int enabled = sel == uint.MaxValue ? 0 : 1;
-        aeed(aeeb((CWnd*)dlg, 4304), enabled);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4304), enabled);
         xmd(dlg);
     }
 
@@ -527,7 +527,7 @@ internal partial class Module1
 
     internal static unsafe void ScriptListDlgOnOK(CScriptListDlg* dlg)
     {
-        aeen((CDialog*)dlg);
+        DialogOnOK((CDialog*)dlg);
     }
 
     internal static unsafe void xmi(CScriptListDlg* dlg)
@@ -545,43 +545,43 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* xoc()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static unsafe void NewRuleDlgSaveToRule(NewRuleDlg* dlg, ConnRuleInfo* pRule)
     {
-        aedq((ATL.cj*)((nint)pRule + 24), (ATL.cj*)((nint)dlg + 152));
+        StringAssign((CString*)((nint)pRule + 24), (CString*)((nint)dlg + 152));
         *(int*)((nint)pRule + 4) = *(int*)((nint)dlg + 160);
         if (*(int*)((nint)dlg + 160) != 0)
-            aedq((ATL.cj*)((nint)pRule + 28), (ATL.cj*)((nint)dlg + 176));
+            StringAssign((CString*)((nint)pRule + 28), (CString*)((nint)dlg + 176));
         else
-            aedn((ATL.et*)((nint)pRule + 28));
+            StringEmpty((ATL.CSimpleString*)((nint)pRule + 28));
         *(int*)((nint)pRule + 8) = *(int*)((nint)dlg + 156);
         if (*(int*)((nint)dlg + 156) != 0)
-            aedq((ATL.cj*)((nint)pRule + 32), (ATL.cj*)((nint)dlg + 172));
+            StringAssign((CString*)((nint)pRule + 32), (CString*)((nint)dlg + 172));
         else
-            aedn((ATL.et*)((nint)pRule + 32));
+            StringEmpty((ATL.CSimpleString*)((nint)pRule + 32));
         *(int*)((nint)pRule + 12) = *(int*)((nint)dlg + 164);
         if (*(int*)((nint)dlg + 164) != 0)
-            aedq((ATL.cj*)((nint)pRule + 36), (ATL.cj*)((nint)dlg + 180));
+            StringAssign((CString*)((nint)pRule + 36), (CString*)((nint)dlg + 180));
         else
-            aedn((ATL.et*)((nint)pRule + 36));
+            StringEmpty((ATL.CSimpleString*)((nint)pRule + 36));
         *(int*)((nint)pRule + 16) = *(int*)((nint)dlg + 168);
         if (*(int*)((nint)dlg + 168) != 0)
-            aedq((ATL.cj*)((nint)pRule + 40), (ATL.cj*)((nint)dlg + 184));
+            StringAssign((CString*)((nint)pRule + 40), (CString*)((nint)dlg + 184));
         else
-            aedn((ATL.et*)((nint)pRule + 40));
-        aedq((ATL.cj*)((nint)pRule + 52), (ATL.cj*)((nint)dlg + 312));
+            StringEmpty((ATL.CSimpleString*)((nint)pRule + 40));
+        StringAssign((CString*)((nint)pRule + 52), (CString*)((nint)dlg + 312));
     }
 
     internal static unsafe void NewRuleDlgDoDataExchange(NewRuleDlg* dlg, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 4212, (ATL.cj*)((nint)dlg + 152));
+        DDX_Text(pDX, 4212, (CString*)((nint)dlg + 152));
         DDX_Check(pDX, 4215, (int*)((nint)dlg + 156));
         DDX_Check(pDX, 4214, (int*)((nint)dlg + 160));
         DDX_Check(pDX, 4216, (int*)((nint)dlg + 164));
         DDX_Check(pDX, 4218, (int*)((nint)dlg + 168));
-        DDX_Text(pDX, 4217, (ATL.cj*)((nint)dlg + 180));
+        DDX_Text(pDX, 4217, (CString*)((nint)dlg + 180));
         DDX_Control(pDX, 4208, (CWnd*)((nint)dlg + 188));
     }
 
@@ -609,7 +609,7 @@ internal partial class Module1
         char* v3;
         int offset;
 
-        v3 = aedf((ATL.et*)((nint)pInfo + 8));
+        v3 = SimpleStringGetString((ATL.CSimpleString*)((nint)pInfo + 8));
         offset = SendMessageW(*(int*)((nint)dlg + 220), 323u, 0u, v3);
         database = (ContDBInfo*)@new(80u);
         ContDBInfo* database2;
@@ -638,63 +638,63 @@ internal partial class Module1
 
     internal static unsafe void NewRuleDlgOnCheck4218(NewRuleDlg* dlg)
     {
-        aeir((CWnd*)dlg, 1);
+        WndUpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 168) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4220), 1);
-            aejj(aeeb((CWnd*)dlg, 4220));
-            aeed(aeeb((CWnd*)dlg, 4211), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4220), 1);
+            WndSetFocus(WndGetDlgItem((CWnd*)dlg, 4220));
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4211), 1);
         }
         else
         {
-            aeed(aeeb((CWnd*)dlg, 4211), 0);
-            aeed(aeeb((CWnd*)dlg, 4220), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4211), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4220), 0);
         }
     }
 
     internal static unsafe void NewRuleDlgOnCheck4215(NewRuleDlg* dlg)
     {
-        aeir((CWnd*)dlg, 1);
+        WndUpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 156) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4221), 1);
-            aejj(aeeb((CWnd*)dlg, 4221));
-            aeed(aeeb((CWnd*)dlg, 4213), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4221), 1);
+            WndSetFocus(WndGetDlgItem((CWnd*)dlg, 4221));
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4213), 1);
         }
         else
         {
-            aeed(aeeb((CWnd*)dlg, 4221), 0);
-            aeed(aeeb((CWnd*)dlg, 4213), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4221), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4213), 0);
         }
     }
 
     internal static unsafe void NewRuleDlgOnCheck4216(NewRuleDlg* dlg)
     {
-        aeir((CWnd*)dlg, 1);
+        WndUpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 164) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4217), 1);
-            aejj(aeeb((CWnd*)dlg, 4217));
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4217), 1);
+            WndSetFocus(WndGetDlgItem((CWnd*)dlg, 4217));
         }
         else
         {
-            aeed(aeeb((CWnd*)dlg, 4217), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4217), 0);
         }
     }
 
     internal static unsafe void NewRuleDlgOnCheck4214(NewRuleDlg* dlg)
     {
-        aeir((CWnd*)dlg, 1);
+        WndUpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 160) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4219), 1);
-            aejj(aeeb((CWnd*)dlg, 4219));
-            aeed(aeeb((CWnd*)dlg, 4210), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4219), 1);
+            WndSetFocus(WndGetDlgItem((CWnd*)dlg, 4219));
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4210), 1);
         }
         else
         {
-            aeed(aeeb((CWnd*)dlg, 4210), 0);
-            aeed(aeeb((CWnd*)dlg, 4219), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4210), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4219), 0);
         }
     }
 
@@ -713,11 +713,11 @@ internal partial class Module1
         int index = SendMessageW(*(int*)((nint)dlg + 220), 327u, 0u, 0);
         if (index != -1)
         {
-            aeed(aeeb((CWnd*)dlg, 4222), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4222), 1);
         }
         else
         {
-            aeed(aeeb((CWnd*)dlg, 4222), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4222), 0);
         }
     }
 
@@ -726,9 +726,9 @@ internal partial class Module1
         int iv = *(int*)((nint)dlg + 328);
         if (iv == 2 || iv == 5)
         {
-            aeed(aeeb((CWnd*)dlg, 4218), 0);
-            aeed(aeeb((CWnd*)dlg, 4211), 0);
-            aeed(aeeb((CWnd*)dlg, 4220), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4218), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4211), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4220), 0);
         }
     }
 
@@ -773,7 +773,7 @@ internal partial class Module1
         {
             hImageList = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
         }
-        return aegf(SendMessageW(*(int*)((nint)tree + 32), 4361u, (uint)nImageList, hImageList));
+        return ImageListFromHandle(SendMessageW(*(int*)((nint)tree + 32), 4361u, (uint)nImageList, hImageList));
     }
 
     internal static unsafe _TREEITEM* TreeCtrlGetChildItem(CTreeCtrl* tree, _TREEITEM* hItem)
@@ -803,7 +803,7 @@ internal partial class Module1
 
     internal static unsafe int TreeCtrlSetItemData(CTreeCtrl* tree, _TREEITEM* hItem, uint dwData)
     {
-        return aeod(tree, hItem, 4u, 0, 0, 0, 0u, 0u, (int)dwData);
+        return TreeCtrlSetItem(tree, hItem, 4u, 0, 0, 0, 0u, 0u, (int)dwData);
     }
 
     internal static unsafe CImageList* TabSetImageList(CTabCtrl* tab, CImageList* pImageList)
@@ -817,7 +817,7 @@ internal partial class Module1
         {
             hImageList = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
         }
-        return aegf(SendMessageW(*(int*)((nint)tab + 32), 4867u, 0u, hImageList));
+        return ImageListFromHandle(SendMessageW(*(int*)((nint)tab + 32), 4867u, 0u, hImageList));
     }
 
     internal static unsafe int TabInsertItem(CTabCtrl* tab, int nItem, tagTCITEMW* pTabCtrlItem)
@@ -862,12 +862,12 @@ internal partial class Module1
 
     internal static unsafe ProfilesDlg* ProfTreeGetProfilesDlg(ProfTreeCtrl* tree)
     {
-        return (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+        return (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
     }
 
     internal static unsafe CRuntimeClass* xrs()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static unsafe void ProfilesDlgDoDataExchange(ProfilesDlg* dlg, CDataExchange* pDX)
@@ -951,23 +951,23 @@ internal partial class Module1
     {
         if ((nFlags & 1) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4195), bEnable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4195), bEnable);
         }
         if ((nFlags & 16) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4197), bEnable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4197), bEnable);
         }
         if ((nFlags & 0x100) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4295), bEnable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4295), bEnable);
         }
         if ((nFlags & 0x10000) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4292), bEnable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4292), bEnable);
         }
         if ((nFlags & 4096) != 0)
         {
-            aeed(aeeb((CWnd*)dlg, 4293), bEnable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dlg, 4293), bEnable);
         }
     }
 
@@ -976,23 +976,23 @@ internal partial class Module1
         int result = 0;
         if ((nFlag & 1) != 0)
         {
-            result = aegv(aeeb((CWnd*)dlg, 4195));
+            result = ButtonGetCheck(WndGetDlgItem((CWnd*)dlg, 4195));
         }
         else if ((nFlag & 16) != 0)
         {
-            result = aegv(aeeb((CWnd*)dlg, 4197));
+            result = ButtonGetCheck(WndGetDlgItem((CWnd*)dlg, 4197));
         }
         else if ((nFlag & 0x100) != 0)
         {
-            result = aegv(aeeb((CWnd*)dlg, 4295));
+            result = ButtonGetCheck(WndGetDlgItem((CWnd*)dlg, 4295));
         }
         else if ((nFlag & 0x10000) != 0)
         {
-            result = aegv(aeeb((CWnd*)dlg, 4292));
+            result = ButtonGetCheck(WndGetDlgItem((CWnd*)dlg, 4292));
         }
         else if ((nFlag & 4096) != 0)
         {
-            result = aegv(aeeb((CWnd*)dlg, 4293));
+            result = ButtonGetCheck(WndGetDlgItem((CWnd*)dlg, 4293));
         }
         return result;
     }
@@ -1047,7 +1047,7 @@ internal partial class Module1
             {
                 do
                 {
-                    tagNODE_DATA* data = aeoc((CTreeCtrl*)tree, child);
+                    tagNODE_DATA* data = TreeCtrlGetItemData((CTreeCtrl*)tree, child);
                     DeleteNodeData(tree, data);
                     ProfTreeDeleteChildNodeData(tree, child);
                     child = (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, child);

@@ -70,9 +70,9 @@ internal partial class Module1
 
   internal static unsafe int txe(DiagsProcDataBase* self, int testNum) => 0;
 
-  internal static unsafe int txf(DiagsProcDataBase* self, ATL.cj* strDump)
+  internal static unsafe int txf(DiagsProcDataBase* self, CString* strDump)
   {
-    aedn((ATL.et*) strDump);
+    StringEmpty((ATL.CSimpleString*) strDump);
     return 0;
   }
 
@@ -108,7 +108,7 @@ internal partial class Module1
     CListCtrl* list = (CListCtrl*) ((IntPtr) self + 324);
     do
     {
-      aejr(list, index, 4096U, 61440U);
+      ListCtrlSetItemState(list, index, 4096U, 61440U);
       --index;
     }
     while (index >= 0);
@@ -122,7 +122,7 @@ internal partial class Module1
     CListCtrl* list = (CListCtrl*) ((IntPtr) self + 324);
     do
     {
-      aejr(list, index, 8192U, 61440U);
+      ListCtrlSetItemState(list, index, 8192U, 61440U);
       --index;
     }
     while (index >= 0);
@@ -134,13 +134,13 @@ internal partial class Module1
 
   internal static unsafe void DiagsPageOnHelp(CDiagsPage* self)
   {
-    WlPropSheetShowHelp((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1002U);
+    WlPropSheetShowHelp((WlPropSheet*) WndFromHandle(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1002U);
   }
 
   internal static unsafe int DiagsPageOnKillActive(CDiagsPage* self)
   {
     tym(self, 1);
-    return aejl((CPropertyPage*) self);
+    return PropertyPageOnKillActive((CPropertyPage*) self);
   }
 
   internal static unsafe void RectDeflateRect(CRect* self, int x, int y)
@@ -150,7 +150,7 @@ internal partial class Module1
 
   internal static unsafe void tzw() => _atexit_m((delegate*<void>) &tzx);
 
-  internal static unsafe CRuntimeClass* uaa() => aehb();
+  internal static unsafe CRuntimeClass* uaa() => PropertySheetGetThisClass();
 
   internal static unsafe void ubn() => _atexit_m((delegate*<void>) &ubo);
 
@@ -183,16 +183,16 @@ internal partial class Module1
 
   internal static unsafe int DptDisplayListCtrlDefWindowProc(DPTDisplayListCtrl* self, uint message, uint wParam, int lParam)
   {
-    return aekf((CWnd*) self, message, wParam, lParam);
+    return WndDefWindowProc((CWnd*) self, message, wParam, lParam);
   }
 
-  internal static unsafe void DptDisplayListCtrlOnDestroy(DPTDisplayListCtrl* self) => aegw((CWnd*) self);
+  internal static unsafe void DptDisplayListCtrlOnDestroy(DPTDisplayListCtrl* self) => WndOnDestroy((CWnd*) self);
 
   internal static unsafe void DptDisplayListCtrlOnKeyUp(DPTDisplayListCtrl* self, uint nChar, uint nRepCnt, uint nFlags)
   {
-    if (aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))) == null)
+    if (WndFromHandle(GetParent(*(sbyte**) ((IntPtr) self + 32))) == null)
       return;
-    SendMessageW(*(sbyte**) ((IntPtr) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))) + 32), 257U, nChar, (sbyte*) nFlags);
+    SendMessageW(*(sbyte**) ((IntPtr) WndFromHandle(GetParent(*(sbyte**) ((IntPtr) self + 32))) + 32), 257U, nChar, (sbyte*) nFlags);
   }
 
   internal static unsafe void ucf(DPTDisplayListCtrl* self, tagNMHDR* pNMHDR, int* pResult) => *pResult = 0;
@@ -210,13 +210,13 @@ internal partial class Module1
     DPTDisplayListCtrl.ColumnSpec* other)
   {
     *(int*) self = *(int*) other;
-    aedq((ATL.cj*) ((IntPtr) self + 4), (ATL.cj*) ((IntPtr) other + 4));
+    StringAssign((CString*) ((IntPtr) self + 4), (CString*) ((IntPtr) other + 4));
     return self;
   }
 
-  internal static unsafe void PrunerMerge(DPTListPruner* self, ado* alist)
+  internal static unsafe void PrunerMerge(DPTListPruner* self, DptNodeArray* alist)
   {
-    ado* nodes = (ado*) ((IntPtr) self + 4);
+    DptNodeArray* nodes = (DptNodeArray*) ((IntPtr) self + 4);
     for (int index = 0; index < *(int*) ((IntPtr) alist + 8); ++index)
     {
       DPTNode* node = DptNodeArrayGetAt(alist, index);
@@ -230,11 +230,11 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void PrunerClear(DPTListPruner* self) => DptNodeArraySetSize((ado*) ((IntPtr) self + 4), 0, -1);
+  internal static unsafe void PrunerClear(DPTListPruner* self) => DptNodeArraySetSize((DptNodeArray*) ((IntPtr) self + 4), 0, -1);
 
-  internal static unsafe int DptNodeArrayGetSize(ado* self) => *(int*) ((IntPtr) self + 8);
+  internal static unsafe int DptNodeArrayGetSize(DptNodeArray* self) => *(int*) ((IntPtr) self + 8);
 
-  internal static unsafe DPTNode* ucw(ado* self, int nIndex)
+  internal static unsafe DPTNode* ucw(DptNodeArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTNode*) ((long) (uint) nIndex * 36L + (long) (uint) *(int*) ((IntPtr) self + 4));
@@ -242,7 +242,7 @@ internal partial class Module1
     return (DPTNode*) 0;
   }
 
-  internal static unsafe void DptNodeArrayCopy(ado* self, ado* src)
+  internal static unsafe void DptNodeArrayCopy(DptNodeArray* self, DptNodeArray* src)
   {
     if ((IntPtr) self == (IntPtr) src)
       return;
@@ -265,7 +265,7 @@ internal partial class Module1
     while (count != 0);
   }
 
-  internal static unsafe DPTNode* DptNodeArrayGetAt(ado* self, int nIndex)
+  internal static unsafe DPTNode* DptNodeArrayGetAt(DptNodeArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(int*) ((IntPtr) self + 4));
@@ -273,25 +273,25 @@ internal partial class Module1
     return (DPTNode*) 0;
   }
 
-  internal static unsafe void DptNodeArraySerialize(ado* self, CArchive* ar)
+  internal static unsafe void DptNodeArraySerialize(DptNodeArray* self, CArchive* ar)
   {
     if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
     {
-      aeii(ar, (uint) *(int*) ((IntPtr) self + 8));
+      ArchiveWriteCount(ar, (uint) *(int*) ((IntPtr) self + 8));
     }
     else
     {
-      uint nOldCount = aeih(ar);
+      uint nOldCount = ArchiveReadCount(ar);
       DptNodeArraySetSize(self, (int) nOldCount, -1);
     }
     SerializeDptNodeElements(ar, ((DPTNode*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
   }
 
-  internal static unsafe int ColumnSpecArrayGetSize(adq* self) => *(int*) ((IntPtr) self + 8);
+  internal static unsafe int ColumnSpecArrayGetSize(ColumnSpecArray* self) => *(int*) ((IntPtr) self + 8);
 
-  internal static unsafe void ColumnSpecArrayRemoveAll(adq* self) => ColumnSpecArraySetSize(self, 0, -1);
+  internal static unsafe void ColumnSpecArrayRemoveAll(ColumnSpecArray* self) => ColumnSpecArraySetSize(self, 0, -1);
 
-  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ColumnSpecArrayGetAt(adq* self, int nIndex)
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* ColumnSpecArrayGetAt(ColumnSpecArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
@@ -299,7 +299,7 @@ internal partial class Module1
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
 
-  internal static unsafe void ColumnSpecArrayRemoveAt(adq* self, int nIndex, int nCount)
+  internal static unsafe void ColumnSpecArrayRemoveAt(ColumnSpecArray* self, int nIndex, int nCount)
   {
     int end = nIndex + nCount;
     if (nIndex >= 0 && nCount >= 0)
@@ -310,7 +310,7 @@ internal partial class Module1
         int moveCount = size - end;
         if (0 < nCount)
         {
-          adq* data = (adq*) ((IntPtr) self + 4);
+          ColumnSpecArray* data = (ColumnSpecArray*) ((IntPtr) self + 4);
           int offset = nIndex << 3;
           int remaining = nCount;
           do
@@ -334,15 +334,15 @@ internal partial class Module1
     AfxThrowInvalidArgException();
   }
 
-  internal static unsafe void ColumnSpecArraySerialize(adq* self, CArchive* ar)
+  internal static unsafe void ColumnSpecArraySerialize(ColumnSpecArray* self, CArchive* ar)
   {
     if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
     {
-      aeii(ar, (uint) *(int*) ((IntPtr) self + 8));
+      ArchiveWriteCount(ar, (uint) *(int*) ((IntPtr) self + 8));
     }
     else
     {
-      uint nOldCount = aeih(ar);
+      uint nOldCount = ArchiveReadCount(ar);
       ColumnSpecArraySetSize(self, (int) nOldCount, -1);
     }
     SerializeColumnSpecElements(ar, ((DPTDisplayListCtrl.ColumnSpec*)*(int*)((IntPtr) self + 4)), *(int*) ((IntPtr) self + 8));
@@ -384,7 +384,7 @@ internal partial class Module1
       {
         uint chunk = remaining < 59652323U ? remaining : 59652323U;
         uint bytes = chunk * 36U;
-        aeil(ar, (void*) current, bytes);
+        ArchiveWrite(ar, (void*) current, bytes);
         remaining -= chunk;
         current = (DPTNode*) ((IntPtr) current + (int) bytes);
       }
@@ -395,7 +395,7 @@ internal partial class Module1
       {
         uint chunk = remaining < 59652323U ? remaining : 59652323U;
         uint bytes = chunk * 36U;
-        if ((int) aeik(ar, (void*) current, bytes) != (int) bytes)
+        if ((int) ArchiveRead(ar, (void*) current, bytes) != (int) bytes)
         {
           AfxThrowArchiveException(3, (CArchive*) 0);
           return;
@@ -406,7 +406,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe DPTDisplayListCtrl.ColumnSpec* udq(adq* self, int nIndex)
+  internal static unsafe DPTDisplayListCtrl.ColumnSpec* udq(ColumnSpecArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
       return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
@@ -428,7 +428,7 @@ internal partial class Module1
       while (remaining > 0U)
       {
         uint chunk = remaining < 268435455U ? remaining : 268435455U;
-        aeil(ar, (void*) current, chunk * 8U);
+        ArchiveWrite(ar, (void*) current, chunk * 8U);
         remaining -= chunk;
         current = (DPTDisplayListCtrl.ColumnSpec*) ((long) (chunk * 8U) + (long) current);
       }
@@ -439,7 +439,7 @@ internal partial class Module1
       {
         uint chunk = remaining < 268435455U ? remaining : 268435455U;
         uint bytes = chunk * 8U;
-        if ((int) aeik(ar, (void*) current, bytes) != (int) bytes)
+        if ((int) ArchiveRead(ar, (void*) current, bytes) != (int) bytes)
         {
           AfxThrowArchiveException(3, (CArchive*) 0);
           return;
@@ -472,7 +472,7 @@ internal partial class Module1
 
   internal static unsafe AFX_MSGMAP* IEDlgGetMessageMap(IEDlg* self) => ufs();
 
-  internal static unsafe void IEEnumeratorDestroy(IEEnumerator* self) => aekl((CByteArray*) self);
+  internal static unsafe void IEEnumeratorDestroy(IEEnumerator* self) => ByteArrayDestroy((CByteArray*) self);
 
   internal static unsafe AFX_MSGMAP* IEDlgModelessGetMessageMap(IEDlgModeless* self) => ugf();
 
@@ -496,7 +496,7 @@ internal partial class Module1
 
   internal static unsafe void uhr() => _atexit_m((delegate*<void>) &uhs);
 
-  internal static unsafe CFont* FontFromHandle(HFONT__* hFont) => (CFont*) aekm((void*) hFont);
+  internal static unsafe CFont* FontFromHandle(HFONT__* hFont) => (CFont*) GdiObjectFromHandle((void*) hFont);
 
   internal static unsafe int DcGetTextMetrics(CDC* self, tagTEXTMETRICW* lpMetrics)
   {
@@ -510,10 +510,10 @@ internal partial class Module1
 
   internal static unsafe CFont* WndGetFont(CWnd* self)
   {
-    return (CFont*) aekm((void*) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 49U, 0U, (sbyte*) 0));
+    return (CFont*) GdiObjectFromHandle((void*) SendMessageW(*(sbyte**) ((IntPtr) self + 32), 49U, 0U, (sbyte*) 0));
   }
 
-  internal static unsafe CDC* WndGetDC(CWnd* self) => aekn(GetDC(*(sbyte**) ((IntPtr) self + 32)));
+  internal static unsafe CDC* WndGetDC(CWnd* self) => DcFromHandle(GetDC(*(sbyte**) ((IntPtr) self + 32)));
 
   internal static unsafe int WndReleaseDC(CWnd* self, CDC* pDC)
   {
@@ -557,7 +557,7 @@ internal partial class Module1
 
   internal static unsafe void InfoPageOnHelp(CInfoPage* self)
   {
-    WlPropSheetShowHelp((WlPropSheet*) aefd(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
+    WlPropSheetShowHelp((WlPropSheet*) WndFromHandle(GetParent(*(sbyte**) ((IntPtr) self + 32))), 1000U);
   }
 
   internal static unsafe std.SupplicantVector* SupplicantVectorConstruct(std.SupplicantVector* self)
@@ -579,7 +579,7 @@ internal partial class Module1
   {
     if (*(int*) self != 0)
     {
-      aegi((std._Container_base0*) self);
+      ContainerBase0OrphanAll((std._Container_base0*) self);
       SUPPLICANT_INFO_t* last = ((SUPPLICANT_INFO_t*)*(int*)((IntPtr) self + 4));
       SUPPLICANT_INFO_t* pointer = ((SUPPLICANT_INFO_t*)*(int*)(void*) self);
       if (pointer != last)
@@ -632,7 +632,7 @@ internal partial class Module1
 
   internal static unsafe int PaletteCreatePalette(CPalette* self, tagLOGPALETTE* lpLogPalette)
   {
-    return aeiy((CGdiObject*) self, (void*) CreatePalette(lpLogPalette));
+    return GdiObjectAttach((CGdiObject*) self, (void*) CreatePalette(lpLogPalette));
   }
 
   internal static unsafe int DcGetDeviceCaps(CDC* self, int nIndex)
@@ -704,7 +704,7 @@ internal partial class Module1
   internal static unsafe int BitmapLoadBitmap(CBitmap* self, uint nIDResource)
   {
     ushort resourceId = (ushort) nIDResource;
-    return aeiy((CGdiObject*) self, (void*) LoadBitmapW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 2), (IntPtr) resourceId));
+    return GdiObjectAttach((CGdiObject*) self, (void*) LoadBitmapW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 2), (IntPtr) resourceId));
   }
 
   internal static unsafe _IMAGELIST* ImageListGetSafeHandle(CImageList* self)
@@ -714,25 +714,25 @@ internal partial class Module1
 
   internal static unsafe int MenuCreatePopupMenu(CMenu* self)
   {
-    return aegr(self, CreatePopupMenu());
+    return MenuAttach(self, CreatePopupMenu());
   }
 
   internal static unsafe CDC* WndGetDCEx(CWnd* self, CRgn* prgnClip, uint flags)
   {
-    return aekn(GetDCEx(*(sbyte**) ((IntPtr) self + 32), prgnClip == null ? (HRGN__*) null : *(HRGN__**) ((IntPtr) prgnClip + 4), flags));
+    return DcFromHandle(GetDCEx(*(sbyte**) ((IntPtr) self + 32), prgnClip == null ? (HRGN__*) null : *(HRGN__**) ((IntPtr) prgnClip + 4), flags));
   }
 
-  internal static unsafe CWnd* WndSetCapture(CWnd* self) => aefd(SetCapture(*(sbyte**) ((IntPtr) self + 32)));
+  internal static unsafe CWnd* WndSetCapture(CWnd* self) => WndFromHandle(SetCapture(*(sbyte**) ((IntPtr) self + 32)));
 
-  internal static unsafe void unj(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+  internal static unsafe void unj(CWnd* self, uint nFlags, CPoint point) => WndDefault(self);
 
-  internal static unsafe void unk(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+  internal static unsafe void unk(CWnd* self, uint nFlags, CPoint point) => WndDefault(self);
 
-  internal static unsafe void unl(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+  internal static unsafe void unl(CWnd* self, uint nFlags, CPoint point) => WndDefault(self);
 
-  internal static unsafe void unm(CWnd* self, uint nFlags, CPoint point) => aeef(self);
+  internal static unsafe void unm(CWnd* self, uint nFlags, CPoint point) => WndDefault(self);
 
-  internal static unsafe void WndOnCaptureChanged(CWnd* self, CWnd* pWnd) => aeef(self);
+  internal static unsafe void WndOnCaptureChanged(CWnd* self, CWnd* pWnd) => WndDefault(self);
 
   internal static unsafe HICON__* WinAppLoadCursor(CWinApp* self, uint nIDResource)
   {
@@ -742,7 +742,7 @@ internal partial class Module1
 
   internal static unsafe CImageList* ListCtrlSetImageList(CListCtrl* self, CImageList* pImageList, int nImageList)
   {
-    return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4099U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
+    return ImageListFromHandle(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4099U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
   }
 
   internal static unsafe __POSITION* ListCtrlGetFirstSelectedItemPosition(CListCtrl* self)
@@ -790,7 +790,7 @@ internal partial class Module1
 
   internal static unsafe CImageList* HeaderCtrlSetImageList(CHeaderCtrl* self, CImageList* pImageList, int nImageList)
   {
-    return aegf(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4616U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
+    return ImageListFromHandle(SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4616U, (uint) nImageList, pImageList == null ? (sbyte*) 0 : *(sbyte**) ((IntPtr) pImageList + 4)));
   }
 
   internal static unsafe HeaderCtrlEx.ItemData* HeaderCtrlExItemDataConstruct(

@@ -339,10 +339,10 @@ internal unsafe partial class Module1
 			SUPPLICANT_INFO_t* source = (SUPPLICANT_INFO_t*)((nint)_First + 8);
 			do
 			{
-				aedq((ATL.cj*)_Dest, (ATL.cj*)((nint)source - 8));
-				aedq((ATL.cj*)((nint)_Dest + 4), (ATL.cj*)((nint)source - 4));
-				aedq((ATL.cj*)((nint)_Dest + 8), (ATL.cj*)source);
-				aedq((ATL.cj*)((nint)_Dest + 12), (ATL.cj*)((nint)source + 4));
+				StringAssign((CString*)_Dest, (CString*)((nint)source - 8));
+				StringAssign((CString*)((nint)_Dest + 4), (CString*)((nint)source - 4));
+				StringAssign((CString*)((nint)_Dest + 8), (CString*)source);
+				StringAssign((CString*)((nint)_Dest + 12), (CString*)((nint)source + 4));
 				_Dest = (SUPPLICANT_INFO_t*)((nint)_Dest + 16);
 				source = (SUPPLICANT_INFO_t*)((nint)source + 16);
 			}
@@ -399,10 +399,10 @@ internal unsafe partial class Module1
 
 	internal static SUPPLICANT_INFO_t *SupplicantInfoAssign(SUPPLICANT_INFO_t *dest, SUPPLICANT_INFO_t *source)
 	{
-		aedq((ATL.cj*)dest, (ATL.cj*)source);
-		aedq((ATL.cj*)((nint)dest + 4), (ATL.cj*)((nint)source + 4));
-		aedq((ATL.cj*)((nint)dest + 8), (ATL.cj*)((nint)source + 8));
-		aedq((ATL.cj*)((nint)dest + 12), (ATL.cj*)((nint)source + 12));
+		StringAssign((CString*)dest, (CString*)source);
+		StringAssign((CString*)((nint)dest + 4), (CString*)((nint)source + 4));
+		StringAssign((CString*)((nint)dest + 8), (CString*)((nint)source + 8));
+		StringAssign((CString*)((nint)dest + 12), (CString*)((nint)source + 12));
 		return dest;
 	}
 
@@ -501,24 +501,24 @@ internal unsafe partial class Module1
 		_atexit_m((delegate*<void>)(&saw));
 	}
 
-	internal static ATL.cj *saz(InfoDataBase *info)
+	internal static CString *saz(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 4);
+		return (CString*)((nint)info + 4);
 	}
 
-	internal static ATL.cj *sba(InfoDataBase *info)
+	internal static CString *sba(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 8);
+		return (CString*)((nint)info + 8);
 	}
 
-	internal static ATL.cj *sbb(InfoDataBase *info)
+	internal static CString *sbb(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 12);
+		return (CString*)((nint)info + 12);
 	}
 
-	internal static ATL.cj* sbc(InfoDataBase *info)
+	internal static CString* sbc(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 80);
+		return (CString*)((nint)info + 80);
 	}
 
 	internal static int sbd(InfoDataBase *info)
@@ -526,19 +526,19 @@ internal unsafe partial class Module1
 		return *(int*)((nint)info + 40);
 	}
 
-	internal static ATL.cj *sbe(InfoDataBase *info)
+	internal static CString *sbe(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 84);
+		return (CString*)((nint)info + 84);
 	}
 
-	internal static ATL.cj *sbf(InfoDataBase *info)
+	internal static CString *sbf(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 88);
+		return (CString*)((nint)info + 88);
 	}
 
-	internal static ATL.cj* sbg(InfoDataBase *info)
+	internal static CString* sbg(InfoDataBase *info)
 	{
-		return (ATL.cj*)((nint)info + 92);
+		return (CString*)((nint)info + 92);
 	}
 
 	internal static int sbh(InfoData *info)
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static aja* RevInformationRootConstruct(aja *handle)
+	internal static RevInformationGcroot* RevInformationRootConstruct(RevInformationGcroot *handle)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)handle = (int)intPtr.ToPointer();
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void RevInformationRootDestroy(aja *handle)
+	internal static void RevInformationRootDestroy(RevInformationGcroot *handle)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		gCHandle.Free();
@@ -566,7 +566,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static aja* RevInformationRootAssign(aja *handle, RevInformation t)
+	internal static RevInformationGcroot* RevInformationRootAssign(RevInformationGcroot *handle, RevInformation t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		gCHandle.Target = t;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static RevInformation RevInformationRootGet(aja *handle)
+	internal static RevInformation RevInformationRootGet(RevInformationGcroot *handle)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)handle);
 		return (RevInformation)gCHandle.Target;
@@ -590,25 +590,25 @@ internal unsafe partial class Module1
 		return (HINSTANCE__*)(*(int*)((nint)AfxGetModuleState() + 12));
 	}
 
-	internal static void DateParse(ATL.cj *strDate, char *delimiter, ATL.cj *strMonth, ATL.cj *strDay, ATL.cj *strYear)
+	internal static void DateParse(CString *strDate, char *delimiter, CString *strMonth, CString *strDay, CString *strYear)
 	{
 		int index = 0;
-		char* token = wcstok(aedf((ATL.et*)strDate), delimiter);
+		char* token = wcstok(SimpleStringGetString((ATL.CSimpleString*)strDate), delimiter);
 		if (token != null)
 		{
 			do
 			{
 				if (index == 0)
 				{
-					aedq(strMonth, token);
+					StringAssign(strMonth, token);
 				}
 				else if (index == 1)
 				{
-					aedq(strDay, token);
+					StringAssign(strDay, token);
 				}
 				else if (index == 2)
 				{
-					aedq(strYear, token);
+					StringAssign(strYear, token);
 				}
 				token = wcstok(null, delimiter);
 				index = index + 1;
@@ -627,24 +627,24 @@ internal unsafe partial class Module1
 		return *(int*)((nint)status + 108);
 	}
 
-	internal static ATL.cj *sel(NetworkStatusDataBase *status)
+	internal static CString *sel(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 8);
+		return (CString*)((nint)status + 8);
 	}
 
-	internal static ATL.cj *sem(NetworkStatusDataBase *status)
+	internal static CString *sem(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 4);
+		return (CString*)((nint)status + 4);
 	}
 
-	internal static ATL.cj *sen(NetworkStatusDataBase *status)
+	internal static CString *sen(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 12);
+		return (CString*)((nint)status + 12);
 	}
 
-	internal static ATL.cj *seo(NetworkStatusDataBase *status)
+	internal static CString *seo(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 16);
+		return (CString*)((nint)status + 16);
 	}
 
 	internal static int sep(NetworkStatusDataBase *status)
@@ -667,9 +667,9 @@ internal unsafe partial class Module1
 		return (uint)(*(int*)((nint)status + 32));
 	}
 
-	internal static ATL.cj *seu(NetworkStatusDataBase *status)
+	internal static CString *seu(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 36);
+		return (CString*)((nint)status + 36);
 	}
 
 	internal static tagIPADDRESS_INFO *sev(NetworkStatusDataBase *status)
@@ -677,9 +677,9 @@ internal unsafe partial class Module1
 		return (tagIPADDRESS_INFO*)((nint)status + 40);
 	}
 
-	internal static ATL.cj *sew(NetworkStatusDataBase *status)
+	internal static CString *sew(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 52);
+		return (CString*)((nint)status + 52);
 	}
 
 	internal static uint sex(NetworkStatusDataBase *status)
@@ -722,9 +722,9 @@ internal unsafe partial class Module1
 		return *(int*)((nint)status + 104);
 	}
 
-	internal static ATL.cj *sff(NetworkStatusDataBase *status)
+	internal static CString *sff(NetworkStatusDataBase *status)
 	{
-		return (ATL.cj*)((nint)status + 72);
+		return (CString*)((nint)status + 72);
 	}
 
 	internal static int sfg(NetworkStatusDataBase *status)
@@ -802,7 +802,7 @@ internal unsafe partial class Module1
 
 	internal static CMenu *MenuGetSubMenu(CMenu *menu, int nPos)
 	{
-		return aegq(GetSubMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPos));
+		return MenuFromHandle(GetSubMenu((HMENU__*)(*(int*)((nint)menu + 4)), nPos));
 	}
 
 	internal static int MenuInsertMenu(CMenu *menu, uint nPosition, uint nFlags, uint nIDNewItem, char *lpszNewItem)
@@ -841,7 +841,7 @@ internal unsafe partial class Module1
 	internal static int MenuLoadMenu(CMenu *menu, uint nIDResource)
 	{
 		ushort resourceId = (ushort)nIDResource;
-		return aegr(menu, LoadMenuW(AfxFindResourceHandle(resourceId, 4u), resourceId));
+		return MenuAttach(menu, LoadMenuW(AfxFindResourceHandle(resourceId, 4u), resourceId));
 	}
 
 	internal static int MenuCheckMenuRadioItem(CMenu *menu, uint nIDFirst, uint nIDLast, uint nIDItem, uint nFlags)
@@ -930,12 +930,12 @@ internal unsafe partial class Module1
 		return (uint)(*(int*)((nint)vec + 4) - *(int*)vec >> 2);
 	}
 
-	internal static ATL.cj *StringVectorAt(std.StringVector *vec, uint _Pos)
+	internal static CString *StringVectorAt(std.StringVector *vec, uint _Pos)
 	{
-		return (ATL.cj*)((int)(_Pos * 4u) + *(int*)vec);
+		return (CString*)((int)(_Pos * 4u) + *(int*)vec);
 	}
 
-	internal static void StringVectorPushBack(std.StringVector *vec, ATL.cj *_Val)
+	internal static void StringVectorPushBack(std.StringVector *vec, CString *_Val)
 	{
 		uint last = (uint)(*(int*)((nint)vec + 4));
 		int inside;
@@ -954,7 +954,7 @@ internal unsafe partial class Module1
 			{
 				StringVectorReserve(vec, 1u);
 			}
-			StdConsValStringInside((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), (ATL.cj*)((int)(index * 4u) + *(int*)vec));
+			StdConsValStringInside((std.StringAllocator*)((nint)vec + 12), (CString*)(*(int*)((nint)vec + 4)), (CString*)((int)(index * 4u) + *(int*)vec));
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 		else
@@ -963,14 +963,14 @@ internal unsafe partial class Module1
 			{
 				StringVectorReserve(vec, 1u);
 			}
-			StdConsValString((std.StringAllocator*)((nint)vec + 12), (ATL.cj*)(*(int*)((nint)vec + 4)), _Val);
+			StdConsValString((std.StringAllocator*)((nint)vec + 12), (CString*)(*(int*)((nint)vec + 4)), _Val);
 			*(int*)((nint)vec + 4) = *(int*)((nint)vec + 4) + 4;
 		}
 	}
 
-	internal static ATL.cj *StringVectorIteratorDeref(std.StringVectorIterator *iter)
+	internal static CString *StringVectorIteratorDeref(std.StringVectorIterator *iter)
 	{
-		return (ATL.cj*)(*(int*)iter);
+		return (CString*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -989,23 +989,23 @@ internal unsafe partial class Module1
 		return (byte)notEqual != 0;
 	}
 
-	internal static void StringVectorDestroyElements(std.StringVector *vec, ATL.cj *_First, ATL.cj *_Last)
+	internal static void StringVectorDestroyElements(std.StringVector *vec, CString *_First, CString *_Last)
 	{
-		ATL.cj* current = _First;
+		CString* current = _First;
 		if ((nint)_First != (nint)_Last)
 		{
 			std.StringVector* allocator = (std.StringVector*)((nint)vec + 12);
 			do
 			{
 				StdDestValString((std.StringAllocator*)allocator, current);
-				current = (ATL.cj*)((nint)current + 4);
+				current = (CString*)((nint)current + 4);
 			}
 			while ((nint)current != (nint)_Last);
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool StringVectorInside(std.StringVector *vec, ATL.cj *_Ptr)
+	internal static bool StringVectorInside(std.StringVector *vec, CString *_Ptr)
 	{
 		int inside;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)vec + 4))) && !((uint)(*(int*)vec) > (nuint)(nint)_Ptr))
@@ -1023,17 +1023,17 @@ internal unsafe partial class Module1
 	{
 		if (*(int*)vec != 0)
 		{
-			aegi((std._Container_base0*)vec);
-			ATL.cj* current;
-			ATL.cj* last = (ATL.cj*)(*(int*)((nint)vec + 4));
-			current = (ATL.cj*)(*(int*)vec);
+			ContainerBase0OrphanAll((std._Container_base0*)vec);
+			CString* current;
+			CString* last = (CString*)(*(int*)((nint)vec + 4));
+			current = (CString*)(*(int*)vec);
 			if ((nint)current != (nint)last)
 			{
 				std.StringVector* allocator = (std.StringVector*)((nint)vec + 12);
 				do
 				{
 					StdDestValString((std.StringAllocator*)allocator, current);
-					current = (ATL.cj*)((nint)current + 4);
+					current = (CString*)((nint)current + 4);
 				}
 				while ((nint)current != (nint)last);
 			}
@@ -1044,7 +1044,7 @@ internal unsafe partial class Module1
 		*(int*)((nint)vec + 8) = 0;
 	}
 
-	internal static void StringVectorOrphanRange(std.StringVector *vec, ATL.cj *first, ATL.cj *last)
+	internal static void StringVectorOrphanRange(std.StringVector *vec, CString *first, CString *last)
 	{
 	}
 
@@ -1071,7 +1071,7 @@ internal unsafe partial class Module1
 		return allocator;
 	}
 
-	internal static std.StringVectorIterator *StringVectorIteratorConstruct(std.StringVectorIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorIterator *StringVectorIteratorConstruct(std.StringVectorIterator *iter, CString *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
@@ -1083,9 +1083,9 @@ internal unsafe partial class Module1
 		return iter;
 	}
 
-	internal static ATL.cj *StringVectorConstIteratorDeref(std.StringVectorConstIterator *iter)
+	internal static CString *StringVectorConstIteratorDeref(std.StringVectorConstIterator *iter)
 	{
-		return (ATL.cj*)(*(int*)iter);
+		return (CString*)(*(int*)iter);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1134,12 +1134,12 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static void StringAllocatorDeallocate(std.StringAllocator *allocator, ATL.cj *_Ptr, uint count)
+	internal static void StringAllocatorDeallocate(std.StringAllocator *allocator, CString *_Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal static std.StringVectorConstIterator *StringVectorConstIteratorConstruct(std.StringVectorConstIterator *iter, ATL.cj *_Parg, std._Container_base0 *_Pvector)
+	internal static std.StringVectorConstIterator *StringVectorConstIteratorConstruct(std.StringVectorConstIterator *iter, CString *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int*)iter = (int)_Parg;
 		return iter;
@@ -1155,7 +1155,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static ATL.cj *StringAllocatorAllocate(std.StringAllocator *allocator, uint _Count)
+	internal static CString *StringAllocatorAllocate(std.StringAllocator *allocator, uint _Count)
 	{
 		return StdAllocateStrings(_Count, null);
 	}
@@ -1165,14 +1165,14 @@ internal unsafe partial class Module1
 		return 1073741823u;
 	}
 
-	internal static ATL.cj *StdAddressOfString(ATL.cj *_Val)
+	internal static CString *StdAddressOfString(CString *_Val)
 	{
 		return _Val;
 	}
 
-	internal static void StdConsValStringInside(std.StringAllocator *_Alval, ATL.cj *_Pdest, ATL.cj *_Src)
+	internal static void StdConsValStringInside(std.StringAllocator *_Alval, CString *_Pdest, CString *_Src)
 	{
-		ATL.cj* dest = _Pdest;
+		CString* dest = _Pdest;
 		bool constructed = false;
 		try
 		{
@@ -1182,7 +1182,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				aedc(_Pdest, _Src);
+				StringConstruct(_Pdest, _Src);
 				constructed = true;
 			}
 		}
@@ -1205,7 +1205,7 @@ internal unsafe partial class Module1
 		else if (StringVectorCapacity(vec) - size < _Count)
 		{
 			uint capacity = StringVectorGrowTo(vec, size + _Count);
-			ATL.cj* data = StdAllocateStrings(capacity, null);
+			CString* data = StdAllocateStrings(capacity, null);
 			int* source = (int*)(*(int*)vec);
 			for (uint index = 0u; index < size; index++)
 			{
@@ -1221,13 +1221,13 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static ATL.cj *StdAllocateStrings(uint _Count, ATL.cj *type)
+	internal static CString *StdAllocateStrings(uint _Count, CString *type)
 	{
 		if (_Count != 0u && 1073741823u < _Count)
 		{
 			AfxThrowMemoryException();
 		}
-		return (ATL.cj*)@new(_Count * 4u);
+		return (CString*)@new(_Count * 4u);
 	}
 
 	internal static void WndMoveWindow(CWnd *wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
@@ -1257,7 +1257,7 @@ internal unsafe partial class Module1
 			while (position != null)
 			{
 				CString* name = CStringListGetNext(pAdapterList, &position);
-				MenuAppendMenu(adapterMenu, 0u, (uint)(32768 + count), aedf((ATL.et*)name));
+				MenuAppendMenu(adapterMenu, 0u, (uint)(32768 + count), SimpleStringGetString((ATL.CSimpleString*)name));
 				count = count + 1;
 			}
 		}

@@ -12,19 +12,19 @@ internal unsafe partial class Module1
 		{
 			return;
 		}
-		ATL.cj* text = (ATL.cj*)((byte*)toolTip + 148);
+		CString* text = (CString*)((byte*)toolTip + 148);
 		if (lpStrText != null)
 		{
-			aedq(text, lpStrText);
+			StringAssign(text, lpStrText);
 		}
 		else
 		{
-			aedn((ATL.et*)text);
+			StringEmpty((ATL.CSimpleString*)text);
 		}
 		// the tooltip window shows the tip as its text
 		if (WindowHandle(toolTip) != null)
 		{
-			SetWindowTextW(WindowHandle(toolTip), aedf((ATL.et*)text));
+			SetWindowTextW(WindowHandle(toolTip), SimpleStringGetString((ATL.CSimpleString*)text));
 		}
 	}
 
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
 		// a CToolTipCtrl: MFC's base virtuals, its window (a popup tooltips_class32 owned by the tool:
 		// WS_POPUP | TTS_NOPREFIX | TTS_ALWAYSTIP) attached to the object
 		*(int*)toolTip = (int)AfxNewVtbl();
-		aedc((ATL.cj*)((byte*)toolTip + 148));
+		StringConstruct((CString*)((byte*)toolTip + 148));
 		InfoToolTipSetStyle(toolTip, bHasTitleAndIcon, bAutoAdjustVisib);
 		int hWndOwner = (int)(nint)WindowHandle(pWndTool);
 		if (hWndOwner != 0)
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		int idCtrl = pWndCtrl == (CWnd*)*(int*)((byte*)manager + 32) ? -1 : aefw(pWndCtrl);
+		int idCtrl = pWndCtrl == (CWnd*)*(int*)((byte*)manager + 32) ? -1 : WndGetDlgCtrlID(pWndCtrl);
 		return InfoToolsManagerFindToolByControl(manager, idCtrl);
 	}
 }

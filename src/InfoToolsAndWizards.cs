@@ -7,22 +7,22 @@ internal unsafe partial class Module1
 
     internal static void CWndOnLButtonDown(CWnd* window, uint nFlags, CPoint point)
     {
-        aeef(window);
+        WndDefault(window);
     }
 
     internal static void CWndOnLButtonUp(CWnd* window, uint nFlags, CPoint point)
     {
-        aeef(window);
+        WndDefault(window);
     }
 
     internal static void CWndOnRButtonDown(CWnd* window, uint nFlags, CPoint point)
     {
-        aeef(window);
+        WndDefault(window);
     }
 
     internal static void CWndOnRButtonUp(CWnd* window, uint nFlags, CPoint point)
     {
-        aeef(window);
+        WndDefault(window);
     }
 
     internal static HICON__* StaticSetIcon(CStatic* control, HICON__* hIcon)
@@ -57,7 +57,7 @@ internal unsafe partial class Module1
 
     internal static int InfoToolTipIsTextEmpty(InfoToolTipCtrl* toolTip)
     {
-        return aedp((ATL.et*)((byte*)toolTip + 148)) ? 1 : 0;
+        return StringIsEmpty((ATL.CSimpleString*)((byte*)toolTip + 148)) ? 1 : 0;
     }
 
     internal static void InfoToolTipSetStyle(InfoToolTipCtrl* toolTip, int bHasTitleAndIcon, int bAutoAdjustVisib)
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* InfoToolTipGetBaseClass()
     {
-        return aeou();
+        return ToolTipCtrlGetThisClass();
     }
 
     internal static AFX_MSGMAP* InfoToolTipGetMessageMap(InfoToolTipCtrl* toolTip)
@@ -78,12 +78,12 @@ internal unsafe partial class Module1
 
     internal static void InfoToolTipCallDefault(InfoToolTipCtrl* toolTip)
     {
-        aeef((CWnd*)toolTip);
+        WndDefault((CWnd*)toolTip);
     }
 
     internal static CRuntimeClass* BitmapInfoToolGetBaseClass()
     {
-        return aeoz();
+        return BitmapButtonGetThisClass();
     }
 
     internal static AFX_MSGMAP* BitmapInfoToolGetMessageMap(BitmapInfoTool* tool)
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
 
     internal static int BitmapInfoToolInit(BitmapInfoTool* tool)
     {
-        if (aend((CObject*)tool, aeoz()) == 0)
+        if (ObjectIsKindOf((CObject*)tool, BitmapButtonGetThisClass()) == 0)
         {
             return 0;
         }
@@ -103,10 +103,10 @@ internal unsafe partial class Module1
         if (bitmap != null)
         {
             CGdiObject* image = (CGdiObject*)((byte*)tool + 116);
-            aeiz(image);
-            aeiy(image, bitmap);
+            GdiObjectDeleteObject(image);
+            GdiObjectAttach(image, bitmap);
         }
-        aepa((CBitmapButton*)tool);
+        BitmapButtonSizeToContent((CBitmapButton*)tool);
         return 1;
     }
 
@@ -131,48 +131,48 @@ internal unsafe partial class Module1
     internal static void BitmapInfoToolOnLButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnLButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnLButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonDown(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonUp(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnRButtonDblClk(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void BitmapInfoToolOnMouseMove(BitmapInfoTool* tool, uint nFlags, CPoint point)
     {
         BitmapInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static CRuntimeClass* IconInfoToolGetBaseClass()
     {
-        return aeot();
+        return StaticGetThisClass();
     }
 
     internal static AFX_MSGMAP* IconInfoToolGetMessageMap(IconInfoTool* tool)
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
 
     internal static int IconInfoToolInit(IconInfoTool* tool)
     {
-        if (aend((CObject*)tool, aeot()) == 0)
+        if (ObjectIsKindOf((CObject*)tool, StaticGetThisClass()) == 0)
         {
             return 0;
         }
@@ -219,48 +219,48 @@ internal unsafe partial class Module1
     internal static void IconInfoToolOnLButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnLButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnLButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonDown(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonUp(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnRButtonDblClk(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void IconInfoToolOnMouseMove(IconInfoTool* tool, uint nFlags, CPoint point)
     {
         IconInfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static CRuntimeClass* InfoToolGetBaseClass()
     {
-        return aeit();
+        return WndGetThisClass();
     }
 
     internal static AFX_MSGMAP* InfoToolGetMessageMap(InfoTool* tool)
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
         if (WindowHandle(tool) != null)
         {
             int showCommand = bVisib == 0 ? 0 : 1;
-            aeec((CWnd*)tool, showCommand);
+            WndShowWindow((CWnd*)tool, showCommand);
         }
     }
 
@@ -301,7 +301,7 @@ internal unsafe partial class Module1
         InfoToolTipCtrl* toolTip = ((InfoToolTipCtrl*)*(int*)((byte*)tool + 120));
         if (toolTip != null)
         {
-            return aedp((ATL.et*)((byte*)toolTip + 148)) ? 1 : 0;
+            return StringIsEmpty((ATL.CSimpleString*)((byte*)toolTip + 148)) ? 1 : 0;
         }
         return 1;
     }
@@ -324,43 +324,43 @@ internal unsafe partial class Module1
     internal static void InfoToolOnLButtonDown(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnLButtonUp(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnLButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonDown(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonUp(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnRButtonDblClk(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static void InfoToolOnMouseMove(InfoTool* tool, uint nFlags, CPoint point)
     {
         InfoToolRelayEvent(tool);
-        aeef((CWnd*)tool);
+        WndDefault((CWnd*)tool);
     }
 
     internal static int InfoToolGetControlId(InfoTool* tool)
@@ -398,7 +398,7 @@ internal unsafe partial class Module1
             CPtrList.CNode* node = (CPtrList.CNode*)position;
             position = ((void*)*(int*)(node));
             InfoTool* tool = ((InfoTool*)*(int*)((byte*)node + 8));
-            if (tool != null && aefw((CWnd*)tool) == (int)idTool)
+            if (tool != null && WndGetDlgCtrlID((CWnd*)tool) == (int)idTool)
             {
                 return tool;
             }
@@ -434,7 +434,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                control = aeeb(parent, idCtrl);
+                control = WndGetDlgItem(parent, idCtrl);
             }
             InfoTool* tool = InfoToolsManagerFindToolByWindow(manager, control);
             if (tool != null)
@@ -565,7 +565,7 @@ internal unsafe partial class Module1
 
     internal static void ProfileActionListBoxAddAction(ProfileActionListBox* listBox, ActDBInfo* pInfo)
     {
-        char* text = aedf((ATL.et*)((byte*)pInfo + 8));
+        char* text = SimpleStringGetString((ATL.CSimpleString*)((byte*)pInfo + 8));
         // LB_ADDSTRING
         int index = SendMessageW(WindowHandle(listBox), 384u, 0u, (int)text);
         ActDBInfo* copy = (ActDBInfo*)@new(28u);
@@ -591,14 +591,14 @@ internal unsafe partial class Module1
 
     internal static void ProfileActionListBoxOnDestroy(ProfileActionListBox* listBox)
     {
-        aegw((CWnd*)listBox);
+        WndOnDestroy((CWnd*)listBox);
         ProfileActionListBoxDeleteItemData(listBox);
         ProfileActionListBoxResetContent(listBox);
     }
 
     internal static int ProfileActionListBoxOnCreate(ProfileActionListBox* listBox, tagCREATESTRUCTW* lpCreateStruct)
     {
-        if (aeef((CWnd*)listBox) != -1)
+        if (WndDefault((CWnd*)listBox) != -1)
         {
             return 0;
         }
@@ -607,10 +607,10 @@ internal unsafe partial class Module1
 
     internal static void ProfileActionListBoxOnSetFocus(ProfileActionListBox* listBox, CWnd* pOldWnd)
     {
-        aelf((CWnd*)listBox, pOldWnd);
+        WndOnSetFocus((CWnd*)listBox, pOldWnd);
         if (pOldWnd != null && *(int*)((byte*)listBox + 132) == 0)
         {
-            aejj(pOldWnd);
+            WndSetFocus(pOldWnd);
         }
     }
 
@@ -778,7 +778,7 @@ internal unsafe partial class Module1
                 int index = WizardSheetGetPageIndexById(sheet, nextPageId);
                 if (index >= 0)
                 {
-                    aehg((CPropertySheet*)sheet, index);
+                    PropertySheetSetActivePage((CPropertySheet*)sheet, index);
                 }
             }
         }
@@ -836,10 +836,10 @@ internal unsafe partial class Module1
         }
         zov((StartUpPageBase*)page);
         int enable = zos((StartUpPageBase*)page);
-        CWnd* button = aeeb((CWnd*)page, 4457);
+        CWnd* button = WndGetDlgItem((CWnd*)page, 4457);
         if (button != null)
         {
-            aeed(button, enable);
+            WndEnableWindow(button, enable);
         }
         return 1;
     }
@@ -867,22 +867,22 @@ internal unsafe partial class Module1
 
     internal static int ProfWizardStartUpPageOnInitDialog(ProfWizardStartUpPage* page)
     {
-        CWnd* hiddenControl = aeeb((CWnd*)page, 4459);
+        CWnd* hiddenControl = WndGetDlgItem((CWnd*)page, 4459);
         if (hiddenControl != null)
         {
-            aeec(hiddenControl, 0);
+            WndShowWindow(hiddenControl, 0);
         }
         zov((StartUpPageBase*)page);
         int enable = zos((StartUpPageBase*)page);
-        CWnd* firstButton = aeeb((CWnd*)page, 4478);
+        CWnd* firstButton = WndGetDlgItem((CWnd*)page, 4478);
         if (firstButton != null)
         {
-            aeed(firstButton, enable);
+            WndEnableWindow(firstButton, enable);
         }
-        CWnd* secondButton = aeeb((CWnd*)page, 4479);
+        CWnd* secondButton = WndGetDlgItem((CWnd*)page, 4479);
         if (secondButton != null)
         {
-            aeed(secondButton, enable);
+            WndEnableWindow(secondButton, enable);
         }
         return 1;
     }
@@ -926,7 +926,7 @@ internal unsafe partial class Module1
 
     internal static int FontCreateFont(CFont* font, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
     {
-        return aeiy((CGdiObject*)font, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+        return GdiObjectAttach((CGdiObject*)font, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
 
     internal static void PropertySheetSetWizardMode(CPropertySheet* sheet)
@@ -962,7 +962,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* WizardSheetGetBaseClass()
     {
-        return aehb();
+        return PropertySheetGetThisClass();
     }
 
     internal static AFX_MSGMAP* WizardSheetGetMessageMap(WizardSheet* sheet)
@@ -972,21 +972,21 @@ internal unsafe partial class Module1
 
     internal static void WizardSheetOnDestroy(WizardSheet* sheet)
     {
-        aegw((CWnd*)sheet);
-        aeom((CPtrArray*)((byte*)sheet + 208), 0, -1);
+        WndOnDestroy((CWnd*)sheet);
+        PtrArraySetSize((CPtrArray*)((byte*)sheet + 208), 0, -1);
     }
 
     internal static void WizardSheetInit(WizardSheet* sheet)
     {
-        aeom((CPtrArray*)((byte*)sheet + 208), 0, -1);
+        PtrArraySetSize((CPtrArray*)((byte*)sheet + 208), 0, -1);
         WizardSheetSetStyle(sheet, WizardSheet.WizardStyle.Wizard97, 0u, 0u);
     }
 
     internal static void WizardSheetAddPage(WizardSheet* sheet, WizardPage* pPage)
     {
-        aehw((CPropertySheet*)sheet, (CPropertyPage*)pPage);
+        PropertySheetAddPage((CPropertySheet*)sheet, (CPropertyPage*)pPage);
         int pageCount = *(int*)((byte*)sheet + 208 + 8);
-        aeon((CPtrArray*)((byte*)sheet + 208), pageCount, pPage);
+        PtrArraySetAtGrow((CPtrArray*)((byte*)sheet + 208), pageCount, pPage);
         *(int*)((byte*)pPage + 188) = (int)(sheet);
     }
 
@@ -1023,7 +1023,7 @@ internal unsafe partial class Module1
 
     internal static int WizardSheetPreCreateWindow(WizardSheet* sheet, tagCREATESTRUCTW* cs)
     {
-        return aeoi((CWnd*)sheet, cs);
+        return WndPreCreateWindow((CWnd*)sheet, cs);
     }
 
     internal static int WizardSheetDoModal(WizardSheet* sheet)
@@ -1034,7 +1034,7 @@ internal unsafe partial class Module1
         {
             zug(sheet, sheet);
         }
-        int result = aepj((CPropertySheet*)sheet);
+        int result = PropertySheetDoModal((CPropertySheet*)sheet);
         if (isAero != 0)
         {
             if (nce != 0)
@@ -1066,7 +1066,7 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* WizardPageGetBaseClass()
     {
-        return aegx();
+        return PropertyPageGetThisClass();
     }
 
     internal static void WizardPageDoDataExchange(WizardPage* page, CDataExchange* pDX)
@@ -1247,7 +1247,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        CWnd* control = idCtrl == -1 ? parent : aeeb(parent, idCtrl);
+        CWnd* control = idCtrl == -1 ? parent : WndGetDlgItem(parent, idCtrl);
         InfoTool* tool = InfoToolsManagerFindToolByWindow(manager, control);
         if (tool == null)
         {

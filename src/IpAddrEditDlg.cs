@@ -5,13 +5,13 @@ internal unsafe partial class Module1
 	// CIpAddrEditDlg: DDX of the address text (after DDX_Text of the same member). When saving, the text must be
 	// empty or a dotted IPv4 address (four numbers 0..255); otherwise the exchange fails (CUserException, as
 	// CDataExchange::Fail), so UpdateData gives 0 and the dialog stays open.
-	internal static void IpAddrEditDlgValidateAddress(CIpAddrEditDlg* dlg, CDataExchange* pDX, ATL.cj* value)
+	internal static void IpAddrEditDlgValidateAddress(CIpAddrEditDlg* dlg, CDataExchange* pDX, CString* value)
 	{
 		if (*(int*)pDX == 0)
 		{
 			return;
 		}
-		char* text = aedf((ATL.et*)value);
+		char* text = SimpleStringGetString((ATL.CSimpleString*)value);
 		if (text == null || *text == '\0')
 		{
 			return;

@@ -6,7 +6,7 @@ internal partial class Module1
     {
         int result;
         if (*(int*)((byte*)a + 8) == *(int*)((byte*)net + 8)
-            && aedz((ATL.cj*)((byte*)a + 4), aedf((ATL.et*)((byte*)net + 4))) == 0)
+            && CStringCompare((CString*)((byte*)a + 4), SimpleStringGetString((ATL.CSimpleString*)((byte*)net + 4))) == 0)
         {
             result = 1;
         }
@@ -213,7 +213,7 @@ internal partial class Module1
     internal static unsafe void HeaderCtrlEx_OnDestroy(HeaderCtrlEx* header)
     {
         HeaderCtrlEx_FreeItemData(header);
-        aegw((CWnd*)header);
+        WndOnDestroy((CWnd*)header);
     }
 
     internal static unsafe void HeaderCtrlEx_OnCaptureChanged(HeaderCtrlEx* header, CWnd* pWnd)
@@ -222,7 +222,7 @@ internal partial class Module1
         {
             HeaderCtrlEx_EndTracking(header, 0);
         }
-        aeef((CWnd*)header);
+        WndDefault((CWnd*)header);
     }
 
     internal static unsafe void HeaderCtrlEx_EndTracking(HeaderCtrlEx* header, int bSubmit)
@@ -264,9 +264,9 @@ internal partial class Module1
 
     internal static unsafe void CNetDisplayList_OnKeyUp(CNetDisplayList* list, uint nChar, uint nRepCnt, uint nFlags)
     {
-        if (aefd(GetParent((HWND__*)(*(int*)((byte*)list + 32)))) != null)
+        if (WndFromHandle(GetParent((HWND__*)(*(int*)((byte*)list + 32)))) != null)
         {
-            SendMessageW((HWND__*)(*(int*)((byte*)aefd(GetParent((HWND__*)(*(int*)((byte*)list + 32)))) + 32)), 0x101U, nChar, unchecked((int)nFlags));
+            SendMessageW((HWND__*)(*(int*)((byte*)WndFromHandle(GetParent((HWND__*)(*(int*)((byte*)list + 32)))) + 32)), 0x101U, nChar, unchecked((int)nFlags));
         }
     }
 
@@ -289,7 +289,7 @@ internal partial class Module1
     {
         byte* ptr = (byte*)target;
         *(int*)ptr = *(int*)source;
-        aedq((ATL.cj*)(ptr + 4), (ATL.cj*)((byte*)source + 4));
+        StringAssign((CString*)(ptr + 4), (CString*)((byte*)source + 4));
         *(int*)(ptr + 8) = *(int*)((byte*)source + 8);
         *(int*)(ptr + 12) = *(int*)((byte*)source + 12);
         *(int*)(ptr + 16) = *(int*)((byte*)source + 16);
@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal static unsafe int CompareNameNoCase(void* elem1, void* elem2)
     {
-        return aegj((ATL.cj*)((byte*)elem1 + 44), aedf((ATL.et*)((byte*)elem2 + 44)));
+        return StringCompareNoCase((CString*)((byte*)elem1 + 44), SimpleStringGetString((ATL.CSimpleString*)((byte*)elem2 + 44)));
     }
 
     internal static unsafe int CompareValueAt40(void* elem1, void* elem2)
@@ -485,7 +485,7 @@ internal partial class Module1
         return CNetDisplayListGetNetIndex(list, selectionMark);
     }
 
-    internal static unsafe void CNetDisplayList_SelectNets(CNetDisplayList* list, ayn* selNetList)
+    internal static unsafe void CNetDisplayList_SelectNets(CNetDisplayList* list, NetDataArray* selNetList)
     {
         int index;
         int selIndex = 0;
@@ -513,7 +513,7 @@ internal partial class Module1
                         CNetDisplayList.CNetData* pDataTest = (CNetDisplayList.CNetData*)(*(int*)((byte*)list + 224) + offset);
                         if (IsSameNetwork(pData, pDataTest) != 0)
                         {
-                            aejr((CListCtrl*)list, index, 3U, 3U);
+                            ListCtrlSetItemState((CListCtrl*)list, index, 3U, 3U);
                             break;
                         }
                         index--;
@@ -551,28 +551,28 @@ internal partial class Module1
         HeaderCtrlEx_FreeItemData(header);
         if ((header != null) && (*(int*)((byte*)header + 32) != 0))
         {
-            aekx((CWnd*)header);
+            WndUnsubclassWindow((CWnd*)header);
         }
-        aegw((CWnd*)list);
+        WndOnDestroy((CWnd*)list);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool StringEquals(ATL.cj* str1, char* psz2)
+    internal unsafe static bool StringEquals(CString* str1, char* psz2)
     {
-        return (aedz(str1, psz2) == 0);
+        return (CStringCompare(str1, psz2) == 0);
     }
 
-    internal unsafe static int NetArray_GetSize(ayn* array)
-    {
-        return *(int*)((byte*)array + 8);
-    }
-
-    internal unsafe static int NetArray_GetCount(ayn* array)
+    internal unsafe static int NetArray_GetSize(NetDataArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal unsafe static CNetDisplayList.CNetData* NetArray_GetAt(ayn* array, int nIndex)
+    internal unsafe static int NetArray_GetCount(NetDataArray* array)
+    {
+        return *(int*)((byte*)array + 8);
+    }
+
+    internal unsafe static CNetDisplayList.CNetData* NetArray_GetAt(NetDataArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -582,7 +582,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe CNetDisplayList.CNetData* NetArray_ElementAt(ayn* array, int nIndex)
+    internal static unsafe CNetDisplayList.CNetData* NetArray_ElementAt(NetDataArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -592,12 +592,12 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static CNetDisplayList.CNetData* NetArray_GetData(ayn* array)
+    internal unsafe static CNetDisplayList.CNetData* NetArray_GetData(NetDataArray* array)
     {
         return (CNetDisplayList.CNetData*)(*(int*)((byte*)array + 4));
     }
 
-    internal unsafe static void NetArray_Copy(ayn* array, ayn* src)
+    internal unsafe static void NetArray_Copy(NetDataArray* array, NetDataArray* src)
     {
         if (array != src)
         {
@@ -606,7 +606,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static CNetDisplayList.CNetData* NetArray_Item(ayn* array, int nIndex)
+    internal unsafe static CNetDisplayList.CNetData* NetArray_Item(NetDataArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -616,31 +616,31 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void NetArray_Serialize(ayn* array, CArchive* ar)
+    internal unsafe static void NetArray_Serialize(NetDataArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)(*(int*)((byte*)array + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((byte*)array + 8)));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             NetDataArraySetSize(array, (int)count, -1);
         }
         SerializeNetDataElements(ar, (CNetDisplayList.CNetData*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
 
-    internal unsafe static int ColSpecArray_GetSize(ayo* array)
+    internal unsafe static int ColSpecArray_GetSize(ColSpecAdvArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal unsafe static void ColSpecArray_RemoveAll(ayo* array)
+    internal unsafe static void ColSpecArray_RemoveAll(ColSpecAdvArray* array)
     {
         ColSpecAdvArraySetSize(array, 0, -1);
     }
 
-    internal unsafe static ColSpecAdv* ColSpecArray_GetAt(ayo* array, int nIndex)
+    internal unsafe static ColSpecAdv* ColSpecArray_GetAt(ColSpecAdvArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -650,7 +650,7 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void ColSpecArray_RemoveAt(ayo* array, int nIndex, int nCount)
+    internal unsafe static void ColSpecArray_RemoveAt(ColSpecAdvArray* array, int nIndex, int nCount)
     {
         int upperBound = nIndex + nCount;
         if ((nIndex >= 0) && (nCount >= 0))
@@ -665,7 +665,7 @@ internal partial class Module1
                     int remaining = nCount;
                     do
                     {
-                        aekv((ColSpecAdv*)(*(int*)((byte*)array + 4) + offset));
+                        ColSpecAdvDestroy((ColSpecAdv*)(*(int*)((byte*)array + 4) + offset));
                         offset += 36;
                         remaining--;
                     }
@@ -684,26 +684,26 @@ internal partial class Module1
         AfxThrowInvalidArgException();
     }
 
-    internal unsafe static void ColSpecArray_Serialize(ayo* array, CArchive* ar)
+    internal unsafe static void ColSpecArray_Serialize(ColSpecAdvArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)(*(int*)((byte*)array + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((byte*)array + 8)));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             ColSpecAdvArraySetSize(array, (int)count, -1);
         }
         SerializeColSpecElements(ar, (ColSpecAdv*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
 
-    internal unsafe static int AvailNetArray_GetSize(ayl* array)
+    internal unsafe static int AvailNetArray_GetSize(AvailNetArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal unsafe static CAvailNet* AvailNetArray_GetAt(ayl* array, int nIndex)
+    internal unsafe static CAvailNet* AvailNetArray_GetAt(AvailNetArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -713,29 +713,29 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static int IntArray_GetSize(bxx* array)
+    internal unsafe static int IntArray_GetSize(IntArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal unsafe static int IntArray_GetCount(bxx* array)
+    internal unsafe static int IntArray_GetCount(IntArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal unsafe static void IntArray_RemoveAll(bxx* array)
+    internal unsafe static void IntArray_RemoveAll(IntArray* array)
     {
         IntArraySetSize(array, 0, -1);
     }
 
-    internal unsafe static int IntArray_Add(bxx* array, int* newElement)
+    internal unsafe static int IntArray_Add(IntArray* array, int* newElement)
     {
         int nCount = *(int*)((byte*)array + 8);
         IntArraySetAtGrow(array, nCount, newElement);
         return nCount;
     }
 
-    internal unsafe static int* IntArray_GetAt(bxx* array, int nIndex)
+    internal unsafe static int* IntArray_GetAt(IntArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -745,15 +745,15 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void IntArray_Serialize(bxx* array, CArchive* ar)
+    internal unsafe static void IntArray_Serialize(IntArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)(*(int*)((byte*)array + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((byte*)array + 8)));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             IntArraySetSize(array, (int)count, -1);
         }
         SerializeIntElements(ar, (int*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
@@ -761,7 +761,7 @@ internal partial class Module1
 
     internal unsafe static void* ColSpecAdv_Destroy(ColSpecAdv* item, uint flags)
     {
-        aekv(item);
+        ColSpecAdvDestroy(item);
         if ((flags & 1U) != 0U)
         {
             delete((void*)item);
@@ -791,7 +791,7 @@ internal partial class Module1
                     chunk = 28256363U;
                 }
                 uint chunkBytes = chunk * 76U;
-                aeil(ar, (void*)current, chunkBytes);
+                ArchiveWrite(ar, (void*)current, chunkBytes);
                 remaining -= chunk;
                 current = (CNetDisplayList.CNetData*)((byte*)current + chunkBytes);
             }
@@ -810,7 +810,7 @@ internal partial class Module1
                     chunk = 28256363U;
                 }
                 uint chunkBytes = chunk * 76U;
-                if (aeik(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -821,7 +821,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static ColSpecAdv* ColSpecArray_ElementAt(ayo* array, int nIndex)
+    internal unsafe static ColSpecAdv* ColSpecArray_ElementAt(ColSpecAdvArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -853,7 +853,7 @@ internal partial class Module1
                     chunk = 59652323U;
                 }
                 uint chunkBytes = chunk * 36U;
-                aeil(ar, (void*)current, chunkBytes);
+                ArchiveWrite(ar, (void*)current, chunkBytes);
                 remaining -= chunk;
                 current = (ColSpecAdv*)((byte*)current + chunkBytes);
             }
@@ -872,7 +872,7 @@ internal partial class Module1
                     chunk = 59652323U;
                 }
                 uint chunkBytes = chunk * 36U;
-                if (aeik(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -883,7 +883,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static CAvailNet* AvailNetArray_ElementAt(ayl* array, int nIndex)
+    internal unsafe static CAvailNet* AvailNetArray_ElementAt(AvailNetArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -893,7 +893,7 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static int* IntArray_ElementAt(bxx* array, int nIndex)
+    internal unsafe static int* IntArray_ElementAt(IntArray* array, int nIndex)
     {
         if ((nIndex >= 0) && (nIndex < *(int*)((byte*)array + 8)))
         {
@@ -924,7 +924,7 @@ internal partial class Module1
                 {
                     chunk = 536870911U;
                 }
-                aeil(ar, (void*)current, chunk * 4U);
+                ArchiveWrite(ar, (void*)current, chunk * 4U);
                 remaining -= chunk;
                 current = (int*)((byte*)current + chunk * 4U);
             }
@@ -943,7 +943,7 @@ internal partial class Module1
                     chunk = 536870911U;
                 }
                 uint chunkBytes = chunk * 4U;
-                if (aeik(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1002,7 +1002,7 @@ internal partial class Module1
 
     internal static unsafe CBrush* CBrush_FromHandle(HBRUSH__* hBrush)
     {
-        return (CBrush*)aekm((void*)hBrush);
+        return (CBrush*)GdiObjectFromHandle((void*)hBrush);
     }
 
     internal static unsafe void CDC_FrameRect(CDC* dc, tagRECT* lpRect, CBrush* pBrush)
@@ -1046,17 +1046,17 @@ internal partial class Module1
 
     internal unsafe static CWnd* CWnd_WindowFromPoint(tagPOINT point)
     {
-        return aefd(WindowFromPoint(point));
+        return WndFromHandle(WindowFromPoint(point));
     }
 
     internal unsafe static void CWnd_OnKillFocus(CWnd* window, CWnd* pNewWnd)
     {
-        aeef(window);
+        WndDefault(window);
     }
 
     internal unsafe static uint CWnd_OnGetDlgCode(CWnd* window)
     {
-        return (uint)aeef(window);
+        return (uint)WndDefault(window);
     }
 
     internal unsafe static AFX_MSGMAP* PushMenuBtn_GetMessageMap(PushMenuBtn* button)
@@ -1066,13 +1066,13 @@ internal partial class Module1
 
     internal static unsafe void PushMenuBtn_PreSubclassWindow(PushMenuBtn* button)
     {
-        aeft((CWnd*)button, 0U, 0x0BU, 0U);
-        aele((CWnd*)button);
+        WndModifyStyle((CWnd*)button, 0U, 0x0BU, 0U);
+        WndPreSubclassWindow((CWnd*)button);
     }
 
     internal static unsafe uint PushMenuBtn_OnGetDlgCode(PushMenuBtn* button)
     {
-        uint code = (uint)aeef((CWnd*)button);
+        uint code = (uint)WndDefault((CWnd*)button);
         int buttonCode;
         if (*(int*)((byte*)button + 188) == 0)
         {
@@ -1088,7 +1088,7 @@ internal partial class Module1
 
     internal static unsafe void PushMenuBtn_OnLButtonDown(PushMenuBtn* button, uint nFlags, CPoint point)
     {
-        aejj((CWnd*)button);
+        WndSetFocus((CWnd*)button);
         if (*(int*)((byte*)button + 180) != 0)
         {
             *(int*)((byte*)button + 180) = 0;
@@ -1105,7 +1105,7 @@ internal partial class Module1
             {
                 *(int*)((byte*)button + 176) = 1;
                 InvalidateRect((HWND__*)(*(int*)((byte*)button + 32)), null, 1);
-                aeef((CWnd*)button);
+                WndDefault((CWnd*)button);
             }
         }
     }
@@ -1118,11 +1118,11 @@ internal partial class Module1
             ReleaseCapture();
             InvalidateRect((HWND__*)(*(int*)((byte*)button + 32)), null, 1);
             HWND__* hWnd = (HWND__*)(*(int*)((byte*)button + 32));
-            CWnd* parent = aefd(GetParent(hWnd));
-            uint ctrlId = (ushort)aefw((CWnd*)button);
+            CWnd* parent = WndFromHandle(GetParent(hWnd));
+            uint ctrlId = (ushort)WndGetDlgCtrlID((CWnd*)button);
             PostMessageW((HWND__*)(*(int*)((byte*)parent + 32)), 0x111U, ctrlId, (int)hWnd);
         }
-        aeef((CWnd*)button);
+        WndDefault((CWnd*)button);
     }
 
     internal static unsafe int PushMenuBtn_OnPendingStart(PushMenuBtn* button, uint wparam, int lparam)
@@ -1142,18 +1142,18 @@ internal partial class Module1
 
     internal static unsafe void PushMenuBtn_OnSetFocus(PushMenuBtn* button, CWnd* pOldWnd)
     {
-        aelf((CWnd*)button, pOldWnd);
+        WndOnSetFocus((CWnd*)button, pOldWnd);
         InvalidateRect((HWND__*)(*(int*)((byte*)button + 32)), null, 1);
     }
 
     internal static unsafe void PushMenuBtn_OnKillFocus(PushMenuBtn* button, CWnd* pNewWnd)
     {
-        aeef((CWnd*)button);
+        WndDefault((CWnd*)button);
     }
 
     internal static unsafe void PushMenuBtn_OnRefresh(PushMenuBtn* button)
     {
-        aelg((CWnd*)button);
+        WndOnSysColorChange((CWnd*)button);
         InvalidateRect((HWND__*)(*(int*)((byte*)button + 32)), null, 1);
     }
 
@@ -1172,7 +1172,7 @@ internal partial class Module1
             }
             return 1;
         }
-        return aefx((CWnd*)button, pMsg);
+        return WndPreTranslateMessage((CWnd*)button, pMsg);
     }
 
     // Hit test of the button's drop-down part: the square at its right end (as wide as the button is high),

@@ -9,15 +9,15 @@ internal unsafe partial class Module1
 {
 	// ---------------------------------------------------------------- CArray element constructors and destructors
 
-	static void ConstructStringAt4(void* p) => aedc((ATL.cj*)((byte*)p + 4));
-	static void DestroyStringAt4(void* p) => aedd((ATL.cj*)((byte*)p + 4));
-	static void ConstructStringAt8(void* p) => aedc((ATL.cj*)((byte*)p + 8));
-	static void DestroyStringAt8(void* p) => aedd((ATL.cj*)((byte*)p + 8));
+	static void ConstructStringAt4(void* p) => StringConstruct((CString*)((byte*)p + 4));
+	static void DestroyStringAt4(void* p) => StringDestroy((CString*)((byte*)p + 4));
+	static void ConstructStringAt8(void* p) => StringConstruct((CString*)((byte*)p + 8));
+	static void DestroyStringAt8(void* p) => StringDestroy((CString*)((byte*)p + 8));
 	static void DestroyColumnSpec(void* p) => ColumnSpecDestroy((DPTDisplayListCtrl.ColumnSpec*)p);
-	static void DestroyColSpecAdv(void* p) => aekv((ColSpecAdv*)p);
+	static void DestroyColSpecAdv(void* p) => ColSpecAdvDestroy((ColSpecAdv*)p);
 
-	// CArray<DPTNode> (ado = DptNodeArray, Aliases.cs), 36-byte plain nodes.
-	internal static void DptNodeArraySetSize(ado* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36);
+	// CArray<DPTNode> (DptNodeArray), 36-byte plain nodes.
+	internal static void DptNodeArraySetSize(DptNodeArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36);
 
 	// DPTNode assignment: the node is plain data (Serialize writes its 36 bytes as they are).
 	internal static DPTNode* DptNodeAssign(DPTNode* dst, DPTNode* src)
@@ -27,18 +27,18 @@ internal unsafe partial class Module1
 		return dst;
 	}
 
-	// CArray<DPTDisplayListCtrl::ColumnSpec> (adq): int + CString, 8 bytes.
-	internal static void ColumnSpecArraySetSize(adq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 8, &ConstructStringAt4, &DestroyColumnSpec);
+	// CArray<DPTDisplayListCtrl::ColumnSpec> (ColumnSpecArray): int + CString, 8 bytes.
+	internal static void ColumnSpecArraySetSize(ColumnSpecArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 8, &ConstructStringAt4, &DestroyColumnSpec);
 
-	// CArray<int> of the status graph history (adp).
-	internal static void IntArraySetSize(adp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	// CArray<int> of the status graph history (StatusGraphHistoryArray).
+	internal static void IntArraySetSize(StatusGraphHistoryArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void IntArraySetAtGrow(adp* array, int nIndex, int newElement) => aeon((CPtrArray*)array, nIndex, (void*)newElement);
+	internal static void IntArraySetAtGrow(StatusGraphHistoryArray* array, int nIndex, int newElement) => PtrArraySetAtGrow((CPtrArray*)array, nIndex, (void*)newElement);
 
-	// CArray<CWlNet> (ayk = WlNetArray): +0 vtable, +4 mode, +8 CString name; 12 bytes.
+	// CArray<CWlNet> (WlNetArray): +0 vtable, +4 mode, +8 CString name; 12 bytes.
 	internal static void WlNetArraySetSize(WlNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 12, &ConstructStringAt8, &DestroyStringAt8);
 
-	// CArray<CAvailNet> (ayl = AvailNetArray): a CWlNet followed by plain data; 100 bytes.
+	// CArray<CAvailNet> (AvailNetArray): a CWlNet followed by plain data; 100 bytes.
 	internal static void AvailNetArraySetSize(AvailNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 100, &ConstructStringAt8, &DestroyStringAt8);
 
 	// CAvailNet assignment: the CWlNet part, then the plain fields +12..+100.
@@ -53,13 +53,13 @@ internal unsafe partial class Module1
 	}
 
 	// CAvailNet destructor: its CString name.
-	internal static void AvailNetDestroy(CAvailNet* net) => aedd((ATL.cj*)((byte*)net + 8));
+	internal static void AvailNetDestroy(CAvailNet* net) => StringDestroy((CString*)((byte*)net + 8));
 
-	// CArray<SiteNet> (ayp): a CAvailNet plus an int at +100; 104 bytes.
-	internal static void SiteNetArraySetSize(ayp* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 104, &ConstructStringAt8, &DestroyStringAt8);
+	// CArray<SiteNet> (SiteNetArray): a CAvailNet plus an int at +100; 104 bytes.
+	internal static void SiteNetArraySetSize(SiteNetArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 104, &ConstructStringAt8, &DestroyStringAt8);
 
-	// CArray<CNetDisplayList::CNetData> (ayn): +4 CString, the rest plain; 76 bytes.
-	internal static void NetDataArraySetSize(ayn* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 76, &ConstructStringAt4, &DestroyStringAt4);
+	// CArray<CNetDisplayList::CNetData> (NetDataArray): +4 CString, the rest plain; 76 bytes.
+	internal static void NetDataArraySetSize(NetDataArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 76, &ConstructStringAt4, &DestroyStringAt4);
 
 	// CopyElements for CNetData.
 	internal static void CopyNetDataElements(CNetDisplayList.CNetData* pDest, CNetDisplayList.CNetData* pSrc, int nCount)
@@ -73,22 +73,22 @@ internal unsafe partial class Module1
 			if (d == s)
 				continue;
 			*(int*)d = *(int*)s;
-			aedq((ATL.cj*)(d + 4), (ATL.cj*)(s + 4));
+			StringAssign((CString*)(d + 4), (CString*)(s + 4));
 			Buffer.MemoryCopy(s + 8, d + 8, 68, 68);
 		}
 	}
 
-	// CArray<ColSpecAdv> (ayo): +4 CString, the rest plain; 36 bytes.
-	internal static void ColSpecAdvArraySetSize(ayo* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36, &ConstructStringAt4, &DestroyColSpecAdv);
+	// CArray<ColSpecAdv> (ColSpecAdvArray): +4 CString, the rest plain; 36 bytes.
+	internal static void ColSpecAdvArraySetSize(ColSpecAdvArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 36, &ConstructStringAt4, &DestroyColSpecAdv);
 
-	// CArray<int> (bxx, ayq).
-	internal static void IntArraySetSize(bxx* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	// CArray<int> (IntArray, ayq).
+	internal static void IntArraySetSize(IntArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void IntArraySetAtGrow(bxx* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
+	internal static void IntArraySetAtGrow(IntArray* array, int nIndex, int* newElement) => PtrArraySetAtGrow((CPtrArray*)array, nIndex, (void*)*newElement);
 
 	internal static void IntArraySetSize(ayq* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
-	internal static void IntArraySetAtGrow(ayq* array, int nIndex, int* newElement) => aeon((CPtrArray*)array, nIndex, (void*)*newElement);
+	internal static void IntArraySetAtGrow(ayq* array, int nIndex, int* newElement) => PtrArraySetAtGrow((CPtrArray*)array, nIndex, (void*)*newElement);
 
 	// memmove_s on addresses kept in ints (DiagsAndInfoPages.cs ColumnSpecArrayRemoveAt).
 	internal static void CheckedMemmove(int dest, uint destSize, int src, uint count) => CheckedMemmove((void*)dest, destSize, (void*)src, count);
@@ -115,10 +115,10 @@ internal unsafe partial class Module1
 		byte* p = (byte*)memory;
 		*(int*)(p + 4) = (int)session;
 		*(int*)(p + 8) = visible;
-		aedc((ATL.cj*)(p + 168));
+		StringConstruct((CString*)(p + 168));
 		*(long*)(p + 184) = 0;
 		*(int*)(p + 192) = 0;
-		aedc((ATL.cj*)(p + 240));
+		StringConstruct((CString*)(p + 240));
 		return memory;
 	}
 
@@ -143,8 +143,8 @@ internal unsafe partial class Module1
 	{
 		for (int i = 0; i < 16; i += 4)
 		{
-			aedc((ATL.cj*)((byte*)dest + i));
-			aedq((ATL.cj*)((byte*)dest + i), (ATL.cj*)((byte*)src + i));
+			StringConstruct((CString*)((byte*)dest + i));
+			StringAssign((CString*)((byte*)dest + i), (CString*)((byte*)src + i));
 		}
 	}
 
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
 	internal static void SupplicantInfoDestroy(SUPPLICANT_INFO_t* item)
 	{
 		for (int i = 0; i < 16; i += 4)
-			aedd((ATL.cj*)((byte*)item + i));
+			StringDestroy((CString*)((byte*)item + i));
 	}
 
 	// ---------------------------------------------------------------- list-view and header items (32-bit LVITEMW / HDITEMW)
@@ -271,7 +271,7 @@ internal unsafe partial class Module1
 	}
 
 	// rebuild the list from the networks: one row per SiteNet, its name as text, its index as item data.
-	internal static void SMNetDisplayListRebuild(SMNetDisplayList* list, ayp* nets)
+	internal static void SMNetDisplayListRebuild(SMNetDisplayList* list, SiteNetArray* nets)
 	{
 		CListCtrl* listCtrl = (CListCtrl*)list;
 		int hWnd = *(int*)((byte*)list + 32);
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
 	{
 		CWnd* button = (CWnd*)((byte*)page + 1496);
 		if (*(int*)((byte*)button + 32) != 0)
-			aeed(button, net != null ? 1 : 0);
+			WndEnableWindow(button, net != null ? 1 : 0);
 	}
 
 	// fill the view selector with the networks of the list (after the MRU entries): item text = network name.
@@ -303,8 +303,8 @@ internal unsafe partial class Module1
 		int count = *(int*)((byte*)array + 8);
 		for (int i = 0; i < count; i++)
 		{
-			CWlNet* net = GetNetworkAt((ayk*)array, i);
-			SiteMonViewSelectorInsertItem(selector, -1, (ATL.cj*)((byte*)net + 8), 0, -1);
+			CWlNet* net = GetNetworkAt((WlNetArray*)array, i);
+			SiteMonViewSelectorInsertItem(selector, -1, (CString*)((byte*)net + 8), 0, -1);
 		}
 	}
 
@@ -435,8 +435,8 @@ internal unsafe partial class Module1
 		if (rule == null)
 			return;
 		CListCtrl* list = (CListCtrl*)((nint)page + 208);
-		ListItemText(list, nItem, 0, aedf((ATL.et*)((nint)rule + 24)));
-		ListItemText(list, nItem, 1, aedf((ATL.et*)((nint)rule + 52)));
+		ListItemText(list, nItem, 0, SimpleStringGetString((ATL.CSimpleString*)((nint)rule + 24)));
+		ListItemText(list, nItem, 1, SimpleStringGetString((ATL.CSimpleString*)((nint)rule + 52)));
 	}
 
 	// mark a rule row on or off: its state image (LVIS_STATEIMAGEMASK, image 1 = off, 2 = on).

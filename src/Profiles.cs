@@ -25,7 +25,7 @@ internal partial class Module1 {
         return (void*)node;
     }
     internal static unsafe void ProfTreeShutDown(ProfTreeCtrl* tree) {
-        aeec((CWnd*)tree, 5);
+        WndShowWindow((CWnd*)tree, 5);
         ProfTreeDeleteAllItems(tree);
         ProfTreeCloseShownDialog(tree);
     }
@@ -50,10 +50,10 @@ internal partial class Module1 {
         ProfTreeSetImageList((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ActTreeOnKillFocus(ActTreeCtrl* tree, CWnd* pNewWnd) {
-        aeef((CWnd*)tree);
+        WndDefault((CWnd*)tree);
     }
     internal static unsafe void ActTreeOnSetFocus(ActTreeCtrl* tree, CWnd* pOldWnd) {
-        aelf((CWnd*)tree, pOldWnd);
+        WndOnSetFocus((CWnd*)tree, pOldWnd);
     }
     internal static unsafe _TREEITEM* ActTreeAddItem(ActTreeCtrl* tree, ActDBInfo* pInfo) {
         return ActTreeInsertItem(tree, pInfo);
@@ -62,19 +62,19 @@ internal partial class Module1 {
         _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
         if (item != null) {
             ProfTreeCloseShownDialog((ProfTreeCtrl*)tree);
-            tagACT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
+            tagACT_NODE_DATA* node = TreeCtrlGetItemData((CTreeCtrl*)tree, item);
             if (node != null) {
                 ProfilesDlg* dlg;
                 if (*(int*)((nint)node + 28) != 0) {
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 1, 65808u);
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 4097u);
                     xvk(tree, node);
                 } else {
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 69904u);
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 1, 1u);
                     ActTreeShowIntrinsicDlg(tree, node);
                 }
@@ -87,13 +87,13 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                ProfilesDlg* parent = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                 dlg = IntrinsicActDlgConstruct(memory, (CWnd*)parent, pData);
             }
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
@@ -120,10 +120,10 @@ internal partial class Module1 {
         ProfTreeSetImageList((ProfTreeCtrl*)tree);
     }
     internal static unsafe void ContTreeOnKillFocus(ContTreeCtrl* tree, CWnd* pNewWnd) {
-        aeef((CWnd*)tree);
+        WndDefault((CWnd*)tree);
     }
     internal static unsafe void ContTreeOnSetFocus(ContTreeCtrl* tree, CWnd* pOldWnd) {
-        aelf((CWnd*)tree, pOldWnd);
+        WndOnSetFocus((CWnd*)tree, pOldWnd);
     }
     internal static unsafe void ContTreeVisitRootItems(ContTreeCtrl* tree) {
         _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 4u, -65536);
@@ -157,23 +157,23 @@ internal partial class Module1 {
         }
         AssignContDBInfo((ContDBInfo*)((nint)node + 4), pInfo);
         *(int*)node = 1;
-        return ProfTreeInsertItem((ProfTreeCtrl*)tree, hParent, aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+        return ProfTreeInsertItem((ProfTreeCtrl*)tree, hParent, SimpleStringGetString((ATL.CSimpleString*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
     }
     internal static unsafe void ContTreeOnSelChanged(ContTreeCtrl* tree) {
         _TREEITEM* item = SendMessageW(*(int*)((nint)tree + 32), 4362u, 9u, 0);
         if (item != null) {
             ProfTreeCloseShownDialog((ProfTreeCtrl*)tree);
-            tagCONT_NODE_DATA* node = aeoc((CTreeCtrl*)tree, item);
+            tagCONT_NODE_DATA* node = TreeCtrlGetItemData((CTreeCtrl*)tree, item);
             if (node != null) {
                 ProfilesDlg* dlg;
                 if (SendMessageW(*(int*)((nint)tree + 32), 4362u, 3u, item) == 0) {
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 1, 65808u);
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 4096u);
                     ContTreeShowContainerDlg(tree, node, 1);
                 } else {
-                    dlg = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                    dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 69904u);
                     ContTreeShowContainerDlg(tree, node, 0);
                 }
@@ -186,19 +186,19 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                ProfilesDlg* parent = (ProfilesDlg*)aefd(GetParent(*(int*)((nint)tree + 32)));
+                ProfilesDlg* parent = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                 dlg = ContainerMainDlgConstruct(memory, (CWnd*)parent, pData, bEditMode);
             }
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
         return ActContDlgCreate((ActContDlg*)dlg, 4296u);
     }
-    internal static unsafe tagPARENT_ATTRIBUTE_ST** GetNextParentAttribute(dav* list, __POSITION** rPosition) {
+    internal static unsafe tagPARENT_ATTRIBUTE_ST** GetNextParentAttribute(ParentAttributeList* list, __POSITION** rPosition) {
         CPtrList.CNode* node = ((CPtrList.CNode*)*(int*)(rPosition));
         if (node == null) {
             AfxThrowInvalidArgException();
@@ -206,7 +206,7 @@ internal partial class Module1 {
         *(int*)rPosition = *(int*)node;
         return (tagPARENT_ATTRIBUTE_ST**)((nint)node + 8);
     }
-    internal static unsafe tagACTION_ATTRIBUTE_ST** GetNextActionAttribute(daw* list, __POSITION** rPosition) {
+    internal static unsafe tagACTION_ATTRIBUTE_ST** GetNextActionAttribute(ActionAttributeList* list, __POSITION** rPosition) {
         CPtrList.CNode* node = ((CPtrList.CNode*)*(int*)(rPosition));
         if (node == null) {
             AfxThrowInvalidArgException();
@@ -218,18 +218,18 @@ internal partial class Module1 {
         _atexit_m((delegate*<void>)(&xxz));
     }
     internal static unsafe CRuntimeClass* ProfileWizardBtnRuntimeClass() {
-        return aeog();
+        return ButtonGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ProfileWizardBtn* button) {
         return ProfileWizardBtnGetThisMessageMap();
     }
     internal static unsafe int ProfileWizardBtnPreCreateWindow(ProfileWizardBtn* button, tagCREATESTRUCTW* cs) {
         *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) | 12;
-        return aeoi((CWnd*)button, cs);
+        return WndPreCreateWindow((CWnd*)button, cs);
     }
     internal static unsafe void ProfileWizardBtnPreSubclassWindow(ProfileWizardBtn* button) {
-        aeft((CWnd*)button, 0u, 12u, 0u);
-        aele((CWnd*)button);
+        WndModifyStyle((CWnd*)button, 0u, 12u, 0u);
+        WndPreSubclassWindow((CWnd*)button);
     }
     internal static unsafe ATL.CTime* InitTime(ATL.CTime* time) {
         *(long*)time = 0L;
@@ -238,11 +238,11 @@ internal partial class Module1 {
     internal static unsafe void RegisterRuleCounterStatics() {
         _atexit_m((delegate*<void>)(&yaa));
     }
-    internal static unsafe ATL.cj* GetRuleCounterName(CRuleCounter* counter) {
-        return (ATL.cj*)((nint)counter + 8);
+    internal static unsafe CString* GetRuleCounterName(CRuleCounter* counter) {
+        return (CString*)((nint)counter + 8);
     }
     internal static unsafe CRuntimeClass* RuleCounterRuntimeClass() {
-        return aeeg();
+        return DialogGetThisClass();
     }
     internal static unsafe void DoDataExchange(CRuleCounterDlg* dlg, CDataExchange* pDX) {
     }
@@ -279,7 +279,7 @@ internal partial class Module1 {
                 *(int*)((nint)combo + 116) = 0;
             }
         }
-        return aefx((CWnd*)combo, pMsg);
+        return WndPreTranslateMessage((CWnd*)combo, pMsg);
     }
     internal static unsafe void RegisterActionComboStatics() {
         _atexit_m((delegate*<void>)(&yee));
@@ -311,7 +311,7 @@ internal partial class Module1 {
         } while (attribute < 12);
     }
     internal static unsafe void ActionComboAddItem(ActionCombo* combo, ActDBInfo* pInfo) {
-        char* text = aedf((ATL.et*)((nint)pInfo + 8));
+        char* text = SimpleStringGetString((ATL.CSimpleString*)((nint)pInfo + 8));
         int index = SendMessageW(*(int*)((nint)combo + 32), 323u, 0u, text);
         ActDBInfo* memory = (ActDBInfo*)@new(28u);
         ActDBInfo* copy = null;
@@ -337,7 +337,7 @@ internal partial class Module1 {
         return index;
     }
     internal static unsafe void ActionComboOnDestroy(ActionCombo* combo) {
-        aegw((CWnd*)combo);
+        WndOnDestroy((CWnd*)combo);
         ActionComboDeleteItemData(combo);
         yeq(combo);
     }
@@ -380,7 +380,7 @@ internal partial class Module1 {
     }
     internal static unsafe int ValidateSelection(ActionPage* page, int* bBtnChecked) {
         *bBtnChecked = 0;
-        CButton* button = (CButton*)aeeb((CWnd*)page, 4457);
+        CButton* button = (CButton*)WndGetDlgItem((CWnd*)page, 4457);
         if (button == null) {
             return 1;
         }
@@ -403,17 +403,17 @@ internal partial class Module1 {
         return missing == 0 ? 1 : 0;
     }
     internal static unsafe int ActionPageCanProceed(ActionPage* page) {
-        if (aedp((ATL.et*)((nint)page + 232))) {
+        if (StringIsEmpty((ATL.CSimpleString*)((nint)page + 232))) {
             return 1;
         }
-        CButton* button = (CButton*)aeeb((CWnd*)page, 4482);
+        CButton* button = (CButton*)WndGetDlgItem((CWnd*)page, 4482);
         if (button == null || SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 1) {
             return 1;
         }
         return 0;
     }
     internal static unsafe ActDBInfo* GetSelectedActInfo(ActionPage* page) {
-        CButton* button = (CButton*)aeeb((CWnd*)page, 4457);
+        CButton* button = (CButton*)WndGetDlgItem((CWnd*)page, 4457);
         if (button != null && SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 0) {
             int index = SendMessageW(*(int*)((nint)page + 340), 327u, 0u, 0);
             if (index != -1) {
@@ -429,8 +429,8 @@ internal partial class Module1 {
         } else {
             buttonId = 4458;
         }
-        if (aeeb((CWnd*)page, buttonId) != null) {
-            aeok((CWnd*)page, 4457, 4458, buttonId);
+        if (WndGetDlgItem((CWnd*)page, buttonId) != null) {
+            WndCheckRadioButton((CWnd*)page, 4457, 4458, buttonId);
         }
         if (bEnable == 0) {
             yhf(page);
@@ -556,7 +556,7 @@ internal partial class Module1 {
             startConstructed = true;
         } finally {
             if (!startConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)startMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)startMemory);
             }
         }
         *(int*)((nint)sheet + 396) = (int)(startPage);
@@ -571,7 +571,7 @@ internal partial class Module1 {
             editConstructed = true;
         } finally {
             if (!editConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)editMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)editMemory);
             }
         }
         *(int*)((nint)sheet + 400) = (int)(editPage);
@@ -586,7 +586,7 @@ internal partial class Module1 {
             removeConstructed = true;
         } finally {
             if (!removeConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)removeMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)removeMemory);
             }
         }
         *(int*)((nint)sheet + 404) = (int)(removePage);
@@ -597,11 +597,11 @@ internal partial class Module1 {
         return *(int*)((nint)array + 8);
     }
     internal static unsafe void RemoveAll(CPtrArray* array) {
-        aeom(array, 0, -1);
+        PtrArraySetSize(array, 0, -1);
     }
     internal static unsafe int Add(CPtrArray* array, void* newElement) {
         int index = *(int*)((nint)array + 8);
-        aeon(array, index, newElement);
+        PtrArraySetAtGrow(array, index, newElement);
         return index;
     }
     internal static unsafe void RegisterWizardSheetStatics() {
@@ -627,10 +627,10 @@ internal partial class Module1 {
         ypg(sheet);
         WizardSheetSetStyle((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
-    internal static unsafe void SetProfileId(CMWizardSheet* sheet, ATL.cj* strProfileID) {
+    internal static unsafe void SetProfileId(CMWizardSheet* sheet, CString* strProfileID) {
         ConnRuleInfo* rule = ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
         if (rule != null) {
-            aedq((ATL.cj*)((nint)rule + 52), strProfileID);
+            StringAssign((CString*)((nint)rule + 52), strProfileID);
         }
     }
     internal static unsafe CStringList* CloneProfileList(CMWizardSheet* sheet) {
@@ -642,24 +642,24 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (memory != null) {
-                list = aehz(memory, 10);
+                list = StringListConstruct(memory, 10);
             }
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
             }
         }
         __POSITION* position = ((__POSITION*)*(int*)((nint)sheet + 368));
         while (position != null) {
             CStringList.CNode* node = (CStringList.CNode*)position;
             position = ((__POSITION*)*(int*)(position));
-            aegt(list, (ATL.cj*)((nint)node + 8));
+            StringListAddTailCString(list, (CString*)((nint)node + 8));
         }
         return list;
     }
     internal static unsafe int ShowWizard(CMWizardSheet* sheet) {
-        return aeoa((CWnd*)sheet);
+        return DialogDoModal((CWnd*)sheet);
     }
     internal static unsafe void RegisterCommitPageStatics() {
         _atexit_m((delegate*<void>)(&yrb));
@@ -700,7 +700,7 @@ internal partial class Module1 {
             return 0;
         }
         WizardPage* createPage = WizardSheetGetPageById((WizardSheet*)sheet, 3);
-        if (createPage != null && aend((CObject*)createPage, CreateNewProfilePageGetThisClass()) != 0) {
+        if (createPage != null && ObjectIsKindOf((CObject*)createPage, CreateNewProfilePageGetThisClass()) != 0) {
             ContDBInfo* info = (ContDBInfo*)((nint)sheet + 284);
             if (info == null) {
                 return 0;
@@ -729,7 +729,7 @@ internal partial class Module1 {
         return flag;
     }
     internal static unsafe void ContainerComboAddItem(ContainerCombo* combo, ContDBInfo* pInfo) {
-        char* text = aedf((ATL.et*)((nint)pInfo + 8));
+        char* text = SimpleStringGetString((ATL.CSimpleString*)((nint)pInfo + 8));
         int index = SendMessageW(*(int*)((nint)combo + 32), 323u, 0u, text);
         ContDBInfo* memory = (ContDBInfo*)@new(80u);
         ContDBInfo* copy = null;
@@ -755,7 +755,7 @@ internal partial class Module1 {
         return index;
     }
     internal static unsafe void ContainerComboOnDestroy(ContainerCombo* combo) {
-        aegw((CWnd*)combo);
+        WndOnDestroy((CWnd*)combo);
         ContainerComboDeleteItemData(combo);
     }
     internal static unsafe void RegisterCreatePageStatics() {
@@ -785,7 +785,7 @@ internal partial class Module1 {
         return CreateNewProfilePageGetThisMessageMap();
     }
     internal static unsafe int IsOptionChecked(CreateNewProfilePage* page) {
-        CButton* button = (CButton*)aeeb((CWnd*)page, 4467);
+        CButton* button = (CButton*)WndGetDlgItem((CWnd*)page, 4467);
         if (button != null) {
             int isChecked;
             if (SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) != 0) {
@@ -798,7 +798,7 @@ internal partial class Module1 {
         return 0;
     }
     internal static unsafe void AddContainer(CreateNewProfilePage* page, ContDBInfo* pContDBInfo) {
-        if (!aedp((ATL.et*)((nint)pContDBInfo + 4))) {
+        if (!StringIsEmpty((ATL.CSimpleString*)((nint)pContDBInfo + 4))) {
             ywh(page, pContDBInfo);
         }
     }
@@ -824,7 +824,7 @@ internal partial class Module1 {
     private static int rcWizardPage, rcWizardSheet, rcCMWizardSheet, rcChooseProfilePageBase, rcCreateNewProfilePage;
     // RUNTIME_CLASS(WizardPage): the base of ActionPage, ChooseProfilePageBase, CommitNewProfilePage, CreateNewProfilePage, StartUpPageBase.
     internal static unsafe CRuntimeClass* WizardPageGetThisClass() {
-        return MakeRuntimeClass(ref rcWizardPage, "WizardPage", 224, aegx(), &WizardPageCreateObject);
+        return MakeRuntimeClass(ref rcWizardPage, "WizardPage", 224, PropertyPageGetThisClass(), &WizardPageCreateObject);
     }
     // RUNTIME_CLASS(ChooseProfilePageBase): the base of the three choose pages.
     internal static unsafe CRuntimeClass* ChooseProfilePageBaseGetThisClass() {
@@ -836,7 +836,7 @@ internal partial class Module1 {
     }
     // RUNTIME_CLASS(WizardSheet): the base of CMWizardSheet.
     internal static unsafe CRuntimeClass* WizardSheetGetThisClass() {
-        return MakeRuntimeClass(ref rcWizardSheet, "WizardSheet", 0, aehb());
+        return MakeRuntimeClass(ref rcWizardSheet, "WizardSheet", 0, PropertySheetGetThisClass());
     }
     // RUNTIME_CLASS(CMWizardSheet): the base of CMProfWizardSheet (whose pages live at +396..+404).
     internal static unsafe CRuntimeClass* CMWizardSheetGetThisClass() {
@@ -845,10 +845,10 @@ internal partial class Module1 {
 
     // ActDBInfo (28 bytes): +4 CString, +8 CString name, +16 int kind, +20 CString, +24 int.
     internal static unsafe ActDBInfo* ActDBInfoConstruct(ActDBInfo* info) {
-        aedc((ATL.cj*)((nint)info + 4));
-        aedc((ATL.cj*)((nint)info + 8));
+        StringConstruct((CString*)((nint)info + 4));
+        StringConstruct((CString*)((nint)info + 8));
         *(int*)((nint)info + 16) = 0;
-        aedc((ATL.cj*)((nint)info + 20));
+        StringConstruct((CString*)((nint)info + 20));
         *(int*)((nint)info + 24) = 0;
         return info;
     }
@@ -858,18 +858,18 @@ internal partial class Module1 {
         return info;
     }
     internal static unsafe void ActDBInfoDestroy(ActDBInfo* info) {
-        aedd((ATL.cj*)((nint)info + 20));
-        aedd((ATL.cj*)((nint)info + 8));
-        aedd((ATL.cj*)((nint)info + 4));
+        StringDestroy((CString*)((nint)info + 20));
+        StringDestroy((CString*)((nint)info + 8));
+        StringDestroy((CString*)((nint)info + 4));
     }
 
     // ContDBInfo (80 bytes): +4 CString id, +8 CString name, +12 flags, +16 CStringList, +44..+80 plain values
     // (+56 read-only flag, +72, +76).
     internal static unsafe ContDBInfo* ContDBInfoConstruct(ContDBInfo* info) {
-        aedc((ATL.cj*)((nint)info + 4));
-        aedc((ATL.cj*)((nint)info + 8));
+        StringConstruct((CString*)((nint)info + 4));
+        StringConstruct((CString*)((nint)info + 8));
         *(int*)((nint)info + 12) = 0;
-        aehz((CStringList*)((nint)info + 16), 10);
+        StringListConstruct((CStringList*)((nint)info + 16), 10);
         for (int offset = 44; offset < 80; offset += 4) {
             *(int*)((nint)info + offset) = 0;
         }
@@ -881,8 +881,8 @@ internal partial class Module1 {
         return info;
     }
     internal static unsafe void CopyContDBInfo(ContDBInfo* info, ContDBInfo* Info) {
-        aedq((ATL.cj*)((nint)info + 4), (ATL.cj*)((nint)Info + 4));
-        aedq((ATL.cj*)((nint)info + 8), (ATL.cj*)((nint)Info + 8));
+        StringAssign((CString*)((nint)info + 4), (CString*)((nint)Info + 4));
+        StringAssign((CString*)((nint)info + 8), (CString*)((nint)Info + 8));
         *(int*)((nint)info + 12) = *(int*)((nint)Info + 12);
         StringListClear((CStringList*)((nint)info + 16));
         StringListAppend((CStringList*)((nint)info + 16), (CStringList*)((nint)Info + 16));
@@ -892,8 +892,8 @@ internal partial class Module1 {
     }
     internal static unsafe void ContDBInfoDestroy(ContDBInfo* info) {
         StringListClear((CStringList*)((nint)info + 16));
-        aedd((ATL.cj*)((nint)info + 8));
-        aedd((ATL.cj*)((nint)info + 4));
+        StringDestroy((CString*)((nint)info + 8));
+        StringDestroy((CString*)((nint)info + 4));
     }
     // CStringList nodes: +0 next, +4 prev, +8 CString; the list: +4 head, +8 tail, +12 count.
     internal static unsafe void StringListAppend(CStringList* list, CStringList* source) {
@@ -901,7 +901,7 @@ internal partial class Module1 {
         while (position != null) {
             CStringList.CNode* node = (CStringList.CNode*)position;
             position = ((__POSITION*)*(int*)(position));
-            aegt(list, (ATL.cj*)((nint)node + 8));
+            StringListAddTailCString(list, (CString*)((nint)node + 8));
         }
     }
     // CStringList::RemoveAll (the MFC collections stand-in).
@@ -911,7 +911,7 @@ internal partial class Module1 {
 
     // ProfTreeCtrl (180 bytes): +32 window, +124 bitmap id of the item images, +128 the dialog shown for the selected node.
     internal static unsafe int ProfTreeOnCreate(ProfTreeCtrl* tree, tagCREATESTRUCTW* lpCreateStruct) {
-        if (aeef((CWnd*)tree) == -1) {
+        if (WndDefault((CWnd*)tree) == -1) {
             return -1;
         }
         return 0;
@@ -972,7 +972,7 @@ internal partial class Module1 {
         ActDBInfoConstruct((ActDBInfo*)((nint)node + 4), pInfo);
         *(int*)node = 0;
         int image = *(int*)((nint)pInfo + 16);
-        return ProfTreeInsertItem((ProfTreeCtrl*)tree, (_TREEITEM*)(nint)(-65536), aedf((ATL.et*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
+        return ProfTreeInsertItem((ProfTreeCtrl*)tree, (_TREEITEM*)(nint)(-65536), SimpleStringGetString((ATL.CSimpleString*)((nint)pInfo + 8)), image, image, (tagNODE_DATA*)node);
     }
     // Create the modeless action/container dialog (template id in CDialog at +116) as a child of its parent (+152),
     // over the placeholder control.
@@ -986,7 +986,7 @@ internal partial class Module1 {
             return 0;
         }
         if (parent != null) {
-            CWnd* holder = aeeb(parent, (int)idPlaceHolder);
+            CWnd* holder = WndGetDlgItem(parent, (int)idPlaceHolder);
             if (holder != null) {
                 int* rect = stackalloc int[4];
                 WndGetWindowRect(holder, (tagRECT*)rect);
@@ -995,7 +995,7 @@ internal partial class Module1 {
                 MoveWindow(*(HWND__**)((nint)dlg + 32), rect[0], rect[1], rect[2] - rect[0], rect[3] - rect[1], 1);
             }
         }
-        aeec((CWnd*)dlg, 5);
+        WndShowWindow((CWnd*)dlg, 5);
         return created;
     }
 
@@ -1036,7 +1036,7 @@ internal partial class Module1 {
         *(int*)((nint)sheet + 272) = (int)pSession;
         *(int*)((nint)sheet + 280) = 0;
         ContDBInfoConstruct((ContDBInfo*)((nint)sheet + 284));
-        aehz((CStringList*)((nint)sheet + 364), 10);
+        StringListConstruct((CStringList*)((nint)sheet + 364), 10);
         *(int*)((nint)sheet + 392) = 0;
     }
     private static int vtCMWizardSheet;

@@ -16,7 +16,7 @@ internal unsafe partial class Module1 {
         return (*(int*)self == 0);
     }
     internal static int FontCreateFontIndirect(CFont* self, tagLOGFONTW* lpLogFont) {
-        return aeiy((CGdiObject*)self, (void*)CreateFontIndirectW(lpLogFont));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateFontIndirectW(lpLogFont));
     }
     internal static int FontGetLogFont(CFont* self, tagLOGFONTW* pLogFont) {
         return GetObjectW(*(int*)((nint)self + 0x4), 92, (void*)pLogFont);
@@ -25,7 +25,7 @@ internal unsafe partial class Module1 {
         return GetBkColor(*(int*)((nint)self + 0x8));
     }
     internal static CFont* DcGetCurrentFont(CDC* self) {
-        return (CFont*)aekm(GetCurrentObject(*(int*)((nint)self + 0x8), 6u));
+        return (CFont*)GdiObjectFromHandle(GetCurrentObject(*(int*)((nint)self + 0x8), 6u));
     }
     internal static void WndUpdateWindow(CWnd* self) {
         UpdateWindow(*(int*)((nint)self + 0x20));
@@ -37,16 +37,16 @@ internal unsafe partial class Module1 {
         return IsWindowVisible(*(int*)((nint)self + 0x20));
     }
     internal static CWnd* WndGetFocus() {
-        return aefd(GetFocus());
+        return WndFromHandle(GetFocus());
     }
     internal static void uzd(CWnd* self, uint nChar, uint nRepCnt, uint nFlags) {
-        aeef(self);
+        WndDefault(self);
     }
     internal static int WndOnMouseWheel(CWnd* self, uint nFlags, short zDelta, CPoint pt) {
-        return aeef(self);
+        return WndDefault(self);
     }
     internal static CImageList* ListCtrlGetImageList(CListCtrl* self, int nImageList) {
-        return aegf(SendMessageW(*(int*)((nint)self + 0x20), 4098u, (uint)nImageList, 0));
+        return ImageListFromHandle(SendMessageW(*(int*)((nint)self + 0x20), 4098u, (uint)nImageList, 0));
     }
     internal static uint ListCtrlGetTextColor(CListCtrl* self) {
         return (uint)SendMessageW(*(int*)((nint)self + 0x20), 4131u, 0u, 0);
@@ -81,7 +81,7 @@ internal unsafe partial class Module1 {
         return *(byte*)((nint)self + 0x91) != 0;
     }
     internal static void QuickListItemDataReset(CQuickList.CListItemData* self) {
-        aedn((ATL.et*)self);
+        StringEmpty((ATL.CSimpleString*)self);
         *(int*)((nint)self + 0x8C) = 0;
         *(int*)((nint)self + 0x88) = 0;
         *(sbyte*)((nint)self + 0x90) = 0;
@@ -151,7 +151,7 @@ internal unsafe partial class Module1 {
         } else if (65537u == nMsg) {
             *pResult = 32;
         } else if (196609u == nMsg) {
-            CDC* pDC = aekn(*(int*)((nint)pNMHDR + 16));
+            CDC* pDC = DcFromHandle(*(int*)((nint)pNMHDR + 16));
             vbf(self, *(int*)((nint)pNMHDR + 36), *(int*)((nint)pNMHDR + 56), pDC);
             *pResult = 4;
         }
@@ -163,7 +163,7 @@ internal unsafe partial class Module1 {
         }
 
         if (!forceNoSelection && QuickListItemDataIsSelected(id) || forceSelection) {
-            if (bFocus && aefd(GetFocus()) == self) {
+            if (bFocus && WndFromHandle(GetFocus()) == self) {
                 uint focusColor = (uint)(*(int*)((nint)id + 0x80));
                 if (focusColor != 4278190080u) {
                     return focusColor;
@@ -174,7 +174,7 @@ internal unsafe partial class Module1 {
             if (result != 4278190080u) {
                 return result;
             }
-            if (aefd(GetFocus()) == self) {
+            if (WndFromHandle(GetFocus()) == self) {
                 return GetSysColor(14);
             }
             return GetSysColor(8);
@@ -200,9 +200,9 @@ internal unsafe partial class Module1 {
         if (*(int*)((nint)id + 0x8C) == *(int*)((nint)self + 0x7C) && *(byte*)((nint)self + 0x78) != 0) {
             bFocus = true;
         }
-        bool drawnFocus = aefd(GetFocus()) == self;
+        bool drawnFocus = WndFromHandle(GetFocus()) == self;
         if (!forceNoSelection && QuickListItemDataIsSelected(id)) {
-            if (bFocus && aefd(GetFocus()) == self) {
+            if (bFocus && WndFromHandle(GetFocus()) == self) {
                 uint result = (uint)(*(int*)((nint)id + 0x84));
                 if (result != 4278190080u) {
                     return result;
@@ -240,15 +240,15 @@ internal unsafe partial class Module1 {
         if (SendMessageW(*(int*)((nint)self + 0x20), 4140u, (uint)item, 2) != 0) {
             if (subitem == 0 || QuickListIsFullRowSelect(self)) {
                 if (!(*(int*)((nint)self + 0x20) == (nint)GetFocus())) {
-                    return (aell((CWnd*)self) & 8U) != 0;
+                    return (WndGetStyle((CWnd*)self) & 8U) != 0;
                 }
                 return true;
             }
         }
         return false;
     }
-    internal static void QuickListSetMessage(CQuickList* self, ATL.cj* message) {
-        aedq((ATL.cj*)((nint)self + 0x80), message);
+    internal static void QuickListSetMessage(CQuickList* self, CString* message) {
+        StringAssign((CString*)((nint)self + 0x80), message);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool QuickListGetProgressBarRect(CQuickList* self, CQuickList.CListItemData* id, CRect* rect, [MarshalAs(UnmanagedType.U1)] bool interior) {
@@ -293,7 +293,7 @@ internal unsafe partial class Module1 {
     }
     internal static void QuickListTryFillRect(CQuickList* self, CDC* pDC, tagRECT* rect, uint color) {
         if (color != uint.MaxValue) {
-            aegd(pDC, rect, color);
+            DcFillSolidRect(pDC, rect, color);
         }
     }
     internal static CQuickList.CListItemData* QuickListQueryItemData(CQuickList* self, int item, int subitem) {
@@ -305,12 +305,12 @@ internal unsafe partial class Module1 {
         int nRowIndex = SendMessageW(*(int*)((nint)self + 0x20), 4157u, 0u, 0);
         *(sbyte*)((nint)id + 0x91) = (sbyte)(nRowIndex == *(int*)((nint)id + 0x88) ? 1 : 0);
         int image = SendMessageW(*(int*)((nint)self + 0x20), 4098u, 1u, 0);
-        *(int*)((nint)id + 0x40) = (int)(aegf(image));
+        *(int*)((nint)id + 0x40) = (int)(ImageListFromHandle(image));
         if (!QuickListIsFullRowSelect(self)) {
             *(sbyte*)((nint)id + 0x44) = 1;
         }
         *(int*)((nint)id + 0x10) = (int)QuickListGetTextJustify(self, subitem) | 32804;
-        CWnd* parent = aefd(GetParent(*(int*)((nint)self + 0x20)));
+        CWnd* parent = WndFromHandle(GetParent(*(int*)((nint)self + 0x20)));
         int hWnd = (parent != null ? *(int*)((nint)parent + 0x20) : 0);
         HWND__* Owner = (HWND__*)(*(int*)((nint)self + 0x20));
         SendMessageW(hWnd, 3003u, (uint)Owner, (int)id);
@@ -363,13 +363,13 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 0x74) = col;
     }
     internal static int QuickListOnMouseWheel(CQuickList* self, uint nFlags, short zDelta, CPoint pt) {
-        return aeef((CWnd*)self);
+        return WndDefault((CWnd*)self);
     }
     internal static void vcb(CQuickList* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar) {
-        aelo((CWnd*)self, nSBCode, nPos, pScrollBar);
+        WndOnHScroll((CWnd*)self, nSBCode, nPos, pScrollBar);
     }
     internal static void vcc(CQuickList* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar) {
-        aeln((CWnd*)self, nSBCode, nPos, pScrollBar);
+        WndOnVScroll((CWnd*)self, nSBCode, nPos, pScrollBar);
     }
     internal static void vcd(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool cancel) {
     }
@@ -397,7 +397,7 @@ internal unsafe partial class Module1 {
                 return;
             }
         }
-        aeef((CWnd*)self);
+        WndDefault((CWnd*)self);
     }
     internal static void QuickListEnableColumnNavigation(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool enable) {
         *(bool*)((nint)self + 0x78) = enable;
@@ -415,7 +415,7 @@ internal unsafe partial class Module1 {
             DispatchMessageW(pMsg);
             return 1;
         }
-        return aefx((CWnd*)self, pMsg);
+        return WndPreTranslateMessage((CWnd*)self, pMsg);
     }
     internal static int vcp(CQuickList* self, tagNMHDR* pNMHDR, int* pResult) {
         return 0;
@@ -430,7 +430,7 @@ internal unsafe partial class Module1 {
         *pResult = -1;
     }
     internal static void QuickListPreSubclassWindow(CQuickList* self) {
-        aele((CWnd*)self);
+        WndPreSubclassWindow((CWnd*)self);
     }
     internal static CQuickList.CHeaderRightClick* QuickListHeaderRightClickConstruct(CQuickList.CHeaderRightClick* self) {
         *(int*)((nint)self + 4) = 0;
@@ -454,16 +454,16 @@ internal unsafe partial class Module1 {
     }
     internal static int BrushCreatePatternBrush(CBrush* self, CBitmap* pBitmap) {
         HBITMAP__* hBitmap = ((pBitmap == null) ? null : *(HBITMAP__**)((nint)pBitmap + 4));
-        return aeiy((CGdiObject*)self, (void*)CreatePatternBrush(hBitmap));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreatePatternBrush(hBitmap));
     }
     internal static int BitmapCreateBitmap(CBitmap* self, int nWidth, int nHeight, uint nPlanes, uint nBitcount, void* lpBits) {
-        return aeiy((CGdiObject*)self, (void*)CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
     }
     internal static int WndGetUpdateRect(CWnd* self, tagRECT* lpRect, int bErase) {
         return GetUpdateRect(*(int*)((nint)self + 0x20), lpRect, bErase);
     }
     internal static CRuntimeClass* SignalCtrlGetBaseClass() {
-        return aeit();
+        return WndGetThisClass();
     }
     internal static AFX_MSGMAP* SignalCtrlGetMessageMap(SignalCtrl* self) {
         return vew();
@@ -566,10 +566,10 @@ internal unsafe partial class Module1 {
         _atexit_m((delegate*<void>)(&vhk));
     }
     internal static char* WlNetGetName(CWlNet* self) {
-        return (aedf((ATL.et*)((nint)self + 8)));
+        return (SimpleStringGetString((ATL.CSimpleString*)((nint)self + 8)));
     }
-    internal static ayp* SiteNetListPrunerGetArray(SiteNetListPruner* self) {
-        return (ayp*)((nint)self + 4);
+    internal static SiteNetArray* SiteNetListPrunerGetArray(SiteNetListPruner* self) {
+        return (SiteNetArray*)((nint)self + 4);
     }
     internal static int ChannelScannerBaseIsAtFirstChannel(ChannelScannerBase* self) {
         return (*(int*)((nint)self + 4) != 0) ? 0 : 1;
@@ -601,7 +601,7 @@ internal unsafe partial class Module1 {
         return self;
     }
     internal static void SiteNetListPrunerRemoveAll(SiteNetListPruner* self) {
-        SiteNetArraySetSize((ayp*)((nint)self + 4), 0, -1);
+        SiteNetArraySetSize((SiteNetArray*)((nint)self + 4), 0, -1);
     }
     internal static void ChannelScannerBaseNextChannel(ChannelScannerBase* self) {
         int channelCount = *(int*)((nint)self + 0x10);
@@ -620,11 +620,11 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 4) = nextIndex;
     }
     internal static DScanSsid* DScanSsidConstruct(DScanSsid* self) {
-        aedc((ATL.cj*)self);
+        StringConstruct((CString*)self);
         return self;
     }
     internal static void DScanSsidDestroy(DScanSsid* self) {
-        aedd((ATL.cj*)self);
+        StringDestroy((CString*)self);
     }
     internal static int viy(ActiveScannerBase* self) {
         return 3000;
@@ -647,12 +647,12 @@ internal unsafe partial class Module1 {
     }
     internal static int SiteMonCtlrBaseOnCreate(SiteMonCtlrBase* self, tagCREATESTRUCTW* lpCreateStruct) {
         int value = -1;
-        if (aeef((CWnd*)self) != -1) {
+        if (WndDefault((CWnd*)self) != -1) {
             value = ~value;
         }
         return value;
     }
     internal static void SiteMonCtlrBaseOnDestroy(SiteMonCtlrBase* self) {
-        aegw((CWnd*)self);
+        WndOnDestroy((CWnd*)self);
     }
 }

@@ -33,9 +33,9 @@ internal partial class Module1
         return *(byte*)((nint)node + 4) >> 2 & 1;
     }
 
-    internal static unsafe void ReadNodeName(DPTNode* node, int nBytes, byte* pName, ATL.cj* strName)
+    internal static unsafe void ReadNodeName(DPTNode* node, int nBytes, byte* pName, CString* strName)
     {
-        aedn((ATL.et*)strName);
+        StringEmpty((ATL.CSimpleString*)strName);
         if (nBytes > 0)
         {
             if (IsTextUnicode(pName, nBytes, 0) != 0)
@@ -171,21 +171,21 @@ internal partial class Module1
         *(int*)((nint)registry + 8) = 0;
     }
 
-    internal static unsafe void SetRegistryString(Registry* registry, HKEY__* hKey, char* name, ATL.cj* value)
+    internal static unsafe void SetRegistryString(Registry* registry, HKEY__* hKey, char* name, CString* value)
     {
-        var length = aedo((ATL.et*)value);
-        *(int*)((nint)registry + 4) = RegSetValueExW(hKey, name, 0U, 1U, (byte*)aedf((ATL.et*)value), (uint)(length * 2 + 2));
+        var length = StringGetLength((ATL.CSimpleString*)value);
+        *(int*)((nint)registry + 4) = RegSetValueExW(hKey, name, 0U, 1U, (byte*)SimpleStringGetString((ATL.CSimpleString*)value), (uint)(length * 2 + 2));
     }
 
-    internal static unsafe void WriteRegistryString(Registry* registry, ATL.cj* path, ATL.cj* value)
+    internal static unsafe void WriteRegistryString(Registry* registry, CString* path, CString* value)
     {
-        var length = aedo((ATL.et*)value);
-        var buffer = aeel((ATL.et*)value, length);
+        var length = StringGetLength((ATL.CSimpleString*)value);
+        var buffer = StringGetBufferSetLength((ATL.CSimpleString*)value, length);
         WriteRegistryValue(registry, path, (byte*)buffer, (uint)(length * 2 + 2));
-        aeem((ATL.et*)value, length);
+        StringReleaseBuffer((ATL.CSimpleString*)value, length);
     }
 
-    internal static unsafe void WriteRegistryBinary(Registry* registry, ATL.cj* path, CByteArray* value)
+    internal static unsafe void WriteRegistryBinary(Registry* registry, CString* path, CByteArray* value)
     {
         WriteRegistryValue(registry, path, ((byte*)*(int*)((nint)value + 4)), (uint)(*(int*)((nint)value + 8)));
     }
@@ -418,7 +418,7 @@ internal partial class Module1
             if (remaining >= 0)
             {
                 memmove(element, following, (uint)remaining);
-                aeqn((CByteArray*)enumerator, size - removed, -1);
+                ByteArraySetSize((CByteArray*)enumerator, size - removed, -1);
             }
             else
             {
@@ -439,7 +439,7 @@ internal partial class Module1
         {
             int current;
             var tail = size - position;
-            aeqn((CByteArray*)enumerator, *(int*)((nint)iedata + 8) + size, -1);
+            ByteArraySetSize((CByteArray*)enumerator, *(int*)((nint)iedata + 8) + size, -1);
             data = ((byte*)*(int*)((nint)enumerator + 4));
             current = *(int*)((nint)enumerator + 20);
             memmove((void*)(*(int*)((nint)iedata + 8) + current + (nint)data), (void*)(current + (nint)data), (uint)tail);
@@ -447,17 +447,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int GetElementSsid(IEEnumerator* enumerator, ATL.cj* ssid)
+    internal static unsafe int GetElementSsid(IEEnumerator* enumerator, CString* ssid)
     {
         sbyte* ssidText = GetElementSsidCopy(enumerator);
         if (ssidText == null)
         {
-            aedn((ATL.et*)ssid);
+            StringEmpty((ATL.CSimpleString*)ssid);
             return 0;
         }
 
-        aedq(ssid, ssidText);
-        aede((void*)ssidText);
+        StringAssign(ssid, ssidText);
+        OperatorDeleteArray((void*)ssidText);
         return 1;
     }
 
@@ -483,7 +483,7 @@ internal partial class Module1
 
     internal static unsafe void CopyElementData(IEEnumerator* enumerator, CByteArray* cb)
     {
-        aeqq(cb, (CByteArray*)enumerator);
+        ByteArrayCopy(cb, (CByteArray*)enumerator);
     }
 
     internal static unsafe sbyte* __insecure_strcpy(sbyte* _Dest, sbyte* _Source)
@@ -504,7 +504,7 @@ internal partial class Module1
 
     internal static unsafe void ClearByteArray(CByteArray* array)
     {
-        aeqn(array, 0, -1);
+        ByteArraySetSize(array, 0, -1);
     }
 
     internal static unsafe uint* ElementAtDWord(CDWordArray* array, int nIndex)
@@ -693,7 +693,7 @@ internal partial class Module1
     {
         if (lpszNewName != null)
         {
-            aedq((ATL.cj*)((nint)file + 12), lpszNewName);
+            StringAssign((CString*)((nint)file + 12), lpszNewName);
         }
         else
         {
@@ -718,13 +718,13 @@ internal partial class Module1
 
     internal static unsafe void FreeByteArrayMemory(CByteArrayFile* file, byte* lpMem)
     {
-        aeqn(((CByteArray*)*(int*)((nint)file + 48)), 0, -1);
+        ByteArraySetSize(((CByteArray*)*(int*)((nint)file + 48)), 0, -1);
     }
 
     internal static unsafe CByteArray* DetachByteArray(CByteArrayFile* file)
     {
-        aeqn(((CByteArray*)*(int*)((nint)file + 48)), *(int*)((nint)file + 32), -1);
-        aequ(((CByteArray*)*(int*)((nint)file + 48)));
+        ByteArraySetSize(((CByteArray*)*(int*)((nint)file + 48)), *(int*)((nint)file + 32), -1);
+        ByteArrayFreeExtra(((CByteArray*)*(int*)((nint)file + 48)));
         var array = *(int*)((nint)file + 48);
         *(int*)((nint)file + 48) = 0;
         *(int*)((nint)file + 36) = 0;
@@ -734,7 +734,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetByteArrayFileClass()
     {
-        return aeqv();
+        return FileGetThisClass();
     }
 
     internal static unsafe void RegisterByteArrayFileCleanup()
@@ -755,7 +755,7 @@ internal partial class Module1
             SetFileAttributesW(lpszFile, attributes & 0xFFFFFFFEU);
         }
 
-        aeqz(lpszFile, 0);
+        FileRemove(lpszFile, 0);
     }
 
     internal static unsafe void RegisterAdapterCleanup()
@@ -781,33 +781,33 @@ internal partial class Module1
 
     internal static unsafe void CopyAdapterInfo(AdapterInfo* target, AdapterInfo* info)
     {
-        aedq((ATL.cj*)target, (ATL.cj*)info);
-        aedq((ATL.cj*)((nint)target + 4), (ATL.cj*)((nint)info + 4));
-        aedq((ATL.cj*)((nint)target + 8), (ATL.cj*)((nint)info + 8));
-        aedq((ATL.cj*)((nint)target + 12), (ATL.cj*)((nint)info + 12));
-        aedq((ATL.cj*)((nint)target + 16), (ATL.cj*)((nint)info + 16));
-        aedq((ATL.cj*)((nint)target + 20), (ATL.cj*)((nint)info + 20));
-        aedq((ATL.cj*)((nint)target + 32), (ATL.cj*)((nint)info + 32));
+        StringAssign((CString*)target, (CString*)info);
+        StringAssign((CString*)((nint)target + 4), (CString*)((nint)info + 4));
+        StringAssign((CString*)((nint)target + 8), (CString*)((nint)info + 8));
+        StringAssign((CString*)((nint)target + 12), (CString*)((nint)info + 12));
+        StringAssign((CString*)((nint)target + 16), (CString*)((nint)info + 16));
+        StringAssign((CString*)((nint)target + 20), (CString*)((nint)info + 20));
+        StringAssign((CString*)((nint)target + 32), (CString*)((nint)info + 32));
         *(int*)((nint)target + 24) = *(int*)((nint)info + 24);
         *(int*)((nint)target + 28) = *(int*)((nint)info + 28);
     }
 
-    internal static unsafe uint GetDriverDate(AdapterBase* adapter, ATL.cj* DriverDate)
+    internal static unsafe uint GetDriverDate(AdapterBase* adapter, CString* DriverDate)
     {
         return abvh(*(int*)((nint)adapter + 4), DriverDate);
     }
 
-    internal static unsafe int GetDriverName(AdapterBase* adapter, ATL.cj* Driver)
+    internal static unsafe int GetDriverName(AdapterBase* adapter, CString* Driver)
     {
         return abvc(*(int*)((nint)adapter + 4), Driver);
     }
 
-    internal static unsafe int GetDriverVersion(AdapterBase* adapter, ATL.cj* strDriverVersion)
+    internal static unsafe int GetDriverVersion(AdapterBase* adapter, CString* strDriverVersion)
     {
         return (int)abvi(*(int*)((nint)adapter + 4), strDriverVersion);
     }
 
-    internal static unsafe int GetAdapterDescription(AdapterBase* adapter, ATL.cj* Desc, ushort subvendor, ushort subdevice)
+    internal static unsafe int GetAdapterDescription(AdapterBase* adapter, CString* Desc, ushort subvendor, ushort subdevice)
     {
         return abvq(*(int*)((nint)adapter + 4), Desc, subvendor, subdevice);
     }
@@ -998,7 +998,7 @@ internal partial class Module1
 
     internal static unsafe void SetMapValue(CMapStringToPtr* map, char* key, void* newValue)
     {
-        *(int*)aepp(map, key) = (int)newValue;
+        *(int*)MapStringToPtrAt(map, key) = (int)newValue;
     }
 
     internal static unsafe __POSITION* GetMapStartPosition(CMapStringToPtr* map)
@@ -1019,16 +1019,16 @@ internal partial class Module1
 
     internal static unsafe tagADAPTER_PARAM_VAL* InitializeParamValue(tagADAPTER_PARAM_VAL* value)
     {
-        aedc((ATL.cj*)value);
+        StringConstruct((CString*)value);
         return value;
     }
 
-    internal static unsafe void GetNextParam(gay* map, __POSITION** rPosition, ATL.cj* rKey, tagADAPTER_PARAM_VAL** rValue)
+    internal static unsafe void GetNextParam(AdapterParamMap* map, __POSITION** rPosition, CString* rKey, tagADAPTER_PARAM_VAL** rValue)
     {
-        aerb((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
+        MapStringToPtrGetNextAssoc((CMapStringToPtr*)map, rPosition, rKey, (void**)rValue);
     }
 
-    internal static unsafe ATL.cj* GetNextString(CStringList* list, __POSITION** rPosition)
+    internal static unsafe CString* GetNextString(CStringList* list, __POSITION** rPosition)
     {
         var node = (CStringList.CNode*)*rPosition;
         if (node == null)
@@ -1037,7 +1037,7 @@ internal partial class Module1
         }
 
         *(int*)rPosition = *(int*)node;
-        return (ATL.cj*)((nint)node + 8);
+        return (CString*)((nint)node + 8);
     }
 
     internal static unsafe void RegisterActionCleanup()
@@ -1047,12 +1047,12 @@ internal partial class Module1
 
     internal static unsafe void RemoveAllNodes(dau* list)
     {
-        aepe((CPtrList*)list);
+        PtrListDestroy((CPtrList*)list);
     }
 
-    internal static unsafe void RemoveAllNodes(dav* list)
+    internal static unsafe void RemoveAllNodes(ParentAttributeList* list)
     {
-        aepe((CPtrList*)list);
+        PtrListDestroy((CPtrList*)list);
     }
 
     internal static unsafe void InitializeActionData(ActionData* data)
@@ -1099,26 +1099,26 @@ internal partial class Module1
             return target;
         }
 
-        aedq((ATL.cj*)((nint)target + 4), (ATL.cj*)((nint)Info + 4));
-        aedq((ATL.cj*)((nint)target + 8), (ATL.cj*)((nint)Info + 8));
+        StringAssign((CString*)((nint)target + 4), (CString*)((nint)Info + 4));
+        StringAssign((CString*)((nint)target + 8), (CString*)((nint)Info + 8));
         *(int*)((nint)target + 16) = *(int*)((nint)Info + 16);
-        aedq((ATL.cj*)((nint)target + 20), (ATL.cj*)((nint)Info + 20));
+        StringAssign((CString*)((nint)target + 20), (CString*)((nint)Info + 20));
         *(int*)((nint)target + 24) = *(int*)((nint)Info + 24);
         return target;
     }
 
     internal static unsafe void CopyActDBInfo(ActDBInfo* target, ActDBInfo* Info)
     {
-        aedq((ATL.cj*)((nint)target + 4), (ATL.cj*)((nint)Info + 4));
-        aedq((ATL.cj*)((nint)target + 8), (ATL.cj*)((nint)Info + 8));
+        StringAssign((CString*)((nint)target + 4), (CString*)((nint)Info + 4));
+        StringAssign((CString*)((nint)target + 8), (CString*)((nint)Info + 8));
         *(int*)((nint)target + 16) = *(int*)((nint)Info + 16);
-        aedq((ATL.cj*)((nint)target + 20), (ATL.cj*)((nint)Info + 20));
+        StringAssign((CString*)((nint)target + 20), (CString*)((nint)Info + 20));
         *(int*)((nint)target + 24) = *(int*)((nint)Info + 24);
     }
 
     internal static unsafe int IsSameActDBInfo(ActDBInfo* target, ActDBInfo* Info)
     {
-        if ((aegj((ATL.cj*)((nint)target + 4), aedf((ATL.et*)((nint)Info + 4))) == 0) && (aegj((ATL.cj*)((nint)target + 8), aedf((ATL.et*)((nint)Info + 8))) == 0) && (aegj((ATL.cj*)((nint)target + 20), aedf((ATL.et*)((nint)Info + 20))) == 0) && (*(int*)((nint)target + 24) == *(int*)((nint)Info + 24)) && (*(int*)((nint)target + 16) == *(int*)((nint)Info + 16)))
+        if ((StringCompareNoCase((CString*)((nint)target + 4), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 4))) == 0) && (StringCompareNoCase((CString*)((nint)target + 8), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 8))) == 0) && (StringCompareNoCase((CString*)((nint)target + 20), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 20))) == 0) && (*(int*)((nint)target + 24) == *(int*)((nint)Info + 24)) && (*(int*)((nint)target + 16) == *(int*)((nint)Info + 16)))
         {
             return 1;
         }
@@ -1193,7 +1193,7 @@ internal partial class Module1
         return 0;
     }
 
-    // The SSID element (id 0) as a new zero-terminated string (the caller frees it with aede), or null.
+    // The SSID element (id 0) as a new zero-terminated string (the caller frees it with OperatorDeleteArray), or null.
     // The current position is kept.
     internal static unsafe sbyte* GetElementSsidCopy(IEEnumerator* enumerator)
     {
@@ -1224,9 +1224,9 @@ internal partial class Module1
     // opened one by one (SplitRegistryPath), the last part names the value. The data is stored as REG_BINARY
     // (WriteRegistryString hands in the string with its terminator, WriteRegistryBinary the array's bytes).
     // The result goes to +4 like every other Registry call.
-    internal static unsafe void WriteRegistryValue(Registry* registry, ATL.cj* path, byte* data, uint dataLength)
+    internal static unsafe void WriteRegistryValue(Registry* registry, CString* path, byte* data, uint dataLength)
     {
-        var pathText = aedf((ATL.et*)path);
+        var pathText = SimpleStringGetString((ATL.CSimpleString*)path);
         var pathLength = 0;
         if (pathText != null)
         {

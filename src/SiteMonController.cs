@@ -26,35 +26,35 @@ internal partial class Module1
         return (SiteNetListPruner*)((byte*)_this + 192);
     }
 
-    internal static unsafe void SiteMonCtlrBaseGetSiteNets(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void SiteMonCtlrBaseGetSiteNets(SiteMonCtlrBase* _this, SiteNetArray* siteNetArray)
     {
         if (*(int*)((byte*)_this + 144) == 1)
         {
-            SiteNetArrayAppend(siteNetArray, (ayp*)((byte*)vjz(_this) + 4));
+            SiteNetArrayAppend(siteNetArray, (SiteNetArray*)((byte*)vjz(_this) + 4));
         }
         else
         {
-            SiteNetArrayAppend(siteNetArray, (ayp*)((byte*)vka(_this) + 4));
+            SiteNetArrayAppend(siteNetArray, (SiteNetArray*)((byte*)vka(_this) + 4));
         }
     }
 
-    internal static unsafe void vjz(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void vjz(SiteMonCtlrBase* _this, SiteNetArray* siteNetArray)
     {
-        ayp* prunerArray;
-        prunerArray = (ayp*)((byte*)_this + 172);
+        SiteNetArray* prunerArray;
+        prunerArray = (SiteNetArray*)((byte*)_this + 172);
         SiteMonCtlrBaseMarkListedNets(_this, prunerArray);
         SiteNetArrayAppend(siteNetArray, prunerArray);
     }
 
-    internal static unsafe void vka(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void vka(SiteMonCtlrBase* _this, SiteNetArray* siteNetArray)
     {
-        ayp* prunerArray;
-        prunerArray = (ayp*)((byte*)_this + 196);
+        SiteNetArray* prunerArray;
+        prunerArray = (SiteNetArray*)((byte*)_this + 196);
         SiteMonCtlrBaseMarkListedNets(_this, prunerArray);
         SiteNetArrayAppend(siteNetArray, prunerArray);
     }
 
-    internal static unsafe void SiteMonCtlrBaseMarkListedNets(SiteMonCtlrBase* _this, ayp* siteNetArray)
+    internal static unsafe void SiteMonCtlrBaseMarkListedNets(SiteMonCtlrBase* _this, SiteNetArray* siteNetArray)
     {
         for (int netIndex = 0; netIndex < *(int*)((byte*)siteNetArray + 8); netIndex++)
         {
@@ -63,7 +63,7 @@ internal partial class Module1
             for (int availIndex = 0; availIndex < *(int*)((byte*)_this + 124 + 8); availIndex++)
             {
                 CWlNet* availWlNet = (CWlNet*)(*(int*)((byte*)_this + 124 + 4) + availIndex * 12);
-                if (aedz((ATL.cj*)((byte*)availWlNet + 8), aedf((ATL.et*)((byte*)siteNet + 8))) == 0
+                if (CStringCompare((CString*)((byte*)availWlNet + 8), SimpleStringGetString((ATL.CSimpleString*)((byte*)siteNet + 8))) == 0
                     && *(int*)((byte*)availWlNet + 4) == *(int*)((byte*)siteNet + 4))
                 {
                     isActive = 1;
@@ -87,16 +87,16 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool PszEqualsString(char* psz1, ATL.cj* str2)
+    internal static unsafe bool PszEqualsString(char* psz1, CString* str2)
     {
-        return aedz(str2, psz1) == 0;
+        return CStringCompare(str2, psz1) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringNotEquals(ATL.cj* str1, char* psz2)
+    internal static unsafe bool StringNotEquals(CString* str1, char* psz2)
     {
         int result;
-        if (aedz(str1, psz2) == 0)
+        if (CStringCompare(str1, psz2) == 0)
         {
             result = 0;
         }
@@ -108,10 +108,10 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringNotEquals(char* psz1, ATL.cj* str2)
+    internal static unsafe bool StringNotEquals(char* psz1, CString* str2)
     {
         int result;
-        if (aedz(str2, psz1) == 0)
+        if (CStringCompare(str2, psz1) == 0)
         {
             result = 0;
         }
@@ -216,7 +216,7 @@ internal partial class Module1
     {
         if (*(int*)_this != 0)
         {
-            aegi((std._Container_base0*)_this);
+            ContainerBase0OrphanAll((std._Container_base0*)_this);
             delete((void*)*(int*)_this);
         }
         *(int*)_this = 0;
@@ -369,7 +369,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            aegi((std._Container_base0*)vector);
+            ContainerBase0OrphanAll((std._Container_base0*)vector);
             DScanSsid* current = (DScanSsid*)*(int*)vector;
             DScanSsid* last = (DScanSsid*)*(int*)((byte*)vector + 4);
             if (current != last)
@@ -443,7 +443,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            aegi((std._Container_base0*)vector);
+            ContainerBase0OrphanAll((std._Container_base0*)vector);
             delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -648,17 +648,17 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal static unsafe int SiteNetArrayGetCount(ayp* array)
+    internal static unsafe int SiteNetArrayGetCount(SiteNetArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal static unsafe void SiteNetArrayRemoveAll(ayp* array)
+    internal static unsafe void SiteNetArrayRemoveAll(SiteNetArray* array)
     {
         SiteNetArraySetSize(array, 0, -1);
     }
 
-    internal static unsafe SiteNet* SiteNetArrayElementAt(ayp* array, int nIndex)
+    internal static unsafe SiteNet* SiteNetArrayElementAt(SiteNetArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
         {
@@ -669,7 +669,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe int SiteNetArrayAdd(ayp* array, SiteNet* newElement)
+    internal static unsafe int SiteNetArrayAdd(SiteNetArray* array, SiteNet* newElement)
     {
         int nIndex;
         nIndex = *(int*)((byte*)array + 8);
@@ -677,7 +677,7 @@ internal partial class Module1
         return nIndex;
     }
 
-    internal static unsafe int SiteNetArrayAppend(ayp* array, ayp* src)
+    internal static unsafe int SiteNetArrayAppend(SiteNetArray* array, SiteNetArray* src)
     {
         if (array == src)
         {
@@ -705,48 +705,48 @@ internal partial class Module1
         return startIndex;
     }
 
-    internal static unsafe void SiteNetArraySerialize(ayp* array, CArchive* ar)
+    internal static unsafe void SiteNetArraySerialize(SiteNetArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)*(int*)((byte*)array + 8));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)array + 8));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             SiteNetArraySetSize(array, (int)count, -1);
         }
         SerializeSiteNetElements(ar, (SiteNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
 
-    internal static unsafe int WlNetArrayGetSize(ayk* array)
+    internal static unsafe int WlNetArrayGetSize(WlNetArray* array)
     {
         return *(int*)((byte*)array + 8);
     }
 
-    internal static unsafe void WlNetArraySerialize(ayk* array, CArchive* ar)
+    internal static unsafe void WlNetArraySerialize(WlNetArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)*(int*)((byte*)array + 8));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)array + 8));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             WlNetArraySetSize(array, (int)count, -1);
         }
         SerializeWlNetElements(ar, (CWlNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
 
-    internal static unsafe void AvailNetArraySerialize(ayl* array, CArchive* ar)
+    internal static unsafe void AvailNetArraySerialize(AvailNetArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)*(int*)((byte*)array + 8));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)array + 8));
         }
         else
         {
-            uint count = aeih(ar);
+            uint count = ArchiveReadCount(ar);
             AvailNetArraySetSize(array, (int)count, -1);
         }
         SerializeAvailNetElements(ar, (CAvailNet*)*(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
@@ -764,7 +764,7 @@ internal partial class Module1
             offset = (byte*)_First - (byte*)_Dest;
             do
             {
-                aedq((ATL.cj*)result, (ATL.cj*)source);
+                StringAssign((CString*)result, (CString*)source);
                 *(int*)((byte*)result + 4) = *(int*)((byte*)result + offset + 4);
                 result = (DScanSsid*)((byte*)result + 8);
                 source = (DScanSsid*)((byte*)source + 8);
@@ -852,7 +852,7 @@ internal partial class Module1
             offset = (byte*)_First - (byte*)_Dest;
             do
             {
-                aedq((ATL.cj*)result, (ATL.cj*)source);
+                StringAssign((CString*)result, (CString*)source);
                 *(int*)((byte*)result + 4) = *(int*)((byte*)result + offset + 4);
                 result = (DScanSsid*)((byte*)result + 8);
                 source = (DScanSsid*)((byte*)source + 8);
@@ -914,7 +914,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void SiteNetArraySetAtGrow(ayp* array, int nIndex, SiteNet* newElement)
+    internal static unsafe void SiteNetArraySetAtGrow(SiteNetArray* array, int nIndex, SiteNet* newElement)
     {
         if (nIndex < 0)
         {
@@ -960,7 +960,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 20648881u ? remaining : 20648881u;
                 uint blockBytes = blockCount * 104u;
-                aeil(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, (void*)current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -971,7 +971,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 20648881u ? remaining : 20648881u;
                 uint blockBytes = blockCount * 104u;
-                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -997,7 +997,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 178956970u ? remaining : 178956970u;
                 uint blockBytes = blockCount * 12u;
-                aeil(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, (void*)current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -1008,7 +1008,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 178956970u ? remaining : 178956970u;
                 uint blockBytes = blockCount * 12u;
-                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1034,7 +1034,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 21474836u ? remaining : 21474836u;
                 uint blockBytes = blockCount * 100u;
-                aeil(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, (void*)current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -1045,7 +1045,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 21474836u ? remaining : 21474836u;
                 uint blockBytes = blockCount * 100u;
-                if (aeik(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1068,7 +1068,7 @@ internal partial class Module1
         {
             do
             {
-                aedq((ATL.cj*)_Dest, (ATL.cj*)_First);
+                StringAssign((CString*)_Dest, (CString*)_First);
                 *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_First + 4);
                 _Dest = (DScanSsid*)((byte*)_Dest + 8);
                 _First = (DScanSsid*)((byte*)_First + 8);
@@ -1106,7 +1106,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            aedc((ATL.cj*)_Ptr, (ATL.cj*)_Val);
+            StringConstruct((CString*)_Ptr, (CString*)_Val);
             *(int*)((byte*)_Ptr + 4) = *(int*)((byte*)_Val + 4);
         }
     }

@@ -101,7 +101,7 @@ internal unsafe partial class Module1
     }
     internal static DScanSsid* DScanSsidAssign(DScanSsid* _Dest, DScanSsid* _Src)
     {
-        aedq((ATL.cj*)_Dest, (ATL.cj*)_Src);
+        StringAssign((CString*)_Dest, (CString*)_Src);
         *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Src + 4);
         return _Dest;
     }
@@ -109,7 +109,7 @@ internal unsafe partial class Module1
     internal static DScanSsid* vpn(DScanSsid* _Arg) =>
         _Arg;
     internal static void DScanSsidDestVal(std.DScanSsidAllocator* _Alval, DScanSsid* _Pdest) =>
-        aedd((ATL.cj*)_Pdest);
+        StringDestroy((CString*)_Pdest);
     internal static DScanSsid* DScanSsidValType(DScanSsid* _First) =>
         default;
     internal static CWnd** WndPtrValType(CWnd** _First) =>
@@ -120,12 +120,12 @@ internal unsafe partial class Module1
         return (CWnd**)((uint)(int)memmove(_Dest, _First, _Count) + _Count);
     }
     internal static void DScanSsidAllocatorDestroyValue(std.DScanSsidAllocator* _Al, DScanSsid* _Ptr) =>
-        aedd((ATL.cj*)_Ptr);
+        StringDestroy((CString*)_Ptr);
     internal static void vpv(DScanSsid* _Ptr) =>
-        aedd((ATL.cj*)_Ptr);
+        StringDestroy((CString*)_Ptr);
     internal static void* DScanSsidDelete(DScanSsid* @this, uint __flags)
     {
-        aedd((ATL.cj*)@this);
+        StringDestroy((CString*)@this);
         if ((__flags & 0x00000001) != 0)
         {
             @delete(@this);
@@ -141,8 +141,8 @@ internal unsafe partial class Module1
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 322u, 0u, (ushort)nEndChar << 16 | (ushort)nStartChar);
     internal static int vrl(SiteMonCtlrBase* @this) =>
         (*(int*)((byte*)@this + 220) - *(int*)((byte*)@this + 216)) >> 2;
-    internal static void NetDisplayListSetKey(CNetDisplayList* @this, ATL.cj* strKey) =>
-        aedq((ATL.cj*)((byte*)@this + 520), strKey);
+    internal static void NetDisplayListSetKey(CNetDisplayList* @this, CString* strKey) =>
+        StringAssign((CString*)((byte*)@this + 520), strKey);
     internal static void SMNetDisplayListSetTotalColumns(SMNetDisplayList* @this, int totalColumns) =>
         *(int*)((byte*)@this + 524) = totalColumns;
     internal static void vro(SiteMonCtxMenuBase* @this, int bEnable) =>
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
         {
             if (!hasUnwound)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), @this);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), @this);
             }
         }
     }
@@ -203,7 +203,7 @@ internal unsafe partial class Module1
     internal static int SiteMonPageOnCreate(SiteMonPage* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
         var _Result = -1;
-        if (aeef((CWnd*)@this) != -1)
+        if (WndDefault((CWnd*)@this) != -1)
         {
             _Result = ~_Result;
         }
@@ -231,7 +231,7 @@ internal unsafe partial class Module1
         }
         if (*(int*)((byte*)@this + 1824) != 0)
         {
-            aejj((CWnd*)((byte*)@this + 1380));
+            WndSetFocus((CWnd*)((byte*)@this + 1380));
         }
         else
         {
@@ -240,9 +240,9 @@ internal unsafe partial class Module1
             {
                 SiteMonCtlrBaseStart(viewCtx);
             }
-            aejj((CWnd*)((byte*)@this + 852));
+            WndSetFocus((CWnd*)((byte*)@this + 852));
         }
-        return aejk((CPropertyPage*)@this);
+        return PropertyPageOnSetActive((CPropertyPage*)@this);
     }
     internal static int SiteMonPageOnKillActive(SiteMonPage* @this)
     {
@@ -251,12 +251,12 @@ internal unsafe partial class Module1
         {
             SiteMonCtlrBaseStop(viewCtx);
         }
-        return aejl((CPropertyPage*)@this);
+        return PropertyPageOnKillActive((CPropertyPage*)@this);
     }
     internal static int SiteMonPageOnListMessage(SiteMonPage* @this, uint wParam, int lParam) =>
         CNetDisplayList_HandleMessage((CNetDisplayList*)((byte*)@this + 852), wParam, lParam);
     internal static void SiteMonPageEnableActionButton(SiteMonPage* @this) =>
-        aeed((CWnd*)((byte*)@this + 1496), 1);
+        WndEnableWindow((CWnd*)((byte*)@this + 1496), 1);
 
     internal static void SiteMonPageOnListItemChanged(SiteMonPage* @this, tagNMHDR* pNMHDR, int* pResult)
     {
@@ -268,7 +268,7 @@ internal unsafe partial class Module1
             _Index = CNetDisplayListGetNetIndex((CNetDisplayList*)((byte*)@this + 852), *(int*)(listView + 12));
             if (_Index >= 0 && _SelectedCount == 1)
             {
-                SiteMonPageShowSelectedNet(@this, (CAvailNet*)SiteNetArrayGetAt((ayp*)((byte*)@this + 1828), _Index));
+                SiteMonPageShowSelectedNet(@this, (CAvailNet*)SiteNetArrayGetAt((SiteNetArray*)((byte*)@this + 1828), _Index));
             }
             else
             {
@@ -278,15 +278,15 @@ internal unsafe partial class Module1
         *pResult = 0;
     }
     internal static void SiteMonPageOnHelp(SiteMonPage* @this) =>
-        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
+        WlPropSheetShowHelp((WlPropSheet*)WndFromHandle(GetParent((HWND__*)*(int*)((byte*)@this + 32))), 1003u);
 
     internal static SMStatus* SMStatusConstruct(SMStatus* @this)
     {
-        aedc((ATL.cj*)((byte*)@this + 36));
+        StringConstruct((CString*)((byte*)@this + 36));
         return @this;
     }
     internal static void SMStatusDestroy(SMStatus* @this) =>
-        aedd((ATL.cj*)((byte*)@this + 36));
+        StringDestroy((CString*)((byte*)@this + 36));
     internal static void SiteMonPageStopMonitor(SiteMonPage* @this)
     {
         if (*(int*)((byte*)@this + 196) != 0)
@@ -299,16 +299,16 @@ internal unsafe partial class Module1
         if (*(int*)((byte*)@this + 196) != 0)
         {
             *(int*)((byte*)@this + 2188) = 1;
-            var _NetList = (ayp*)((byte*)@this + 1828);
+            var _NetList = (SiteNetArray*)((byte*)@this + 1828);
             SiteNetArraySetSize(_NetList, 0, -1);
             SMNetDisplayListRebuild((SMNetDisplayList*)((byte*)@this + 852), _NetList);
             *(int*)((byte*)@this + 2188) = 0;
             SiteMonPageShowSelectedNet(@this, null);
         }
     }
-    internal static int UIntArrayGetSize(aym* @this) =>
+    internal static int UIntArrayGetSize(UIntArray* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static uint* UIntArrayGetAt(aym* @this, int nIndex)
+    internal static uint* UIntArrayGetAt(UIntArray* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -317,9 +317,9 @@ internal unsafe partial class Module1
         AfxThrowInvalidArgException();
         return default;
     }
-    internal static int SiteNetArrayGetSize(ayp* @this) =>
+    internal static int SiteNetArrayGetSize(SiteNetArray* @this) =>
         *(int*)((byte*)@this + 8);
-    internal static SiteNet* SiteNetArrayGetAt(ayp* @this, int nIndex)
+    internal static SiteNet* SiteNetArrayGetAt(SiteNetArray* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -328,7 +328,7 @@ internal unsafe partial class Module1
         AfxThrowInvalidArgException();
         return default;
     }
-    internal static uint* UIntArrayElementAt(aym* @this, int nIndex)
+    internal static uint* UIntArrayElementAt(UIntArray* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -383,9 +383,9 @@ internal unsafe partial class Module1
     internal static uint DcGetTextColor(CDC* @this) =>
         GetTextColor((HDC__*)*(int*)((byte*)@this + 8));
     internal static CWnd* WndGetNextWindow(CWnd* @this, uint nFlag) =>
-        aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nFlag));
+        WndFromHandle(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nFlag));
     internal static CWnd* WndGetWindow(CWnd* @this, uint nCmd) =>
-        aefd(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nCmd));
+        WndFromHandle(GetWindow((HWND__*)*(int*)((byte*)@this + 32), nCmd));
     internal static int ListBoxGetItemRect(CListBox* @this, int nIndex, tagRECT* lpRect) =>
         SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 408u, (uint)nIndex, (int)lpRect);
     internal static int ComboBoxDeleteString(CComboBox* @this, uint nIndex) =>
@@ -473,27 +473,27 @@ internal unsafe partial class Module1
         {
             if (!hasUnwound)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), @this);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), @this);
             }
         }
     }
     internal static CRuntimeClass* SiteMonViewSelectorGetBaseClass() =>
-        aemn();
+        ObjectGetThisClass();
     internal static void SiteMonViewSelectorClassInit() =>
         AfxClassInit(SiteMonViewSelectorGetThisClass());
     internal static CArchive* ArchiveReadViewSelector(CArchive* ar, SiteMonViewSelector** pOb)
     {
-        *pOb = (SiteMonViewSelector*)aemg(ar, SiteMonViewSelectorGetThisClass());
+        *pOb = (SiteMonViewSelector*)ArchiveReadObject(ar, SiteMonViewSelectorGetThisClass());
         return ar;
     }
 
     internal static AFX_MSGMAP* SiteMonViewSelectorGetMessageMap(SiteMonViewSelector* @this) =>
         SiteMonViewSelectorGetThisMessageMap();
     internal static void SiteMonViewSelectorPreSubclassWindow(SiteMonViewSelector* @this) =>
-        aele((CWnd*)@this);
-    internal static int SiteMonViewSelectorInsertItem(SiteMonViewSelector* @this, int iItem, ATL.cj* strItem, int bBold, int imageIdx)
+        WndPreSubclassWindow((CWnd*)@this);
+    internal static int SiteMonViewSelectorInsertItem(SiteMonViewSelector* @this, int iItem, CString* strItem, int bBold, int imageIdx)
     {
-        var _Text = aedf((ATL.et*)strItem);
+        var _Text = SimpleStringGetString((ATL.CSimpleString*)strItem);
 
         iItem = SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 330u, (uint)iItem, (int)_Text);
         var itemData = (SiteMonViewSelector._tViewItemData*)@new(8u);
@@ -572,9 +572,9 @@ internal unsafe partial class Module1
             SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 339u, (uint)i, (ushort)(*(int*)((byte*)@this + 120) + 6));
         }
     }
-    internal static int SiteMonViewSelectorAddMRUItem(SiteMonViewSelector* @this, ATL.cj* strItem, int bBold, int imageIdx)
+    internal static int SiteMonViewSelectorAddMRUItem(SiteMonViewSelector* @this, CString* strItem, int bBold, int imageIdx)
     {
-        var _Text = aedf((ATL.et*)strItem);
+        var _Text = SimpleStringGetString((ATL.CSimpleString*)strItem);
         var matchedIndex = SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 344u, (uint)*(int*)((byte*)@this + 152), (int)_Text);
         if (matchedIndex != -1)
         {
@@ -631,26 +631,26 @@ internal unsafe partial class Module1
             }
         }
 
-        aegw((CWnd*)@this);
+        WndOnDestroy((CWnd*)@this);
     }
     internal static int SiteMonViewSelectorPreTranslateMessage(SiteMonViewSelector* @this, tagMSG* pMsg)
     {
         if (*(int*)((byte*)pMsg + 4) == 256 && *(int*)((byte*)pMsg + 8) == 13)
         {
-            var _Result = aefd(GetParent((HWND__*)*(int*)((byte*)@this + 32)));
+            var _Result = WndFromHandle(GetParent((HWND__*)*(int*)((byte*)@this + 32)));
             if (_Result != null)
             {
                 PostMessageW((HWND__*)*(int*)((byte*)_Result + 32), WM_COMMAND, 4105u, 0);
             }
             return 1;
         }
-        return aefx((CWnd*)@this, pMsg);
+        return WndPreTranslateMessage((CWnd*)@this, pMsg);
     }
 
     internal static AFX_MSGMAP* SiteMonStatusBarGetMessageMap(SiteMonStatusBar* @this) =>
         SiteMonStatusBarGetThisMessageMap();
-    internal static void SiteMonStatusBarSetMessage(SiteMonStatusBar* @this, ATL.cj* strMessage) =>
-        aedg((CWnd*)@this, aedf((ATL.et*)strMessage));
+    internal static void SiteMonStatusBarSetMessage(SiteMonStatusBar* @this, CString* strMessage) =>
+        WndSetWindowText((CWnd*)@this, SimpleStringGetString((ATL.CSimpleString*)strMessage));
     internal static AFX_MSGMAP* SiteMonCtxMenuBaseGetMessageMap(SiteMonCtxMenuBase* @this) =>
         SiteMonCtxMenuBaseGetThisMessageMap();
     internal static void vyl(SiteMonCtxMenuBase* @this)
@@ -685,7 +685,7 @@ internal unsafe partial class Module1
     internal static int SiteMonCtxMenuBaseOnCreate(SiteMonCtxMenuBase* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
         var _Result = -1;
-        if (aeef((CWnd*)@this) != -1)
+        if (WndDefault((CWnd*)@this) != -1)
         {
             _Result = ~_Result;
         }
@@ -693,7 +693,7 @@ internal unsafe partial class Module1
     }
 
     internal static void SiteMonCtxMenuBaseOnDestroy(SiteMonCtxMenuBase* @this) =>
-        aegw((CWnd*)@this);
+        WndOnDestroy((CWnd*)@this);
     internal static int IntArrayGetSize(ayq* @this) =>
         *(int*)((byte*)@this + 8);
     internal static void IntArrayRemoveAll(ayq* @this) =>
@@ -730,21 +730,21 @@ internal unsafe partial class Module1
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            aeii(ar, (uint)*(int*)((byte*)@this + 8));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)@this + 8));
         }
         else
         {
-            var countRead = aeih(ar);
+            var countRead = ArchiveReadCount(ar);
             IntArraySetSize(@this, (int)countRead, -1);
         }
         SerializeIntElements(ar, (int*)*(int*)((byte*)@this + 4), *(int*)((byte*)@this + 8));
     }
 
-    internal static CArchive* ArchiveWriteString(CArchive* ar, ATL.cj* str)
+    internal static CArchive* ArchiveWriteString(CArchive* ar, CString* str)
     {
-        var _Length = aedo((ATL.et*)str);
+        var _Length = StringGetLength((ATL.CSimpleString*)str);
         AfxWriteStringLength(ar, (uint)_Length, 1);
-        aeil(ar, aedf((ATL.et*)str), (uint)(_Length * 2));
+        ArchiveWrite(ar, SimpleStringGetString((ATL.CSimpleString*)str), (uint)(_Length * 2));
         return ar;
     }
 
@@ -768,7 +768,7 @@ internal unsafe partial class Module1
         return _Ret_val;
     }
 
-    internal static ATL.cjj* AnsiBufferConstruct(ATL.cjj* @this, uint nElements)
+    internal static ATL.CTempBufferA* AnsiBufferConstruct(ATL.CTempBufferA* @this, uint nElements)
     {
         *(int*)@this = 0;
         uint _SizeOfElements = default;
@@ -791,18 +791,18 @@ internal unsafe partial class Module1
         }
         return @this;
     }
-    internal static void AnsiBufferDestroy(ATL.cjj* @this)
+    internal static void AnsiBufferDestroy(ATL.CTempBufferA* @this)
     {
         if (*(int*)@this != (int)((byte*)@this + 4))
         {
             FreeAnsiBufferHeap(@this);
         }
     }
-    internal static sbyte* AnsiBufferGetPointer(ATL.cjj* @this)
+    internal static sbyte* AnsiBufferGetPointer(ATL.CTempBufferA* @this)
     {
         return (sbyte*)*(int*)@this;
     }
-    internal static ATL.cjk* CharBufferConstruct(ATL.cjk* @this, uint nElements)
+    internal static ATL.CTempBufferW* CharBufferConstruct(ATL.CTempBufferW* @this, uint nElements)
     {
         *(int*)@this = 0;
         uint _SizeOfElements = default;
@@ -825,19 +825,19 @@ internal unsafe partial class Module1
         }
         return @this;
     }
-    internal static void CharBufferDestroy(ATL.cjk* @this)
+    internal static void CharBufferDestroy(ATL.CTempBufferW* @this)
     {
         if (*(int*)@this != (int)((byte*)@this + 4))
         {
             FreeCharBufferHeap(@this);
         }
     }
-    internal static char* CharBufferGetPointer(ATL.cjk* @this)
+    internal static char* CharBufferGetPointer(ATL.CTempBufferW* @this)
     {
         return (char*)*(int*)@this;
     }
 
-    internal static sbyte* AllocateAnsiBuffer(ATL.cjj* @this, uint nElements)
+    internal static sbyte* AllocateAnsiBuffer(ATL.CTempBufferA* @this, uint nElements)
     {
         uint _SizeOfElements = default;
         var _SizeInBytes = (ulong)nElements;
@@ -860,7 +860,7 @@ internal unsafe partial class Module1
         return (sbyte*)*(int*)@this;
 
     }
-    internal static void FreeAnsiBufferHeap(ATL.cjj* @this)
+    internal static void FreeAnsiBufferHeap(ATL.CTempBufferA* @this)
     {
         free((void*)*(int*)@this);
     }

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 internal partial class Module1 {
-    internal static unsafe char* AllocateCharBuffer(ATL.cjk* buffer, uint nElements) {
+    internal static unsafe char* AllocateCharBuffer(ATL.CTempBufferW* buffer, uint nElements) {
         uint byteCount = 0;
         ulong totalBytes = nElements * 2UL;
         if (totalBytes <= 4294967295UL) {
@@ -17,8 +17,8 @@ internal partial class Module1 {
         }
         return (char*)*(int*)buffer;
     }
-    internal static unsafe void FreeCharBufferHeap(ATL.cjk* buffer) { free((void*)*(int*)buffer); }
-    internal static unsafe sbyte* AllocateAnsiBufferBytes(ATL.cjj* buffer, uint nBytes) {
+    internal static unsafe void FreeCharBufferHeap(ATL.CTempBufferW* buffer) { free((void*)*(int*)buffer); }
+    internal static unsafe sbyte* AllocateAnsiBufferBytes(ATL.CTempBufferA* buffer, uint nBytes) {
         if (nBytes > 128) {
             AllocateAnsiBufferHeap(buffer, nBytes);
         } else {
@@ -26,7 +26,7 @@ internal partial class Module1 {
         }
         return (sbyte*)*(int*)buffer;
     }
-    internal static unsafe char* AllocateCharBufferBytes(ATL.cjk* buffer, uint nBytes) {
+    internal static unsafe char* AllocateCharBufferBytes(ATL.CTempBufferW* buffer, uint nBytes) {
         if (nBytes > 128) {
             AllocateCharBufferHeap(buffer, nBytes);
         } else {
@@ -34,17 +34,17 @@ internal partial class Module1 {
         }
         return (char*)*(int*)buffer;
     }
-    internal static unsafe void AllocateAnsiBufferHeap(ATL.cjj* buffer, uint nBytes) {
+    internal static unsafe void AllocateAnsiBufferHeap(ATL.CTempBufferA* buffer, uint nBytes) {
         sbyte* memory = (sbyte*)malloc(nBytes);
         if (memory == null) AtlThrow(-2147024882);
         *(int*)buffer = (int)memory;
     }
-    internal static unsafe void AllocateCharBufferHeap(ATL.cjk* buffer, uint nBytes) {
+    internal static unsafe void AllocateCharBufferHeap(ATL.CTempBufferW* buffer, uint nBytes) {
         char* memory = (char*)malloc(nBytes);
         if (memory == null) AtlThrow(-2147024882);
         *(int*)buffer = (int)memory;
     }
-    internal static unsafe CWlNet* GetNetworkAt(ayk* array, int nIndex) {
+    internal static unsafe CWlNet* GetNetworkAt(WlNetArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (CWlNet*)(nIndex * 12 + *(int*)((nint)array + 4));
         }
@@ -86,23 +86,23 @@ internal partial class Module1 {
         return (int)(seconds - seconds / 60 * 60);
     }
     internal static unsafe void RegisterStatisticsCleanup() { _atexit_m((delegate*<void>)(&wbm)); }
-    internal static unsafe ado* PrunerGetList(DPTListPruner* pruner) {
-        return (ado*)((nint)pruner + 4);
+    internal static unsafe DptNodeArray* PrunerGetList(DPTListPruner* pruner) {
+        return (DptNodeArray*)((nint)pruner + 4);
     }
     internal static unsafe void StatisticsCopyText(StatisticsDataBase* data) {
-        aedq((ATL.cj*)((nint)data + 240), (ATL.cj*)((nint)data + 168));
+        StringAssign((CString*)((nint)data + 240), (CString*)((nint)data + 168));
     }
     internal static unsafe void StatisticsSetRequireDPTQuery(StatisticsDataBase* data, int bRequireDPTQuery) {
         *(int*)((nint)data + 192) = bRequireDPTQuery;
     }
-    internal static unsafe ado* StatisticsGetDisplayList(StatisticsDataBase* data) {
-        return (ado*)((nint)data + 200);
+    internal static unsafe DptNodeArray* StatisticsGetDisplayList(StatisticsDataBase* data) {
+        return (DptNodeArray*)((nint)data + 200);
     }
     internal static unsafe void StatisticsPrune(StatisticsDataBase* data) {
         PrunerClear((DPTListPruner*)((nint)data + 196));
     }
     internal static unsafe void StatisticsClearEntries(StatisticsDataBase* data) {
-        DptNodeArraySetSize((ado*)((nint)data + 220), 0, -1);
+        DptNodeArraySetSize((DptNodeArray*)((nint)data + 220), 0, -1);
     }
     internal static unsafe void StatisticsPageSetVisible(StatisticsPage* page, int bVisib) {
         *(int*)((nint)page + 568) = bVisib;
@@ -112,7 +112,7 @@ internal partial class Module1 {
     }
     internal static unsafe void StatisticsAttachPruner(StatisticsDataBase* data) {
         StatisticsDataBase* pruner = (StatisticsDataBase*)((nint)data + 196);
-        PrunerMerge((DPTListPruner*)pruner, (ado*)((nint)data + 220));
+        PrunerMerge((DPTListPruner*)pruner, (DptNodeArray*)((nint)data + 220));
         ucr((DPTListPruner*)pruner, 3);
     }
     internal static unsafe void DestroyRectMap(std.RectMap* map) { RectMapTreeDestroy((std.RectMapTree*)map); }
@@ -137,7 +137,7 @@ internal partial class Module1 {
         WlPropPageOnInitDialog((WlPropPage*)page);
         LocalizeDialog((CWnd*)page, 1);
         int visible = *(int*)((nint)page + 568);
-        WlApplet* applet = (WlApplet*)*(int*)((nint)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))) + 212);
+        WlApplet* applet = (WlApplet*)*(int*)((nint)WndFromHandle(GetParent((HWND__*)*(int*)((nint)page + 32))) + 212);
         StatisticsData* memory = (StatisticsData*)@new(256u);
         StatisticsData* data;
         bool constructed = false;
@@ -152,10 +152,10 @@ internal partial class Module1 {
         *(int*)((nint)page + 556) = (int)data;
         int templateId = *(int*)((nint)page + 796);
         if (templateId == 4417 || templateId == 4386) {
-            CWnd* listFrame = aeeb((CWnd*)page, 4388);
+            CWnd* listFrame = WndGetDlgItem((CWnd*)page, 4388);
             if (listFrame != null) {
                 HWND__* listFrameWindow = (HWND__*)*(int*)((nint)listFrame + 32);
-                aekw((CWnd*)((nint)page + 572), listFrameWindow);
+                WndSubclassWindow((CWnd*)((nint)page + 572), listFrameWindow);
             }
         }
         if (*(int*)((nint)page + 796) == 4417) {
@@ -167,7 +167,7 @@ internal partial class Module1 {
     internal static unsafe int StatisticsPageOnSetActive(StatisticsPage* page) {
         *(int*)((nint)page + 560) = (int)SetTimer((HWND__*)*(int*)((nint)page + 32), 1u, 500u, null);
         *(int*)((nint)page + 564) = (int)SetTimer((HWND__*)*(int*)((nint)page + 32), 2u, 10u, null);
-        return aejk((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
     internal static unsafe int StatisticsPageOnKillActive(StatisticsPage* page) {
         if (IsWindow((HWND__*)*(int*)((nint)page + 32)) != 0) {
@@ -182,35 +182,35 @@ internal partial class Module1 {
                 *(int*)((nint)page + 564) = 0;
             }
         }
-        return aejl((CPropertyPage*)page);
+        return PropertyPageOnKillActive((CPropertyPage*)page);
     }
     internal static unsafe void StatisticsPageUpdateControls(StatisticsPage* page) {
         if (*(int*)((nint)page + 196) != 0) {
-            aedg(aeeb((CWnd*)page, 4374), 0);
-            aedg((CWnd*)((nint)page + 208), 0);
-            aedg((CWnd*)((nint)page + 324), 0);
-            aedg((CWnd*)((nint)page + 440), 0);
-            aedg(aeeb((CWnd*)page, 4378), 0);
-            aedg(aeeb((CWnd*)page, 4379), 0);
-            aedg(aeeb((CWnd*)page, 4380), 0);
-            aedg(aeeb((CWnd*)page, 4382), 0);
-            aedg(aeeb((CWnd*)page, 4383), 0);
-            aedg(aeeb((CWnd*)page, 4384), 0);
-            aedg(aeeb((CWnd*)page, 4385), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4374), 0);
+            WndSetWindowText((CWnd*)((nint)page + 208), 0);
+            WndSetWindowText((CWnd*)((nint)page + 324), 0);
+            WndSetWindowText((CWnd*)((nint)page + 440), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4378), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4379), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4380), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4382), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4383), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4384), 0);
+            WndSetWindowText(WndGetDlgItem((CWnd*)page, 4385), 0);
             if (*(int*)((nint)page + 568) != 0) {
                 wcr(page);
             }
         }
     }
     internal static unsafe void StatisticsPageOnHelp(StatisticsPage* page) {
-        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1014u);
+        WlPropSheetShowHelp((WlPropSheet*)WndFromHandle(GetParent((HWND__*)*(int*)((nint)page + 32))), 1014u);
     }
     internal static unsafe int StatisticsPageOnListMessage(StatisticsPage* page, uint wParam, int lParam) {
         return DptDisplayListCtrlHandleMessage((DPTDisplayListCtrl*)((nint)page + 572), wParam, lParam);
     }
     internal static unsafe tagRECT* StatisticsPageGetControlRect(StatisticsPage* page, int idDataCtrl) {
         tagRECT* rect = (tagRECT*)@new(16u);
-        GetWindowRect((HWND__*)*(int*)((nint)aeeb((CWnd*)page, idDataCtrl) + 32), rect);
+        GetWindowRect((HWND__*)*(int*)((nint)WndGetDlgItem((CWnd*)page, idDataCtrl) + 32), rect);
         WndScreenToClientRect((CWnd*)page, rect);
         return rect;
     }
@@ -536,34 +536,34 @@ internal partial class Module1 {
     internal static unsafe void RegisterNetworkStatusCleanup() {
         _atexit_m((delegate*<void>)(&wic));
     }
-    internal static unsafe ado* NetworkStatusGetDisplayList(NetworkStatusDataBase* status) {
-        return (ado*)((nint)status + 116);
+    internal static unsafe DptNodeArray* NetworkStatusGetDisplayList(NetworkStatusDataBase* status) {
+        return (DptNodeArray*)((nint)status + 116);
     }
     internal static unsafe void NetworkStatusPrune(NetworkStatusDataBase* status) {
         PrunerClear((DPTListPruner*)((nint)status + 112));
     }
     internal static unsafe void NetworkStatusClearEntries(NetworkStatusDataBase* status) {
-        DptNodeArraySetSize((ado*)((nint)status + 136), 0, -1);
+        DptNodeArraySetSize((DptNodeArray*)((nint)status + 136), 0, -1);
     }
     internal static unsafe void NetworkStatusReset(NetworkStatusDataBase* status) {
-        aedn((ATL.et*)((nint)status + 8));
-        aedn((ATL.et*)((nint)status + 12));
-        aedn((ATL.et*)((nint)status + 16));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 8));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 12));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 16));
         *(int*)((nint)status + 20) = 0;
         *(int*)((nint)status + 24) = 0;
         *(int*)((nint)status + 28) = 0;
         *(int*)((nint)status + 32) = 0;
-        aedn((ATL.et*)((nint)status + 36));
-        aedn((ATL.et*)((nint)status + 48));
-        aedn((ATL.et*)((nint)status + 40));
-        aedn((ATL.et*)((nint)status + 44));
-        aedn((ATL.et*)((nint)status + 52));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 36));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 48));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 40));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 44));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 52));
         *(int*)((nint)status + 56) = 0;
         *(int*)((nint)status + 60) = 0;
         *(int*)((nint)status + 64) = 0;
         *(int*)((nint)status + 68) = 0;
-        aedn((ATL.et*)((nint)status + 80));
-        aedn((ATL.et*)((nint)status + 72));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 80));
+        StringEmpty((ATL.CSimpleString*)((nint)status + 72));
         *(int*)((nint)status + 76) = 0;
         *(sbyte*)((nint)status + 84) = 0;
         *(int*)((nint)status + 88) = 0;
@@ -572,11 +572,11 @@ internal partial class Module1 {
         *(int*)((nint)status + 104) = 0;
         *(int*)((nint)status + 96) = 0;
         *(int*)((nint)status + 108) = 1;
-        DptNodeArraySetSize((ado*)((nint)status + 136), 0, -1);
+        DptNodeArraySetSize((DptNodeArray*)((nint)status + 136), 0, -1);
     }
     internal static unsafe void NetworkStatusAttachPruner(NetworkStatusDataBase* status) {
         NetworkStatusDataBase* pruner = (NetworkStatusDataBase*)((nint)status + 112);
-        PrunerMerge((DPTListPruner*)pruner, (ado*)((nint)status + 136));
+        PrunerMerge((DPTListPruner*)pruner, (DptNodeArray*)((nint)status + 136));
         ucr((DPTListPruner*)pruner, 3);
     }
     internal static unsafe void StatusPageDoDataExchange(CStatusPage* page, CDataExchange* pDX) {
@@ -598,10 +598,10 @@ internal partial class Module1 {
     }
     internal static unsafe int StatusPageOnKillActive(CStatusPage* page) {
         StatusPageKillTimers(page);
-        return aejl((CPropertyPage*)page);
+        return PropertyPageOnKillActive((CPropertyPage*)page);
     }
     internal static unsafe void StatusPageOnHelp(CStatusPage* page) {
-        WlPropSheetShowHelp((WlPropSheet*)aefd(GetParent((HWND__*)*(int*)((nint)page + 32))), 1011u);
+        WlPropSheetShowHelp((WlPropSheet*)WndFromHandle(GetParent((HWND__*)*(int*)((nint)page + 32))), 1011u);
     }
     internal static unsafe void StatusPageOnReset(CStatusPage* page) {
         StatusPageKillTimers(page);
@@ -614,7 +614,7 @@ internal partial class Module1 {
         }
         WlPropPageOnDestroy((WlPropPage*)page);
     }
-    internal static unsafe int ArrayGetSize(ado* array) {
+    internal static unsafe int ArrayGetSize(DptNodeArray* array) {
         return *(int*)((nint)array + 8);
     }
     internal static unsafe char* KeyInputGetKey(KeyInputDlg* dialog) {

@@ -11,7 +11,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				aedc(_Pdest, _Src);
+				StringConstruct(_Pdest, _Src);
 			}
 			constructed = true;
 		}
@@ -32,7 +32,7 @@ internal partial class Module1
 		{
 			do
 			{
-				aedq(ptr, ptr2);
+				StringAssign(ptr, ptr2);
 				ptr = (CString*)((byte*)ptr + 4);
 				ptr2 = (CString*)((byte*)ptr2 + 4);
 			}
@@ -70,7 +70,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				aedc(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 			}
 			constructed = true;
 		}
@@ -96,7 +96,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				aedc(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 			}
 			constructed = true;
 		}
@@ -127,7 +127,7 @@ internal partial class Module1
 		{
 			do
 			{
-				aedq(_Dest, _First);
+				StringAssign(_Dest, _First);
 				_Dest = (CString*)((byte*)_Dest + 4);
 				_First = (CString*)((byte*)_First + 4);
 			}
@@ -164,7 +164,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				aedc(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 			}
 			constructed = true;
 		}
@@ -184,7 +184,7 @@ internal partial class Module1
 
 	internal unsafe static void StdDestValString(StringAllocator* _Alval, CString* _Pdest)
 	{
-		aedd(_Pdest);
+		StringDestroy(_Pdest);
 	}
 
 	internal unsafe static CString* StdValTypeString(CString* str)
@@ -194,7 +194,7 @@ internal partial class Module1
 
 	internal unsafe static void StringAllocatorDestroy(StringAllocator* alloc, CString* _Ptr)
 	{
-		aedd(_Ptr);
+		StringDestroy(_Ptr);
 	}
 
 	internal unsafe static void sko(StringAllocator* _Alval, CString* _Pdest, CString* _Src)
@@ -205,7 +205,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				aedc(_Pdest, _Src);
+				StringConstruct(_Pdest, _Src);
 			}
 			constructed = true;
 		}
@@ -220,7 +220,7 @@ internal partial class Module1
 
 	internal unsafe static void StdDestroyString(CString* _Ptr)
 	{
-		aedd(_Ptr);
+		StringDestroy(_Ptr);
 	}
 
 	internal unsafe static void aeua(StringAllocator* alloc, CString* _Ptr, CString* _Val)
@@ -231,7 +231,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				aedc(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 			}
 			constructed = true;
 		}
@@ -266,7 +266,7 @@ internal partial class Module1
 
 	internal unsafe static int WndOnCreate(CWnd* wnd, tagCREATESTRUCTW* lpCreateStruct)
 	{
-		return aeef(wnd);
+		return WndDefault(wnd);
 	}
 
 	internal unsafe static HICON__* WinAppLoadIcon(CWinApp* app, uint nIDResource)

@@ -17,13 +17,13 @@ internal unsafe partial class Module1
 		return os.Platform == PlatformID.Win32NT && os.Version.Major == 5 && os.Version.Minor == 0 ? 1 : 0;
 	}
 
-	// CArray<UINT> (aym): SetSize and SetAtGrow.
-	internal static void UIntArraySetSize(aym* array, int nNewSize, int nGrowBy)
+	// CArray<UINT> (UIntArray): SetSize and SetAtGrow.
+	internal static void UIntArraySetSize(UIntArray* array, int nNewSize, int nGrowBy)
 	{
 		ArraySetSize((void*)array, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void UIntArraySetAtGrow(aym* array, int nIndex, uint newElement)
+	internal static void UIntArraySetAtGrow(UIntArray* array, int nIndex, uint newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -62,7 +62,7 @@ internal unsafe partial class Module1
 			if (logLines == null)
 			{
 				byte* list = (byte*)@new(28u);
-				aepb((CPtrList*)list, 10);
+				PtrListConstruct((CPtrList*)list, 10);
 				logLines = list;
 			}
 			return logLines;
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
 			if (logText == null)
 			{
 				byte* text = (byte*)@new(4u);
-				aedc((ATL.cj*)text);
+				StringConstruct((CString*)text);
 				logText = text;
 			}
 			return logText;

@@ -2,18 +2,18 @@ using System;
 
 internal partial class Module1 {
     internal static unsafe void WizardPageSetHeader(WizardPage* page, uint idTitle, uint idSubtitle) {
-        aegz((CPropertyPage*)page);
+        PropertyPageGetPSP((CPropertyPage*)page);
         if (idTitle != 0u) {
             // PSP_USEHEADERTITLE
-            int* titleFlags = (int*)((nint)aegz((CPropertyPage*)page) + 4);
+            int* titleFlags = (int*)((nint)PropertyPageGetPSP((CPropertyPage*)page) + 4);
             *titleFlags = *titleFlags | 4096;
-            *(int*)((nint)aegz((CPropertyPage*)page) + 40) = (ushort)idTitle;
+            *(int*)((nint)PropertyPageGetPSP((CPropertyPage*)page) + 40) = (ushort)idTitle;
         }
         if (idSubtitle != 0u) {
             // PSP_USEHEADERSUBTITLE
-            int* subtitleFlags = (int*)((nint)aegz((CPropertyPage*)page) + 4);
+            int* subtitleFlags = (int*)((nint)PropertyPageGetPSP((CPropertyPage*)page) + 4);
             *subtitleFlags = *subtitleFlags | 8192;
-            *(int*)((nint)aegz((CPropertyPage*)page) + 44) = (ushort)idSubtitle;
+            *(int*)((nint)PropertyPageGetPSP((CPropertyPage*)page) + 44) = (ushort)idSubtitle;
         }
         *(int*)((nint)page + 180) = (int)idTitle;
         *(int*)((nint)page + 184) = (int)idSubtitle;
@@ -41,7 +41,7 @@ internal partial class Module1 {
             if (index < 0) {
                 return -1;
             }
-            aehg((CPropertySheet*)sheet, index);
+            PropertySheetSetActivePage((CPropertySheet*)sheet, index);
             WizardPage* target = (WizardPage*)PropertySheetGetPage((CPropertySheet*)sheet, index);
             if (target == null) {
                 return -1;
@@ -68,10 +68,10 @@ internal partial class Module1 {
         if (sheet != null) {
             int index = WizardPageFindPreviousPage(page);
             if (index >= 0) {
-                aehg((CPropertySheet*)sheet, index + 1);
+                PropertySheetSetActivePage((CPropertySheet*)sheet, index + 1);
             }
         }
-        return aepf((CPropertyPage*)page);
+        return PropertyPageOnWizardNext((CPropertyPage*)page);
     }
 
     internal static unsafe int WizardPageOnWizardNext(WizardPage* page) {
@@ -79,22 +79,22 @@ internal partial class Module1 {
         if (sheet != null) {
             int index = WizardPageFindNextPage(page);
             if (index > 0) {
-                aehg((CPropertySheet*)sheet, index - 1);
+                PropertySheetSetActivePage((CPropertySheet*)sheet, index - 1);
             }
         }
-        return aepg((CPropertyPage*)page);
+        return PropertyPageOnWizardBack((CPropertyPage*)page);
     }
 
     internal static unsafe int WizardPageOnCreate(WizardPage* page, tagCREATESTRUCTW* lpCreateStruct) {
         int result = -1;
-        if (aeef((CWnd*)page) != -1) {
+        if (WndDefault((CWnd*)page) != -1) {
             result = 0;
         }
         return result;
     }
 
     internal static unsafe int WizardPagePreCreateWindow(WizardPage* page, tagCREATESTRUCTW* cs) {
-        return aeoi((CWnd*)page, cs);
+        return WndPreCreateWindow((CWnd*)page, cs);
     }
 
     internal static unsafe int WizardPageDefaultTrue(WizardPage* page) {
@@ -142,7 +142,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void LocalizeDialog(HWND__* hDlg, int bAssertOnTranslationFailure) {
-        CWnd* dialog = aefd(hDlg);
+        CWnd* dialog = WndFromHandle(hDlg);
         if (dialog != null && *(HWND__**)((nint)dialog + 32) != null) {
             LocalizeDialog(dialog, bAssertOnTranslationFailure);
         }
@@ -150,16 +150,16 @@ internal partial class Module1 {
 
     internal static unsafe void FixAllCheckBoxFocusRect(CWnd* pWnd, uint boxImageWidth) {
         // GW_CHILD
-        CWnd* child = aefd(GetWindow(*(HWND__**)((nint)pWnd + 32), 5u));
+        CWnd* child = WndFromHandle(GetWindow(*(HWND__**)((nint)pWnd + 32), 5u));
         while (child != null) {
             // GWL_STYLE masked with BS_TYPEMASK
             uint buttonType = (uint)(GetWindowLongW(*(HWND__**)((nint)child + 32), -16) & 15);
             if (buttonType == 2u || buttonType == 3u || buttonType == 5u || buttonType == 6u) {
-                int controlId = aefw(child);
-                FixOneCheckBoxFocusRect((CButton*)aeeb(pWnd, controlId), boxImageWidth);
+                int controlId = WndGetDlgCtrlID(child);
+                FixOneCheckBoxFocusRect((CButton*)WndGetDlgItem(pWnd, controlId), boxImageWidth);
             }
             // GW_HWNDNEXT
-            child = aefd(GetWindow(*(HWND__**)((nint)child + 32), 2u));
+            child = WndFromHandle(GetWindow(*(HWND__**)((nint)child + 32), 2u));
         }
     }
 
@@ -171,18 +171,18 @@ internal partial class Module1 {
         _atexit_m(&zyg);
     }
 
-    internal static unsafe void ConvertByteToTString(byte* pBuffer, int nChars, ATL.cj* strOutput) {
-        aedn((ATL.et*)strOutput);
+    internal static unsafe void ConvertByteToTString(byte* pBuffer, int nChars, CString* strOutput) {
+        StringEmpty((ATL.CSimpleString*)strOutput);
         if (nChars > 0) {
-            char* buffer = aeps((ATL.et*)strOutput, nChars + 1);
+            char* buffer = StringGetBuffer((ATL.CSimpleString*)strOutput, nChars + 1);
             MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, buffer, nChars);
             buffer[nChars] = '\0';
-            aeem((ATL.et*)strOutput, -1);
+            StringReleaseBuffer((ATL.CSimpleString*)strOutput, -1);
         }
     }
 
     internal static unsafe char* wcsstr(char* _Str, char* _SubStr) {
-        return aeuo(_Str, _SubStr);
+        return CrtWcsstr(_Str, _SubStr);
     }
 
     internal static unsafe uint FormatMessage(uint dwFlags, void* lpSource, uint dwMessageId, uint dwLanguageId, char* lpBuffer, uint nSize, sbyte** Arguments) {
@@ -283,7 +283,7 @@ internal partial class Module1 {
         }
         int wideLength = MultiByteToWideChar(0u, 0u, lpsz, length + 1, null, 0);
         int byteCount = (uint)wideLength <= 2147483647u ? wideLength << 1 : -1;
-        char* wide = (char*)aefs((uint)byteCount);
+        char* wide = (char*)OperatorNewArray((uint)byteCount);
         MultiByteToWideChar(0u, 0u, lpsz, length + 1, wide, wideLength);
         return wide;
     }
@@ -296,7 +296,7 @@ internal partial class Module1 {
 
     internal static unsafe sbyte* GetMultiByteString(char* lpsz) {
         int byteCount = WideCharToMultiByte(0u, 0u, lpsz, -1, null, 0, null, null);
-        sbyte* multiByte = (sbyte*)aefs((uint)byteCount);
+        sbyte* multiByte = (sbyte*)OperatorNewArray((uint)byteCount);
         WideCharToMultiByte(0u, 0u, lpsz, -1, multiByte, byteCount, null, null);
         return multiByte;
     }
@@ -339,48 +339,48 @@ internal partial class Module1 {
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
             position = ((__POSITION*)*(int*)(node));
-            ATL.cj* entry = ((ATL.cj*)*(int*)((nint)node + 8));
+            CString* entry = ((CString*)*(int*)((nint)node + 8));
             if (entry != null) {
-                aedd(entry);
+                StringDestroy(entry);
                 delete((void*)entry);
             }
         }
-        aepd((CPtrList*)njl);
-        aedn((ATL.et*)njq);
+        PtrListRemoveAll((CPtrList*)njl);
+        StringEmpty((ATL.CSimpleString*)njq);
         UnlockLog();
     }
 
     internal static unsafe void LogDbgC(char* inStr) {
-        aeea(inStr);
+        OutputDebugStringW(inStr);
     }
 
-    internal static unsafe __POSITION* StringListAddTail(epg* list, ATL.cj* newElement) {
-        return aepc((CPtrList*)list, (void*)newElement);
+    internal static unsafe __POSITION* StringListAddTail(epg* list, CString* newElement) {
+        return PtrListAddTail((CPtrList*)list, (void*)newElement);
     }
 
-    internal static unsafe ATL.cj** StringListGetHead(eph* list) {
-        return (ATL.cj**)(*(int*)((nint)list + 4) + 8);
+    internal static unsafe CString** StringListGetHead(StringPtrList* list) {
+        return (CString**)(*(int*)((nint)list + 4) + 8);
     }
 
-    internal static unsafe ATL.cj* StringListRemoveHead(eph* list) {
-        return (ATL.cj*)aeqb((CPtrList*)list);
+    internal static unsafe CString* StringListRemoveHead(StringPtrList* list) {
+        return (CString*)PtrListRemoveHead((CPtrList*)list);
     }
 
-    internal static unsafe ATL.cj** StringListGetNext(eph* list, __POSITION** rPosition) {
+    internal static unsafe CString** StringListGetNext(StringPtrList* list, __POSITION** rPosition) {
         CPtrList.CNode* node = (CPtrList.CNode*)*rPosition;
         if (node == null) {
             AfxThrowInvalidArgException();
         }
         *rPosition = ((__POSITION*)*(int*)(node));
-        return (ATL.cj**)((nint)node + 8);
+        return (CString**)((nint)node + 8);
     }
 
-    internal static unsafe void StringListDestroy(eph* list) {
-        aepe((CPtrList*)list);
+    internal static unsafe void StringListDestroy(StringPtrList* list) {
+        PtrListDestroy((CPtrList*)list);
     }
 
     internal static unsafe void StringListDestroy(epg* list) {
-        aepe((CPtrList*)list);
+        PtrListDestroy((CPtrList*)list);
     }
 
     internal static unsafe int __insecure__vswprintf(char* _Dest, char* _Format, sbyte* _ArgList) {
@@ -400,21 +400,21 @@ internal partial class Module1 {
     }
 
     internal static unsafe void HttpInfoCopy(HttpInfo* info, HttpInfo* Info) {
-        aedq((ATL.cj*)((nint)info + 4), (ATL.cj*)((nint)Info + 4));
+        StringAssign((CString*)((nint)info + 4), (CString*)((nint)Info + 4));
         *(int*)((nint)info + 8) = *(int*)((nint)Info + 8);
-        aedq((ATL.cj*)((nint)info + 12), (ATL.cj*)((nint)Info + 12));
-        aedq((ATL.cj*)((nint)info + 16), (ATL.cj*)((nint)Info + 16));
-        aedq((ATL.cj*)((nint)info + 20), (ATL.cj*)((nint)Info + 20));
-        aedq((ATL.cj*)((nint)info + 24), (ATL.cj*)((nint)Info + 24));
+        StringAssign((CString*)((nint)info + 12), (CString*)((nint)Info + 12));
+        StringAssign((CString*)((nint)info + 16), (CString*)((nint)Info + 16));
+        StringAssign((CString*)((nint)info + 20), (CString*)((nint)Info + 20));
+        StringAssign((CString*)((nint)info + 24), (CString*)((nint)Info + 24));
     }
 
     internal static unsafe int HttpInfoEquals(HttpInfo* info, HttpInfo* Info) {
-        if (aegj((ATL.cj*)((nint)info + 4), aedf((ATL.et*)((nint)Info + 4))) == 0
+        if (StringCompareNoCase((CString*)((nint)info + 4), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 4))) == 0
             && *(int*)((nint)info + 8) == *(int*)((nint)Info + 8)
-            && aegj((ATL.cj*)((nint)info + 12), aedf((ATL.et*)((nint)Info + 12))) == 0
-            && aegj((ATL.cj*)((nint)info + 16), aedf((ATL.et*)((nint)Info + 16))) == 0
-            && aegj((ATL.cj*)((nint)info + 20), aedf((ATL.et*)((nint)Info + 20))) == 0
-            && aegj((ATL.cj*)((nint)info + 24), aedf((ATL.et*)((nint)Info + 24))) == 0) {
+            && StringCompareNoCase((CString*)((nint)info + 12), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 12))) == 0
+            && StringCompareNoCase((CString*)((nint)info + 16), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 16))) == 0
+            && StringCompareNoCase((CString*)((nint)info + 20), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 20))) == 0
+            && StringCompareNoCase((CString*)((nint)info + 24), SimpleStringGetString((ATL.CSimpleString*)((nint)Info + 24))) == 0) {
             return 1;
         }
         return 0;
@@ -475,9 +475,9 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ToolTipAttach(CWndToolTip* toolTip, CWnd* pWnd) {
-        aeor(pWnd, 1);
-        aeft(pWnd, 0u, 256u, 0u);
-        aekw((CWnd*)toolTip, *(HWND__**)((nint)pWnd + 32));
+        WndInvalidate(pWnd, 1);
+        WndModifyStyle(pWnd, 0u, 256u, 0u);
+        WndSubclassWindow((CWnd*)toolTip, *(HWND__**)((nint)pWnd + 32));
     }
 
     internal static unsafe AFX_MSGMAP* ToolTipGetMessageMap(CWndToolTip* toolTip) {
@@ -486,18 +486,18 @@ internal partial class Module1 {
 
     internal static unsafe void ToolTipRefresh(CWndToolTip* toolTip) {
         ToolTipUpdateText(toolTip);
-        aeor((CWnd*)toolTip, 1);
+        WndInvalidate((CWnd*)toolTip, 1);
         GetClientRect(*(HWND__**)((nint)toolTip + 32), (tagRECT*)((nint)toolTip + 116));
-        aele((CWnd*)toolTip);
+        WndPreSubclassWindow((CWnd*)toolTip);
     }
 
     internal static unsafe int ToolTipOnCreate(CWndToolTip* toolTip, tagCREATESTRUCTW* lpCreateStruct) {
-        if (aeef((CWnd*)toolTip) == -1) {
+        if (WndDefault((CWnd*)toolTip) == -1) {
             return -1;
         }
-        aekb((CWnd*)toolTip, 0u, 516u, 32u);
+        WndModifyStyleEx((CWnd*)toolTip, 0u, 516u, 32u);
         ToolTipUpdateText(toolTip);
-        aeor((CWnd*)toolTip, 1);
+        WndInvalidate((CWnd*)toolTip, 1);
         GetClientRect(*(HWND__**)((nint)toolTip + 32), (tagRECT*)((nint)toolTip + 116));
         return 0;
     }
@@ -507,30 +507,30 @@ internal partial class Module1 {
     }
 
     internal static unsafe ToolTipsManager* ToolTipsManagerConstruct(ToolTipsManager* manager) {
-        aepb((CPtrList*)manager, 10);
+        PtrListConstruct((CPtrList*)manager, 10);
         return manager;
     }
 
     internal static unsafe void ToolTipsManagerDestroy(ToolTipsManager* manager) {
         ToolTipsManagerRemoveAll(manager);
-        aepe((CPtrList*)manager);
+        PtrListDestroy((CPtrList*)manager);
     }
 
     internal static unsafe void ToolTipsManagerAddAll(ToolTipsManager* manager, CWnd* pWnd) {
-        CWnd* child = aefd(GetWindow(*(HWND__**)((nint)pWnd + 32), 5u));
+        CWnd* child = WndFromHandle(GetWindow(*(HWND__**)((nint)pWnd + 32), 5u));
         while (child != null) {
             ToolTipsManagerAdd(manager, child);
-            child = aefd(GetWindow(*(HWND__**)((nint)child + 32), 2u));
+            child = WndFromHandle(GetWindow(*(HWND__**)((nint)child + 32), 2u));
         }
     }
 
     internal static unsafe void ToolTipsManagerAddStatics(ToolTipsManager* manager, CWnd* pWndparent) {
-        CWnd* child = aefd(GetWindow(*(HWND__**)((nint)pWndparent + 32), 5u));
+        CWnd* child = WndFromHandle(GetWindow(*(HWND__**)((nint)pWndparent + 32), 5u));
         while (child != null) {
-            if (-1 == aefw(child)) {
+            if (-1 == WndGetDlgCtrlID(child)) {
                 ToolTipsManagerAdd(manager, child);
             }
-            child = aefd(GetWindow(*(HWND__**)((nint)child + 32), 2u));
+            child = WndFromHandle(GetWindow(*(HWND__**)((nint)child + 32), 2u));
         }
     }
 
@@ -545,12 +545,12 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor(&rjk, (void*)memory);
+                ___CxxCallUnwindDelDtor(&delete, (void*)memory);
             }
         }
         if (toolTip != null) {
             ToolTipAttach(toolTip, pWnd);
-            aepc((CPtrList*)manager, (void*)toolTip);
+            PtrListAddTail((CPtrList*)manager, (void*)toolTip);
         }
     }
 
@@ -615,7 +615,7 @@ internal partial class Module1 {
 
     internal static unsafe int WLHelpShow(WLHelp* help, HWND__* parentWindow, uint ucommand, uint dwData) {
         int result = 0;
-        if (*(int*)help != 0 && HtmlHelpW(parentWindow, aedf((ATL.et*)((nint)help + 4)), ucommand, dwData) != null) {
+        if (*(int*)help != 0 && HtmlHelpW(parentWindow, SimpleStringGetString((ATL.CSimpleString*)((nint)help + 4)), ucommand, dwData) != null) {
             result = 1;
         }
         return result;
@@ -756,13 +756,13 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe int UIntArrayAdd(aym* array, uint newElement) {
+    internal static unsafe int UIntArrayAdd(UIntArray* array, uint newElement) {
         int index = *(int*)((nint)array + 8);
         UIntArraySetAtGrow(array, index, newElement);
         return index;
     }
 
-    internal static unsafe void UIntArrayCopy(aym* array, aym* src) {
+    internal static unsafe void UIntArrayCopy(UIntArray* array, UIntArray* src) {
         if ((nint)array != (nint)src) {
             UIntArraySetSize(array, *(int*)((nint)src + 8), -1);
             int count = *(int*)((nint)src + 8);
@@ -782,12 +782,12 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void UIntArraySerialize(aym* array, CArchive* archive) {
+    internal static unsafe void UIntArraySerialize(UIntArray* array, CArchive* archive) {
         // CArchive::load flag clear means storing
         if ((*(int*)((nint)archive + 24) & 1) == 0) {
-            aeii(archive, *(uint*)((nint)array + 8));
+            ArchiveWriteCount(archive, *(uint*)((nint)array + 8));
         } else {
-            uint count = aeih(archive);
+            uint count = ArchiveReadCount(archive);
             UIntArraySetSize(array, (int)count, -1);
         }
         SerializeUIntElements(archive, ((uint*)*(int*)((nint)array + 4)), *(int*)((nint)array + 8));
@@ -817,7 +817,7 @@ internal partial class Module1 {
         if ((*(int*)((nint)ar + 24) & 1) == 0) {
             while (remaining > 0u) {
                 uint chunk = remaining < MaxChunk ? remaining : MaxChunk;
-                aeil(ar, (void*)current, chunk * 4u);
+                ArchiveWrite(ar, (void*)current, chunk * 4u);
                 remaining = remaining - chunk;
                 current = current + chunk;
             }
@@ -825,7 +825,7 @@ internal partial class Module1 {
             while (remaining > 0u) {
                 uint chunk = remaining < MaxChunk ? remaining : MaxChunk;
                 uint byteCount = chunk * 4u;
-                if (aeik(ar, (void*)current, byteCount) != byteCount) {
+                if (ArchiveRead(ar, (void*)current, byteCount) != byteCount) {
                     // CArchiveException::endOfFile
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -843,7 +843,7 @@ internal partial class Module1 {
     internal static unsafe CWlNet* WlNetAssign(CWlNet* net, CWlNet* other) {
         if ((nint)net != (nint)other) {
             *(int*)((nint)net + 4) = *(int*)((nint)other + 4);
-            aedq((ATL.cj*)((nint)net + 8), (ATL.cj*)((nint)other + 8));
+            StringAssign((CString*)((nint)net + 8), (CString*)((nint)other + 8));
         }
         return net;
     }
@@ -863,11 +863,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe int WlNetNameEquals(CWlNet* net, CWlNet* other) {
-        return aedz((ATL.cj*)((nint)net + 8), aedf((ATL.et*)((nint)other + 8))) == 0 ? 1 : 0;
+        return CStringCompare((CString*)((nint)net + 8), SimpleStringGetString((ATL.CSimpleString*)((nint)other + 8))) == 0 ? 1 : 0;
     }
 
     internal static unsafe void WlNetSetName(CWlNet* net, char* name) {
-        aedq((ATL.cj*)((nint)net + 8), name);
+        StringAssign((CString*)((nint)net + 8), name);
     }
 
     internal static unsafe void WlNetSetMode(CWlNet* net, E_MODE mode) {
@@ -886,19 +886,19 @@ internal partial class Module1 {
 // String conversion and the tooltips manager's clean-up.
 internal partial class Module1 {
     // Twin of ConvertByteToTString for UTF-16 input: copies nChars wide characters into the CString.
-    internal static unsafe void ConvertWideToTString(char* pBuffer, int nChars, ATL.cj* strOutput) {
-        aedn((ATL.et*)strOutput);
+    internal static unsafe void ConvertWideToTString(char* pBuffer, int nChars, CString* strOutput) {
+        StringEmpty((ATL.CSimpleString*)strOutput);
         if (nChars > 0) {
-            char* buffer = aeps((ATL.et*)strOutput, nChars + 1);
+            char* buffer = StringGetBuffer((ATL.CSimpleString*)strOutput, nChars + 1);
             for (int i = 0; i < nChars; i++) {
                 buffer[i] = pBuffer[i];
             }
             buffer[nChars] = '\0';
-            aeem((ATL.et*)strOutput, -1);
+            StringReleaseBuffer((ATL.CSimpleString*)strOutput, -1);
         }
     }
 
-    // ToolTipsManager::RemoveAll: gives back every control that ToolTipsManagerAdd subclassed (aekw),
+    // ToolTipsManager::RemoveAll: gives back every control that ToolTipsManagerAdd subclassed (WndSubclassWindow),
     // frees its CWndToolTip (136 bytes from @new) and empties the list.
     internal static unsafe void ToolTipsManagerRemoveAll(ToolTipsManager* manager) {
         __POSITION* position = ((__POSITION*)*(int*)((nint)manager + 4));
@@ -908,11 +908,11 @@ internal partial class Module1 {
             CWndToolTip* toolTip = ((CWndToolTip*)*(int*)((nint)node + 8));
             if (toolTip != null) {
                 if (*(int*)((nint)toolTip + 32) != 0) {
-                    aekx((CWnd*)toolTip);
+                    WndUnsubclassWindow((CWnd*)toolTip);
                 }
                 delete((void*)toolTip);
             }
         }
-        aepd((CPtrList*)manager);
+        PtrListRemoveAll((CPtrList*)manager);
     }
 }

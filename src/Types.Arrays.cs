@@ -1,6 +1,5 @@
 // Fields of the project's CArray instances (32-bit CArray layout: vptr 0, m_pData 4, m_nSize 8,
 // m_nMaxSize 12, m_nGrowBy 16; m_pData is a 4-byte slot, read as (byte*)array->m_pData).
-// ayk, ayl and ado are the same types under their obfuscated names (src/Aliases.cs).
 using System.Runtime.InteropServices;
 
 internal unsafe partial struct WlNetArray

@@ -39,7 +39,7 @@ internal enum tagUSER_STATE
 
 // StatisticsData (256 bytes, StatisticsPage.cs StatisticsPageOnInitDialog):
 // +4 Session*, +8 visible flag, counters and their baselines, +168 CString text,
-// +184 CTimeSpan (tbc), +192 bRequireDPTQuery, +196 DPTListPruner, +220 DPT entries (ado), +240 CString copy.
+// +184 CTimeSpan (tbc), +192 bRequireDPTQuery, +196 DPTListPruner, +220 DPT entries (DptNodeArray), +240 CString copy.
 internal unsafe partial struct StatisticsDataBase
 {
 	[FieldOffset(4)] internal int pSession;

@@ -357,54 +357,54 @@ internal unsafe partial struct WlPropPage {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct WlPropSheet {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct adp {}
+internal unsafe partial struct StatusGraphHistoryArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct adq {}
+internal unsafe partial struct ColumnSpecArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct aja {}
+internal unsafe partial struct RevInformationGcroot {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct aym {}
+internal unsafe partial struct UIntArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct ayn {}
+internal unsafe partial struct NetDataArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct ayo {}
+internal unsafe partial struct ColSpecAdvArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct ayp {}
+internal unsafe partial struct SiteNetArray {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct ayq {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct bcm_tlv {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct bxx {}
+internal unsafe partial struct IntArray {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct ccx_ssidl_ie {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct cvm {}
+internal unsafe partial struct ConnRuleList {}
 internal unsafe partial class d { internal unsafe partial struct am { } internal unsafe partial struct an { } internal unsafe partial struct ap { } internal unsafe partial struct aq { } internal unsafe partial struct at { } internal unsafe partial struct au { } internal unsafe partial struct aw { } internal unsafe partial struct bct { } internal unsafe partial struct be { } internal unsafe partial struct bf { } internal unsafe partial struct bg { } internal unsafe partial struct bh { } internal unsafe partial struct bi { } internal unsafe partial struct bj { } internal unsafe partial struct bk { } internal unsafe partial struct bl { } internal unsafe partial struct bm { } internal unsafe partial struct bn { } internal unsafe partial struct bo { } internal unsafe partial struct bp { } internal unsafe partial struct ckr { } internal unsafe partial struct ejp { } internal unsafe partial struct emv { } internal unsafe partial struct erw { } internal unsafe partial struct gur { } internal unsafe partial struct gzf { } internal unsafe partial struct gzg { } internal unsafe partial struct gzh { } internal unsafe partial struct hav { } internal unsafe partial struct haw { } internal unsafe partial struct hax { } internal unsafe partial struct hay { } internal unsafe partial struct haz { } internal unsafe partial struct hba { } internal unsafe partial struct hbb { } internal unsafe partial struct hbc { } internal unsafe partial struct hbd { } internal unsafe partial struct hbe { } internal unsafe partial struct hbf { } internal unsafe partial struct hbg { } internal unsafe partial struct hbh { } internal unsafe partial struct hbi { } internal unsafe partial struct hbj { } internal unsafe partial struct hbk { } internal unsafe partial struct hbl { } internal unsafe partial struct hbm { } internal unsafe partial struct wu { } }
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct dau {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct dav {}
+internal unsafe partial struct ParentAttributeList {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct daw {}
+internal unsafe partial struct ActionAttributeList {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct epg {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct eph {}
+internal unsafe partial struct StringPtrList {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct gay {}
+internal unsafe partial struct AdapterParamMap {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct ghi { internal unsafe partial struct CNode { } }
+internal unsafe partial struct WCharList { internal unsafe partial struct CNode { } }
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct gi {}
+internal unsafe partial struct RuntimeClassArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct gtr {}
+internal unsafe partial struct ActionRecordDiffArray {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct gwz {}
+internal unsafe partial struct MapDriveInfoMap {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct ipc_channel_token {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct sb {}
+internal unsafe partial struct StringArray {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct vpn_compress_t {}
 [StructLayout(LayoutKind.Explicit)]
@@ -416,6 +416,6 @@ internal unsafe partial struct vpn_ip_addr_t {}
 [StructLayout(LayoutKind.Explicit)]
 internal unsafe partial struct vpn_nat_mode_t {}
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct xy { internal unsafe partial struct CNode { } }
+internal unsafe partial struct MapDriveDataList { internal unsafe partial struct CNode { } }
 [StructLayout(LayoutKind.Explicit)]
-internal unsafe partial struct xz { internal unsafe partial struct CNode { } }
+internal unsafe partial struct ShareDataList { internal unsafe partial struct CNode { } }

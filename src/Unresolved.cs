@@ -1,5 +1,5 @@
 // Unresolved: members of the applet's own code that the files call but whose behaviour nothing in the
-// first commit shows (not their callers, their names, or the files beside them). Each has the plainest
+// code shows (not their callers, their names, or the files beside them). Each has the plainest
 // body its callers can go on with (nothing done, 0/null returned). The jobs that rest on them are NOT done.
 using System;
 
@@ -120,10 +120,10 @@ internal unsafe partial class Module1
 	internal static void SetDialogState(_DialogState state) { }
 
 	// ---- Information page: driver queries
-	internal static uint abvh(int adapter, ATL.cj* driverDate) => 0;
-	internal static int abvc(int adapter, ATL.cj* driver) => 0;
-	internal static uint abvi(int adapter, ATL.cj* driverVersion) => 0;
-	internal static int abvq(int adapter, ATL.cj* desc, ushort subvendor, ushort subdevice) => 0;
+	internal static uint abvh(int adapter, CString* driverDate) => 0;
+	internal static int abvc(int adapter, CString* driver) => 0;
+	internal static uint abvi(int adapter, CString* driverVersion) => 0;
+	internal static int abvq(int adapter, CString* desc, ushort subvendor, ushort subdevice) => 0;
 	internal static int abwl(int adapter) => 0;
 
 	// ---- Connection management page
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
 	// Action records and managers.
 	internal static ActionRecord* acwm(char* name) => null; // find the record of a container by id
 	internal static ActionRecord* acwt(ushort* hash) => null; // find a record by hash
-	internal static void acxc(ghi* list, CStringList* source) { }
+	internal static void acxc(WCharList* list, CStringList* source) { }
 	internal static void acbg(MapDriveInfo* info) { }
 	// Assignments of PrinterInfo, VPNInfo and MapDriveInfo: their members are not shown.
 	internal static void acbh(MapDriveInfo* info, MapDriveInfo* source) { }
@@ -365,7 +365,7 @@ internal unsafe partial class Module1
 	// ==== string member
 	// A CStringT member without arguments that CIpAddrEditDlg's OnOK (IpAddrEditDlgOnOK) applies to its non-empty
 	// text (jobs.md 8: UNKNOWN). Trim/MakeUpper/MakeLower would all fit; nothing shows which.
-	internal static unsafe void aenv(ATL.cj* self)
+	internal static unsafe void aenv(CString* self)
 	{
 	}
 

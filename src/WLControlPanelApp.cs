@@ -61,7 +61,7 @@ internal partial class Module1
 			return UserAppletOpen(ControlPanelAppGetApplet((ControlPanelApp*)theApp, (uint)lParam1, 1), hwndCPl);
 		case 6u: // CPL_STOP
 			ControlPanelAppDestroyApplets((ControlPanelApp*)theApp);
-			aepd((CPtrList*)((byte*)theApp + 184));
+			PtrListRemoveAll((CPtrList*)((byte*)theApp + 184));
 			return 0;
 		case 7u: // CPL_EXIT
 			delete(theApp);
@@ -75,7 +75,7 @@ internal partial class Module1
 	internal unsafe static WlControlPanelApp* WlControlPanelAppConstruct(WlControlPanelApp* app)
 	{
 		AfxConstructWinApp((CWinApp*)app);
-		aepb((CPtrList*)((byte*)app + 184), 10);
+		PtrListConstruct((CPtrList*)((byte*)app + 184), 10);
 		return app;
 	}
 
@@ -87,7 +87,7 @@ internal partial class Module1
 		AfxSetVtbl(applet, AfxDefaultVtbl());
 		*(int*)((byte*)applet + 44) = 1;
 		AppletSetApp(applet, (ControlPanelApp*)app);
-		aepc((CPtrList*)((byte*)app + 184), applet);
+		PtrListAddTail((CPtrList*)((byte*)app + 184), applet);
 		return 1;
 	}
 
@@ -95,10 +95,10 @@ internal partial class Module1
 	internal unsafe static int UserAppletOpen(WlApplet* applet, int hwndParent)
 	{
 		UserSheet* sheet = (UserSheet*)UserSheetCreateObject();
-		*(int*)((byte*)sheet + 192) = (int)(nint)aefd((HWND__*)(nint)hwndParent);
+		*(int*)((byte*)sheet + 192) = (int)(nint)WndFromHandle((HWND__*)(nint)hwndParent);
 		WlPropSheetSetApplet((WlPropSheet*)sheet, applet);
 		UserSheetAddPages(sheet);
-		aepj((CPropertySheet*)sheet);
+		PropertySheetDoModal((CPropertySheet*)sheet);
 		AfxVtblOf(sheet)->Destructor((CObject*)sheet, 1u);
 		return 0;
 	}

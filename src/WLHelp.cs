@@ -20,11 +20,11 @@ internal partial class Module1
 		if (wlHelpObject == null)
 		{
 			WLHelp* help = (WLHelp*)@new(8u);
-			aedc((ATL.cj*)((byte*)help + 4));
+			StringConstruct((CString*)((byte*)help + 4));
 			string path = System.IO.Path.ChangeExtension(typeof(Module1).Assembly.Location, ".chm");
 			fixed (char* text = path)
 			{
-				aedq((ATL.cj*)((byte*)help + 4), text);
+				StringAssign((CString*)((byte*)help + 4), text);
 			}
 			*(int*)help = 1;
 			wlHelpObject = help;

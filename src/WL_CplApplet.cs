@@ -80,7 +80,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)&rjk, (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, (void*)ptr);
 			}
 		}
 		return (CObject*)result;
@@ -88,7 +88,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* WlPropSheetGetBaseClass()
 	{
-		return aehb();
+		return PropertySheetGetThisClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* WlPropSheetGetMessageMap(WlPropSheet* sheet)
@@ -98,14 +98,14 @@ internal partial class Module1
 
 	internal unsafe static void WlPropSheetOnDestroy(WlPropSheet* sheet)
 	{
-		aegw((CWnd*)sheet);
+		WndOnDestroy((CWnd*)sheet);
 	}
 
 	internal unsafe static int WlPropSheetOnCreate(WlPropSheet* sheet, tagCREATESTRUCTW* lpCreateStruct)
 	{
-		aehh((CPropertySheet*)sheet, 0);
+		PropertySheetEnableStackedTabs((CPropertySheet*)sheet, 0);
 		int result = -1;
-		if (aeef((CWnd*)sheet) != -1)
+		if (WndDefault((CWnd*)sheet) != -1)
 		{
 			result = ~result;
 		}
@@ -119,7 +119,7 @@ internal partial class Module1
 
 	internal unsafe static void WLHelpDestroy(WLHelp* help)
 	{
-		aedd((CString*)((byte*)help + 4));
+		StringDestroy((CString*)((byte*)help + 4));
 	}
 
 	internal unsafe static int snu(WlPropSheet* sheet, uint wParam, int lParam)
@@ -158,7 +158,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)&rjk, (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, (void*)ptr);
 			}
 		}
 		return (CObject*)result;
@@ -166,7 +166,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* WlPropPageGetBaseClass()
 	{
-		return aegx();
+		return PropertyPageGetThisClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* WlPropPageGetMessageMap(WlPropPage* page)
@@ -188,7 +188,7 @@ internal partial class Module1
 
 	internal unsafe static int WlPropPageOnInitDialog(WlPropPage* page)
 	{
-		aedk((CDialog*)page);
+		DialogOnInitDialog((CDialog*)page);
 		*((int*)page + 49) = 1;
 		return 1;
 	}
@@ -196,7 +196,7 @@ internal partial class Module1
 	internal unsafe static void WlPropPageOnDestroy(WlPropPage* page)
 	{
 		ToolTipsManagerRemoveAll((ToolTipsManager*)((byte*)page + 168));
-		aegw((CWnd*)page);
+		WndOnDestroy((CWnd*)page);
 	}
 
 	[SecuritySafeCritical]

@@ -45,7 +45,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
             }
         }
 
@@ -84,12 +84,12 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
             }
         }
 
         *(int*)((nint)a + 252) = (int)ptr2;
-        aehw((CPropertySheet*)a, (CPropertyPage*)ptr2);
+        PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr2);
         StatisticsPage* ptr4;
         StatisticsPage* ptr3 = (StatisticsPage*)@new(800u);
         bool flag2 = false;
@@ -110,12 +110,12 @@ internal partial class Module1
         {
             if (!flag2)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr3);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr3);
             }
         }
 
         *(int*)((nint)a + 272) = (int)ptr4;
-        aehw((CPropertySheet*)a, (CPropertyPage*)ptr4);
+        PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr4);
         SiteMonPage* ptr6;
         SiteMonPage* ptr5 = (SiteMonPage*)@new(2192u);
         bool flag3 = false;
@@ -136,12 +136,12 @@ internal partial class Module1
         {
             if (!flag3)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr5);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr5);
             }
         }
 
         *(int*)((nint)a + 256) = (int)ptr6;
-        aehw((CPropertySheet*)a, (CPropertyPage*)ptr6);
+        PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr6);
         CDiagsPage* ptr8;
         CDiagsPage* ptr7 = (CDiagsPage*)@new(568u);
         bool flag4 = false;
@@ -162,12 +162,12 @@ internal partial class Module1
         {
             if (!flag4)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr7);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr7);
             }
         }
 
         *(int*)((nint)a + 260) = (int)ptr8;
-        aehw((CPropertySheet*)a, (CPropertyPage*)ptr8);
+        PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr8);
         CInfoPage* ptr10;
         CInfoPage* ptr9 = (CInfoPage*)@new(364u);
         bool flag5 = false;
@@ -188,12 +188,12 @@ internal partial class Module1
         {
             if (!flag5)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr9);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr9);
             }
         }
 
         *(int*)((nint)a + 264) = (int)ptr10;
-        aehw((CPropertySheet*)a, (CPropertyPage*)ptr10);
+        PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr10);
         CWinApp* ptr11 = (CWinApp*)(*(int*)((nint)AfxGetModuleState() + 4));
         if ((*(int*)((nint)ptr11 + 228) & *(int*)((nint)ptr11 + 224)) != 0)
         {
@@ -217,12 +217,12 @@ internal partial class Module1
             {
                 if (!flag6)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr12);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr12);
                 }
             }
 
             *(int*)((nint)a + 268) = (int)ptr13;
-            aehw((CPropertySheet*)a, (CPropertyPage*)ptr13);
+            PropertySheetAddPage((CPropertySheet*)a, (CPropertyPage*)ptr13);
         }
         else
         {
@@ -264,12 +264,12 @@ internal partial class Module1
 
     internal static unsafe int UserSheetOnShowConnMgmtPage(UserSheet* a, uint wParam, int lParam)
     {
-        if (aehe((CPropertySheet*)a) != null)
+        if (PropertySheetGetActivePage((CPropertySheet*)a) != null)
         {
             uint num = (uint)(*(int*)((nint)a + 268));
             if (num != 0)
             {
-                aehg((CPropertySheet*)a, num);
+                PropertySheetSetActivePage((CPropertySheet*)a, num);
             }
         }
 
@@ -280,7 +280,7 @@ internal partial class Module1
     {
         return TabWithDisableTranslateKeys((CTabCtrlWithDisable*)((nint)a + 276), pMsg) switch
         {
-            0 => aehy((CPropertySheet*)a, pMsg),
+            0 => PropertySheetPreTranslateMessage((CPropertySheet*)a, pMsg),
             _ => 1,
         };
     }
@@ -323,7 +323,7 @@ internal partial class Module1
 
     internal static unsafe void WlanGetProfileListDestroy(CWlanGetProfileList* a)
     {
-        StringArrayDestroy((sb*)((nint)a + 12));
+        StringArrayDestroy((StringArray*)((nint)a + 12));
     }
 
     internal static unsafe int WlanGetProfileListGetCount(CWlanGetProfileList* a)
@@ -349,13 +349,13 @@ internal partial class Module1
     internal static unsafe CWlanGetProfile* WlanGetProfileConstruct(CWlanGetProfile* a, DiagsProcDataBase* pAdapter)
     {
         WlanBaseConstruct((CWlanBase*)a, pAdapter);
-        aedc((ATL.cj*)((nint)a + 12));
+        StringConstruct((CString*)((nint)a + 12));
         return a;
     }
 
     internal static unsafe void WlanGetProfileDestroy(CWlanGetProfile* a)
     {
-        aedd((ATL.cj*)((nint)a + 12));
+        StringDestroy((CString*)((nint)a + 12));
     }
 
     internal static unsafe CWlanIHVControl* WlanIHVControlConstruct(CWlanIHVControl* a, DiagsProcDataBase* pAdapter)
@@ -388,61 +388,61 @@ internal partial class Module1
         return (uint)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int StringArrayGetSize(sb* a)
+    internal static unsafe int StringArrayGetSize(StringArray* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe void StringArrayRemoveAll(sb* a)
+    internal static unsafe void StringArrayRemoveAll(StringArray* a)
     {
         StringArraySetSize(a, 0, -1);
     }
 
-    internal static unsafe int StringArrayAdd(sb* a, ATL.cj* newElement)
+    internal static unsafe int StringArrayAdd(StringArray* a, CString* newElement)
     {
         int num = *(int*)((nint)a + 8);
         StringArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe ATL.cj* StringArrayGetAt(sb* a, int nIndex)
+    internal static unsafe CString* StringArrayGetAt(StringArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
-            return (ATL.cj*)(nIndex * 4 + *(int*)((nint)a + 4));
+            return (CString*)(nIndex * 4 + *(int*)((nint)a + 4));
         }
 
         AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static unsafe void StringArraySerialize(sb* a, CArchive* b)
+    internal static unsafe void StringArraySerialize(StringArray* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
-            aeii(b, (uint)(*(int*)((nint)a + 8)));
+            ArchiveWriteCount(b, (uint)(*(int*)((nint)a + 8)));
         }
         else
         {
-            uint num = aeih(b);
+            uint num = ArchiveReadCount(b);
             StringArraySetSize(a, (int)num, -1);
         }
 
-        aeij(b, *(int*)((nint)a + 4), *(int*)((nint)a + 8));
+        SerializeStringElements(b, *(int*)((nint)a + 4), *(int*)((nint)a + 8));
     }
 
-    internal static unsafe ATL.cj* StringArrayElementAt(sb* a, int nIndex)
+    internal static unsafe CString* StringArrayElementAt(StringArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
-            return (ATL.cj*)(nIndex * 4 + *(int*)((nint)a + 4));
+            return (CString*)(nIndex * 4 + *(int*)((nint)a + 4));
         }
 
         AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static unsafe void StringArraySetAtGrow(sb* a, int nIndex, ATL.cj* newElement)
+    internal static unsafe void StringArraySetAtGrow(StringArray* a, int nIndex, CString* newElement)
     {
         if (nIndex < 0)
         {
@@ -454,7 +454,7 @@ internal partial class Module1
             StringArraySetSize(a, nIndex + 1, -1);
         }
 
-        aedq(nIndex * 4 + *(int*)((nint)a + 4), newElement);
+        StringAssign(nIndex * 4 + *(int*)((nint)a + 4), newElement);
     }
 
     internal static unsafe int ArchiveIsStoring(CArchive* a)
@@ -464,7 +464,7 @@ internal partial class Module1
 
     internal static unsafe void ArchiveReadExact(CArchive* a, void* lpBuf, uint nCount)
     {
-        if (aeik(a, lpBuf, nCount) != nCount)
+        if (ArchiveRead(a, lpBuf, nCount) != nCount)
         {
             AfxThrowArchiveException(3, 0);
         }
@@ -477,7 +477,7 @@ internal partial class Module1
 
     internal static unsafe CWnd* WndFindWindow(char* lpszClassName, char* lpszWindowName)
     {
-        return aefd(FindWindowW(lpszClassName, lpszWindowName));
+        return WndFromHandle(FindWindowW(lpszClassName, lpszWindowName));
     }
 
     internal static unsafe void ten(WlApplet* a, int bFlag)
@@ -497,7 +497,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* tkp()
     {
-        return aeim();
+        return DialogGetThisClass();
     }
 
     internal static unsafe int tky(WlApplet* a)
@@ -513,12 +513,12 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int RuntimeClassArrayGetSize(gi* a)
+    internal static unsafe int RuntimeClassArrayGetSize(RuntimeClassArray* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe CRuntimeClass** RuntimeClassArrayGetAt(gi* a, int nIndex)
+    internal static unsafe CRuntimeClass** RuntimeClassArrayGetAt(RuntimeClassArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
         {
@@ -529,22 +529,22 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe int RuntimeClassArrayAdd(gi* a, CRuntimeClass* newElement)
+    internal static unsafe int RuntimeClassArrayAdd(RuntimeClassArray* a, CRuntimeClass* newElement)
     {
         int num = *(int*)((nint)a + 8);
         RuntimeClassArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe void RuntimeClassArraySerialize(gi* a, CArchive* b)
+    internal static unsafe void RuntimeClassArraySerialize(RuntimeClassArray* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
-            aeii(b, (uint)(*(int*)((nint)a + 8)));
+            ArchiveWriteCount(b, (uint)(*(int*)((nint)a + 8)));
         }
         else
         {
-            uint num = aeih(b);
+            uint num = ArchiveReadCount(b);
             RuntimeClassArraySetSize(a, (int)num, -1);
         }
 
@@ -565,7 +565,7 @@ internal partial class Module1
             while (num > 0)
             {
                 uint num2 = ((num >= 536870911) ? 536870911u : num);
-                aeil(ar, ptr, num2 * 4u);
+                ArchiveWrite(ar, ptr, num2 * 4u);
                 num -= num2;
                 ptr = (CRuntimeClass**)((int)(num2 * 4) + (nint)ptr);
             }
@@ -578,7 +578,7 @@ internal partial class Module1
             {
                 uint num4 = ((num3 >= 536870911) ? 536870911u : num3);
                 uint num5 = num4 * 4u;
-                if (aeik(ar, ptr2, num5) != num5)
+                if (ArchiveRead(ar, ptr2, num5) != num5)
                 {
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -627,7 +627,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&rjk), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
             }
         }
 
@@ -636,7 +636,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* WlDialogGetBaseClass()
     {
-        return aeeg();
+        return DialogGetThisClass();
     }
 
     internal static unsafe void toy(WlDialog* a)
@@ -704,12 +704,12 @@ internal partial class Module1
 
     internal static unsafe int PenCreatePen(CPen* a, int nPenStyle, int nWidth, uint crColor)
     {
-        return aeiy((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
 
     internal static unsafe int BitmapCreateCompatibleBitmap(CBitmap* a, CDC* pDC, int nWidth, int nHeight)
     {
-        return aeiy((CGdiObject*)a, (void*)CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
     }
 
     internal static unsafe int DCCreateCompatibleDC(CDC* a, CDC* pDC)
@@ -724,7 +724,7 @@ internal partial class Module1
             pDC2 = (HDC__*)(*(int*)((nint)pDC + 4));
         }
 
-        return aefz(a, CreateCompatibleDC(pDC2));
+        return DcAttach(a, CreateCompatibleDC(pDC2));
     }
 
     internal static unsafe CBitmap* DCSelectObject(CDC* a, CBitmap* pBitmap)
@@ -739,7 +739,7 @@ internal partial class Module1
             ptr = (void*)(*(int*)((nint)pBitmap + 4));
         }
 
-        return (CBitmap*)aejc(*(int*)((nint)a + 4), ptr);
+        return (CBitmap*)DcSelectGdiObject(*(int*)((nint)a + 4), ptr);
     }
 
     internal static unsafe int DCPtVisible(CDC* a, int x, int y)
@@ -877,7 +877,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* StatusGraphCtrlGetBaseClass()
     {
-        return aeit();
+        return WndGetThisClass();
     }
 
     internal static unsafe AFX_MSGMAP* StatusGraphCtrlGetMessageMap(StatusGraphCtrl* a)
@@ -939,7 +939,7 @@ internal partial class Module1
 
     internal static unsafe void StatusGraphCtrlUpdateHistory(StatusGraphCtrl* a)
     {
-        adp* ptr = (adp*)((nint)a + 140);
+        StatusGraphHistoryArray* ptr = (StatusGraphHistoryArray*)((nint)a + 140);
         IntArraySetAtGrow(ptr, *(int*)((nint)ptr + 8), *(int*)((nint)a + 124));
         IntArrayRemoveAt(ptr, 0, 1);
         tte(a, StatusGraphCtrlGetCurrentValue(a));
@@ -957,7 +957,7 @@ internal partial class Module1
 
     internal static unsafe void StatusGraphCtrlClearHistory(StatusGraphCtrl* a)
     {
-        IntArraySetSize((adp*)((nint)a + 140), 0, -1);
+        IntArraySetSize((StatusGraphHistoryArray*)((nint)a + 140), 0, -1);
         InvalidateRect(*(int*)((nint)a + 32), null, 1);
     }
 
@@ -1029,29 +1029,29 @@ internal partial class Module1
         ttj((StatusGraphCtrl*)a);
     }
 
-    internal static unsafe int IntArrayGetSize(adp* a)
+    internal static unsafe int IntArrayGetSize(StatusGraphHistoryArray* a)
     {
         return *(int*)((nint)a + 8);
     }
 
-    internal static unsafe void IntArrayRemoveAll(adp* a)
+    internal static unsafe void IntArrayRemoveAll(StatusGraphHistoryArray* a)
     {
         IntArraySetSize(a, 0, -1);
     }
 
-    internal static unsafe int* IntArrayGetData(adp* a)
+    internal static unsafe int* IntArrayGetData(StatusGraphHistoryArray* a)
     {
         return (int*)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int IntArrayAdd(adp* a, int newElement)
+    internal static unsafe int IntArrayAdd(StatusGraphHistoryArray* a, int newElement)
     {
         int num = *(int*)((nint)a + 8);
         IntArraySetAtGrow(a, num, newElement);
         return num;
     }
 
-    internal static unsafe void IntArrayRemoveAt(adp* a, int nIndex, int nCount)
+    internal static unsafe void IntArrayRemoveAt(StatusGraphHistoryArray* a, int nIndex, int nCount)
     {
         int num = nIndex + nCount;
         if (nIndex >= 0 && nCount >= 0)
@@ -1075,15 +1075,15 @@ internal partial class Module1
         AfxThrowInvalidArgException();
     }
 
-    internal static unsafe void IntArraySerialize(adp* a, CArchive* b)
+    internal static unsafe void IntArraySerialize(StatusGraphHistoryArray* a, CArchive* b)
     {
         if (((*(int*)((nint)b + 24)) & 1) == 0)
         {
-            aeii(b, (uint)(*(int*)((nint)a + 8)));
+            ArchiveWriteCount(b, (uint)(*(int*)((nint)a + 8)));
         }
         else
         {
-            uint num = aeih(b);
+            uint num = ArchiveReadCount(b);
             IntArraySetSize(a, (int)num, -1);
         }
 
@@ -1144,32 +1144,32 @@ internal partial class Module1
 
     internal static unsafe void ArrayConstructString(void* p)
     {
-        aedc((ATL.cj*)p);
+        StringConstruct((CString*)p);
     }
 
     internal static unsafe void ArrayDestroyString(void* p)
     {
-        aedd((ATL.cj*)p);
+        StringDestroy((CString*)p);
     }
 
-    // CArray<CString> (sb): destructor and SetSize.
-    internal static unsafe void StringArrayDestroy(sb* a)
+    // CArray<CString> (StringArray): destructor and SetSize.
+    internal static unsafe void StringArrayDestroy(StringArray* a)
     {
         ArraySetSize(a, 0, -1, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
-    internal static unsafe void StringArraySetSize(sb* a, int nNewSize, int nGrowBy)
+    internal static unsafe void StringArraySetSize(StringArray* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4, &ArrayConstructString, &ArrayDestroyString);
     }
 
-    // CArray<CRuntimeClass*> (gi): SetSize and SetAtGrow.
-    internal static unsafe void RuntimeClassArraySetSize(gi* a, int nNewSize, int nGrowBy)
+    // CArray<CRuntimeClass*> (RuntimeClassArray): SetSize and SetAtGrow.
+    internal static unsafe void RuntimeClassArraySetSize(RuntimeClassArray* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4);
     }
 
-    internal static unsafe void RuntimeClassArraySetAtGrow(gi* a, int nIndex, CRuntimeClass* newElement)
+    internal static unsafe void RuntimeClassArraySetAtGrow(RuntimeClassArray* a, int nIndex, CRuntimeClass* newElement)
     {
         if (nIndex < 0)
         {
@@ -1260,7 +1260,7 @@ internal partial class Module1
     internal static unsafe int UserSheetOnInitDialog(UserSheet* a)
     {
         int result = WlPropSheetVtbl()->OnInitDialog((CWnd*)a);
-        aekw((CWnd*)((nint)a + 276), GetDlgItem(((CWnd*)a)->m_hWnd, AFX_IDC_TAB_CONTROL));
+        WndSubclassWindow((CWnd*)((nint)a + 276), GetDlgItem(((CWnd*)a)->m_hWnd, AFX_IDC_TAB_CONTROL));
         return result;
     }
 

@@ -1,4 +1,4 @@
-// Stands in for ATL/MFC's CString (CStringT<wchar_t> = ATL.cj, its base CSimpleStringT = ATL.et,
+// Stands in for ATL/MFC's CString (MFC's CStringT<wchar_t>, a global name; its base CSimpleStringT = ATL.CSimpleString,
 // CAtlStringW, CSimpleStringW) and for ATL's CTime/CTimeSpan (also MFC's global names).
 // Native layout as the 32-bit code reads it: a CString is one 4-byte slot holding a pointer to
 // UTF-16 character data; a CStringData header (pStringMgr, nDataLength, nAllocLength, nRefs)
@@ -8,12 +8,13 @@
 // was never constructed) reads as empty too.
 using System.Runtime.InteropServices;
 
+[StructLayout(LayoutKind.Explicit)]
+internal unsafe partial struct CString { [FieldOffset(0)] internal int m_pszData; }
+
 namespace ATL
 {
 	[StructLayout(LayoutKind.Explicit)]
-	internal unsafe partial struct cj { [FieldOffset(0)] internal int m_pszData; }
-	[StructLayout(LayoutKind.Explicit)]
-	internal unsafe partial struct et { [FieldOffset(0)] internal int m_pszData; }
+	internal unsafe partial struct CSimpleString { [FieldOffset(0)] internal int m_pszData; }
 	[StructLayout(LayoutKind.Explicit)]
 	internal unsafe partial struct CAtlStringW { [FieldOffset(0)] internal int m_pszData; }
 	[StructLayout(LayoutKind.Explicit)]
@@ -201,17 +202,17 @@ internal unsafe partial class Module1
 		}
 	}
 
-	// ---- CStringT / CSimpleStringT members (obfuscated names) ----
+	// ---- CStringT / CSimpleStringT members ----
 
 	// CStringT() : empty.
-	internal static unsafe ATL.cj* aedc(ATL.cj* self)
+	internal static unsafe CString* StringConstruct(CString* self)
 	{
 		AtlStrInit(self);
 		return self;
 	}
 
 	// CStringT(const CStringT& strSrc)
-	internal static unsafe ATL.cj* aedc(ATL.cj* self, ATL.cj* strSrc)
+	internal static unsafe CString* StringConstruct(CString* self, CString* strSrc)
 	{
 		AtlStrInit(self);
 		if (strSrc != null)
@@ -220,7 +221,7 @@ internal unsafe partial class Module1
 	}
 
 	// CStringT(PCXSTR pszSrc)
-	internal static unsafe ATL.cj* aedc(ATL.cj* self, char* pszSrc)
+	internal static unsafe CString* StringConstruct(CString* self, char* pszSrc)
 	{
 		AtlStrInit(self);
 		AtlStrSet(self, pszSrc);
@@ -228,26 +229,26 @@ internal unsafe partial class Module1
 	}
 
 	// ~CStringT()
-	internal static unsafe void aedd(ATL.cj* self)
+	internal static unsafe void StringDestroy(CString* self)
 	{
 		AtlStrFree(*(int*)self);
 		*(int*)self = 0;
 	}
 
 	// GetString() / operator PCXSTR
-	internal static unsafe char* aedf(ATL.et* self) => AtlStrChars(self);
+	internal static unsafe char* SimpleStringGetString(ATL.CSimpleString* self) => AtlStrChars(self);
 
 	// Empty()
-	internal static unsafe void aedn(ATL.et* self) => AtlStrEmpty(self);
+	internal static unsafe void StringEmpty(ATL.CSimpleString* self) => AtlStrEmpty(self);
 
 	// GetLength()
-	internal static unsafe int aedo(ATL.et* self) => AtlStrLength(self);
+	internal static unsafe int StringGetLength(ATL.CSimpleString* self) => AtlStrLength(self);
 
 	// IsEmpty()
-	internal static unsafe bool aedp(ATL.et* self) => AtlStrLength(self) == 0;
+	internal static unsafe bool StringIsEmpty(ATL.CSimpleString* self) => AtlStrLength(self) == 0;
 
 	// operator=(const CStringT&)
-	internal static unsafe ATL.cj* aedq(ATL.cj* self, ATL.cj* strSrc)
+	internal static unsafe CString* StringAssign(CString* self, CString* strSrc)
 	{
 		if (self != strSrc && *(int*)self != *(int*)strSrc)
 			AtlStrSet(self, AtlStrChars(strSrc), AtlStrLength(strSrc));
@@ -255,14 +256,14 @@ internal unsafe partial class Module1
 	}
 
 	// operator=(PCXSTR)
-	internal static unsafe ATL.cj* aedq(ATL.cj* self, char* pszSrc)
+	internal static unsafe CString* StringAssign(CString* self, char* pszSrc)
 	{
 		AtlStrSet(self, pszSrc);
 		return self;
 	}
 
 	// operator=(PCYSTR): an ANSI string, converted with the ANSI code page (CP_ACP).
-	internal static unsafe ATL.cj* aedq(ATL.cj* self, sbyte* pszSrc)
+	internal static unsafe CString* StringAssign(CString* self, sbyte* pszSrc)
 	{
 		int n = 0;
 		if (pszSrc != null)
@@ -272,30 +273,30 @@ internal unsafe partial class Module1
 			AtlStrEmpty(self);
 			return self;
 		}
-		char* buf = aeel((ATL.et*)self, n);
+		char* buf = StringGetBufferSetLength((ATL.CSimpleString*)self, n);
 		int written = MultiByteToWideChar(0u, 0u, pszSrc, n, buf, n);
-		aeem((ATL.et*)self, written > 0 ? written : 0);
+		StringReleaseBuffer((ATL.CSimpleString*)self, written > 0 ? written : 0);
 		return self;
 	}
 
 	// operator= where the decompiled caller left the destination as a 4-byte address.
-	internal static unsafe ATL.cj* aedq(int self, ATL.cj* strSrc) => aedq((ATL.cj*)self, strSrc);
+	internal static unsafe CString* StringAssign(int self, CString* strSrc) => StringAssign((CString*)self, strSrc);
 
 	// Compare(PCXSTR)
-	internal static unsafe int aedz(ATL.cj* self, char* psz) => AtlStrCompare(AtlStrChars(self), psz, false);
+	internal static unsafe int CStringCompare(CString* self, char* psz) => AtlStrCompare(AtlStrChars(self), psz, false);
 
 	// CompareNoCase(PCXSTR)
-	internal static unsafe int aegj(ATL.cj* self, char* psz) => AtlStrCompare(AtlStrChars(self), psz, true);
+	internal static unsafe int StringCompareNoCase(CString* self, char* psz) => AtlStrCompare(AtlStrChars(self), psz, true);
 
 	// GetBuffer(int nMinBufferLength)
-	internal static unsafe char* aeps(ATL.et* self, int nMinBufferLength)
+	internal static unsafe char* StringGetBuffer(ATL.CSimpleString* self, int nMinBufferLength)
 	{
 		int len = AtlStrLength(self);
 		return AtlStrReserve(self, nMinBufferLength > len ? nMinBufferLength : len);
 	}
 
 	// GetBufferSetLength(int nLength)
-	internal static unsafe char* aeel(ATL.et* self, int nLength)
+	internal static unsafe char* StringGetBufferSetLength(ATL.CSimpleString* self, int nLength)
 	{
 		if (nLength < 0) AfxThrowInvalidArgException();
 		char* chars = AtlStrReserve(self, nLength);
@@ -305,7 +306,7 @@ internal unsafe partial class Module1
 	}
 
 	// ReleaseBuffer(int nNewLength = -1)
-	internal static unsafe void aeem(ATL.et* self, int nNewLength)
+	internal static unsafe void StringReleaseBuffer(ATL.CSimpleString* self, int nNewLength)
 	{
 		int p = *(int*)self;
 		if (p == 0 || AtlStrData((char*)p) == s_atlStrNil)
@@ -325,7 +326,7 @@ internal unsafe partial class Module1
 	// CAtlStringW::operator=(const CAtlStringW&)
 	internal static unsafe ATL.CAtlStringW* AssignString(ATL.CAtlStringW* self, ATL.CAtlStringW* strSrc)
 	{
-		aedq((ATL.cj*)self, (ATL.cj*)strSrc);
+		StringAssign((CString*)self, (CString*)strSrc);
 		return self;
 	}
 

@@ -15,6 +15,6 @@ namespace ATL
 	[StructLayout(LayoutKind.Explicit)]
 	internal unsafe partial struct CTimeSpan {}
 	internal partial interface IAtlStringMgr {}
-	internal unsafe partial class cjj {}
-	internal unsafe partial class cjk {}
+	internal unsafe partial class CTempBufferA {}
+	internal unsafe partial class CTempBufferW {}
 }

@@ -124,9 +124,6 @@ internal partial class Module1
 	// delete of a pointer that the code keeps in an int
 	internal static unsafe void delete(int p) => free((void*)(nint)(uint)p);
 
-	// the deleting destructor that the unwind paths hand to ___CxxCallUnwindDelDtor: frees the raw storage
-	internal static unsafe void rjk(void* p) => delete(p);
-
 	// exception unwinding out of a constructor: release the object through its deleting destructor
 	internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> dtor, void* obj)
 	{

@@ -44,7 +44,7 @@ internal unsafe partial class Module1
 	}
 
 	// CArchive::Write(const void* lpBuf, UINT nMax)
-	internal static unsafe void aeil(CArchive* ar, void* lpBuf, uint nMax)
+	internal static unsafe void ArchiveWrite(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		if (nMax == 0) return;
 		if (lpBuf == null) AfxThrowInvalidArgException();
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
 	}
 
 	// CArchive::Read(void* lpBuf, UINT nMax): the bytes read (fewer at the end of the data).
-	internal static unsafe uint aeik(CArchive* ar, void* lpBuf, uint nMax)
+	internal static unsafe uint ArchiveRead(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		if (nMax == 0) return 0;
 		if (lpBuf == null) AfxThrowInvalidArgException();
@@ -68,16 +68,16 @@ internal unsafe partial class Module1
 		return n;
 	}
 
-	internal static unsafe void ArchiveWriteByte(CArchive* ar, byte v) => aeil(ar, &v, 1);
-	internal static unsafe void ArchiveWriteWord(CArchive* ar, ushort v) => aeil(ar, &v, 2);
-	internal static unsafe void ArchiveWriteDWord(CArchive* ar, uint v) => aeil(ar, &v, 4);
+	internal static unsafe void ArchiveWriteByte(CArchive* ar, byte v) => ArchiveWrite(ar, &v, 1);
+	internal static unsafe void ArchiveWriteWord(CArchive* ar, ushort v) => ArchiveWrite(ar, &v, 2);
+	internal static unsafe void ArchiveWriteDWord(CArchive* ar, uint v) => ArchiveWrite(ar, &v, 4);
 
 	internal static unsafe byte ArchiveReadByte(CArchive* ar) { byte v; ArchiveReadExact(ar, &v, 1); return v; }
 	internal static unsafe ushort ArchiveReadWord(CArchive* ar) { ushort v; ArchiveReadExact(ar, &v, 2); return v; }
 	internal static unsafe uint ArchiveReadDWord(CArchive* ar) { uint v; ArchiveReadExact(ar, &v, 4); return v; }
 
 	// CArchive::WriteCount(DWORD_PTR dwCount): a WORD, or 0xFFFF and a DWORD.
-	internal static unsafe void aeii(CArchive* ar, uint dwCount)
+	internal static unsafe void ArchiveWriteCount(CArchive* ar, uint dwCount)
 	{
 		if (dwCount < 0xFFFF)
 		{
@@ -91,7 +91,7 @@ internal unsafe partial class Module1
 	}
 
 	// CArchive::ReadCount()
-	internal static unsafe uint aeih(CArchive* ar)
+	internal static unsafe uint ArchiveReadCount(CArchive* ar)
 	{
 		ushort wCount = ArchiveReadWord(ar);
 		if (wCount != 0xFFFF)
@@ -123,16 +123,16 @@ internal unsafe partial class Module1
 	}
 
 	// operator>>(CArchive&, CString&): reads what operator<< (length prefix + characters) wrote.
-	internal static unsafe CArchive* ArchiveReadString(CArchive* ar, ATL.cj* str)
+	internal static unsafe CArchive* ArchiveReadString(CArchive* ar, CString* str)
 	{
 		int nCharSize;
 		uint nLength = AfxReadStringLength(ar, &nCharSize);
 		if (nLength > int.MaxValue / 2) AfxThrowArchiveException(ArchExGeneric, (CArchive*)null);
 		if (nCharSize == 2)
 		{
-			char* buf = aeel((ATL.et*)str, (int)nLength);
+			char* buf = StringGetBufferSetLength((ATL.CSimpleString*)str, (int)nLength);
 			ArchiveReadExact(ar, buf, nLength * 2);
-			aeem((ATL.et*)str, (int)nLength);
+			StringReleaseBuffer((ATL.CSimpleString*)str, (int)nLength);
 		}
 		else
 		{
@@ -140,9 +140,9 @@ internal unsafe partial class Module1
 			try
 			{
 				ArchiveReadExact(ar, bytes, nLength);
-				char* buf = aeel((ATL.et*)str, (int)nLength);
+				char* buf = StringGetBufferSetLength((ATL.CSimpleString*)str, (int)nLength);
 				for (uint i = 0; i < nLength; i++) buf[i] = (char)bytes[i];
-				aeem((ATL.et*)str, (int)nLength);
+				StringReleaseBuffer((ATL.CSimpleString*)str, (int)nLength);
 			}
 			finally { free(bytes); }
 		}
@@ -153,7 +153,7 @@ internal unsafe partial class Module1
 	// The null-object tag reads as null. A stored object would have to be created from its class and
 	// read by its virtual Serialize; no code here writes objects (WriteObject is never called), so any
 	// other tag is CArchiveException::badClass.
-	internal static unsafe CObject* aemg(CArchive* ar, CRuntimeClass* pClassRefRequested)
+	internal static unsafe CObject* ArchiveReadObject(CArchive* ar, CRuntimeClass* pClassRefRequested)
 	{
 		if ((ar->m_nMode & ArchiveLoad) == 0) AfxThrowArchiveException(ArchExWriteOnly, (CArchive*)null);
 		ushort wTag = ArchiveReadWord(ar);

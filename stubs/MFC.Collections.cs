@@ -147,7 +147,7 @@ internal unsafe partial class Module1
 		if (stringData)
 		{
 			for (int n = *(int*)(b + ListHead); n != 0; n = *(int*)n)
-				aedd((ATL.cj*)(n + 8));
+				StringDestroy((CString*)(n + 8));
 		}
 		*(int*)(b + ListCount) = 0;
 		*(int*)(b + ListHead) = 0;
@@ -212,12 +212,12 @@ internal unsafe partial class Module1
 	internal static unsafe __POSITION* StringListAddTailString(CStringList* list, char* psz)
 	{
 		int pNode = ListAddTailNode(list);
-		aedc((ATL.cj*)(pNode + 8), psz);
+		StringConstruct((CString*)(pNode + 8), psz);
 		return (__POSITION*)pNode;
 	}
 
 	// CPtrList::CPtrList(INT_PTR nBlockSize)
-	internal static unsafe CPtrList* aepb(CPtrList* list, int nBlockSize)
+	internal static unsafe CPtrList* PtrListConstruct(CPtrList* list, int nBlockSize)
 	{
 		*(int*)list = 0;
 		ListInit(list, nBlockSize);
@@ -225,7 +225,7 @@ internal unsafe partial class Module1
 	}
 
 	// CPtrList::AddTail(void*)
-	internal static unsafe __POSITION* aepc(CPtrList* list, void* newElement)
+	internal static unsafe __POSITION* PtrListAddTail(CPtrList* list, void* newElement)
 	{
 		int pNode = ListAddTailNode(list);
 		*(int*)(pNode + 8) = (int)newElement;
@@ -233,13 +233,13 @@ internal unsafe partial class Module1
 	}
 
 	// CPtrList::RemoveAll()
-	internal static unsafe void aepd(CPtrList* list) => ListRemoveAllNodes(list, false);
+	internal static unsafe void PtrListRemoveAll(CPtrList* list) => ListRemoveAllNodes(list, false);
 
 	// CPtrList::~CPtrList()
-	internal static unsafe void aepe(CPtrList* list) => ListRemoveAllNodes(list, false);
+	internal static unsafe void PtrListDestroy(CPtrList* list) => ListRemoveAllNodes(list, false);
 
 	// CPtrList::RemoveHead()
-	internal static unsafe void* aeqb(CPtrList* list)
+	internal static unsafe void* PtrListRemoveHead(CPtrList* list)
 	{
 		int pNode = list->m_pNodeHead;
 		if (pNode == 0) AfxThrowInvalidArgException();
@@ -250,21 +250,21 @@ internal unsafe partial class Module1
 	}
 
 	// CPtrList::FindIndex(INT_PTR)
-	internal static unsafe __POSITION* aenq(CPtrList* list, int nIndex) => ListFindIndexNode(list, nIndex);
+	internal static unsafe __POSITION* PtrListFindIndex(CPtrList* list, int nIndex) => ListFindIndexNode(list, nIndex);
 
 	// CObList::FindIndex(INT_PTR)
 	internal static unsafe __POSITION* ListFindIndex(CObList* list, int nIndex) => ListFindIndexNode(list, nIndex);
 
 	// CStringList::FindIndex(INT_PTR)
-	internal static unsafe __POSITION* aenz(CStringList* list, int nIndex) => ListFindIndexNode(list, nIndex);
+	internal static unsafe __POSITION* StringListFindIndex(CStringList* list, int nIndex) => ListFindIndexNode(list, nIndex);
 
 	// CStringList::RemoveAt(POSITION)
-	internal static unsafe void aeng(CStringList* list, __POSITION* position)
+	internal static unsafe void StringListRemoveAt(CStringList* list, __POSITION* position)
 	{
 		int pNode = (int)position;
 		if (pNode == 0) AfxThrowInvalidArgException();
 		ListUnlinkNode(list, pNode);
-		aedd((ATL.cj*)(pNode + 8));
+		StringDestroy((CString*)(pNode + 8));
 		ListFreeNode(list, pNode);
 	}
 
@@ -360,10 +360,10 @@ internal unsafe partial class Module1
 	}
 
 	// CPtrArray::SetSize(INT_PTR nNewSize, INT_PTR nGrowBy = -1)
-	internal static unsafe void aeom(CPtrArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
+	internal static unsafe void PtrArraySetSize(CPtrArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 4);
 
 	// CPtrArray::SetAtGrow(INT_PTR nIndex, void* newElement)
-	internal static unsafe void aeon(CPtrArray* array, int nIndex, void* newElement)
+	internal static unsafe void PtrArraySetAtGrow(CPtrArray* array, int nIndex, void* newElement)
 	{
 		if (nIndex < 0) AfxThrowInvalidArgException();
 		if (nIndex >= array->m_nSize)
@@ -372,13 +372,13 @@ internal unsafe partial class Module1
 	}
 
 	// CByteArray::SetSize(INT_PTR nNewSize, INT_PTR nGrowBy = -1)
-	internal static unsafe void aeqn(CByteArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 1);
+	internal static unsafe void ByteArraySetSize(CByteArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 1);
 
 	// CByteArray::FreeExtra()
-	internal static unsafe void aequ(CByteArray* array) => ArrayFreeExtra(array, 1);
+	internal static unsafe void ByteArrayFreeExtra(CByteArray* array) => ArrayFreeExtra(array, 1);
 
 	// CByteArray::~CByteArray()
-	internal static unsafe void aekl(CByteArray* array) => ArrayFree(array);
+	internal static unsafe void ByteArrayDestroy(CByteArray* array) => ArrayFree(array);
 
 	// ---- CMapStringToPtr ----
 
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
 		map->m_nCount++;
 		uint nHash = MapHashKey(key);
 		*(uint*)(a + 4) = nHash;
-		aedc((ATL.cj*)(a + 8), key);
+		StringConstruct((CString*)(a + 8), key);
 		int* bucket = (int*)map->m_pHashTable + nHash % (uint)map->m_nHashTableSize;
 		*(int*)a = *bucket;
 		*bucket = a;
@@ -446,13 +446,13 @@ internal unsafe partial class Module1
 	}
 
 	// CMapStringToPtr::RemoveAll() (also the body of the destructor)
-	internal static unsafe void aepr(CMapStringToPtr* map)
+	internal static unsafe void MapStringToPtrRemoveAll(CMapStringToPtr* map)
 	{
 		if (map->m_pHashTable != 0)
 		{
 			for (int i = 0; i < map->m_nHashTableSize; i++)
 				for (int a = ((int*)map->m_pHashTable)[i]; a != 0; a = *(int*)a)
-					aedd((ATL.cj*)(a + 8));
+					StringDestroy((CString*)(a + 8));
 			free((void*)map->m_pHashTable);
 		}
 		map->m_pHashTable = 0;
@@ -463,7 +463,7 @@ internal unsafe partial class Module1
 	}
 
 	// CMapStringToPtr::GetNextAssoc(POSITION& rNextPosition, CString& rKey, void*& rValue)
-	internal static unsafe void aerb(CMapStringToPtr* map, __POSITION** rNextPosition, ATL.cj* rKey, void** rValue)
+	internal static unsafe void MapStringToPtrGetNextAssoc(CMapStringToPtr* map, __POSITION** rNextPosition, CString* rKey, void** rValue)
 	{
 		int a = (int)*rNextPosition;
 		if (a == -1)
@@ -479,7 +479,7 @@ internal unsafe partial class Module1
 			for (uint i = *(uint*)(a + 4) % (uint)map->m_nHashTableSize + 1; i < (uint)map->m_nHashTableSize && next == 0; i++)
 				next = ((int*)map->m_pHashTable)[i];
 		*rNextPosition = (__POSITION*)next;
-		aedq(rKey, (ATL.cj*)(a + 8));
+		StringAssign(rKey, (CString*)(a + 8));
 		*rValue = (void*)*(int*)(a + 12);
 	}
 }

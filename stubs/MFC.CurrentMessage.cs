@@ -1,7 +1,7 @@
 // Stands in for two small pieces of outside code that the info tooltips use:
 // - MFC's CWnd::GetCurrentMessage (the message the window procedure is handling, AfxGetThreadState()->m_lastSentMsg).
 //   The MFC stand-in's message dispatch records each message with AfxSetCurrentMessage before calling the handler.
-// - user32 LoadStringW: the applet's string table was a resource that is not in the first commit, so no string
+// - user32 LoadStringW: the applet's string table was a resource that is not in the code, so no string
 //   is found (0, the buffer holds an empty string), as Windows answers for a missing id.
 
 internal partial class Module1

@@ -1,5 +1,5 @@
 // Stands in for MFC's CDialog, CPropertySheet, CPropertyPage and dialog data exchange (DDX/DDV) on the
-// headless window model. Dialog templates were resources that are not in the first commit: a dialog or page
+// headless window model. Dialog templates were resources that are not in the code: a dialog or page
 // window is made empty and its controls appear on first use (GetDlgItem, DDX_Control).
 // 32-bit layouts: CDialog m_nIDHelp +116, m_lpszTemplateName +120, m_pParentWnd +136 (sizeof 148);
 // CPropertyPage m_psp (pointer to its PROPSHEETPAGE) +148; CPropertySheet m_psh (PROPSHEETHEADER) +116,
@@ -72,7 +72,7 @@ internal unsafe partial class Module1
 	internal static CPropertyPage* AfxConstructPropertyPage(CPropertyPage* page, uint nIDTemplate, uint nIDCaption)
 	{
 		AfxConstructDialog((CDialog*)page, nIDTemplate, null);
-		int* psp = (int*)aegz(page);
+		int* psp = (int*)PropertyPageGetPSP(page);
 		psp[3] = (int)nIDTemplate;                 // pszTemplate
 		if (nIDCaption != 0) { psp[1] |= 8; psp[5] = (int)nIDCaption; } // PSP_USETITLE, pszTitle
 		AfxInfo(page).Kind = AfxKind.Page;
@@ -176,31 +176,29 @@ internal unsafe partial class Module1
 	}
 
 	// Sheets and wizards: run the sheet modally, else a dialog (the caller holds a wizard sheet as a CWnd).
-	internal static int aeoa(CWnd* wnd)
+	internal static int DialogDoModal(CWnd* wnd)
 	{
-		if (AfxInfo(wnd).Kind == AfxKind.Sheet || ((CPropertySheet*)wnd)->m_psh_dwSize == 52) return aepj((CPropertySheet*)wnd);
+		if (AfxInfo(wnd).Kind == AfxKind.Sheet || ((CPropertySheet*)wnd)->m_psh_dwSize == 52) return PropertySheetDoModal((CPropertySheet*)wnd);
 		return AfxDialogDoModal((CDialog*)wnd);
 	}
 
 	// CDialog::OnInitDialog: load the controls from the members.
 	internal static int DialogOnInitDialog(CDialog* dlg)
 	{
-		aeir((CWnd*)dlg, 0);
+		WndUpdateData((CWnd*)dlg, 0);
 		return 1;
 	}
-	internal static int aedk(CDialog* dlg) => DialogOnInitDialog(dlg);
 
 	// CDialog::OnOK: save the controls into the members, then end with IDOK (a property page only saves).
 	internal static void DialogOnOK(CDialog* dlg)
 	{
 		if (AfxInfo(dlg).Kind == AfxKind.Page) return;
-		if (aeir((CWnd*)dlg, 1) == 0) return;
+		if (WndUpdateData((CWnd*)dlg, 1) == 0) return;
 		AfxEndDialog((CWnd*)dlg, 1);
 	}
-	internal static void aeen(CDialog* dlg) => DialogOnOK(dlg);
 
 	// CWnd::UpdateData: DoDataExchange through the object's vtable; a failed validation gives 0.
-	internal static int aeir(CWnd* wnd, int bSaveAndValidate)
+	internal static int WndUpdateData(CWnd* wnd, int bSaveAndValidate)
 	{
 		CDataExchange* dx = (CDataExchange*)malloc(16);
 		dx->m_bSaveAndValidate = bSaveAndValidate;
@@ -234,10 +232,10 @@ internal unsafe partial class Module1
 		if (rControl == null || rControl->m_hWnd != null) return;
 		int h = AfxDlgItemHandle(pDX, nIDC);
 		if (h == 0) return;
-		aekw(rControl, (HWND__*)(nint)h);
+		WndSubclassWindow(rControl, (HWND__*)(nint)h);
 	}
 
-	internal static void DDX_Text(CDataExchange* pDX, int nIDC, ATL.cj* value)
+	internal static void DDX_Text(CDataExchange* pDX, int nIDC, CString* value)
 	{
 		int h = AfxDlgItemHandle(pDX, nIDC);
 		pDX->m_idLastControl = nIDC;
@@ -306,7 +304,7 @@ internal unsafe partial class Module1
 	}
 
 	// DDV_MaxChars: limit the edit when loading; refuse a longer text when saving.
-	internal static void DDV_MaxChars(CDataExchange* pDX, ATL.cj* value, int nChars)
+	internal static void DDV_MaxChars(CDataExchange* pDX, CString* value, int nChars)
 	{
 		int h = AfxDlgItemHandle(pDX, pDX->m_idLastControl);
 		if (pDX->m_bSaveAndValidate == 0)
@@ -327,7 +325,7 @@ internal unsafe partial class Module1
 
 	// ---- CPropertyPage ----
 	// CPropertyPage::GetPSP: the page's PROPSHEETPAGE (m_psp at +148 points to it).
-	internal static void* aegz(CPropertyPage* page)
+	internal static void* PropertyPageGetPSP(CPropertyPage* page)
 	{
 		int* slot = (int*)((byte*)page + 148);
 		if (*slot == 0)
@@ -341,18 +339,18 @@ internal unsafe partial class Module1
 	}
 
 	// CPropertyPage::OnSetActive: the first activation finds the controls loaded by OnInitDialog.
-	internal static int aejk(CPropertyPage* page)
+	internal static int PropertyPageOnSetActive(CPropertyPage* page)
 	{
 		AfxWndInfo info = AfxInfo(page);
 		if (info.FirstSetActive) info.FirstSetActive = false;
-		else aeir((CWnd*)page, 0);
+		else WndUpdateData((CWnd*)page, 0);
 		return 1;
 	}
 	// CPropertyPage::OnKillActive
-	internal static int aejl(CPropertyPage* page) => aeir((CWnd*)page, 1) != 0 ? 1 : 0;
+	internal static int PropertyPageOnKillActive(CPropertyPage* page) => WndUpdateData((CWnd*)page, 1) != 0 ? 1 : 0;
 	// CPropertyPage::OnWizardNext / OnWizardBack: go to the next / previous page.
-	internal static int aepf(CPropertyPage* page) => 0;
-	internal static int aepg(CPropertyPage* page) => 0;
+	internal static int PropertyPageOnWizardNext(CPropertyPage* page) => 0;
+	internal static int PropertyPageOnWizardBack(CPropertyPage* page) => 0;
 
 	// ---- CPropertySheet ----
 	internal static int AfxSheetPageCount(CPropertySheet* sheet) => sheet->m_pages.m_nSize;
@@ -360,7 +358,7 @@ internal unsafe partial class Module1
 		=> i < 0 || i >= sheet->m_pages.m_nSize ? null : (CPropertyPage*)(nint)(uint)((int*)(nint)(uint)sheet->m_pages.m_pData)[i];
 
 	// CPropertySheet::AddPage
-	internal static void aehw(CPropertySheet* sheet, CPropertyPage* page)
+	internal static void PropertySheetAddPage(CPropertySheet* sheet, CPropertyPage* page)
 	{
 		CPtrArray* a = &sheet->m_pages;
 		if (a->m_nSize >= a->m_nMaxSize)
@@ -393,7 +391,7 @@ internal unsafe partial class Module1
 		int tab = AfxSheetTab(sheet);
 		if (tab == 0) return;
 		CPropertyPage* page = AfxSheetPage(sheet, index);
-		int* psp = (int*)aegz(page);
+		int* psp = (int*)PropertyPageGetPSP(page);
 		char* title = null;
 		if ((psp[1] & 8) != 0 && (uint)psp[5] > 0xFFFF) title = (char*)(nint)(uint)psp[5];
 		int* item = (int*)malloc(28);
@@ -410,7 +408,7 @@ internal unsafe partial class Module1
 		AfxWndInfo info = AfxInfo(page);
 		info.Kind = AfxKind.Page;
 		info.FirstSetActive = true;
-		int* psp = (int*)aegz(page);
+		int* psp = (int*)PropertyPageGetPSP(page);
 		AfxCreateDialogWindow((CWnd*)page, AfxHandleOf(sheet), psp[3], "", WS_CHILD);
 		AfxVtblOf(page)->OnInitDialog((CWnd*)page);
 	}
@@ -443,11 +441,11 @@ internal unsafe partial class Module1
 	}
 
 	// CPropertySheet::SetActivePage (by index)
-	internal static int aehg(CPropertySheet* sheet, int nPage) => AfxSheetActivate(sheet, nPage);
-	internal static int aehg(CPropertySheet* sheet, uint nPage) => AfxSheetActivate(sheet, (int)nPage);
+	internal static int PropertySheetSetActivePage(CPropertySheet* sheet, int nPage) => AfxSheetActivate(sheet, nPage);
+	internal static int PropertySheetSetActivePage(CPropertySheet* sheet, uint nPage) => AfxSheetActivate(sheet, (int)nPage);
 
 	// CPropertySheet::GetActivePage
-	internal static CPropertyPage* aehe(CPropertySheet* sheet)
+	internal static CPropertyPage* PropertySheetGetActivePage(CPropertySheet* sheet)
 	{
 		AfxWndInfo info = AfxInfo(sheet);
 		int i = info.ActivePage >= 0 ? info.ActivePage : (int)sheet->m_psh_nStartPage;
@@ -455,12 +453,12 @@ internal unsafe partial class Module1
 	}
 
 	// CPropertySheet::EnableStackedTabs
-	internal static void aehh(CPropertySheet* sheet, int bStacked) => sheet->m_bStacked = bStacked;
+	internal static void PropertySheetEnableStackedTabs(CPropertySheet* sheet, int bStacked) => sheet->m_bStacked = bStacked;
 	// CPropertySheet::PreTranslateMessage: nothing of its own headless.
-	internal static int aehy(CPropertySheet* sheet, tagMSG* pMsg) => aefx((CWnd*)sheet, pMsg);
+	internal static int PropertySheetPreTranslateMessage(CPropertySheet* sheet, tagMSG* pMsg) => WndPreTranslateMessage((CWnd*)sheet, pMsg);
 
 	// CPropertySheet::DoModal
-	internal static int aepj(CPropertySheet* sheet)
+	internal static int PropertySheetDoModal(CPropertySheet* sheet)
 	{
 		CWnd* obj = (CWnd*)sheet;
 		AfxWndInfo info = AfxInfo(sheet);
@@ -593,7 +591,7 @@ internal unsafe partial class Module1
 	{
 		for (int i = 0; i < AfxSheetPageCount(sheet); i++)
 		{
-			int* psp = (int*)aegz(AfxSheetPage(sheet, i));
+			int* psp = (int*)PropertyPageGetPSP(AfxSheetPage(sheet, i));
 			if (psp[3] == templateId) return i;
 		}
 		return -1;

@@ -46,9 +46,9 @@ internal unsafe partial class Module1
 	}
 
 	// CDC::FromHandle
-	internal static CDC* aekn(W32Arg hDC) => (CDC*)AfxTempObject(1, hDC.I, 16);
+	internal static CDC* DcFromHandle(W32Arg hDC) => (CDC*)AfxTempObject(1, hDC.I, 16);
 	// CDC::Attach
-	internal static int aefz(CDC* dc, W32Arg hDC)
+	internal static int DcAttach(CDC* dc, W32Arg hDC)
 	{
 		if (hDC.I == 0) return 0;
 		dc->m_hDC = hDC.I;
@@ -56,25 +56,25 @@ internal unsafe partial class Module1
 		return 1;
 	}
 	// CDC::FillSolidRect
-	internal static void aegd(CDC* dc, tagRECT* rect, uint color)
+	internal static void DcFillSolidRect(CDC* dc, tagRECT* rect, uint color)
 	{
 		SetBkColor(dc->m_hDC, color);
 		ExtTextOutW(dc->m_hDC, 0, 0, 2u, rect, null, 0u, null); // ETO_OPAQUE
 	}
 	// CDC::SelectGdiObject(HDC, HGDIOBJ): select, give the previous object as a temporary CGdiObject
-	internal static CGdiObject* aejc(W32Arg hDC, W32Arg h) => aekm(SelectObject(hDC, h));
+	internal static CGdiObject* DcSelectGdiObject(W32Arg hDC, W32Arg h) => GdiObjectFromHandle(SelectObject(hDC, h));
 
 	// CGdiObject::FromHandle
-	internal static CGdiObject* aekm(W32Arg h) => (CGdiObject*)AfxTempObject(2, h.I, 8);
+	internal static CGdiObject* GdiObjectFromHandle(W32Arg h) => (CGdiObject*)AfxTempObject(2, h.I, 8);
 	// CGdiObject::Attach
-	internal static int aeiy(CGdiObject* obj, W32Arg h)
+	internal static int GdiObjectAttach(CGdiObject* obj, W32Arg h)
 	{
 		if (h.I == 0) return 0;
 		obj->m_hObject = h.I;
 		return 1;
 	}
 	// CGdiObject::DeleteObject
-	internal static int aeiz(CGdiObject* obj)
+	internal static int GdiObjectDeleteObject(CGdiObject* obj)
 	{
 		int h = obj->m_hObject;
 		if (h == 0) return 0;
@@ -84,11 +84,10 @@ internal unsafe partial class Module1
 
 	// CImageList::FromHandle
 	internal static CImageList* ImageListFromHandle(W32Arg h) => (CImageList*)AfxTempObject(3, h.I, 8);
-	internal static CImageList* aegf(W32Arg h) => ImageListFromHandle(h);
 
 	// CMenu::FromHandle, CMenu::Attach
-	internal static CMenu* aegq(W32Arg hMenu) => (CMenu*)AfxTempObject(4, hMenu.I, 8);
-	internal static int aegr(CMenu* menu, W32Arg hMenu)
+	internal static CMenu* MenuFromHandle(W32Arg hMenu) => (CMenu*)AfxTempObject(4, hMenu.I, 8);
+	internal static int MenuAttach(CMenu* menu, W32Arg hMenu)
 	{
 		if (hMenu.I == 0) return 0;
 		menu->m_hMenu = hMenu.I;
@@ -96,7 +95,7 @@ internal unsafe partial class Module1
 	}
 
 	// CBitmapButton::SizeToContent: the window takes the size of its bitmap (m_bitmap at +116).
-	internal static void aepa(CBitmapButton* button)
+	internal static void BitmapButtonSizeToContent(CBitmapButton* button)
 	{
 		int hBitmap = *(int*)((byte*)button + 120);
 		int h = *(int*)((byte*)button + 32);
@@ -112,7 +111,7 @@ internal unsafe partial class Module1
 	}
 
 	// CListCtrl::SetItemState (LVM_SETITEMSTATE)
-	internal static int aejr(CListCtrl* list, int nItem, uint nState, uint nMask)
+	internal static int ListCtrlSetItemState(CListCtrl* list, int nItem, uint nState, uint nMask)
 	{
 		int* item = (int*)malloc(64);
 		item[0] = 8;               // LVIF_STATE
@@ -125,7 +124,7 @@ internal unsafe partial class Module1
 	}
 
 	// CListCtrl::SetItem(nItem, nSubItem, nMask, lpszItem, nImage, nState, nStateMask, lParam) (LVM_SETITEMW)
-	internal static int aenr(CListCtrl* list, int nItem, int nSubItem, uint nMask, int lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
+	internal static int ListCtrlSetItem(CListCtrl* list, int nItem, int nSubItem, uint nMask, int lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
 	{
 		int* item = (int*)malloc(64);
 		item[0] = (int)nMask;
@@ -140,11 +139,11 @@ internal unsafe partial class Module1
 		free(item);
 		return r;
 	}
-	internal static int aenr(CListCtrl* list, int nItem, int nSubItem, uint nMask, char* lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
-		=> aenr(list, nItem, nSubItem, nMask, (int)(nint)lpszItem, nImage, nState, nStateMask, lParam);
+	internal static int ListCtrlSetItem(CListCtrl* list, int nItem, int nSubItem, uint nMask, char* lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
+		=> ListCtrlSetItem(list, nItem, nSubItem, nMask, (int)(nint)lpszItem, nImage, nState, nStateMask, lParam);
 
 	// CTreeCtrl::SetItem(hItem, nMask, lpszItem, nImage, nSelectedImage, nState, nStateMask, lParam) (TVM_SETITEMW)
-	internal static int aeod(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, int lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam)
+	internal static int TreeCtrlSetItem(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, int lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam)
 	{
 		int* item = (int*)malloc(40);
 		item[0] = (int)nMask;
@@ -161,7 +160,7 @@ internal unsafe partial class Module1
 	}
 
 	// CTreeCtrl::GetItemData (TVM_GETITEMW with TVIF_PARAM): the callers take it as their node type.
-	internal static AfxItemData aeoc(CTreeCtrl* tree, _TREEITEM* hItem)
+	internal static AfxItemData TreeCtrlGetItemData(CTreeCtrl* tree, _TREEITEM* hItem)
 	{
 		int* item = (int*)malloc(40);
 		item[0] = 4;               // TVIF_PARAM
@@ -173,7 +172,7 @@ internal unsafe partial class Module1
 	}
 
 	// CListBox::~CListBox (through CWnd::~CWnd): the object lets go of its window.
-	internal static void aena(CListBox* listBox)
+	internal static void ListBoxDestroy(CListBox* listBox)
 	{
 		int h = AfxHandleOf(listBox);
 		if (h != 0 && AfxWndObject(h) == (CWnd*)listBox) DestroyWindow(h);
@@ -196,8 +195,8 @@ internal unsafe struct AfxItemData
 internal unsafe partial class Module1
 {
 	// CWordArray::SetSize / SetAtGrow
-	internal static void aeht(CWordArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 2);
-	internal static void aehu(CWordArray* array, int nIndex, ushort newElement)
+	internal static void WordArraySetSize(CWordArray* array, int nNewSize, int nGrowBy) => ArraySetSize(array, nNewSize, nGrowBy, 2);
+	internal static void WordArraySetAtGrow(CWordArray* array, int nIndex, ushort newElement)
 	{
 		if (nIndex < 0) AfxThrowInvalidArgException();
 		if (nIndex >= array->m_nSize) ArraySetSize(array, nIndex + 1, -1, 2);
@@ -205,19 +204,16 @@ internal unsafe partial class Module1
 	}
 
 	// CStringList::CStringList(nBlockSize), CStringList::AddTail(const CString&)
-	internal static CStringList* aehz(void* list, int nBlockSize)
+	internal static CStringList* StringListConstruct(void* list, int nBlockSize)
 	{
 		*(int*)list = 0;
 		ListInit(list, nBlockSize);
 		return (CStringList*)list;
 	}
-	internal static __POSITION* aegt(CStringList* list, ATL.cj* newElement) => StringListAddTailString(list, aedf((ATL.et*)newElement));
-
-	// CMapStringToPtr::operator[]
-	internal static void** aepp(CMapStringToPtr* map, char* key) => MapStringToPtrAt(map, key);
+	internal static __POSITION* StringListAddTailCString(CStringList* list, CString* newElement) => StringListAddTailString(list, SimpleStringGetString((ATL.CSimpleString*)newElement));
 
 	// CByteArray::Copy
-	internal static void aeqq(CByteArray* dst, CByteArray* src)
+	internal static void ByteArrayCopy(CByteArray* dst, CByteArray* src)
 	{
 		if (dst == src) return;
 		ArraySetSize(dst, src->m_nSize, -1, 1);
@@ -225,11 +221,8 @@ internal unsafe partial class Module1
 		for (int i = 0; i < src->m_nSize; i++) d[i] = s[i];
 	}
 
-	// CPlex::FreeDataChain
-	internal static void aenc(int pBlocks) => PlexFreeDataChain(pBlocks);
-
 	// CFile::Remove
-	internal static void aeqz(char* lpszFileName, void* pTM)
+	internal static void FileRemove(char* lpszFileName, void* pTM)
 	{
 		string path = new string(lpszFileName);
 		try
@@ -240,16 +233,16 @@ internal unsafe partial class Module1
 		catch (System.IO.IOException) { AfxThrow("CFileException", 5); }       // accessDenied
 		catch (UnauthorizedAccessException) { AfxThrow("CFileException", 5); }
 	}
-	internal static void aeqz(char* lpszFileName, int pTM) => aeqz(lpszFileName, (void*)(nint)pTM);
+	internal static void FileRemove(char* lpszFileName, int pTM) => FileRemove(lpszFileName, (void*)(nint)pTM);
 
 	// std::locale::_Locimp::_Incref: the refcount after the vtable slot.
-	internal static void aerw(int impl)
+	internal static void LocimpIncref(int impl)
 	{
 		if (impl != 0) System.Threading.Interlocked.Increment(ref *(int*)((nint)(uint)impl + 4));
 	}
 
 	// ColSpecAdv's destructor: its CString at +4.
-	internal static void aekv(ColSpecAdv* item) => aedd((ATL.cj*)((byte*)item + 4));
+	internal static void ColSpecAdvDestroy(ColSpecAdv* item) => StringDestroy((CString*)((byte*)item + 4));
 
 	// AfxWriteStringLength: MFC's CString length prefix (Unicode marker 0xFF 0xFFFE first).
 	internal static void AfxWriteStringLength(CArchive* ar, uint nLength, int bUnicode)
@@ -273,18 +266,18 @@ internal unsafe partial class Module1
 	}
 
 	// SerializeElements<CString>: each string with its length prefix (m_nMode +24: 1 = loading).
-	internal static void aeij(CArchive* ar, int pElements, int nCount)
+	internal static void SerializeStringElements(CArchive* ar, int pElements, int nCount)
 	{
-		ATL.cj* str = (ATL.cj*)(nint)(uint)pElements;
+		CString* str = (CString*)(nint)(uint)pElements;
 		bool loading = (*(int*)((byte*)ar + 24) & 1) != 0;
 		for (int i = 0; i < nCount; i++, str++)
 		{
 			if (loading) ArchiveReadString(ar, str);
 			else
 			{
-				int len = aedo((ATL.et*)str);
+				int len = StringGetLength((ATL.CSimpleString*)str);
 				AfxWriteStringLength(ar, (uint)len, 1);
-				aeil(ar, aedf((ATL.et*)str), (uint)(len * 2));
+				ArchiveWrite(ar, SimpleStringGetString((ATL.CSimpleString*)str), (uint)(len * 2));
 			}
 		}
 	}

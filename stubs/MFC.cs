@@ -231,9 +231,9 @@ internal unsafe partial class Module1
 		v->GetRuntimeClass = &AfxDefGetRuntimeClass;
 		v->Destructor = &AfxDefDestructor;
 		v->GetMessageMap = &AfxDefGetMessageMap;
-		v->PreTranslateMessage = &aefx;
-		v->PreCreateWindow = &aeoi;
-		v->PreSubclassWindow = &aele;
+		v->PreTranslateMessage = &WndPreTranslateMessage;
+		v->PreCreateWindow = &WndPreCreateWindow;
+		v->PreSubclassWindow = &WndPreSubclassWindow;
 		v->PostNcDestroy = &AfxDefVoid;
 		v->DoDataExchange = &AfxDefDoDataExchange;
 		v->OnInitDialog = &AfxDefOnInitDialog;
@@ -277,8 +277,8 @@ internal unsafe partial class Module1
 	private static int AfxDefOnInitDialog(CWnd* p) => DialogOnInitDialog((CDialog*)p);
 	private static void AfxDefOnOK(CWnd* p) => DialogOnOK((CDialog*)p);
 	private static void AfxDefOnCancel(CWnd* p) => AfxEndDialog(p, 2);
-	private static int AfxDefOnSetActive(CWnd* p) => aejk((CPropertyPage*)p);
-	private static int AfxDefOnKillActive(CWnd* p) => aejl((CPropertyPage*)p);
+	private static int AfxDefOnSetActive(CWnd* p) => PropertyPageOnSetActive((CPropertyPage*)p);
+	private static int AfxDefOnKillActive(CWnd* p) => PropertyPageOnKillActive((CPropertyPage*)p);
 	private static int AfxDefOnApply(CWnd* p) => 1;
 	private static int AfxDefTrue(CWnd* p) => 1;
 	private static int AfxDefZero(CWnd* p) => 0;
@@ -334,7 +334,7 @@ internal unsafe partial class Module1
 	}
 
 	// CObject::IsKindOf
-	internal static int aend(CObject* obj, CRuntimeClass* cls)
+	internal static int ObjectIsKindOf(CObject* obj, CRuntimeClass* cls)
 	{
 		if (obj == null || cls == null) return 0;
 		AfxVtbl* v = AfxVtblOf(obj);
@@ -347,17 +347,15 @@ internal unsafe partial class Module1
 	}
 
 	internal static CRuntimeClass* DialogGetThisClass() => AfxClass("CDialog");
-	internal static CRuntimeClass* aeeg() => DialogGetThisClass();
-	internal static CRuntimeClass* aeim() => AfxClass("CDialog");        // WlDialog's base
-	internal static CRuntimeClass* aehb() => AfxClass("CPropertySheet");
-	internal static CRuntimeClass* aegx() => AfxClass("CPropertyPage");
-	internal static CRuntimeClass* aeit() => AfxClass("CWnd");
-	internal static CRuntimeClass* aeog() => AfxClass("CButton");
-	internal static CRuntimeClass* aeou() => AfxClass("CToolTipCtrl");
-	internal static CRuntimeClass* aeot() => AfxClass("CStatic");
-	internal static CRuntimeClass* aeoz() => AfxClass("CBitmapButton");
-	internal static CRuntimeClass* aemn() => AfxClass("CObject");
-	internal static CRuntimeClass* aeqv() => AfxClass("CFile");
+	internal static CRuntimeClass* PropertySheetGetThisClass() => AfxClass("CPropertySheet");
+	internal static CRuntimeClass* PropertyPageGetThisClass() => AfxClass("CPropertyPage");
+	internal static CRuntimeClass* WndGetThisClass() => AfxClass("CWnd");
+	internal static CRuntimeClass* ButtonGetThisClass() => AfxClass("CButton");
+	internal static CRuntimeClass* ToolTipCtrlGetThisClass() => AfxClass("CToolTipCtrl");
+	internal static CRuntimeClass* StaticGetThisClass() => AfxClass("CStatic");
+	internal static CRuntimeClass* BitmapButtonGetThisClass() => AfxClass("CBitmapButton");
+	internal static CRuntimeClass* ObjectGetThisClass() => AfxClass("CObject");
+	internal static CRuntimeClass* FileGetThisClass() => AfxClass("CFile");
 	internal static CRuntimeClass* CmdTargetGetThisClass() => AfxClass("CCmdTarget");
 	internal static CRuntimeClass* TabCtrlGetThisClass() => AfxClass("CTabCtrl");
 	internal static CRuntimeClass* WinAppGetThisClass() => AfxClass("CWinApp");
@@ -414,7 +412,7 @@ internal unsafe partial class Module1
 	}
 
 	// CWaitCursor::CWaitCursor -> CCmdTarget::BeginWaitCursor (app): no cursor headless.
-	internal static void aehl(CWinApp* app) { }
+	internal static void CmdTargetBeginWaitCursor(CWinApp* app) { }
 
 	// CSingleLock::Unlock: the lock object's sync object at +0, m_bAcquired at +8.
 	internal static int SingleLockUnlock(CSingleLock* singleLock)
@@ -427,9 +425,9 @@ internal unsafe partial class Module1
 	// ---- memory ----
 	internal static void* OperatorNew(uint nSize) => @new(nSize);
 	internal static void OperatorDelete(void* p) => free(p);
-	internal static void* aefs(uint nSize) => @new(nSize);                     // operator new[]
-	internal static void aede(void* p) => free(p);                             // operator delete[]
-	internal static void aede(uint p) => free((void*)(nint)p);
+	internal static void* OperatorNewArray(uint nSize) => @new(nSize);                     // operator new[]
+	internal static void OperatorDeleteArray(void* p) => free(p);                             // operator delete[]
+	internal static void OperatorDeleteArray(uint p) => free((void*)(nint)p);
 
 	// ---- exceptions ----
 	private static void AfxThrow(string kind, int cause)
@@ -545,10 +543,10 @@ internal unsafe partial class Module1
 					((delegate*<CWnd*, uint, CPoint, void>)f)(obj, wParam, pt); break;
 				}
 			case AfxSig.vwww: ((delegate*<CWnd*, uint, uint, uint, void>)f)(obj, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
-			case AfxSig.vW: ((delegate*<CWnd*, CWnd*, void>)f)(obj, wParam == 0 ? null : aefd((int)wParam)); break;
-			case AfxSig.vwwW: ((delegate*<CWnd*, uint, uint, CScrollBar*, void>)f)(obj, wParam & 0xFFFF, wParam >> 16, lParam == 0 ? null : (CScrollBar*)aefd(lParam)); break;
-			case AfxSig.bWww: result = ((delegate*<CWnd*, CWnd*, uint, uint, int>)f)(obj, wParam == 0 ? null : aefd((int)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
-			case AfxSig.bD: result = ((delegate*<CWnd*, CDC*, int>)f)(obj, aekn((int)wParam)); break;
+			case AfxSig.vW: ((delegate*<CWnd*, CWnd*, void>)f)(obj, wParam == 0 ? null : WndFromHandle((int)wParam)); break;
+			case AfxSig.vwwW: ((delegate*<CWnd*, uint, uint, CScrollBar*, void>)f)(obj, wParam & 0xFFFF, wParam >> 16, lParam == 0 ? null : (CScrollBar*)WndFromHandle(lParam)); break;
+			case AfxSig.bWww: result = ((delegate*<CWnd*, CWnd*, uint, uint, int>)f)(obj, wParam == 0 ? null : WndFromHandle((int)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
+			case AfxSig.bD: result = ((delegate*<CWnd*, CDC*, int>)f)(obj, DcFromHandle((int)wParam)); break;
 			case AfxSig.bv: result = ((delegate*<CWnd*, int>)f)(obj); break;
 			case AfxSig.vb: ((delegate*<CWnd*, int, void>)f)(obj, (int)wParam); break;
 			default: return false;
@@ -578,17 +576,16 @@ internal unsafe partial class Module1
 	private static int afxCurLParam;
 
 	// CWnd::Default: DefWindowProc of the current message; the headless window has no default behaviour.
-	internal static int WndDefault(CWnd* window) => aekf(window, afxCurMsg, afxCurWParam, afxCurLParam);
-	internal static int aeef(CWnd* window) => WndDefault(window);
+	internal static int WndDefault(CWnd* window) => WndDefWindowProc(window, afxCurMsg, afxCurWParam, afxCurLParam);
 	// CWnd::DefWindowProc
-	internal static int aekf(CWnd* window, uint message, uint wParam, int lParam) => 0;
+	internal static int WndDefWindowProc(CWnd* window, uint message, uint wParam, int lParam) => 0;
 
 	// Base-class message handlers (CWnd::OnDestroy, OnSetFocus, OnHScroll, OnVScroll, OnSysColorChange): Default().
-	internal static void aegw(CWnd* window) => aeef(window);
-	internal static void aelf(CWnd* window, CWnd* pOldWnd) => aeef(window);
-	internal static void aelo(CWnd* window, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => aeef(window);
-	internal static void aeln(CWnd* window, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => aeef(window);
-	internal static void aelg(CWnd* window) => aeef(window);
+	internal static void WndOnDestroy(CWnd* window) => WndDefault(window);
+	internal static void WndOnSetFocus(CWnd* window, CWnd* pOldWnd) => WndDefault(window);
+	internal static void WndOnHScroll(CWnd* window, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => WndDefault(window);
+	internal static void WndOnVScroll(CWnd* window, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => WndDefault(window);
+	internal static void WndOnSysColorChange(CWnd* window) => WndDefault(window);
 
 	// ---- CWnd and handles ----
 	internal static int AfxHandleOf(void* wnd) => wnd == null ? 0 : (int)(nint)((CWnd*)wnd)->m_hWnd;
@@ -609,7 +606,7 @@ internal unsafe partial class Module1
 		return w;
 	}
 	internal static CWnd* WndFromHandle(HWND__* h) => WndFromHandle((int)(nint)h);
-	internal static CWnd* aefd(W32Arg h) => WndFromHandle(h.I);
+	internal static CWnd* WndFromHandle(W32Arg h) => WndFromHandle(h.I);
 
 	// Attach the object to the handle (CWnd::Attach/SubclassWindow); the window model then dispatches to it.
 	internal static int AfxAttach(CWnd* wnd, int h)
@@ -630,19 +627,18 @@ internal unsafe partial class Module1
 	}
 
 	// CWnd::SubclassWindow
-	internal static int aekw(CWnd* wnd, HWND__* hWnd)
+	internal static int WndSubclassWindow(CWnd* wnd, HWND__* hWnd)
 	{
 		int r = AfxAttach(wnd, (int)(nint)hWnd);
 		if (r != 0) AfxVtblOf(wnd)->PreSubclassWindow(wnd);
 		return r;
 	}
 	// CWnd::UnsubclassWindow
-	internal static HWND__* aekx(CWnd* wnd) => (HWND__*)(nint)AfxDetach(wnd);
+	internal static HWND__* WndUnsubclassWindow(CWnd* wnd) => (HWND__*)(nint)AfxDetach(wnd);
 	// CWnd::PreSubclassWindow, CWnd::PreCreateWindow, CWnd::PreTranslateMessage (bases)
-	internal static void aele(CWnd* wnd) { }
-	internal static int aeoi(CWnd* wnd, tagCREATESTRUCTW* cs) => 1;
+	internal static void WndPreSubclassWindow(CWnd* wnd) { }
+	internal static int WndPreCreateWindow(CWnd* wnd, tagCREATESTRUCTW* cs) => 1;
 	internal static int WndPreTranslateMessage(CWnd* wnd, tagMSG* pMsg) => 0;
-	internal static int aefx(CWnd* wnd, tagMSG* pMsg) => WndPreTranslateMessage(wnd, pMsg);
 
 	// CWnd::GetDlgItem: the window model makes a child that is asked for by id on first use.
 	internal static CWnd* WndGetDlgItem(CWnd* wnd, int nID)
@@ -651,29 +647,25 @@ internal unsafe partial class Module1
 		if (h == 0) return null;
 		return WndFromHandle((int)(nint)GetDlgItem((HWND__*)(nint)h, nID));
 	}
-	internal static CWnd* aeeb(CWnd* wnd, int nID) => WndGetDlgItem(wnd, nID);
-	internal static CWnd* aeeb(CWnd* wnd, uint nID) => WndGetDlgItem(wnd, (int)nID);
 
 	internal static int WndEnableWindow(CWnd* wnd, int bEnable) => wnd == null ? 0 : EnableWindow(wnd->m_hWnd, bEnable);
-	internal static int aeed(CWnd* wnd, int bEnable) => WndEnableWindow(wnd, bEnable);
 	internal static int WndShowWindow(CWnd* wnd, int nCmdShow) => wnd == null ? 0 : ShowWindow(wnd->m_hWnd, nCmdShow);
-	internal static int aeec(CWnd* wnd, int nCmdShow) => WndShowWindow(wnd, nCmdShow);
 
 	// CWnd::SetWindowText
-	internal static void aedg(CWnd* wnd, char* lpszString)
+	internal static void WndSetWindowText(CWnd* wnd, char* lpszString)
 	{
 		if (wnd != null) SetWindowTextW(wnd->m_hWnd, lpszString);
 	}
-	internal static void aedg(CWnd* wnd, int lpszString) => aedg(wnd, (char*)(nint)lpszString);
+	internal static void WndSetWindowText(CWnd* wnd, int lpszString) => WndSetWindowText(wnd, (char*)(nint)lpszString);
 
 	// CWnd::GetDlgCtrlID
-	internal static int aefw(CWnd* wnd) => wnd == null ? 0 : GetWindowLongW(wnd->m_hWnd, -12);
+	internal static int WndGetDlgCtrlID(CWnd* wnd) => wnd == null ? 0 : GetWindowLongW(wnd->m_hWnd, -12);
 	// CWnd::GetStyle
-	internal static uint aell(CWnd* wnd) => wnd == null ? 0u : (uint)GetWindowLongW(wnd->m_hWnd, -16);
+	internal static uint WndGetStyle(CWnd* wnd) => wnd == null ? 0u : (uint)GetWindowLongW(wnd->m_hWnd, -16);
 
 	// CWnd::ModifyStyle / ModifyStyleEx
-	internal static int aeft(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => AfxModifyStyle(wnd, -16, dwRemove, dwAdd);
-	internal static int aekb(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => AfxModifyStyle(wnd, -20, dwRemove, dwAdd);
+	internal static int WndModifyStyle(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => AfxModifyStyle(wnd, -16, dwRemove, dwAdd);
+	internal static int WndModifyStyleEx(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => AfxModifyStyle(wnd, -20, dwRemove, dwAdd);
 	private static int AfxModifyStyle(CWnd* wnd, int index, uint dwRemove, uint dwAdd)
 	{
 		if (wnd == null) return 0;
@@ -685,14 +677,9 @@ internal unsafe partial class Module1
 	}
 
 	// CWnd::SetFocus
-	internal static CWnd* aejj(CWnd* wnd) => wnd == null ? null : aefd(SetFocus(wnd->m_hWnd));
-	// CWnd::Invalidate
-	internal static void aeor(CWnd* wnd, int bErase)
-	{
-		if (wnd != null) InvalidateRect(wnd->m_hWnd, null, bErase);
-	}
+	internal static CWnd* WndSetFocus(CWnd* wnd) => wnd == null ? null : WndFromHandle(SetFocus(wnd->m_hWnd));
 	// CWnd::CheckRadioButton
-	internal static void aeok(CWnd* wnd, int nIDFirstButton, int nIDLastButton, int nIDCheckButton)
+	internal static void WndCheckRadioButton(CWnd* wnd, int nIDFirstButton, int nIDLastButton, int nIDCheckButton)
 	{
 		for (int id = nIDFirstButton; id <= nIDLastButton; id++)
 		{
@@ -701,19 +688,19 @@ internal unsafe partial class Module1
 		}
 	}
 	// CButton::GetCheck (on a GetDlgItem result)
-	internal static int aegv(CWnd* button) => button == null ? 0 : SendMessageW(button->m_hWnd, 0xF0u, 0u, 0);
+	internal static int ButtonGetCheck(CWnd* button) => button == null ? 0 : SendMessageW(button->m_hWnd, 0xF0u, 0u, 0);
 
 	// CWnd::MessageBox
 	internal static int WndMessageBoxCore(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType)
 		=> MessageBoxW(wnd == null ? null : wnd->m_hWnd, lpszText, lpszCaption, nType);
 
 	// Debug output (OutputDebugString).
-	internal static void aeea(char* lpOutputString)
+	internal static void OutputDebugStringW(char* lpOutputString)
 	{
 		if (lpOutputString != null) System.Diagnostics.Debug.Write(new string(lpOutputString));
 	}
 	// wcsstr
-	internal static char* aeuo(char* str, char* sub)
+	internal static char* CrtWcsstr(char* str, char* sub)
 	{
 		if (str == null || sub == null) return null;
 		if (*sub == 0) return str;

@@ -1,8 +1,8 @@
-// Stands in for the C++ standard library members (MSVC 2010, 32-bit layouts) that the code calls and the
-// first commit lacks: the red-black tree (_Tree) under std::map<ApiCbType, ApiConnectBase*> (gzj/gzr, nodes gzq),
-// std::map<int, tagRECT*> (clm/clt, nodes cls) and std::map<enum, std::string> (hbt/hby, nodes hbz), the
-// pair<const enum, std::string> constructors from char arrays (hbs), string assign/append/insert (ry),
-// wstring::assign (sa), the vector members _Reserve and _Uninitialized_copy, and the allocators' raw allocation.
+// Stands in for the C++ standard library members (MSVC 2010, 32-bit layouts) that the code calls and does
+// not define: the red-black tree (_Tree) under std::map<ApiCbType, ApiConnectBase*> (ApiCbMapTree/ApiCbMapTreeVal, nodes ApiCbMapTreeNod),
+// std::map<int, tagRECT*> (RectMapTree/RectMapTreeVal, nodes RectMapTreeNod) and std::map<enum, std::string> (EnumTextMapTree/EnumTextMapTreeVal, nodes EnumTextMapTreeNod), the
+// pair<const enum, std::string> constructors from char arrays (EnumTextPairBase), string assign/append/insert (StdString),
+// wstring::assign (StdWString), the vector members _Reserve and _Uninitialized_copy, and the allocators' raw allocation.
 //
 // Layouts as the code reads them:
 //   _Tree: [+0 comparator/allocator slot][+4 _Myhead][+8 _Mysize]; the head node's _Left/_Parent/_Right are
@@ -333,7 +333,7 @@ internal partial class Module1
 		return node;
 	}
 
-	// ---- std::map<VpnEnums::ApiCbType, ApiConnectBase*>: _Tree gzj/gzr, node gzq._Node ----
+	// ---- std::map<VpnEnums::ApiCbType, ApiConnectBase*>: _Tree ApiCbMapTree/ApiCbMapTreeVal, node ApiCbMapTreeNod._Node ----
 
 	// ~_Tree: erase every node, free the head
 	internal static unsafe void ApiCbMapTreeDestroy(std.ApiCbMapTree* tree) => StdIntMap(tree).Destroy(null);
@@ -373,7 +373,7 @@ internal partial class Module1
 		return result;
 	}
 
-	// ---- std::map<int, tagRECT*> of the Statistics page: _Tree clm/clt, node cls._Node, iterator clu ----
+	// ---- std::map<int, tagRECT*> of the Statistics page: _Tree RectMapTree/RectMapTreeVal, node RectMapTreeNod._Node, iterator RectMapUncheckedIterator ----
 
 	// allocator<_Node>::allocate
 	internal static unsafe std.RectMapTreeNod._Node* StdAllocateRectMapNodes(uint count, int unused) => (std.RectMapTreeNod._Node*)@new(count * 24u);
@@ -419,7 +419,7 @@ internal partial class Module1
 		return result;
 	}
 
-	// ---- std::map<enum, std::string> (VpnEnums texts): _Tree hbt/hby, node hbz._Node ----
+	// ---- std::map<enum, std::string> (VpnEnums texts): _Tree EnumTextMapTree/EnumTextMapTreeVal, node EnumTextMapTreeNod._Node ----
 
 	static unsafe StdRbTree StdTextMap(void* tree) => new StdRbTree(tree, 48, 44, 45);
 
@@ -565,7 +565,7 @@ internal partial class Module1
 		return next;
 	}
 
-	// ---- vector<DScanSsid> (cfl, allocator cfp; 8-byte elements) ----
+	// ---- vector<DScanSsid> (DScanSsidVector, allocator DScanSsidAllocator; 8-byte elements) ----
 
 	// vector<DScanSsid>::_Reserve: makes room for _Count more elements, growing by half (DScanSsidVectorGrowTo).
 	internal static unsafe void DScanSsidVectorReserve(std.DScanSsidVector* vector, uint _Count)
@@ -651,7 +651,7 @@ internal partial class Module1
 
 	internal static unsafe CWnd** StdAllocateWndPtrs(uint _Count, int _Unused) => (CWnd**)StdAllocate(_Count, 4u);
 
-	// vector<SUPPLICANT_INFO_t> (ahf, allocator ahh; 16-byte elements): construct SupplicantAllocatorConstructValue, destroy SupplicantAllocatorDestroyValue
+	// vector<SUPPLICANT_INFO_t> (SupplicantVector, allocator SupplicantAllocator; 16-byte elements): construct SupplicantAllocatorConstructValue, destroy SupplicantAllocatorDestroyValue
 	static unsafe delegate*<void*, void*, void*, void> StdSupplicantConstruct => (delegate*<void*, void*, void*, void>)(delegate*<std.SupplicantAllocator*, SUPPLICANT_INFO_t*, SUPPLICANT_INFO_t*, void>)&SupplicantAllocatorConstructValue;
 
 	static unsafe void StdSupplicantDestroy(void* first, void* last, void* al)
@@ -687,7 +687,7 @@ internal partial class Module1
 	internal static unsafe SUPPLICANT_INFO_t* StdUninitMoveSupplicants(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std.SupplicantAllocator* al, SUPPLICANT_INFO_t* unused, std._Nonscalar_ptr_iterator_tag tag)
 		=> (SUPPLICANT_INFO_t*)StdUninitializedCopy(first, last, dest, 16u, al, StdSupplicantConstruct, &StdSupplicantDestroy);
 
-	// vector<CString> (allocator aod): _Uninitialized_copy, construct StringAllocatorConstruct, _Destroy_range StdDestroyRangeStrings
+	// vector<CString> (allocator StringAllocator): _Uninitialized_copy, construct StringAllocatorConstruct, _Destroy_range StdDestroyRangeStrings
 	internal static unsafe CString* StdUninitMoveStrings(CString* _First, CString* _Last, CString* _Dest, std.StringAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag _Tag)
 		=> (CString*)StdUninitializedCopy(_First, _Last, _Dest, 4u, _Al, (delegate*<void*, void*, void*, void>)(delegate*<std.StringAllocator*, CString*, CString*, void>)&StringAllocatorConstruct,
 			(delegate*<void*, void*, void*, void>)(delegate*<CString*, CString*, std.StringAllocator*, void>)&StdDestroyRangeStrings);

@@ -1581,7 +1581,7 @@ internal unsafe partial class Module1
 
 	internal static HMENU__* CreatePopupMenu() => (HMENU__*)W32NewMenu();
 
-	// The menu resources are not in the first commit: a loaded menu is a blank placeholder (no items).
+	// The menu resources are not in the code: a loaded menu is a blank placeholder (no items).
 	internal static HMENU__* LoadMenuW(W32Arg hInstance, W32Arg lpMenuName) => (HMENU__*)W32NewMenu();
 
 	internal static int IsMenu(W32Arg hMenu) => W32Menu(hMenu) != null ? 1 : 0;

@@ -4,12 +4,12 @@
 internal unsafe partial class Module1
 {
 	// std::_Container_base0::_Orphan_all(): no iterators are tracked in a release build.
-	internal static unsafe void aegi(std._Container_base0* self)
+	internal static unsafe void ContainerBase0OrphanAll(std._Container_base0* self)
 	{
 	}
 
 	// std::exception::~exception()
-	internal static unsafe void aegm(std.exception* self)
+	internal static unsafe void ExceptionDestroy(std.exception* self)
 	{
 		var p = (byte*)self;
 		if (*(int*)(p + 8) != 0 && *(int*)(p + 4) != 0)

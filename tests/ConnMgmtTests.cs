@@ -24,7 +24,7 @@ public unsafe class ConnMgmtTests
 	{
 		fixed (char* chars = text)
 		{
-			Module1.aedq((ATL.cj*)(obj + offset), chars);
+			Module1.StringAssign((CString*)(obj + offset), chars);
 		}
 	}
 
@@ -43,10 +43,10 @@ public unsafe class ConnMgmtTests
 	static void GiveRules(int page, params int[] rules)
 	{
 		byte* data = Alloc(80);
-		Module1.aepb((CPtrList*)(data + 52), 10);
+		Module1.PtrListConstruct((CPtrList*)(data + 52), 10);
 		foreach (int rule in rules)
 		{
-			Module1.aepc((CPtrList*)(data + 52), (void*)rule);
+			Module1.PtrListAddTail((CPtrList*)(data + 52), (void*)rule);
 		}
 		*(int*)(page + 444) = (int)data;
 	}

@@ -22,13 +22,13 @@ public unsafe class InfoPageTests
 		{
 			for (int i = 0; i < 16; i += 4)
 			{
-				Module1.aedq((ATL.cj*)(info + i), text);
+				Module1.StringAssign((CString*)(info + i), text);
 			}
 		}
 		return (SUPPLICANT_INFO_t*)info;
 	}
 
-	static string Name(SUPPLICANT_INFO_t* info, int field) => new string(Module1.aedf((ATL.et*)((byte*)info + field * 4)));
+	static string Name(SUPPLICANT_INFO_t* info, int field) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)((byte*)info + field * 4)));
 
 	// push_back grows the vector and copies all four strings, also when the element pushed is one of its own.
 	[Fact]

@@ -30,10 +30,10 @@ public unsafe class InfoToolsTests
 	{
 		var parent = Window(0, 0);
 		var manager = (InfoToolsManager*)Module1.malloc(48);
-		Module1.aepb((CPtrList*)manager, 10);
+		Module1.PtrListConstruct((CPtrList*)manager, 10);
 		InfoTool* forControl = Tool(parent, 4001), forPage = Tool(parent, -1);
-		Module1.aepc((CPtrList*)manager, forControl);
-		Module1.aepc((CPtrList*)manager, forPage);
+		Module1.PtrListAddTail((CPtrList*)manager, forControl);
+		Module1.PtrListAddTail((CPtrList*)manager, forPage);
 		Assert.Equal(1, Module1.InfoToolsManagerInit(manager, parent, 1, null));
 
 		fixed (char* control = "Key length", page = "About this page")

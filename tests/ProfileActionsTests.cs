@@ -5,7 +5,7 @@ public unsafe class ProfileActionsTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);
 
-	static string Str(byte* slot) => new string(Module1.aedf((ATL.et*)slot));
+	static string Str(byte* slot) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)slot));
 
 	// std::string (32-bit): text inline at +0 up to 15 chars, else a pointer there; size +16, capacity +20.
 	static string StdText(byte* s) => new string((sbyte*)(*(uint*)(s + 20) >= 16u ? (byte*)*(int*)s : s), 0, *(int*)(s + 16));
@@ -32,7 +32,7 @@ public unsafe class ProfileActionsTests
 		int wnd = ProfilesTests.Hwnd(dlg);
 		fixed (char* path = "C:\\logon.cmd")
 		{
-			Module1.aedq((ATL.cj*)((byte*)dlg + 212), path);
+			Module1.StringAssign((CString*)((byte*)dlg + 212), path);
 		}
 
 		Module1.SendMessageW(Item(wnd, 4262), 0xF1u, 1u, 0); // BM_SETCHECK
@@ -73,7 +73,7 @@ public unsafe class ProfileActionsTests
 
 		fixed (char* name = "Drive K:")
 		{
-			Module1.aedq((ATL.cj*)((byte*)node + 12), name);
+			Module1.StringAssign((CString*)((byte*)node + 12), name);
 		}
 		Assert.Equal(1, Module1.MapDriveActDlgIsNameChanged(dlg)); // renamed since the dialog was made
 	}
@@ -89,7 +89,7 @@ public unsafe class ProfileActionsTests
 		Module1.ActDBInfoConstruct((ActDBInfo*)((byte*)page + 228));
 		int wnd = ProfilesTests.Hwnd(page);
 		var combo = (ActionCombo*)((byte*)page + 308);
-		Module1.aekw((CWnd*)combo, (HWND__*)Module1.Win32CreateWindow(wnd, 4466, "ComboBox", "", 0x50000000u));
+		Module1.WndSubclassWindow((CWnd*)combo, (HWND__*)Module1.Win32CreateWindow(wnd, 4466, "ComboBox", "", 0x50000000u));
 		int checkedBox;
 		Assert.Equal(1, Module1.ValidateSelection(page, &checkedBox));
 		Assert.Equal(0, checkedBox);
@@ -101,7 +101,7 @@ public unsafe class ProfileActionsTests
 
 		var vpn = ProfilesTests.Action("Work VPN", 1, 1);
 		Module1.ActionComboAddItem(combo, vpn);
-		Module1.aedn((ATL.et*)((byte*)vpn + 8)); // the combo keeps its own copy
+		Module1.StringEmpty((ATL.CSimpleString*)((byte*)vpn + 8)); // the combo keeps its own copy
 		Assert.Equal(-1, Module1.ActionComboSelect(combo, 1));
 		Assert.Equal(0, Module1.ActionComboSelect(combo, 0));
 		Assert.Equal(1, Module1.ValidateSelection(page, &checkedBox));
@@ -118,7 +118,7 @@ public unsafe class ProfileActionsTests
 		var parent = ProfilesTests.Parent();
 		var list = (ProfileActionListBox*)Alloc(136);
 		int wnd = Module1.Win32CreateWindow(ProfilesTests.Hwnd(parent), 4463, "ListBox", "", 0x50000000u);
-		Module1.aekw((CWnd*)list, (HWND__*)wnd);
+		Module1.WndSubclassWindow((CWnd*)list, (HWND__*)wnd);
 		Module1.ProfileActionListBoxAddAction(list, ProfilesTests.Action("Map drive", 5, 1));
 		Module1.ProfileActionListBoxAddAction(list, ProfilesTests.Action("Printer", 4, 1));
 		var items = Module1.Win32Get(wnd).Items;
@@ -138,7 +138,7 @@ public unsafe class ProfileActionsTests
 		var info = Module1.ContDBInfoConstruct((ContDBInfo*)Alloc(80));
 		fixed (char* name = "Office")
 		{
-			Module1.aedq((ATL.cj*)((byte*)info + 8), name);
+			Module1.StringAssign((CString*)((byte*)info + 8), name);
 		}
 		*(int*)((byte*)info + 12) = 0x0201;
 		*(int*)((byte*)info + 72) = 7;

@@ -10,11 +10,11 @@ public unsafe class ProfilesTests
 	{
 		fixed (char* chars = text)
 		{
-			Module1.aedq((ATL.cj*)slot, chars);
+			Module1.StringAssign((CString*)slot, chars);
 		}
 	}
 
-	static string Str(byte* slot) => new string(Module1.aedf((ATL.et*)slot));
+	static string Str(byte* slot) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)slot));
 
 	// An action of the profiles database (ActDBInfo): name +8, kind +16, +24 nonzero for a non-intrinsic action.
 	internal static ActDBInfo* Action(string name, int kind, int nonIntrinsic)
@@ -43,7 +43,7 @@ public unsafe class ProfilesTests
 	{
 		var tree = Alloc(180);
 		treeWnd = Module1.Win32CreateWindow(dlg, 4294, "SysTreeView32", "", 0x50000000u);
-		Module1.aekw((CWnd*)tree, (HWND__*)treeWnd);
+		Module1.WndSubclassWindow((CWnd*)tree, (HWND__*)treeWnd);
 		return tree;
 	}
 
@@ -100,10 +100,10 @@ public unsafe class ProfilesTests
 		*(int*)((byte*)info + 56) = 1;
 		fixed (char* ssid = "homenet")
 		{
-			var entry = (ATL.cj*)Alloc(4);
-			Module1.aedq(entry, ssid);
-			Module1.aegt((CStringList*)((byte*)info + 16), entry);
-			Module1.aegt((CStringList*)((byte*)info + 16), entry);
+			var entry = (CString*)Alloc(4);
+			Module1.StringAssign(entry, ssid);
+			Module1.StringListAddTailCString((CStringList*)((byte*)info + 16), entry);
+			Module1.StringListAddTailCString((CStringList*)((byte*)info + 16), entry);
 		}
 		int home = (int)Module1.ContTreeInsertItem(tree, info, (_TREEITEM*)(nint)(-65536));
 		int child = (int)Module1.ContTreeInsertItem(tree, info, (_TREEITEM*)home);
@@ -229,12 +229,12 @@ public unsafe class ProfilesTests
 		Assert.Equal(2, RunWizard(sheet, () =>
 		{
 			int startWnd = Hwnd((void*)start);
-			seen[0] = (int)Module1.aehe(ps);
+			seen[0] = (int)Module1.PropertySheetGetActivePage(ps);
 			Module1.SendMessageW(startWnd, 273u, 4478u, (int)Module1.GetDlgItem(startWnd, 4478));
-			seen[1] = (int)Module1.aehe(ps);
+			seen[1] = (int)Module1.PropertySheetGetActivePage(ps);
 			Module1.SendMessageW(Hwnd(sheet), 273u, 0x3023u, 0); // Back
 			Module1.SendMessageW(startWnd, 273u, 4479u, (int)Module1.GetDlgItem(startWnd, 4479));
-			seen[2] = (int)Module1.aehe(ps);
+			seen[2] = (int)Module1.PropertySheetGetActivePage(ps);
 		}));
 		Assert.Equal(new[] { start, edit, remove }, seen);
 	}
@@ -252,9 +252,9 @@ public unsafe class ProfilesTests
 		RunWizard(sheet, () =>
 		{
 			Module1.SendMessageW(Hwnd(sheet), 273u, 0x3024u, 0); // Next
-			seen[0] = (int)Module1.aehe(ps);
+			seen[0] = (int)Module1.PropertySheetGetActivePage(ps);
 			Module1.SendMessageW(Hwnd(sheet), 273u, 0x3023u, 0); // Back
-			seen[1] = (int)Module1.aehe(ps);
+			seen[1] = (int)Module1.PropertySheetGetActivePage(ps);
 		});
 		Assert.Equal(new[] { remove, start }, seen);
 	}

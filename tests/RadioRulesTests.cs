@@ -5,17 +5,17 @@ public unsafe class RadioRulesTests
 {
 	static byte* Alloc(int size) => (byte*)Module1.malloc((uint)size);
 
-	static ATL.cj* Str(string text)
+	static CString* Str(string text)
 	{
-		var str = (ATL.cj*)Alloc(4);
+		var str = (CString*)Alloc(4);
 		fixed (char* chars = text)
 		{
-			Module1.aedq(str, chars);
+			Module1.StringAssign(str, chars);
 		}
 		return str;
 	}
 
-	static string Text(ATL.cj* str) => new string(Module1.aedf((ATL.et*)str));
+	static string Text(CString* str) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)str));
 
 	[Fact]
 	public void StatisticsCountersAreCountedFromTheirBaseline()
@@ -60,7 +60,7 @@ public unsafe class RadioRulesTests
 	[Fact]
 	public void DateParseSplitsMonthDayAndYear()
 	{
-		ATL.cj* month = Str(""), day = Str(""), year = Str("");
+		CString* month = Str(""), day = Str(""), year = Str("");
 		fixed (char* slash = "/")
 		{
 			Module1.DateParse(Str("7/23/2008"), slash, month, day, year);
@@ -105,7 +105,7 @@ public unsafe class RadioRulesTests
 	static IEEnumerator* Enumerator(byte[] blob)
 	{
 		var enumerator = (IEEnumerator*)Alloc(32);
-		Module1.aeqn((CByteArray*)enumerator, blob.Length, -1);
+		Module1.ByteArraySetSize((CByteArray*)enumerator, blob.Length, -1);
 		var data = (byte*)*(int*)((byte*)enumerator + 4);
 		for (int i = 0; i < blob.Length; i++)
 		{
@@ -152,7 +152,7 @@ public unsafe class RadioRulesTests
 		var enumerator = Enumerator(Elements);
 		Assert.Equal(1, Module1.FindElement(enumerator, 48));
 		var rsn = (CByteArray*)Alloc(20);
-		Module1.aeqn(rsn, 24, -1);
+		Module1.ByteArraySetSize(rsn, 24, -1);
 		var rsnData = (byte*)*(int*)((byte*)rsn + 4);
 		for (int i = 0; i < 24; i++)
 		{

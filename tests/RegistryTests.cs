@@ -16,12 +16,12 @@ public unsafe class RegistryTests
 		return opened;
 	}
 
-	static ATL.cj* Str(string text)
+	static CString* Str(string text)
 	{
-		var str = (ATL.cj*)Module1.malloc(4);
+		var str = (CString*)Module1.malloc(4);
 		fixed (char* chars = text)
 		{
-			Module1.aedq(str, chars);
+			Module1.StringAssign(str, chars);
 		}
 		return str;
 	}

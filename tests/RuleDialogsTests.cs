@@ -13,11 +13,11 @@ public unsafe class RuleDialogsTests
 	{
 		fixed (char* chars = text)
 		{
-			Module1.aedq((ATL.cj*)(obj + offset), chars);
+			Module1.StringAssign((CString*)(obj + offset), chars);
 		}
 	}
 
-	static string Text(byte* obj, int offset) => new string(Module1.aedf((ATL.et*)(obj + offset)));
+	static string Text(byte* obj, int offset) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)(obj + offset)));
 
 	static byte* Dialog(int size, delegate*<CWnd*, CDataExchange*, void> ddx, delegate*<CWnd*, AFX_MSGMAP*> map, out int window)
 	{
@@ -32,7 +32,7 @@ public unsafe class RuleDialogsTests
 		Module1.AfxSetVtbl(dlg, v);
 		Module1.AfxConstructDialog((CDialog*)dlg, 0u, null);
 		window = Module1.Win32CreateWindow(0, 0, "#32770", "", 0x10000000u);
-		Module1.aekw((CWnd*)dlg, (HWND__*)window);
+		Module1.WndSubclassWindow((CWnd*)dlg, (HWND__*)window);
 		return dlg;
 	}
 
@@ -114,7 +114,7 @@ public unsafe class RuleDialogsTests
 	{
 		byte* dlg = Dialog(312, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<CGenericListDlg*, CDataExchange*, void>)&Module1.GenericListDlgDoDataExchange,
 			null, out int window);
-		Module1.aeir((CWnd*)dlg, 0);
+		Module1.WndUpdateData((CWnd*)dlg, 0);
 		int list = *(int*)(dlg + 220);
 		Module1.ListInit(dlg + 156, 10);
 		byte* lvItem = Alloc(52);
@@ -153,7 +153,7 @@ public unsafe class RuleDialogsTests
 	{
 		byte* dlg = Dialog(332, (delegate*<CWnd*, CDataExchange*, void>)(delegate*<NewRuleDlg*, CDataExchange*, void>)&Module1.NewRuleDlgDoDataExchange,
 			null, out int window);
-		Module1.aeir((CWnd*)dlg, 0);
+		Module1.WndUpdateData((CWnd*)dlg, 0);
 		byte* profile = Alloc(80);
 		Module1.ContDBInfoConstruct((ContDBInfo*)profile);
 		Set(profile, 8, "Corp");

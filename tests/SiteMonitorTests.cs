@@ -14,7 +14,7 @@ public unsafe class SiteMonitorTests
 	{
 		fixed (char* chars = name)
 		{
-			Module1.aedq((ATL.cj*)(net + 8), chars);
+			Module1.StringAssign((CString*)(net + 8), chars);
 		}
 	}
 
@@ -51,7 +51,7 @@ public unsafe class SiteMonitorTests
 		{
 			int pageWindow = ControlPanelHost.ShowPage(sheet, 2);
 			var page = (byte*)Module1.Win32Get(pageWindow).Object;
-			var nets = (ayp*)(page + 1828);
+			var nets = (SiteNetArray*)(page + 1828);
 			Module1.SiteNetArraySetSize(nets, 2, -1);
 			SetName((byte*)Module1.SiteNetArrayGetAt(nets, 0), "Home");
 			SetName((byte*)Module1.SiteNetArrayGetAt(nets, 1), "Cafe");
@@ -113,12 +113,12 @@ public unsafe class SiteMonitorTests
 		{
 			int pageWindow = ControlPanelHost.ShowPage(sheet, 2);
 			var selector = (SiteMonViewSelector*)((byte*)Module1.Win32Get(pageWindow).Object + 208);
-			var name = (ATL.cj*)Alloc(4);
+			var name = (CString*)Alloc(4);
 			foreach (string net in new[] { "A", "B", "C", "D", "E", "C" })
 			{
 				fixed (char* chars = net)
 				{
-					Module1.aedq(name, chars);
+					Module1.StringAssign(name, chars);
 				}
 				Module1.SiteMonViewSelectorAddMRUItem(selector, name, 0, -1);
 			}
@@ -129,12 +129,12 @@ public unsafe class SiteMonitorTests
 	}
 
 	// CNetData (76 bytes): +4 name, +8 id, +24 BSSID (6 bytes).
-	static byte* NetData(ayn* array, int index, string name, int id, byte bssid)
+	static byte* NetData(NetDataArray* array, int index, string name, int id, byte bssid)
 	{
 		var data = (byte*)Module1.NetArray_Item(array, index);
 		fixed (char* chars = name)
 		{
-			Module1.aedq((ATL.cj*)(data + 4), chars);
+			Module1.StringAssign((CString*)(data + 4), chars);
 		}
 		*(int*)(data + 8) = id;
 		data[29] = bssid;
@@ -147,7 +147,7 @@ public unsafe class SiteMonitorTests
 		int list = Module1.Win32CreateWindow(0, 4104, "SysListView32", "", 0);
 		var netList = Alloc(600);
 		*(int*)(netList + 32) = list;
-		var rows = (ayn*)(netList + 220);
+		var rows = (NetDataArray*)(netList + 220);
 		Module1.NetDataArraySetSize(rows, 3, -1);
 		NetData(rows, 0, "Home", 1, 0xA1);
 		NetData(rows, 1, "Home", 1, 0xA2);
@@ -156,7 +156,7 @@ public unsafe class SiteMonitorTests
 		{
 			Module1.Win32Get(list).Items.Add(new Win32Item());
 		}
-		var wanted = (ayn*)Alloc(20);
+		var wanted = (NetDataArray*)Alloc(20);
 		Module1.NetDataArraySetSize(wanted, 2, -1);
 		NetData(wanted, 0, "Home", 1, 0xA1);  // the same name and id, and BSSID when both have one
 		NetData(wanted, 1, "Cafe", 3, 0);     // another id: not the same network
@@ -277,7 +277,7 @@ public unsafe class SiteMonitorTests
 		Module1.WlNetArraySetSize(wlNets, 1, -1);
 		SetName((byte*)Module1.GetNetworkAt(wlNets, 0), "Home");
 		*(int*)((byte*)Module1.GetNetworkAt(wlNets, 0) + 4) = 1;
-		var sites = (ayp*)Alloc(20);
+		var sites = (SiteNetArray*)Alloc(20);
 		Module1.SiteNetArraySetSize(sites, 3, -1);
 		string[] names = { "Home", "Home", "Cafe" };
 		int[] modes = { 1, 2, 1 };

@@ -65,12 +65,12 @@ public unsafe class StartTests
 			Module1.Win32KeysDown.Add(17);
 			Module1.PostMessageW(sheetWindow, 0x100u, 9u, 0);
 			Assert.True(Module1.AfxPumpOne());
-			Assert.Equal((int)Module1.AfxSheetPage(sheet, 2), (int)Module1.aehe(sheet));
+			Assert.Equal((int)Module1.AfxSheetPage(sheet, 2), (int)Module1.PropertySheetGetActivePage(sheet));
 			Module1.Win32KeysDown.Add(16);
 			Module1.PostMessageW(sheetWindow, 0x100u, 9u, 0);
 			Module1.AfxPumpOne();
 			Module1.Win32KeysDown.Clear();
-			Assert.Equal((int)Module1.AfxSheetPage(sheet, 1), (int)Module1.aehe(sheet));
+			Assert.Equal((int)Module1.AfxSheetPage(sheet, 1), (int)Module1.PropertySheetGetActivePage(sheet));
 		});
 	}
 }

@@ -27,7 +27,7 @@ public unsafe class StatusPageTests
 	public void StatusGraphKeepsAFixedHistoryAndCyclesItsChartOnClick()
 	{
 		var graph = (byte*)Module1.malloc(176);
-		var history = (adp*)(graph + 140);
+		var history = (StatusGraphHistoryArray*)(graph + 140);
 		foreach (int value in new[] { 10, 20, 30 })
 		{
 			Module1.IntArrayAdd(history, value);

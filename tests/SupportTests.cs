@@ -3,17 +3,17 @@ using Xunit;
 // The support code: string conversions, the log and the Http wrapper.
 public unsafe class SupportTests
 {
-	static ATL.cj* Str(string text)
+	static CString* Str(string text)
 	{
-		var str = (ATL.cj*)Module1.malloc(4);
+		var str = (CString*)Module1.malloc(4);
 		fixed (char* chars = text)
 		{
-			Module1.aedq(str, chars);
+			Module1.StringAssign(str, chars);
 		}
 		return str;
 	}
 
-	static string Text(ATL.cj* str) => new string(Module1.aedf((ATL.et*)str));
+	static string Text(CString* str) => new string(Module1.SimpleStringGetString((ATL.CSimpleString*)str));
 
 	[Fact]
 	public void ANodeNameIsReadAsWideOrByteText()
@@ -59,20 +59,20 @@ public unsafe class SupportTests
 	[Fact]
 	public void ClearLogEmptiesTheLinesAndText()
 	{
-		Module1.aepc((CPtrList*)Module1.njl, Str("line"));
-		Module1.aedq((ATL.cj*)Module1.njq, Str("text"));
+		Module1.PtrListAddTail((CPtrList*)Module1.njl, Str("line"));
+		Module1.StringAssign((CString*)Module1.njq, Str("text"));
 		Module1.ClearLog();
 		Assert.Equal(0, Module1.PtrListGetCount((CPtrList*)Module1.njl));
-		Assert.Equal("", Text((ATL.cj*)Module1.njq));
+		Assert.Equal("", Text((CString*)Module1.njq));
 	}
 
 	static HttpInfo* Info(byte* at, string server, int port)
 	{
 		foreach (int slot in new[] { 4, 12, 16, 20, 24 })
 		{
-			Module1.aedc((ATL.cj*)(at + slot));
+			Module1.StringConstruct((CString*)(at + slot));
 		}
-		Module1.aedq((ATL.cj*)(at + 4), Str(server));
+		Module1.StringAssign((CString*)(at + 4), Str(server));
 		*(int*)(at + 8) = port;
 		return (HttpInfo*)at;
 	}
@@ -90,7 +90,7 @@ public unsafe class SupportTests
 			Module1.HttpFileOperationSecond((Http*)http, file, info);
 		}
 		Assert.Equal(1, Module1.HttpInfoEquals((HttpInfo*)(http + 4), info));
-		Assert.Equal("update.example", Text((ATL.cj*)(http + 8)));
+		Assert.Equal("update.example", Text((CString*)(http + 8)));
 		*(int*)((byte*)info + 8) = 80;
 		Assert.Equal(1, Module1.HttpInfoNotEquals((HttpInfo*)(http + 4), info));
 	}

@@ -2,13 +2,13 @@ internal partial class Module1
 {
 	internal unsafe static CWaitCursor* WaitCursorConstruct(CWaitCursor* cursor)
 	{
-		aehl(AfxGetModuleState()->m_pCurrentWinApp);
+		CmdTargetBeginWaitCursor(AfxGetModuleState()->m_pCurrentWinApp);
 		return cursor;
 	}
 
 	internal unsafe static CTabCtrl* PropertySheetGetTabControl(CPropertySheet* sheet)
 	{
-		return (CTabCtrl*)aefd((HWND__*)SendMessageW(((CWnd*)sheet)->m_hWnd, 1140u, 0u, 0));
+		return (CTabCtrl*)WndFromHandle((HWND__*)SendMessageW(((CWnd*)sheet)->m_hWnd, 1140u, 0u, 0));
 	}
 
 	internal unsafe static int TabCtrlSetItem(CTabCtrl* tab, int nItem, tagTCITEMW* pTabCtrlItem)

@@ -24,6 +24,6 @@ internal partial class Module1
 
 	internal unsafe static int WndOnCopyData(CWnd* wnd, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
 	{
-		return aeef(wnd);
+		return WndDefault(wnd);
 	}
 }
