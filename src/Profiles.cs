@@ -217,7 +217,7 @@ internal partial class Module1 {
     internal static unsafe void RegisterProfileWizardBtnStatics() {
         _atexit_m((delegate*<void>)(&xxz));
     }
-    internal static unsafe CRuntimeClass* ProfileWizardBtnRuntimeClass() {
+    internal static unsafe CRuntimeClass* ProfileWizardBtnGetBaseClass() {
         return ButtonGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(ProfileWizardBtn* button) {
@@ -241,7 +241,7 @@ internal partial class Module1 {
     internal static unsafe CString* GetRuleCounterName(CRuleCounter* counter) {
         return (CString*)((nint)counter + 8);
     }
-    internal static unsafe CRuntimeClass* RuleCounterRuntimeClass() {
+    internal static unsafe CRuntimeClass* RuleCounterGetBaseClass() {
         return DialogGetThisClass();
     }
     internal static unsafe void DoDataExchange(CRuleCounterDlg* dlg, CDataExchange* pDX) {
@@ -365,7 +365,7 @@ internal partial class Module1 {
     internal static unsafe ContDBInfo* GetContDBInfo(CMWizardSheet* sheet) {
         return (ContDBInfo*)((nint)sheet + 284);
     }
-    internal static unsafe CRuntimeClass* ActionPageRuntimeClass() {
+    internal static unsafe CRuntimeClass* ActionPageGetBaseClass() {
         return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(ActionPage* page, CDataExchange* pDX) {
@@ -465,7 +465,7 @@ internal partial class Module1 {
     internal static unsafe ConnRuleInfo* GetConnRuleInfo(CMWizardSheet* sheet) {
         return ((ConnRuleInfo*)*(int*)((nint)sheet + 280));
     }
-    internal static unsafe CRuntimeClass* ChooseProfilePageBaseRuntimeClass() {
+    internal static unsafe CRuntimeClass* ChooseProfilePageBaseGetBaseClass() {
         return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseProfilePageBase* page, CDataExchange* pDX) {
@@ -481,7 +481,7 @@ internal partial class Module1 {
         yjw(page);
         return result;
     }
-    internal static unsafe CRuntimeClass* ChooseProfilePageRuntimeClass() {
+    internal static unsafe CRuntimeClass* ChooseProfilePageGetBaseClass() {
         return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseProfilePage* page, CDataExchange* pDX) {
@@ -496,7 +496,7 @@ internal partial class Module1 {
     internal static unsafe int OnSetActive(ChooseProfilePage* page) {
         return OnSetActive((ChooseProfilePageBase*)page);
     }
-    internal static unsafe CRuntimeClass* ChooseEditProfilePageRuntimeClass() {
+    internal static unsafe CRuntimeClass* ChooseEditProfilePageGetBaseClass() {
         return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseEditProfilePage* page, CDataExchange* pDX) {
@@ -512,7 +512,7 @@ internal partial class Module1 {
     internal static unsafe int OnSetActive(ChooseEditProfilePage* page) {
         return OnSetActive((ChooseProfilePageBase*)page);
     }
-    internal static unsafe CRuntimeClass* ChooseRemoveProfilePageRuntimeClass() {
+    internal static unsafe CRuntimeClass* ChooseRemoveProfilePageGetBaseClass() {
         return ChooseProfilePageBaseGetThisClass();
     }
     internal static unsafe void DoDataExchange(ChooseRemoveProfilePage* page, CDataExchange* pDX) {
@@ -537,7 +537,7 @@ internal partial class Module1 {
     internal static unsafe void SetShowFlag(CMWizardSheet* sheet, int bShow) {
         *(int*)((nint)sheet + 268) = bShow;
     }
-    internal static unsafe CRuntimeClass* ProfWizardSheetRuntimeClass() {
+    internal static unsafe CRuntimeClass* ProfWizardSheetGetBaseClass() {
         return CMWizardSheetGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CMProfWizardSheet* sheet) {
@@ -667,7 +667,7 @@ internal partial class Module1 {
     internal static unsafe ActDBInfo* GetActDBInfo(CreateNewProfilePage* page) {
         return (ActDBInfo*)((nint)page + 464);
     }
-    internal static unsafe CRuntimeClass* CommitNewProfilePageRuntimeClass() {
+    internal static unsafe CRuntimeClass* CommitNewProfilePageGetBaseClass() {
         return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(CommitNewProfilePage* page, CDataExchange* pDX) {
@@ -773,7 +773,7 @@ internal partial class Module1 {
     internal static unsafe uint GetActionFlags(ActionPage* page) {
         return (uint)(*(int*)((nint)page + 304));
     }
-    internal static unsafe CRuntimeClass* CreateNewProfilePageRuntimeClass() {
+    internal static unsafe CRuntimeClass* CreateNewProfilePageGetBaseClass() {
         return WizardPageGetThisClass();
     }
     internal static unsafe void DoDataExchange(CreateNewProfilePage* page, CDataExchange* pDX) {
@@ -1053,7 +1053,7 @@ internal partial class Module1 {
     }
     private static int vtCMProfWizardSheet, rcCMProfWizardSheet;
     internal static unsafe CRuntimeClass* CMProfWizardSheetGetRuntimeClass(CObject* sheet) =>
-        MakeRuntimeClass(ref rcCMProfWizardSheet, "CMProfWizardSheet", 408, ProfWizardSheetRuntimeClass());
+        MakeRuntimeClass(ref rcCMProfWizardSheet, "CMProfWizardSheet", 408, ProfWizardSheetGetBaseClass());
     internal static unsafe AfxVtbl* CMProfWizardSheetVtbl() {
         if (vtCMProfWizardSheet == 0) {
             AfxVtbl* v = AfxNewVtbl();
