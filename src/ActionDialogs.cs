@@ -1975,7 +1975,7 @@ internal unsafe partial class Module1
         int index = SendMessageW(wnd, 385, (uint)target, (int)text);
         SendMessageW(wnd, 410, (uint)index, data);
         SendMessageW(wnd, 390, (uint)index, 0);
-        delete((void*)text);
+        delete(text);
         ContainerMainDlgUpdateButtons(that);
         ActContDlgSetModified((ActContDlg*)that, 1);
     }

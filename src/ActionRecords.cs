@@ -26,7 +26,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), memory);
                 }
             }
         }
@@ -214,7 +214,7 @@ internal partial class Module1
             while (remaining > 0u)
             {
                 uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
-                ArchiveWrite(ar, (void*)current, chunk * 2u);
+                ArchiveWrite(ar, current, chunk * 2u);
                 remaining -= chunk;
                 current = (ushort*)((byte*)current + chunk * 2u);
             }
@@ -225,7 +225,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 1073741823u ? remaining : 1073741823u;
                 uint size = chunk * 2u;
-                if (ArchiveRead(ar, (void*)current, size) != size)
+                if (ArchiveRead(ar, current, size) != size)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -263,7 +263,7 @@ internal partial class Module1
             while (remaining > 0u)
             {
                 uint chunk = remaining < 268435455u ? remaining : 268435455u;
-                ArchiveWrite(ar, (void*)current, chunk * 8u);
+                ArchiveWrite(ar, current, chunk * 8u);
                 remaining -= chunk;
                 current = (ActionRecord.diff_t*)((byte*)current + chunk * 8u);
             }
@@ -274,7 +274,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 268435455u ? remaining : 268435455u;
                 uint size = chunk * 8u;
-                if (ArchiveRead(ar, (void*)current, size) != size)
+                if (ArchiveRead(ar, current, size) != size)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -369,7 +369,7 @@ internal partial class Module1
     ///_Count: unsigned int
     internal static unsafe char* WCharTraitsMove(char* _First1, char* _First2, uint _Count)
     {
-        return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+        return (char*)memmove(_First1, _First2, _Count << 1);
     }
 
     /// Return type: void
@@ -386,7 +386,7 @@ internal partial class Module1
     ///_Count: unsigned int
     internal static unsafe sbyte* CharTraitsMove(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     /// Return type: void
@@ -570,7 +570,7 @@ internal partial class Module1
     ///_Ptr: void*
     internal static unsafe void StdCharAllocatorDeallocate(std.CharAllocator* alloc, sbyte* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// Return type: void
@@ -594,7 +594,7 @@ internal partial class Module1
     ///_Ptr: void*
     internal static unsafe void StdWCharAllocatorDeallocate(std.WcharAllocator* alloc, char* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// Return type: unsigned int
@@ -634,7 +634,7 @@ internal partial class Module1
     ///_N: unsigned int
     internal static unsafe char* wmemmove(char* _S1, char* _S2, uint _N)
     {
-        return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
+        return (char*)memmove(_S1, _S2, _N << 1);
     }
 
     /// Return type: void
@@ -1105,7 +1105,7 @@ internal partial class Module1
     ///_Ptr: _Node*
     internal static unsafe void ApiCbMapNodeAllocatorDeallocate(std.ApiCbMapNodeAllocator* alloc, std.ApiCbMapTreeNod._Node* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// Return type: _Nodeptr*
@@ -1237,7 +1237,7 @@ internal partial class Module1
         {
             ApiCbMapEraseSubtree(tree, ((std.ApiCbMapTreeNod._Node*)*(int*)((byte*)node + 8)));
             node = ((std.ApiCbMapTreeNod._Node*)*(int*)(node));
-            delete((void*)_Rootnode);
+            delete(_Rootnode);
             _Rootnode = node;
         }
     }
@@ -1374,6 +1374,6 @@ internal partial class Module1
     ///nGrowBy: int
     internal static unsafe void DiffArraySetSize(ActionRecordDiffArray* array, int nNewSize, int nGrowBy)
     {
-        ArraySetSize((void*)array, nNewSize, nGrowBy, 8);
+        ArraySetSize(array, nNewSize, nGrowBy, 8);
     }
 }

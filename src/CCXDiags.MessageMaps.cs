@@ -17,9 +17,9 @@ internal unsafe partial class Module1
 		if (mainDlgMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&AfxEmptyMap, 3);
-			AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CCXDiagsMainDlg*, void>)&MainDlgOnDestroy);
-			AfxMapEntry(map, 1, 0x0020u, 0, 0, 0, AfxSig.bWww, (void*)(delegate*<CCXDiagsMainDlg*, CWnd*, uint, uint, int>)&MainDlgOnSetCursor); // WM_SETCURSOR
-			AfxMapEntry(map, 2, WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<CCXDiagsMainDlg*, uint, void>)&MainDlgOnTimer);
+			AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<CCXDiagsMainDlg*, void>)&MainDlgOnDestroy);
+			AfxMapEntry(map, 1, 0x0020u, 0, 0, 0, AfxSig.bWww, (delegate*<CCXDiagsMainDlg*, CWnd*, uint, uint, int>)&MainDlgOnSetCursor); // WM_SETCURSOR
+			AfxMapEntry(map, 2, WM_TIMER, 0, 0, 0, AfxSig.vw, (delegate*<CCXDiagsMainDlg*, uint, void>)&MainDlgOnTimer);
 			mainDlgMap = map;
 		}
 		return mainDlgMap;

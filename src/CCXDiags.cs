@@ -354,7 +354,7 @@ internal unsafe partial class Module1
 
     internal static std._Exception_ptr* CopyExceptionPtr(std._Exception_ptr* target, std._Exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)target, (void*)_Rhs);
+        __ExceptionPtrCopy(target, _Rhs);
         return target;
     }
 
@@ -1098,7 +1098,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)applet + AppletSessionOffset) = 0;
             SessionDestroy(session);
         }
-        delete((void*)applet);
+        delete(applet);
     }
 
     // CTabCtrlWithDisable: the next/previous tab that IsTabEnabled (PropTab PropTabIsTabEnabled) allows, -1 if none.
@@ -1169,7 +1169,7 @@ internal unsafe partial class Module1
             SendMessageW(parent, WM_NOTIFY, (uint)nmhdr[1], (int)nmhdr);
             result = 1;
         }
-        delete((void*)nmhdr);
+        delete(nmhdr);
         return result;
     }
 }

@@ -90,7 +90,7 @@ internal partial class Module1
         ConnRuleInfo* info = null;
         if (iIndex >= 0)
         {
-            position = PtrListFindIndex((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iIndex);
+            position = PtrListFindIndex(ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iIndex);
             if (position != null)
             {
                 ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
@@ -227,7 +227,7 @@ internal partial class Module1
                 uint color = (uint)*(int*)((nint)pNMHDR + 48);
                 ConnRuleInfo* rule;
                 __POSITION* position;
-                position = PtrListFindIndex((CPtrList*)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iItem);
+                position = PtrListFindIndex(ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)), iItem);
                 if (position != null)
                 {
                     ConnMgmtDataGetRuleList(*(int*)((nint)page + 444));
@@ -630,7 +630,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)database);
+                delete(database);
             }
         }
         SendMessageW(*(int*)((nint)dlg + 220), 337u, (uint)offset, database2);

@@ -95,7 +95,7 @@ internal partial class Module1
 
   internal static unsafe void txr(CDiagsPage* self)
   {
-    if ((long) *(int*) ((IntPtr) self + 196) == 0L)
+    if (*(int*)((IntPtr)self + 196) == 0L)
       return;
     tym(self, 1);
   }
@@ -237,7 +237,7 @@ internal partial class Module1
   internal static unsafe DPTNode* ucw(DptNodeArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) (uint) *(int*) ((IntPtr) self + 4));
+      return (DPTNode*) ((uint)nIndex * 36L + (uint)*(int*)((IntPtr)self + 4));
     AfxThrowInvalidArgException();
     return (DPTNode*) 0;
   }
@@ -268,14 +268,14 @@ internal partial class Module1
   internal static unsafe DPTNode* DptNodeArrayGetAt(DptNodeArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTNode*) ((long) (uint) nIndex * 36L + (long) *(int*) ((IntPtr) self + 4));
+      return (DPTNode*) ((uint)nIndex * 36L + *(int*)((IntPtr)self + 4));
     AfxThrowInvalidArgException();
     return (DPTNode*) 0;
   }
 
   internal static unsafe void DptNodeArraySerialize(DptNodeArray* self, CArchive* ar)
   {
-    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    if ((*(uint*)((IntPtr)ar + 24) & 1L) == 0L)
     {
       ArchiveWriteCount(ar, (uint) *(int*) ((IntPtr) self + 8));
     }
@@ -294,7 +294,7 @@ internal partial class Module1
   internal static unsafe DPTDisplayListCtrl.ColumnSpec* ColumnSpecArrayGetAt(ColumnSpecArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
+      return (DPTDisplayListCtrl.ColumnSpec*) ((uint)nIndex * 8L + (uint)*(int*)((IntPtr)self + 4));
     AfxThrowInvalidArgException();
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
@@ -336,7 +336,7 @@ internal partial class Module1
 
   internal static unsafe void ColumnSpecArraySerialize(ColumnSpecArray* self, CArchive* ar)
   {
-    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    if ((*(uint*)((IntPtr)ar + 24) & 1L) == 0L)
     {
       ArchiveWriteCount(ar, (uint) *(int*) ((IntPtr) self + 8));
     }
@@ -352,8 +352,8 @@ internal partial class Module1
   {
     ColumnSpecDestroy(self);
     if (((int) flags & 1) != 0)
-      delete((void*) self);
-    return (void*) self;
+      delete(self);
+    return self;
   }
 
   internal static unsafe void CopyDptNodeElements(DPTNode* pDest, DPTNode* pSrc, int nCount)
@@ -378,13 +378,13 @@ internal partial class Module1
       AfxThrowInvalidArgException();
     uint remaining = (uint) nCount;
     DPTNode* current = pElements;
-    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    if ((*(uint*)((IntPtr)ar + 24) & 1L) == 0L)
     {
       while (remaining > 0U)
       {
         uint chunk = remaining < 59652323U ? remaining : 59652323U;
         uint bytes = chunk * 36U;
-        ArchiveWrite(ar, (void*) current, bytes);
+        ArchiveWrite(ar, current, bytes);
         remaining -= chunk;
         current = (DPTNode*) ((IntPtr) current + (int) bytes);
       }
@@ -395,7 +395,7 @@ internal partial class Module1
       {
         uint chunk = remaining < 59652323U ? remaining : 59652323U;
         uint bytes = chunk * 36U;
-        if ((int) ArchiveRead(ar, (void*) current, bytes) != (int) bytes)
+        if ((int) ArchiveRead(ar, current, bytes) != (int) bytes)
         {
           AfxThrowArchiveException(3, (CArchive*) 0);
           return;
@@ -409,7 +409,7 @@ internal partial class Module1
   internal static unsafe DPTDisplayListCtrl.ColumnSpec* udq(ColumnSpecArray* self, int nIndex)
   {
     if (nIndex >= 0 && nIndex < *(int*) ((IntPtr) self + 8))
-      return (DPTDisplayListCtrl.ColumnSpec*) ((long) (uint) nIndex * 8L + (long) (uint) *(int*) ((IntPtr) self + 4));
+      return (DPTDisplayListCtrl.ColumnSpec*) ((uint)nIndex * 8L + (uint)*(int*)((IntPtr)self + 4));
     AfxThrowInvalidArgException();
     return (DPTDisplayListCtrl.ColumnSpec*) 0;
   }
@@ -423,14 +423,14 @@ internal partial class Module1
       AfxThrowInvalidArgException();
     uint remaining = (uint) nCount;
     DPTDisplayListCtrl.ColumnSpec* current = pElements;
-    if (((long) *(uint*) ((IntPtr) ar + 24) & 1L) == 0L)
+    if ((*(uint*)((IntPtr)ar + 24) & 1L) == 0L)
     {
       while (remaining > 0U)
       {
         uint chunk = remaining < 268435455U ? remaining : 268435455U;
-        ArchiveWrite(ar, (void*) current, chunk * 8U);
+        ArchiveWrite(ar, current, chunk * 8U);
         remaining -= chunk;
-        current = (DPTDisplayListCtrl.ColumnSpec*) ((long) (chunk * 8U) + (long) current);
+        current = (DPTDisplayListCtrl.ColumnSpec*) (chunk * 8U + (long) current);
       }
     }
     else
@@ -439,13 +439,13 @@ internal partial class Module1
       {
         uint chunk = remaining < 268435455U ? remaining : 268435455U;
         uint bytes = chunk * 8U;
-        if ((int) ArchiveRead(ar, (void*) current, bytes) != (int) bytes)
+        if ((int) ArchiveRead(ar, current, bytes) != (int) bytes)
         {
           AfxThrowArchiveException(3, (CArchive*) 0);
           return;
         }
         remaining -= chunk;
-        current = (DPTDisplayListCtrl.ColumnSpec*) ((long) (chunk * 8U) + (long) current);
+        current = (DPTDisplayListCtrl.ColumnSpec*) (chunk * 8U + (long) current);
       }
     }
   }
@@ -496,7 +496,7 @@ internal partial class Module1
 
   internal static unsafe void uhr() => _atexit_m((delegate*<void>) &uhs);
 
-  internal static unsafe CFont* FontFromHandle(HFONT__* hFont) => (CFont*) GdiObjectFromHandle((void*) hFont);
+  internal static unsafe CFont* FontFromHandle(HFONT__* hFont) => (CFont*) GdiObjectFromHandle(hFont);
 
   internal static unsafe int DcGetTextMetrics(CDC* self, tagTEXTMETRICW* lpMetrics)
   {
@@ -627,12 +627,12 @@ internal partial class Module1
 
   internal static unsafe int BitmapGetBitmap(CBitmap* self, tagBITMAP* pBitMap)
   {
-    return GetObjectW(*(int*) ((IntPtr) self + 4), 24, (void*) pBitMap);
+    return GetObjectW(*(int*) ((IntPtr) self + 4), 24, pBitMap);
   }
 
   internal static unsafe int PaletteCreatePalette(CPalette* self, tagLOGPALETTE* lpLogPalette)
   {
-    return GdiObjectAttach((CGdiObject*) self, (void*) CreatePalette(lpLogPalette));
+    return GdiObjectAttach((CGdiObject*) self, CreatePalette(lpLogPalette));
   }
 
   internal static unsafe int DcGetDeviceCaps(CDC* self, int nIndex)
@@ -704,7 +704,7 @@ internal partial class Module1
   internal static unsafe int BitmapLoadBitmap(CBitmap* self, uint nIDResource)
   {
     ushort resourceId = (ushort) nIDResource;
-    return GdiObjectAttach((CGdiObject*) self, (void*) LoadBitmapW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 2), (IntPtr) resourceId));
+    return GdiObjectAttach((CGdiObject*) self, LoadBitmapW(AfxFindResourceHandle((IntPtr)resourceId, (IntPtr)2), (IntPtr)resourceId));
   }
 
   internal static unsafe _IMAGELIST* ImageListGetSafeHandle(CImageList* self)
@@ -737,7 +737,7 @@ internal partial class Module1
   internal static unsafe HICON__* WinAppLoadCursor(CWinApp* self, uint nIDResource)
   {
     ushort resourceId = (ushort) nIDResource;
-    return LoadCursorW((void*) AfxFindResourceHandle((IntPtr) resourceId, (IntPtr) 12), (IntPtr) resourceId);
+    return LoadCursorW(AfxFindResourceHandle((IntPtr)resourceId, (IntPtr)12), (IntPtr) resourceId);
   }
 
   internal static unsafe CImageList* ListCtrlSetImageList(CListCtrl* self, CImageList* pImageList, int nImageList)

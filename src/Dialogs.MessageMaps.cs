@@ -14,9 +14,9 @@ internal unsafe partial class Module1
 		if (map_ActTree == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
-			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
-			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
+			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
 			map_ActTree = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ActTree;
@@ -29,9 +29,9 @@ internal unsafe partial class Module1
 		if (map_ContTree == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
-			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
-			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
+			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);
 			map_ContTree = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ContTree;
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
 		if (map_ActionCombo == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ActionCombo*, void>)&ActionComboOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<ActionCombo*, void>)&ActionComboOnDestroy);
 			map_ActionCombo = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ActionCombo;
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
 		if (map_ContainerCombo == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ContainerCombo*, void>)&ContainerComboOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<ContainerCombo*, void>)&ContainerComboOnDestroy);
 			map_ContainerCombo = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ContainerCombo;
@@ -130,9 +130,9 @@ internal unsafe partial class Module1
 		if (map_ProfileActionListBox == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 3);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<ProfileActionListBox*, tagCREATESTRUCTW*, int>)&ProfileActionListBoxOnCreate);
-			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<ProfileActionListBox*, void>)&ProfileActionListBoxOnDestroy);
-			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (void*)(delegate*<ProfileActionListBox*, CWnd*, void>)&ProfileActionListBoxOnSetFocus);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<ProfileActionListBox*, tagCREATESTRUCTW*, int>)&ProfileActionListBoxOnCreate);
+			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<ProfileActionListBox*, void>)&ProfileActionListBoxOnDestroy);
+			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ProfileActionListBox*, CWnd*, void>)&ProfileActionListBoxOnSetFocus);
 			map_ProfileActionListBox = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ProfileActionListBox;
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
 		if (map_WizardPage == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPageOnCreate);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<WizardPage*, tagCREATESTRUCTW*, int>)&WizardPageOnCreate);
 			map_WizardPage = (int)map;
 		}
 		return (AFX_MSGMAP*)map_WizardPage;
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
 		if (map_WizardSheet == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WizardSheet*, void>)&WizardSheetOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<WizardSheet*, void>)&WizardSheetOnDestroy);
 			map_WizardSheet = (int)map;
 		}
 		return (AFX_MSGMAP*)map_WizardSheet;
@@ -351,7 +351,7 @@ internal unsafe partial class Module1
 		if (map_StartUpPage == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&StartUpPageBaseGetThisMessageMap, 1);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4457u, 4457u, AfxSig.vv, (void*)(delegate*<StartUpPage*, void>)&StartUpPageOnCreateProfile);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4457u, 4457u, AfxSig.vv, (delegate*<StartUpPage*, void>)&StartUpPageOnCreateProfile);
 			map_StartUpPage = (int)map;
 		}
 		return (AFX_MSGMAP*)map_StartUpPage;
@@ -364,8 +364,8 @@ internal unsafe partial class Module1
 		if (map_ProfWizardStartUpPage == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&StartUpPageBaseGetThisMessageMap, 2);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4478u, 4478u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnFirstOption);
-			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4479u, 4479u, AfxSig.vv, (void*)(delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnSecondOption);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4478u, 4478u, AfxSig.vv, (delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnFirstOption);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4479u, 4479u, AfxSig.vv, (delegate*<ProfWizardStartUpPage*, void>)&ProfWizardStartUpPageOnSecondOption);
 			map_ProfWizardStartUpPage = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ProfWizardStartUpPage;
@@ -390,13 +390,13 @@ internal unsafe partial class Module1
 		if (map_BitmapInfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonUp);
-			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDblClk);
-			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDown);
-			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonUp);
-			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDblClk);
-			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnMouseMove);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonUp);
+			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnLButtonDblClk);
+			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDown);
+			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonUp);
+			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnRButtonDblClk);
+			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<BitmapInfoTool*, uint, CPoint, void>)&BitmapInfoToolOnMouseMove);
 			map_BitmapInfoTool = (int)map;
 		}
 		return (AFX_MSGMAP*)map_BitmapInfoTool;
@@ -409,13 +409,13 @@ internal unsafe partial class Module1
 		if (map_IconInfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonUp);
-			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDblClk);
-			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDown);
-			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonUp);
-			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDblClk);
-			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnMouseMove);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonUp);
+			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnLButtonDblClk);
+			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDown);
+			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonUp);
+			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnRButtonDblClk);
+			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<IconInfoTool*, uint, CPoint, void>)&IconInfoToolOnMouseMove);
 			map_IconInfoTool = (int)map;
 		}
 		return (AFX_MSGMAP*)map_IconInfoTool;
@@ -428,13 +428,13 @@ internal unsafe partial class Module1
 		if (map_InfoTool == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 7);
-			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDown);
-			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonUp);
-			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDblClk);
-			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDown);
-			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonUp);
-			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDblClk);
-			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (void*)(delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnMouseMove);
+			AfxMapEntry(map, 0, WM_LBUTTONDOWN, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDown);
+			AfxMapEntry(map, 1, WM_LBUTTONUP, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonUp);
+			AfxMapEntry(map, 2, 515u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnLButtonDblClk);
+			AfxMapEntry(map, 3, 516u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDown);
+			AfxMapEntry(map, 4, 517u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonUp);
+			AfxMapEntry(map, 5, 518u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnRButtonDblClk);
+			AfxMapEntry(map, 6, 512u, 0u, 0u, 0u, AfxSig.vwp, (delegate*<InfoTool*, uint, CPoint, void>)&InfoToolOnMouseMove);
 			map_InfoTool = (int)map;
 		}
 		return (AFX_MSGMAP*)map_InfoTool;
@@ -531,8 +531,8 @@ internal unsafe partial class Module1
 		if (map_ScriptActDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&ActDlgGetThisMessageMap, 2);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4262u, 4262u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&ScriptActDlgOnFirstScriptCheck);
-			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4263u, 4263u, AfxSig.vv, (void*)(delegate*<ScriptActDlg*, void>)&ScriptActDlgOnSecondScriptCheck);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4262u, 4262u, AfxSig.vv, (delegate*<ScriptActDlg*, void>)&ScriptActDlgOnFirstScriptCheck);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4263u, 4263u, AfxSig.vv, (delegate*<ScriptActDlg*, void>)&ScriptActDlgOnSecondScriptCheck);
 			map_ScriptActDlg = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ScriptActDlg;
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
 		if (map_CreateMappingsDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4288u, 4288u, AfxSig.vv, (void*)(delegate*<CreateMappingsDlg*, void>)&CreateMappingsDlgOnCheckClicked);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4288u, 4288u, AfxSig.vv, (delegate*<CreateMappingsDlg*, void>)&CreateMappingsDlgOnCheckClicked);
 			map_CreateMappingsDlg = (int)map;
 		}
 		return (AFX_MSGMAP*)map_CreateMappingsDlg;
@@ -582,7 +582,7 @@ internal unsafe partial class Module1
 		if (map_CreateSharesDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<CreateSharesDlg*, void>)&CreateSharesDlgOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<CreateSharesDlg*, void>)&CreateSharesDlgOnDestroy);
 			map_CreateSharesDlg = (int)map;
 		}
 		return (AFX_MSGMAP*)map_CreateSharesDlg;
@@ -595,7 +595,7 @@ internal unsafe partial class Module1
 		if (map_ContainerMainDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(&ContDlgGetThisMessageMap, 1);
-			AfxMapEntry(map, 0, WM_COMMAND, 1u, 4271u, 4271u, AfxSig.vv, (void*)(delegate*<ContainerMainDlg*, void>)&ContainerMainDlgOnComboSelChange);
+			AfxMapEntry(map, 0, WM_COMMAND, 1u, 4271u, 4271u, AfxSig.vv, (delegate*<ContainerMainDlg*, void>)&ContainerMainDlgOnComboSelChange);
 			map_ContainerMainDlg = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ContainerMainDlg;
@@ -644,10 +644,10 @@ internal unsafe partial class Module1
 		if (map_NewRuleDlg == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4218);
-			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4215);
-			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4216);
-			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (void*)(delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4214);
+			AfxMapEntry(map, 0, WM_COMMAND, 0u, 4218u, 4218u, AfxSig.vv, (delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4218);
+			AfxMapEntry(map, 1, WM_COMMAND, 0u, 4215u, 4215u, AfxSig.vv, (delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4215);
+			AfxMapEntry(map, 2, WM_COMMAND, 0u, 4216u, 4216u, AfxSig.vv, (delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4216);
+			AfxMapEntry(map, 3, WM_COMMAND, 0u, 4214u, 4214u, AfxSig.vv, (delegate*<NewRuleDlg*, void>)&NewRuleDlgOnCheck4214);
 			map_NewRuleDlg = (int)map;
 		}
 		return (AFX_MSGMAP*)map_NewRuleDlg;
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
 		if (map_ToolTip == 0)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<CWndToolTip*, tagCREATESTRUCTW*, int>)&ToolTipOnCreate);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<CWndToolTip*, tagCREATESTRUCTW*, int>)&ToolTipOnCreate);
 			map_ToolTip = (int)map;
 		}
 		return (AFX_MSGMAP*)map_ToolTip;

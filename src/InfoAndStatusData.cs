@@ -144,7 +144,7 @@ internal unsafe partial class Module1
 
 	internal static void SupplicantAllocatorDeallocate(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static SUPPLICANT_INFO_t *SupplicantAllocatorAllocate(std.SupplicantAllocator *allocator, uint _Count)
@@ -207,7 +207,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, (void*)_Pdest);
+				delete(dest, _Pdest);
 			}
 		}
 	}
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
 	internal static void StdConsValSupplicant(std.SupplicantAllocator *_Alval, SUPPLICANT_INFO_t *_Pdest, SUPPLICANT_INFO_t *_Src)
 	{
 		SUPPLICANT_INFO_t* dest;
-		void* place = (void*)_Pdest;
+		void* place = _Pdest;
 		dest = _Pdest;
 		bool constructed = false;
 		try
@@ -234,7 +234,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, place);
+				delete(dest, place);
 			}
 		}
 	}
@@ -268,7 +268,7 @@ internal unsafe partial class Module1
 	internal static void SupplicantAllocatorConstructValue(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest;
-		void* place = (void*)_Ptr;
+		void* place = _Ptr;
 		dest = _Ptr;
 		bool constructed = false;
 		try
@@ -287,7 +287,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, place);
+				delete(dest, place);
 			}
 		}
 	}
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, (void*)_Ptr);
+				delete(dest, _Ptr);
 			}
 		}
 	}
@@ -373,7 +373,7 @@ internal unsafe partial class Module1
 	internal static void StdConstructSupplicant(SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
 	{
 		SUPPLICANT_INFO_t* dest;
-		void* place = (void*)_Ptr;
+		void* place = _Ptr;
 		dest = _Ptr;
 		bool constructed = false;
 		try
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, place);
+				delete(dest, place);
 			}
 		}
 	}
@@ -446,7 +446,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, (void*)_Pdest);
+				delete(dest, _Pdest);
 			}
 		}
 	}
@@ -461,9 +461,9 @@ internal unsafe partial class Module1
 		SupplicantInfoDestroy(item);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)item);
+			delete(item);
 		}
-		return (void*)item;
+		return item;
 	}
 
 	internal static void aetz(std.SupplicantAllocator *allocator, SUPPLICANT_INFO_t *_Ptr, SUPPLICANT_INFO_t *_Val)
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, (void*)_Ptr);
+				delete(dest, _Ptr);
 			}
 		}
 	}
@@ -1136,7 +1136,7 @@ internal unsafe partial class Module1
 
 	internal static void StringAllocatorDeallocate(std.StringAllocator *allocator, CString *_Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static std.StringVectorConstIterator *StringVectorConstIteratorConstruct(std.StringVectorConstIterator *iter, CString *_Parg, std._Container_base0 *_Pvector)
@@ -1190,7 +1190,7 @@ internal unsafe partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)dest, (void*)_Pdest);
+				delete(dest, _Pdest);
 			}
 		}
 	}
@@ -1213,7 +1213,7 @@ internal unsafe partial class Module1
 			}
 			if (source != null)
 			{
-				delete((void*)source);
+				delete(source);
 			}
 			*(int*)vec = (int)data;
 			*(int*)((nint)vec + 4) = (int)data + (int)(size * 4u);

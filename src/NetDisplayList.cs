@@ -74,7 +74,7 @@ internal partial class Module1
                 HeaderCtrlEx.ItemData* itemData = HeaderCtrlExGetItemData(header, index);
                 if (itemData != null)
                 {
-                    delete((void*)itemData);
+                    delete(itemData);
                     HeaderCtrlExSetItemData(header, index, 0U);
                 }
                 index++;
@@ -764,9 +764,9 @@ internal partial class Module1
         ColSpecAdvDestroy(item);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)item);
+            delete(item);
         }
-        return (void*)item;
+        return item;
     }
 
     internal static unsafe void SerializeNetDataElements(CArchive* ar, CNetDisplayList.CNetData* pElements, int nCount)
@@ -791,7 +791,7 @@ internal partial class Module1
                     chunk = 28256363U;
                 }
                 uint chunkBytes = chunk * 76U;
-                ArchiveWrite(ar, (void*)current, chunkBytes);
+                ArchiveWrite(ar, current, chunkBytes);
                 remaining -= chunk;
                 current = (CNetDisplayList.CNetData*)((byte*)current + chunkBytes);
             }
@@ -810,7 +810,7 @@ internal partial class Module1
                     chunk = 28256363U;
                 }
                 uint chunkBytes = chunk * 76U;
-                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -853,7 +853,7 @@ internal partial class Module1
                     chunk = 59652323U;
                 }
                 uint chunkBytes = chunk * 36U;
-                ArchiveWrite(ar, (void*)current, chunkBytes);
+                ArchiveWrite(ar, current, chunkBytes);
                 remaining -= chunk;
                 current = (ColSpecAdv*)((byte*)current + chunkBytes);
             }
@@ -872,7 +872,7 @@ internal partial class Module1
                     chunk = 59652323U;
                 }
                 uint chunkBytes = chunk * 36U;
-                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -924,7 +924,7 @@ internal partial class Module1
                 {
                     chunk = 536870911U;
                 }
-                ArchiveWrite(ar, (void*)current, chunk * 4U);
+                ArchiveWrite(ar, current, chunk * 4U);
                 remaining -= chunk;
                 current = (int*)((byte*)current + chunk * 4U);
             }
@@ -943,7 +943,7 @@ internal partial class Module1
                     chunk = 536870911U;
                 }
                 uint chunkBytes = chunk * 4U;
-                if (ArchiveRead(ar, (void*)current, chunkBytes) != chunkBytes)
+                if (ArchiveRead(ar, current, chunkBytes) != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1002,7 +1002,7 @@ internal partial class Module1
 
     internal static unsafe CBrush* CBrush_FromHandle(HBRUSH__* hBrush)
     {
-        return (CBrush*)GdiObjectFromHandle((void*)hBrush);
+        return (CBrush*)GdiObjectFromHandle(hBrush);
     }
 
     internal static unsafe void CDC_FrameRect(CDC* dc, tagRECT* lpRect, CBrush* pBrush)
@@ -1217,8 +1217,8 @@ internal partial class Module1
 
     internal static unsafe CPoint* CPoint_FromDword(CPoint* point, int dwPoint)
     {
-        *(int*)((byte*)point) = (int)(short)dwPoint;
-        *(int*)((byte*)point + 4) = (int)(short)(dwPoint >> 16);
+        *(int*)((byte*)point) = (short)dwPoint;
+        *(int*)((byte*)point + 4) = (short)(dwPoint >> 16);
         return point;
     }
 

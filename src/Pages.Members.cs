@@ -172,7 +172,7 @@ internal unsafe partial class Module1
 		int result = SendMessageW((HWND__*)hWnd, message, wParam, (int)lv);
 		if (outParam != null)
 			*outParam = *(int*)(lv + 32);
-		delete((void*)lv);
+		delete(lv);
 		return result;
 	}
 
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
 			if (fmt != null) *fmt = *(int*)(hd + 20);
 			if (lParam != null) *lParam = *(int*)(hd + 24);
 		}
-		delete((void*)hd);
+		delete(hd);
 		return result;
 	}
 
@@ -303,7 +303,7 @@ internal unsafe partial class Module1
 		int count = *(int*)((byte*)array + 8);
 		for (int i = 0; i < count; i++)
 		{
-			CWlNet* net = GetNetworkAt((WlNetArray*)array, i);
+			CWlNet* net = GetNetworkAt(array, i);
 			SiteMonViewSelectorInsertItem(selector, -1, (CString*)((byte*)net + 8), 0, -1);
 		}
 	}
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
 		*(int*)((byte*)rect + 4) = r[1];
 		*(int*)((byte*)rect + 8) = r[2];
 		*(int*)((byte*)rect + 12) = r[3];
-		delete((void*)r);
+		delete(r);
 	}
 
 	// DrawText alignment of a column from its LVCOLUMN format (LVCFMT_RIGHT -> DT_RIGHT, LVCFMT_CENTER -> DT_CENTER).
@@ -342,7 +342,7 @@ internal unsafe partial class Module1
 		*(uint*)col = 1u;
 		SendMessageW((HWND__*)*(int*)((byte*)list + 0x20), 4191u, (uint)subitem, (int)col);
 		int fmt = *(int*)(col + 4) & 3;
-		delete((void*)col);
+		delete(col);
 		return fmt == 1 ? 2u : (fmt == 2 ? 1u : 0u);
 	}
 
@@ -374,7 +374,7 @@ internal unsafe partial class Module1
 			if (SendMessageW((HWND__*)hWnd, 4152u, (uint)item, (int)r) != 0)
 				InvalidateRect((HWND__*)hWnd, (tagRECT*)r, erase);
 		}
-		delete((void*)r);
+		delete(r);
 	}
 
 	// HitTest(point, item, subitem, onCheck, onImage): LVM_SUBITEMHITTEST.
@@ -387,7 +387,7 @@ internal unsafe partial class Module1
 		int flags = hit[2];
 		*item = hit[3];
 		*subitem = hit[4];
-		delete((void*)hit);
+		delete(hit);
 		if (onImage != null)
 			*onImage = (flags & 2) != 0;
 		if (onCheck != null)

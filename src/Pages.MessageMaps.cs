@@ -22,8 +22,8 @@ internal unsafe partial class Module1
 		if (statusPageMap != null)
 			return statusPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnHelp);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CStatusPage*, void>)&StatusPageOnDestroy);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<CStatusPage*, void>)&StatusPageOnHelp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<CStatusPage*, void>)&StatusPageOnDestroy);
 		return statusPageMap = map;
 	}
 
@@ -33,8 +33,8 @@ internal unsafe partial class Module1
 		if (statisticsPageMap != null)
 			return statisticsPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnHelp);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<StatisticsPage*, void>)&StatisticsPageOnDestroy);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<StatisticsPage*, void>)&StatisticsPageOnHelp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<StatisticsPage*, void>)&StatisticsPageOnDestroy);
 		return statisticsPageMap = map;
 	}
 
@@ -46,12 +46,12 @@ internal unsafe partial class Module1
 		if (connMgmtPageMap != null)
 			return connMgmtPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 6);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnHelp);
-		AfxMapEntry(map, 1, WM_TIMER, 0, 0, 0, AfxSig.vw, (void*)(delegate*<ConnMgmtPage*, uint, void>)&ConnMgmtPageOnTimer);
-		AfxMapEntry(map, 2, WM_NOTIFY, LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnItemChangedRuleList);
-		AfxMapEntry(map, 3, WM_NOTIFY, NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnDblClkRuleList);
-		AfxMapEntry(map, 4, WM_NOTIFY, NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (void*)(delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnCustomDrawRuleList);
-		AfxMapEntry(map, 5, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnDestroy);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnHelp);
+		AfxMapEntry(map, 1, WM_TIMER, 0, 0, 0, AfxSig.vw, (delegate*<ConnMgmtPage*, uint, void>)&ConnMgmtPageOnTimer);
+		AfxMapEntry(map, 2, WM_NOTIFY, LVN_ITEMCHANGED, 4194, 4194, AfxSig.vNMHDRpl, (delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnItemChangedRuleList);
+		AfxMapEntry(map, 3, WM_NOTIFY, NM_DBLCLK, 4194, 4194, AfxSig.vNMHDRpl, (delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnDblClkRuleList);
+		AfxMapEntry(map, 4, WM_NOTIFY, NM_CUSTOMDRAW, 4194, 4194, AfxSig.vNMHDRpl, (delegate*<ConnMgmtPage*, tagNMHDR*, int*, void>)&ConnMgmtPageOnCustomDrawRuleList);
+		AfxMapEntry(map, 5, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<ConnMgmtPage*, void>)&ConnMgmtPageOnDestroy);
 		return connMgmtPageMap = map;
 	}
 
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
 		if (diagsPageMap != null)
 			return diagsPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CDiagsPage*, void>)&DiagsPageOnHelp);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<CDiagsPage*, void>)&DiagsPageOnHelp);
 		return diagsPageMap = map;
 	}
 
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
 		if (infoPageMap != null)
 			return infoPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<CInfoPage*, void>)&InfoPageOnHelp);
+		AfxMapEntry(map, 0, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<CInfoPage*, void>)&InfoPageOnHelp);
 		return infoPageMap = map;
 	}
 
@@ -81,10 +81,10 @@ internal unsafe partial class Module1
 		if (siteMonPageMap != null)
 			return siteMonPageMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 4);
-		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&SiteMonPageOnCreate);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&SiteMonPageOnDestroy);
-		AfxMapEntry(map, 2, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (void*)(delegate*<SiteMonPage*, void>)&SiteMonPageOnHelp);
-		AfxMapEntry(map, 3, WM_NOTIFY, LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (void*)(delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&SiteMonPageOnListItemChanged);
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (delegate*<SiteMonPage*, tagCREATESTRUCTW*, int>)&SiteMonPageOnCreate);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<SiteMonPage*, void>)&SiteMonPageOnDestroy);
+		AfxMapEntry(map, 2, WM_COMMAND, 0, ID_HELP, ID_HELP, AfxSig.vv, (delegate*<SiteMonPage*, void>)&SiteMonPageOnHelp);
+		AfxMapEntry(map, 3, WM_NOTIFY, LVN_ITEMCHANGED, 4104, 4104, AfxSig.vNMHDRpl, (delegate*<SiteMonPage*, tagNMHDR*, int*, void>)&SiteMonPageOnListItemChanged);
 		return siteMonPageMap = map;
 	}
 
@@ -94,8 +94,8 @@ internal unsafe partial class Module1
 		if (netDisplayListMap != null)
 			return netDisplayListMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_KEYUP, 0, 0, 0, AfxSig.vwww, (void*)(delegate*<CNetDisplayList*, uint, uint, uint, void>)&CNetDisplayList_OnKeyUp);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<CNetDisplayList*, void>)&CNetDisplayList_OnDestroy);
+		AfxMapEntry(map, 0, WM_KEYUP, 0, 0, 0, AfxSig.vwww, (delegate*<CNetDisplayList*, uint, uint, uint, void>)&CNetDisplayList_OnKeyUp);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<CNetDisplayList*, void>)&CNetDisplayList_OnDestroy);
 		return netDisplayListMap = map;
 	}
 
@@ -105,8 +105,8 @@ internal unsafe partial class Module1
 		if (headerCtrlExMap != null)
 			return headerCtrlExMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<HeaderCtrlEx*, void>)&HeaderCtrlEx_OnDestroy);
-		AfxMapEntry(map, 1, WM_CAPTURECHANGED, 0, 0, 0, AfxSig.vW, (void*)(delegate*<HeaderCtrlEx*, CWnd*, void>)&HeaderCtrlEx_OnCaptureChanged);
+		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<HeaderCtrlEx*, void>)&HeaderCtrlEx_OnDestroy);
+		AfxMapEntry(map, 1, WM_CAPTURECHANGED, 0, 0, 0, AfxSig.vW, (delegate*<HeaderCtrlEx*, CWnd*, void>)&HeaderCtrlEx_OnCaptureChanged);
 		return headerCtrlExMap = map;
 	}
 
@@ -124,11 +124,11 @@ internal unsafe partial class Module1
 		if (pushMenuBtnMap != null)
 			return pushMenuBtnMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 5);
-		AfxMapEntry(map, 0, WM_GETDLGCODE, 0, 0, 0, AfxSig.bv, (void*)(delegate*<PushMenuBtn*, uint>)&PushMenuBtn_OnGetDlgCode);
-		AfxMapEntry(map, 1, WM_LBUTTONDOWN, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonDown);
-		AfxMapEntry(map, 2, WM_LBUTTONUP, 0, 0, 0, AfxSig.vwp, (void*)(delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonUp);
-		AfxMapEntry(map, 3, WM_SETFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnSetFocus);
-		AfxMapEntry(map, 4, WM_KILLFOCUS, 0, 0, 0, AfxSig.vW, (void*)(delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnKillFocus);
+		AfxMapEntry(map, 0, WM_GETDLGCODE, 0, 0, 0, AfxSig.bv, (delegate*<PushMenuBtn*, uint>)&PushMenuBtn_OnGetDlgCode);
+		AfxMapEntry(map, 1, WM_LBUTTONDOWN, 0, 0, 0, AfxSig.vwp, (delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonDown);
+		AfxMapEntry(map, 2, WM_LBUTTONUP, 0, 0, 0, AfxSig.vwp, (delegate*<PushMenuBtn*, uint, CPoint, void>)&PushMenuBtn_OnLButtonUp);
+		AfxMapEntry(map, 3, WM_SETFOCUS, 0, 0, 0, AfxSig.vW, (delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnSetFocus);
+		AfxMapEntry(map, 4, WM_KILLFOCUS, 0, 0, 0, AfxSig.vW, (delegate*<PushMenuBtn*, CWnd*, void>)&PushMenuBtn_OnKillFocus);
 		return pushMenuBtnMap = map;
 	}
 
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
 		if (viewSelectorMap != null)
 			return viewSelectorMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonViewSelector*, void>)&SiteMonViewSelectorOnDestroy);
+		AfxMapEntry(map, 0, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<SiteMonViewSelector*, void>)&SiteMonViewSelectorOnDestroy);
 		return viewSelectorMap = map;
 	}
 
@@ -156,8 +156,8 @@ internal unsafe partial class Module1
 		if (siteMonCtxMenuMap != null)
 			return siteMonCtxMenuMap;
 		AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (void*)(delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&SiteMonCtxMenuBaseOnCreate);
-		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (void*)(delegate*<SiteMonCtxMenuBase*, void>)&SiteMonCtxMenuBaseOnDestroy);
+		AfxMapEntry(map, 0, WM_CREATE, 0, 0, 0, AfxSig.@is, (delegate*<SiteMonCtxMenuBase*, tagCREATESTRUCTW*, int>)&SiteMonCtxMenuBaseOnCreate);
+		AfxMapEntry(map, 1, WM_DESTROY, 0, 0, 0, AfxSig.vv, (delegate*<SiteMonCtxMenuBase*, void>)&SiteMonCtxMenuBaseOnDestroy);
 		return siteMonCtxMenuMap = map;
 	}
 

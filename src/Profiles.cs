@@ -3,26 +3,26 @@ internal partial class Module1 {
         if (pData != null) {
             if (*(int*)pData == 0) {
                 ActDBInfoDestroy((ActDBInfo*)((nint)pData + 4));
-                delete((void*)pData);
+                delete(pData);
             } else {
                 ContDBInfoDestroy((ContDBInfo*)((nint)pData + 4));
-                delete((void*)pData);
+                delete(pData);
             }
         }
     }
     internal static unsafe void* DestroyActNodeData(tagACT_NODE_DATA* node, uint nFlags) {
         ActDBInfoDestroy((ActDBInfo*)((nint)node + 4));
         if ((nFlags & 1u) != 0u) {
-            delete((void*)node);
+            delete(node);
         }
-        return (void*)node;
+        return node;
     }
     internal static unsafe void* DestroyContNodeData(tagCONT_NODE_DATA* node, uint nFlags) {
         ContDBInfoDestroy((ContDBInfo*)((nint)node + 4));
         if ((nFlags & 1u) != 0u) {
-            delete((void*)node);
+            delete(node);
         }
-        return (void*)node;
+        return node;
     }
     internal static unsafe void ProfTreeShutDown(ProfTreeCtrl* tree) {
         WndShowWindow((CWnd*)tree, 5);
@@ -93,7 +93,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), memory);
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
@@ -152,7 +152,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)memory);
+                delete(memory);
             }
         }
         AssignContDBInfo((ContDBInfo*)((nint)node + 4), pInfo);
@@ -192,7 +192,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), memory);
             }
         }
         *(int*)((nint)tree + 128) = (int)(dlg);
@@ -323,7 +323,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)memory);
+                delete(memory);
             }
         }
         SendMessageW(*(int*)((nint)combo + 32), 337u, (uint)index, copy);
@@ -556,7 +556,7 @@ internal partial class Module1 {
             startConstructed = true;
         } finally {
             if (!startConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)startMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), startMemory);
             }
         }
         *(int*)((nint)sheet + 396) = (int)(startPage);
@@ -571,7 +571,7 @@ internal partial class Module1 {
             editConstructed = true;
         } finally {
             if (!editConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)editMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), editMemory);
             }
         }
         *(int*)((nint)sheet + 400) = (int)(editPage);
@@ -586,7 +586,7 @@ internal partial class Module1 {
             removeConstructed = true;
         } finally {
             if (!removeConstructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)removeMemory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), removeMemory);
             }
         }
         *(int*)((nint)sheet + 404) = (int)(removePage);
@@ -647,7 +647,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), memory);
             }
         }
         __POSITION* position = ((__POSITION*)*(int*)((nint)sheet + 368));
@@ -741,7 +741,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)memory);
+                delete(memory);
             }
         }
         SendMessageW(*(int*)((nint)combo + 32), 337u, (uint)index, copy);
@@ -948,7 +948,7 @@ internal partial class Module1 {
         insert[9] = selectedImage;
         insert[11] = (int)data;
         _TREEITEM* item = (_TREEITEM*)SendMessageW(*(HWND__**)((nint)tree + 32), 4402u, 0u, (int)insert);
-        delete((void*)insert);
+        delete(insert);
         return item;
     }
     // Close the dialog shown for the previous selection: destroy its window, then delete it (its virtual destructor).

@@ -16,10 +16,10 @@ internal unsafe partial class Module1 {
         return (*(int*)self == 0);
     }
     internal static int FontCreateFontIndirect(CFont* self, tagLOGFONTW* lpLogFont) {
-        return GdiObjectAttach((CGdiObject*)self, (void*)CreateFontIndirectW(lpLogFont));
+        return GdiObjectAttach((CGdiObject*)self, CreateFontIndirectW(lpLogFont));
     }
     internal static int FontGetLogFont(CFont* self, tagLOGFONTW* pLogFont) {
-        return GetObjectW(*(int*)((nint)self + 0x4), 92, (void*)pLogFont);
+        return GetObjectW(*(int*)((nint)self + 0x4), 92, pLogFont);
     }
     internal static uint DcGetBkColor(CDC* self) {
         return GetBkColor(*(int*)((nint)self + 0x8));
@@ -344,7 +344,7 @@ internal unsafe partial class Module1 {
         if (lastIndex >= SendMessageW(*(int*)((nint)self + 0x20), 4100u, 0u, 0)) {
             lastIndex = SendMessageW(*(int*)((nint)self + 0x20), 4100u, 0u, 0) - 1;
         }
-        int topValue = (int)(*top);
+        int topValue = *top;
         if (topValue < nTopIndex && *bottom < nTopIndex) {
             return false;
         }
@@ -390,8 +390,8 @@ internal unsafe partial class Module1 {
             }
             if (previousSelectedCol != *(int*)((nint)self + 0x7C)) {
                 int currentRow = QuickListGetFocusedItem(self);
-                QuickListRedrawSubitems(self, (int)currentRow, (int)currentRow, previousSelectedCol, 0);
-                QuickListRedrawSubitems(self, (int)currentRow, (int)currentRow, *(int*)((nint)self + 0x7C), 0);
+                QuickListRedrawSubitems(self, currentRow, currentRow, previousSelectedCol, 0);
+                QuickListRedrawSubitems(self, currentRow, currentRow, *(int*)((nint)self + 0x7C), 0);
             }
             if (handled) {
                 return;
@@ -454,10 +454,10 @@ internal unsafe partial class Module1 {
     }
     internal static int BrushCreatePatternBrush(CBrush* self, CBitmap* pBitmap) {
         HBITMAP__* hBitmap = ((pBitmap == null) ? null : *(HBITMAP__**)((nint)pBitmap + 4));
-        return GdiObjectAttach((CGdiObject*)self, (void*)CreatePatternBrush(hBitmap));
+        return GdiObjectAttach((CGdiObject*)self, CreatePatternBrush(hBitmap));
     }
     internal static int BitmapCreateBitmap(CBitmap* self, int nWidth, int nHeight, uint nPlanes, uint nBitcount, void* lpBits) {
-        return GdiObjectAttach((CGdiObject*)self, (void*)CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
+        return GdiObjectAttach((CGdiObject*)self, CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
     }
     internal static int WndGetUpdateRect(CWnd* self, tagRECT* lpRect, int bErase) {
         return GetUpdateRect(*(int*)((nint)self + 0x20), lpRect, bErase);
@@ -476,12 +476,12 @@ internal unsafe partial class Module1 {
         InvalidateRect(*(int*)((nint)self + 0x20), null, 1);
     }
     internal static void SignalCtrlSetSignal(SignalCtrl* self, int signal, int signalPercent) {
-        *(int*)((nint)self + 0xAC) = (int)((float)signalPercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
+        *(int*)((nint)self + 0xAC) = (int)(signalPercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
         *(int*)((nint)self + 0x9C) = signal;
         InvalidateRect(*(int*)((nint)self + 0x20), (tagRECT*)((nint)self + 120), 0);
     }
     internal static void SignalCtrlSetNoise(SignalCtrl* self, int noise, int noisePercent) {
-        *(int*)((nint)self + 0xA8) = (int)((float)noisePercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
+        *(int*)((nint)self + 0xA8) = (int)(noisePercent / (100.0 / *(int*)((nint)self + 0xB0)) + 0.5);
         *(int*)((nint)self + 0x98) = noise;
         InvalidateRect(*(int*)((nint)self + 0x20), (tagRECT*)((nint)self + 120), 0);
     }
@@ -491,7 +491,7 @@ internal unsafe partial class Module1 {
         return 1;
     }
     internal static int SGN(int value) {
-        return (((value == 0)) ? 0 : (int)1) * ((value <= 0) ? -1 : 1);
+        return (((value == 0)) ? 0 : 1) * ((value <= 0) ? -1 : 1);
     }
     internal static void SignalCtrlAnimateStep(SignalCtrl* self) {
         int changed = 0;
@@ -499,7 +499,7 @@ internal unsafe partial class Module1 {
         int nSignalPercent = *(int*)((nint)self + 0xAC);
         if (shownSignal != nSignalPercent) {
             int signalDelta = nSignalPercent - shownSignal;
-            int signalStep = (int)(signalDelta / 2);
+            int signalStep = signalDelta / 2;
             if (signalStep == 0) {
                 signalStep = SGN(signalDelta);
             }
@@ -510,7 +510,7 @@ internal unsafe partial class Module1 {
         int nNoisePercent = *(int*)((nint)self + 0xA8);
         if (shownNoise != nNoisePercent) {
             int noiseDelta = nNoisePercent - shownNoise;
-            int noiseStep = (int)(noiseDelta / 2);
+            int noiseStep = noiseDelta / 2;
             if (noiseStep == 0) {
                 noiseStep = SGN(noiseDelta);
             }
@@ -605,7 +605,7 @@ internal unsafe partial class Module1 {
     }
     internal static void ChannelScannerBaseNextChannel(ChannelScannerBase* self) {
         int channelCount = *(int*)((nint)self + 0x10);
-        int scanChannel = ((channelCount > 0) ? (int)((*(int*)((nint)self + 4) + 1) % channelCount) : 0);
+        int scanChannel = ((channelCount > 0) ? (*(int*)((nint)self + 4) + 1) % channelCount : 0);
         *(int*)((nint)self + 4) = scanChannel;
     }
     internal static int vil(ChannelScannerBase* self) {
@@ -616,7 +616,7 @@ internal unsafe partial class Module1 {
     }
     internal static void ActiveScannerBaseNextSsid(ActiveScannerBase* self) {
         int result = (*(int*)((nint)self + 8 + 4) - *(int*)((nint)self + 8)) >> 3;
-        int nextIndex = ((result != 0) ? (int)((*(int*)((nint)self + 4) + 1) % result) : 0);
+        int nextIndex = ((result != 0) ? (*(int*)((nint)self + 4) + 1) % result : 0);
         *(int*)((nint)self + 4) = nextIndex;
     }
     internal static DScanSsid* DScanSsidConstruct(DScanSsid* self) {

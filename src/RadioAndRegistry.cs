@@ -311,7 +311,7 @@ internal partial class Module1
         len = len - 6;
         if (len > 0)
         {
-            var count = (ushort)((*((byte*)ie + 4 + 1) << 8) | *((byte*)ie + 4));
+            var count = (ushort)((*(ie + 4 + 1) << 8) | *(ie + 4));
             for (var entry = 0; entry < count; entry++)
             {
                 len = len - 4;
@@ -322,7 +322,7 @@ internal partial class Module1
 
                 if (entry == index)
                 {
-                    return (uint)(*(int*)((byte*)ie + 4 + 2 + (entry * 4)));
+                    return (uint)(*(int*)(ie + 4 + 2 + (entry * 4)));
                 }
             }
         }
@@ -336,7 +336,7 @@ internal partial class Module1
         len = len - 6;
         if (len > 0)
         {
-            var pairwiseCount = (ushort)(*((byte*)ie + 1) << 8 | *ie);
+            var pairwiseCount = (ushort)(*(ie + 1) << 8 | *ie);
             var skipped = pairwiseCount * 4;
             len = len - skipped;
             ie = (byte*)(skipped + (nint)ie + 2);
@@ -345,7 +345,7 @@ internal partial class Module1
         len = len - 2;
         if (len > 0)
         {
-            var count = (ushort)(*((byte*)ie + 1) << 8) | *ie;
+            var count = (ushort)(*(ie + 1) << 8) | *ie;
             for (var entry = 0; entry < count; entry++)
             {
                 len = len - 4;
@@ -356,7 +356,7 @@ internal partial class Module1
 
                 if (entry == index)
                 {
-                    return (uint)(*(int*)((byte*)ie + 2 + (entry * 4)));
+                    return (uint)(*(int*)(ie + 2 + (entry * 4)));
                 }
             }
         }
@@ -414,7 +414,7 @@ internal partial class Module1
             element = (bcm_tlv*)(position + (nint)data);
             removed = *((byte*)element + 1) + 2;
             following = (byte*)((nint)element + removed);
-            remaining = (int)((nint)size - (nint)following + (nint)data);
+            remaining = (int)(size - (nint)following + (nint)data);
             if (remaining >= 0)
             {
                 memmove(element, following, (uint)remaining);
@@ -457,7 +457,7 @@ internal partial class Module1
         }
 
         StringAssign(ssid, ssidText);
-        OperatorDeleteArray((void*)ssidText);
+        OperatorDeleteArray(ssidText);
         return 1;
     }
 

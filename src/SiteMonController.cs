@@ -417,7 +417,7 @@ internal partial class Module1
 
     internal static unsafe void DScanSsidAllocatorDeallocate(std.DScanSsidAllocator* allocator, DScanSsid* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void WndPtrVectorDestroyElements(std.WndPtrVector* vector, CWnd** _First, CWnd** _Last)
@@ -588,7 +588,7 @@ internal partial class Module1
 
     internal static unsafe void WndPtrAllocatorDeallocate(std.WndPtrAllocator* allocator, CWnd** _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.DScanSsidVectorConstIterator* DScanSsidConstIteratorConstruct(std.DScanSsidVectorConstIterator* iterator, DScanSsid* _Parg, std._Container_base0* _Pvector)
@@ -805,7 +805,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)dest, (void*)_Pdest);
+                delete(dest, _Pdest);
             }
         }
     }
@@ -813,7 +813,7 @@ internal partial class Module1
     internal static unsafe void WndPtrConsValConst(std.WndPtrAllocator* _Alval, CWnd** _Pdest, CWnd** _Src)
     {
         CWnd** dest = _Pdest;
-        void* place = (void*)_Pdest;
+        void* place = _Pdest;
         bool constructed = false;
         try
         {
@@ -827,7 +827,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)dest, place);
+                delete(dest, place);
             }
         }
     }
@@ -836,7 +836,7 @@ internal partial class Module1
     {
         uint byteCount;
         byteCount = (uint)((((byte*)_Last - (byte*)_First) >> 2) * 4);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (CWnd**)((byte*)_Dest + byteCount);
     }
 
@@ -889,13 +889,13 @@ internal partial class Module1
     {
         uint byteCount;
         byteCount = (uint)((((byte*)_Last - (byte*)_First) >> 2) * 4);
-        return (CWnd**)((byte*)memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
+        return (CWnd**)((byte*)memmove(_Ptr, _First, byteCount) + byteCount);
     }
 
     internal static unsafe void vor(std.WndPtrAllocator* allocator, CWnd** _Ptr, CWnd** _Val)
     {
         CWnd** dest = _Ptr;
-        void* place = (void*)_Ptr;
+        void* place = _Ptr;
         bool constructed = false;
         try
         {
@@ -909,7 +909,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)dest, place);
+                delete(dest, place);
             }
         }
     }
@@ -960,7 +960,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 20648881u ? remaining : 20648881u;
                 uint blockBytes = blockCount * 104u;
-                ArchiveWrite(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -971,7 +971,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 20648881u ? remaining : 20648881u;
                 uint blockBytes = blockCount * 104u;
-                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -997,7 +997,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 178956970u ? remaining : 178956970u;
                 uint blockBytes = blockCount * 12u;
-                ArchiveWrite(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -1008,7 +1008,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 178956970u ? remaining : 178956970u;
                 uint blockBytes = blockCount * 12u;
-                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1034,7 +1034,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 21474836u ? remaining : 21474836u;
                 uint blockBytes = blockCount * 100u;
-                ArchiveWrite(ar, (void*)current, blockBytes);
+                ArchiveWrite(ar, current, blockBytes);
                 remaining = remaining - blockCount;
                 current = current + blockBytes;
             }
@@ -1045,7 +1045,7 @@ internal partial class Module1
             {
                 uint blockCount = remaining < 21474836u ? remaining : 21474836u;
                 uint blockBytes = blockCount * 100u;
-                if (ArchiveRead(ar, (void*)current, blockBytes) != blockBytes)
+                if (ArchiveRead(ar, current, blockBytes) != blockBytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;

@@ -146,7 +146,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)memory);
+                delete(memory);
             }
         }
         *(int*)((nint)page + 556) = (int)data;
@@ -295,7 +295,7 @@ internal partial class Module1 {
             do {
                 RectMapEraseSubtree(map, (std.RectMapTreeNod._Node*)*(int*)((nint)node + 8));
                 node = (std.RectMapTreeNod._Node*)*(int*)node;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 21) == 0);
         }
@@ -355,7 +355,7 @@ internal partial class Module1 {
         return (sbyte*)((nint)_Pnode + 20);
     }
     internal static unsafe void NodeAllocatorDeallocate(std.RectMapNodeAllocator* allocator, std.RectMapTreeNod._Node* _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe std.RectMapTreeNod._Node* NodeAllocatorAllocate(std.RectMapNodeAllocator* allocator, uint _Count) {
         return StdAllocateRectMapNodes(_Count, 0);
@@ -456,7 +456,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Pdest);
+                delete(target, _Pdest);
             }
         }
     }
@@ -471,7 +471,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Pdest);
+                delete(target, _Pdest);
             }
         }
     }
@@ -492,7 +492,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Ptr);
+                delete(target, _Ptr);
             }
         }
     }
@@ -507,7 +507,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Ptr);
+                delete(target, _Ptr);
             }
         }
     }

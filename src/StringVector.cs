@@ -19,7 +19,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Pdest);
+				delete(ptr, _Pdest);
 			}
 		}
 	}
@@ -78,7 +78,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -104,7 +104,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -172,7 +172,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -213,7 +213,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Pdest);
+				delete(ptr, _Pdest);
 			}
 		}
 	}
@@ -239,7 +239,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}

@@ -20,7 +20,7 @@ internal unsafe partial class Module1
 	// CArray<UINT> (UIntArray): SetSize and SetAtGrow.
 	internal static void UIntArraySetSize(UIntArray* array, int nNewSize, int nGrowBy)
 	{
-		ArraySetSize((void*)array, nNewSize, nGrowBy, 4);
+		ArraySetSize(array, nNewSize, nGrowBy, 4);
 	}
 
 	internal static void UIntArraySetAtGrow(UIntArray* array, int nIndex, uint newElement)
@@ -32,7 +32,7 @@ internal unsafe partial class Module1
 		}
 		if (nIndex >= *(int*)((byte*)array + 8))
 		{
-			ArraySetSize((void*)array, nIndex + 1, -1, 4);
+			ArraySetSize(array, nIndex + 1, -1, 4);
 		}
 		((uint*)*(int*)((byte*)array + 4))[nIndex] = newElement;
 	}

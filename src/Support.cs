@@ -290,7 +290,7 @@ internal partial class Module1 {
 
     internal static unsafe void DeleteWideCharString(char* lpsz) {
         if (lpsz != null) {
-            delete((void*)lpsz);
+            delete(lpsz);
         }
     }
 
@@ -303,7 +303,7 @@ internal partial class Module1 {
 
     internal static unsafe void DeleteMultiByteString(sbyte* lpsz) {
         if (lpsz != null) {
-            delete((void*)lpsz);
+            delete(lpsz);
         }
     }
 
@@ -342,7 +342,7 @@ internal partial class Module1 {
             CString* entry = ((CString*)*(int*)((nint)node + 8));
             if (entry != null) {
                 StringDestroy(entry);
-                delete((void*)entry);
+                delete(entry);
             }
         }
         PtrListRemoveAll((CPtrList*)njl);
@@ -355,7 +355,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe __POSITION* StringListAddTail(epg* list, CString* newElement) {
-        return PtrListAddTail((CPtrList*)list, (void*)newElement);
+        return PtrListAddTail((CPtrList*)list, newElement);
     }
 
     internal static unsafe CString** StringListGetHead(StringPtrList* list) {
@@ -545,12 +545,12 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor(&delete, (void*)memory);
+                ___CxxCallUnwindDelDtor(&delete, memory);
             }
         }
         if (toolTip != null) {
             ToolTipAttach(toolTip, pWnd);
-            PtrListAddTail((CPtrList*)manager, (void*)toolTip);
+            PtrListAddTail((CPtrList*)manager, toolTip);
         }
     }
 
@@ -736,7 +736,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int AvailNetGetSignalStrength(CAvailNet* net) {
-        return SignalToPercent((int)(*(sbyte*)((nint)net + 16)));
+        return SignalToPercent(*(sbyte*)((nint)net + 16));
     }
 
     internal static unsafe uint AvailNetGetAttributes(CAvailNet* net) {
@@ -817,7 +817,7 @@ internal partial class Module1 {
         if ((*(int*)((nint)ar + 24) & 1) == 0) {
             while (remaining > 0u) {
                 uint chunk = remaining < MaxChunk ? remaining : MaxChunk;
-                ArchiveWrite(ar, (void*)current, chunk * 4u);
+                ArchiveWrite(ar, current, chunk * 4u);
                 remaining = remaining - chunk;
                 current = current + chunk;
             }
@@ -825,7 +825,7 @@ internal partial class Module1 {
             while (remaining > 0u) {
                 uint chunk = remaining < MaxChunk ? remaining : MaxChunk;
                 uint byteCount = chunk * 4u;
-                if (ArchiveRead(ar, (void*)current, byteCount) != byteCount) {
+                if (ArchiveRead(ar, current, byteCount) != byteCount) {
                     // CArchiveException::endOfFile
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -910,7 +910,7 @@ internal partial class Module1 {
                 if (*(int*)((nint)toolTip + 32) != 0) {
                     WndUnsubclassWindow((CWnd*)toolTip);
                 }
-                delete((void*)toolTip);
+                delete(toolTip);
             }
         }
         PtrListRemoveAll((CPtrList*)manager);

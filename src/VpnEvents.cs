@@ -14,12 +14,12 @@ internal partial class Module1
 
 	internal unsafe static std.bidirectional_iterator_tag* admu(std.bidirectional_iterator_tag* a, std.ApiCbMapConstIterator* b)
 	{
-		return (std.bidirectional_iterator_tag*)(a);
+		return a;
 	}
 
 	internal unsafe static std.ApiCbMapConstIterator* ApiCbMapForwardConstIterator(std.ApiCbMapConstIterator* _Arg)
 	{
-		return (std.ApiCbMapConstIterator*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static void ApiCbMapDestroyPair(std.ApiCbMapPair* _Ptr)
@@ -27,7 +27,7 @@ internal partial class Module1
 	}
 	internal unsafe static std.ApiCbMapIterator* ApiCbMapForwardIteratorFirst(std.ApiCbMapIterator* _Arg)
 	{
-		return (std.ApiCbMapIterator*)(_Arg);
+		return _Arg;
 	}
 	internal unsafe static void ApiCbMapConstructNodeValue(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Pdest, std.ApiCbMapPair* _Src)
 	{
@@ -51,13 +51,13 @@ internal partial class Module1
 		{
 			if (!_Done)
 			{
-				delete((void*)_Ptr, (void*)_Pdest);
+				delete(_Ptr, _Pdest);
 			}
 		}
 	}
 	internal unsafe static std.ApiCbMapIterator* ApiCbMapForwardIteratorSecond(std.ApiCbMapIterator* _Arg)
 	{
-		return (std.ApiCbMapIterator*)(_Arg);
+		return _Arg;
 	}
 	internal unsafe static void ApiCbMapAllocatorConstructValue(std.ApiCbMapPairAllocator* _Alval, std.ApiCbMapPair* _Ptr, std.ApiCbMapPair* _Val)
 	{
@@ -79,7 +79,7 @@ internal partial class Module1
 		{
 			if (!_Done)
 			{
-				delete((void*)_Ptr2, (void*)_Ptr);
+				delete(_Ptr2, _Ptr);
 			}
 		}
 	}
@@ -87,34 +87,34 @@ internal partial class Module1
 	{
 		*(int*)(a) = *(int*)(_Right);
 		*(int*)((int)a + 4) = *(int*)((int)_Right + 4);
-		return (std.ApiCbMapPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.ApiCbMapPairBase* adnh(std.ApiCbMapPairBase* a, VpnEnums.ApiCbType* _Val1, ApiConnectBase** _Val2)
 	{
 		*(int*)(a) = *(int*)(_Val1);
 		*(int*)((int)a + 4) = *(int*)(_Val2);
-		return (std.ApiCbMapPairBase*)(a);
+		return a;
 	}
 
 	internal unsafe static VpnEnums.ApiCbType* ApiCbMapForwardKeyFirst(VpnEnums.ApiCbType* _Arg)
 	{
-		return (VpnEnums.ApiCbType*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static ApiConnectBase** ApiCbMapForwardConnSecond(ApiConnectBase** _Arg)
 	{
-		return (ApiConnectBase**)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static VpnEnums.ApiCbType* ApiCbMapForwardKeyValue(VpnEnums.ApiCbType* _Arg)
 	{
-		return (VpnEnums.ApiCbType*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static ApiConnectBase** ApiCbMapForwardConnValue(ApiConnectBase** _Arg)
 	{
-		return (ApiConnectBase**)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static VpnEnums.ApiCbType ApiDisconnectGetType(ApiDisconnect* a)
@@ -150,7 +150,7 @@ internal partial class Module1
 
 			}
 			int _Count;
-			_Count = (int)((int)_Tmp - (int)_Node);
+			_Count = (int)_Tmp - (int)_Node;
 			StdStringAssign((std.StdString*)((int)a + 36), _Node, (uint)_Count);
 		}
 	}
@@ -178,7 +178,7 @@ internal partial class Module1
 
 			}
 			int _Count;
-			_Count = (int)((int)_Tmp - (int)_Node);
+			_Count = (int)_Tmp - (int)_Node;
 			StdStringAssign((std.StdString*)((int)a + 92), _Node, (uint)_Count);
 		}
 	}
@@ -196,7 +196,7 @@ internal partial class Module1
 		*(int*)((int)a + 16) = 0;
 		*(sbyte*)(a) = 0;
 		StdStringOperatorAssign(a, _Right);
-		return (std.StdString*)(a);
+		return a;
 	}
 
 	internal unsafe static std.StdString* StdStringOperatorAssign(std.StdString* a, std.StdString* _Right)
@@ -222,7 +222,7 @@ internal partial class Module1
 			*(sbyte*)(a) = 0;
 			if (*(uint*)((int)_Right + 20) < 16)
 			{
-				memmove((void*)a, (void*)_Right, ((uint)(*(int*)((int)_Right + 16) + 1)));
+				memmove(a, _Right, ((uint)(*(int*)((int)_Right + 16) + 1)));
 			}
 			else
 			{
@@ -235,7 +235,7 @@ internal partial class Module1
 			*(int*)((int)_Right + 16) = 0;
 			*(sbyte*)(_Right) = 0;
 		}
-		return (std.StdString*)(a);
+		return a;
 	}
 
 	internal unsafe static std.StdString* aeut(std.StdString* a, std.StdString* _Right)
@@ -250,17 +250,17 @@ internal partial class Module1
 
 	internal unsafe static std.CharAllocator* StdStringGetAllocator(std.StdString* a, std.CharAllocator* b)
 	{
-		return (std.CharAllocator*)(b);
+		return b;
 	}
 
 	internal unsafe static std.CharAllocator* adol(std.CharAllocator* _Arg)
 	{
-		return (std.CharAllocator*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static std.StdString* adom(std.StdString* _Arg)
 	{
-		return (std.StdString*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static bool StdCharAllocatorNotEqual(std.CharAllocator* _Left, std.CharAllocator* _Right)
@@ -284,7 +284,7 @@ internal partial class Module1
 
 		}
 		int _Count;
-		_Count = (int)((int)_Tmp - (int)_Node);
+		_Count = (int)_Tmp - (int)_Node;
 		return StdStringAppend(a, _Ptr, (uint)_Count);
 	}
 
@@ -309,7 +309,7 @@ internal partial class Module1
 
 		}
 		int _Count;
-		_Count = (int)((int)_Tmp - (int)_Node);
+		_Count = (int)_Tmp - (int)_Node;
 		return StdStringInsert(a, _Off, _Ptr, (uint)_Count);
 	}
 
@@ -320,7 +320,7 @@ internal partial class Module1
 
 	internal unsafe static std.StdString* adoq(std.StdString* _Arg)
 	{
-		return (std.StdString*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static bool StdCharAllocatorEqual(std.CharAllocator* a, std.CharAllocator* b)
@@ -370,7 +370,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapIterator* EnumTextMapEnd(std.EnumTextMapTree* a, std.EnumTextMapIterator* b)
 	{
 		*(int*)(b) = *(int*)((int)a + 4);
-		return (std.EnumTextMapIterator*)(b);
+		return b;
 	}
 
 	internal unsafe static bool EnumTextMapEmpty(std.EnumTextMapTree* a)
@@ -381,7 +381,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorConstruct(std.EnumTextMapIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.EnumTextMapIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextMapIteratorDeref(std.EnumTextMapIterator* a)
@@ -402,7 +402,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapIterator* EnumTextMapLowerBound(std.EnumTextMapTree* a, std.EnumTextMapIterator* b, int* _Keyval)
 	{
 		*(int*)(b) = (int)EnumTextMapLbound(a, _Keyval);
-		return (std.EnumTextMapIterator*)(b);
+		return b;
 	}
 
 	internal unsafe static void EnumTextMapFreeHead(std.EnumTextMapTreeVal* a)
@@ -417,13 +417,13 @@ internal partial class Module1
 
 	internal unsafe static std.EnumTextPairAllocator* EnumTextPairAllocatorConstruct(std.EnumTextPairAllocator* a)
 	{
-		return (std.EnumTextPairAllocator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorConstruct(std.EnumTextMapIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.EnumTextMapIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextMapIteratorArrow(std.EnumTextMapIterator* a)
@@ -434,7 +434,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorConstruct(std.EnumTextMapConstIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.EnumTextMapConstIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapTreeNod._Node* EnumTextMapUncheckedIteratorNode(std.EnumTextMapUncheckedIterator* a)
@@ -449,18 +449,18 @@ internal partial class Module1
 
 	internal unsafe static std.EnumTextPairAllocator* EnumTextPairAllocatorConstruct(std.EnumTextPairAllocator* a, std.EnumTextPairAllocator* b)
 	{
-		return (std.EnumTextPairAllocator*)(a);
+		return a;
 	}
 
 	internal unsafe static void EnumTextMapNodeAllocatorDeallocate(std.EnumTextMapNodeAllocator* a, std.EnumTextMapTreeNod._Node* _Ptr, uint _Count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorConstruct(std.EnumTextMapConstIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.EnumTextMapConstIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextMapConstIteratorArrow(std.EnumTextMapConstIterator* a)
@@ -471,7 +471,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapUncheckedIterator* EnumTextMapUncheckedIteratorConstruct(std.EnumTextMapUncheckedIterator* a)
 	{
 		*(int*)(a) = 0;
-		return (std.EnumTextMapUncheckedIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapTreeNod._Node** EnumTextMapLeftmost(std.EnumTextMapTree* a)
@@ -513,7 +513,7 @@ internal partial class Module1
 	{
 		std.IntLess _Newtree;
 		_Newtree = *_Parg;
-		return (std.EnumTextMapTreeNod*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapTreeNod._Node* EnumTextMapNodeAllocatorAllocate(std.EnumTextMapNodeAllocator* a, uint _Count)
@@ -529,7 +529,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapUncheckedIterator* EnumTextMapUncheckedIteratorConstruct(std.EnumTextMapUncheckedIterator* a, std.EnumTextMapTreeNod._Node* _Pnode, std.EnumTextMapTreeVal* _Plist)
 	{
 		*(int*)(a) = (int)_Pnode;
-		return (std.EnumTextMapUncheckedIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static void EnumTextMapEraseSubtree(std.EnumTextMapTree* a, std.EnumTextMapTreeNod._Node* _Rootnode)
@@ -549,7 +549,7 @@ internal partial class Module1
 				EnumTextMapEraseSubtree(a, ((std.EnumTextMapTreeNod._Node*)*(int*)((int)_Root + 8)));
 				_Root = ((std.EnumTextMapTreeNod._Node*)*(int*)(_Root));
 				EnumTextMapDestroyPairValue((std.EnumTextPairAllocator*)_Alval, (std.EnumTextPair*)((int)_Rootnode + 12));
-				delete((void*)_Rootnode);
+				delete(_Rootnode);
 				_Rootnode = _Root;
 			} while (*(sbyte*)((int)_Root + 45) == 0);
 
@@ -563,367 +563,367 @@ internal partial class Module1
 
 	internal unsafe static std.EnumTextMapTraits* EnumTextMapTreeValueConstruct(std.EnumTextMapTraits* a, std.IntLess _Parg)
 	{
-		return (std.EnumTextMapTraits*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorDecrement(std.EnumTextMapConstIterator* a)
 	{
 		EnumTextMapUncheckedIteratorDecrement((std.EnumTextMapUncheckedIterator*)(a));
-		return (std.EnumTextMapConstIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bct* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextMapInsertResult* EnumTextMapInsert(std.EnumTextMapTree* a, std.EnumTextMapInsertResult* b, std.EnumTextPair* _Val)
 	{
 		EnumTextMapLinsert(a, b, EnumTextMapBuyNode((std.EnumTextMapTreeVal*)(a), _Val), false);
-		return (std.EnumTextMapInsertResult*)(b);
+		return b;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bp* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hav* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hax* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hay* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ap* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.haz* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aq* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.ckr* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hba* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbb* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbc* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbd* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbe* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.erw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.emv* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gur* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.at* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbi* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbj* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.au* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.bj* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.hbl* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.gzh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.Results* _Val1, d.an* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.hbm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bg* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gur* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.bh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.emv* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.States* _Val1, d.gzh* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.wu* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bn* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bl* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bf* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.ejp* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, VpnEnums.OpType* _Val1, d.bo* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.bm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.be* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_nat_mode_t* _Val1, d.au* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.bk* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_crypto_t* _Val1, d.aw* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_hash_t* _Val1, d.bm* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_compress_t* _Val1, d.am* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextPairConstruct(std.EnumTextPair* a, vpn_compress_t* _Val1, d.bi* _Val2)
 	{
 		EnumTextPairBaseConstruct((std.EnumTextPairBase*)(a), _Val1, _Val2);
-		return (std.EnumTextPair*)(a);
+		return a;
 	}
 
 	internal unsafe static int* EnumTextPairKey(std.EnumTextPair* _Val)
@@ -933,7 +933,7 @@ internal partial class Module1
 
 	internal unsafe static std.EnumTextPair* EnumTextMapForwardPair(std.EnumTextPair* _Val)
 	{
-		return (std.EnumTextPair*)(_Val);
+		return _Val;
 	}
 
 	internal unsafe static void EnumTextMapDestroyPairValue(std.EnumTextPairAllocator* _Alval, std.EnumTextPair* _Pdest)
@@ -953,7 +953,7 @@ internal partial class Module1
 
 	internal unsafe static std.EnumTextMapNodeAllocator* EnumTextMapNodeAllocatorConstruct(std.EnumTextMapNodeAllocator* a, std.EnumTextPairAllocator* b)
 	{
-		return (std.EnumTextMapNodeAllocator*)(a);
+		return a;
 	}
 
 	internal unsafe static void EnumTextPairAllocatorDestroy(std.EnumTextPairAllocator* a, std.EnumTextPair* _Ptr)
@@ -974,7 +974,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapIterator* EnumTextMapIteratorIncrement(std.EnumTextMapIterator* a)
 	{
 		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
-		return (std.EnumTextMapIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static uint EnumTextMapMaxSize(std.EnumTextMapTree* a)
@@ -985,7 +985,7 @@ internal partial class Module1
 	internal unsafe static std.EnumTextMapConstIterator* EnumTextMapConstIteratorIncrement(std.EnumTextMapConstIterator* a)
 	{
 		EnumTextMapUncheckedIteratorIncrement((std.EnumTextMapUncheckedIterator*)(a));
-		return (std.EnumTextMapConstIterator*)(a);
+		return a;
 	}
 
 	internal unsafe static uint EnumTextPairAllocatorMaxSize(std.EnumTextPairAllocator* a)
@@ -995,12 +995,12 @@ internal partial class Module1
 
 	internal unsafe static VpnEnums.Results* EnumTextForwardResult(VpnEnums.Results* _Arg)
 	{
-		return (VpnEnums.Results*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static d.bct* EnumTextForwardText(d.bct* _Arg)
 	{
-		return (d.bct*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bct* _Val2)
@@ -1023,19 +1023,19 @@ internal partial class Module1
 			} while (*(sbyte*)(_Ptr) != 0);
 
 		}
-		int _Count = (int)((int)_Ptr - (int)_Val2);
+		int _Count = (int)_Ptr - (int)_Val2;
 		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.EnumTextPairBase*)(a);
+		return a;
 	}
 
 	internal unsafe static std.EnumTextPair* EnumTextMapForwardValuePair(std.EnumTextPair* _Arg)
 	{
-		return (std.EnumTextPair*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static d.bp* EnumTextForwardText(d.bp* _Arg)
 	{
-		return (d.bp*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bp* _Val2)
@@ -1058,14 +1058,14 @@ internal partial class Module1
 			} while (*(sbyte*)(_Ptr) != 0);
 
 		}
-		int _Count = (int)((int)_Ptr - (int)_Val2);
+		int _Count = (int)_Ptr - (int)_Val2;
 		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.EnumTextPairBase*)(a);
+		return a;
 	}
 
 	internal unsafe static d.bk* EnumTextForwardText(d.bk* _Arg)
 	{
-		return (d.bk*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.bk* _Val2)
@@ -1088,14 +1088,14 @@ internal partial class Module1
 			} while (*(sbyte*)(_Ptr) != 0);
 
 		}
-		int _Count = (int)((int)_Ptr - (int)_Val2);
+		int _Count = (int)_Ptr - (int)_Val2;
 		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.EnumTextPairBase*)(a);
+		return a;
 	}
 
 	internal unsafe static d.hav* EnumTextForwardText(d.hav* _Arg)
 	{
-		return (d.hav*)(_Arg);
+		return _Arg;
 	}
 
 	internal unsafe static std.EnumTextPairBase* EnumTextPairBaseConstruct(std.EnumTextPairBase* a, VpnEnums.Results* _Val1, d.hav* _Val2)
@@ -1118,13 +1118,13 @@ internal partial class Module1
 			} while (*(sbyte*)(_Ptr) != 0);
 
 		}
-		int _Count = (int)((int)_Ptr - (int)_Val2);
+		int _Count = (int)_Ptr - (int)_Val2;
 		StdStringAssign(_Node, (sbyte*)_Val2, (uint)_Count);
-		return (std.EnumTextPairBase*)(a);
+		return a;
 	}
 
 	internal unsafe static d.haw* EnumTextForwardText(d.haw* _Arg)
 	{
-		return (d.haw*)(_Arg);
+		return _Arg;
 	}
 }

@@ -40,7 +40,7 @@ internal partial class Module1
 		{
 			wlHelpObject = null;
 			WLHelpDestroy(help);
-			delete((void*)help);
+			delete(help);
 		}
 	}
 

@@ -80,7 +80,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -158,7 +158,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -221,7 +221,7 @@ internal partial class Module1
 		AdapterObjectTokenDestroy((IAdapterObject_token*)((byte*)session + 12));
 		ServerAppObjectTokenDestroy((IServerAppObject_token*)((byte*)session + 8));
 		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)session + 24));
-		delete((void*)session);
+		delete(session);
 	}
 
 	// The adapter that the session works on.
@@ -287,8 +287,8 @@ internal partial class Module1
 		if (wlPropSheetMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 2);
-			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (void*)(delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&WlPropSheetOnCreate);
-			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropSheet*, void>)&WlPropSheetOnDestroy);
+			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<WlPropSheet*, tagCREATESTRUCTW*, int>)&WlPropSheetOnCreate);
+			AfxMapEntry(map, 1, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<WlPropSheet*, void>)&WlPropSheetOnDestroy);
 			wlPropSheetMap = map;
 		}
 		return wlPropSheetMap;
@@ -343,7 +343,7 @@ internal partial class Module1
 		if (wlPropPageMap == null)
 		{
 			AFX_MSGMAP* map = AfxNewMessageMap(null, 1);
-			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (void*)(delegate*<WlPropPage*, void>)&WlPropPageOnDestroy);
+			AfxMapEntry(map, 0, WM_DESTROY, 0u, 0u, 0u, AfxSig.vv, (delegate*<WlPropPage*, void>)&WlPropPageOnDestroy);
 			wlPropPageMap = map;
 		}
 		return wlPropPageMap;

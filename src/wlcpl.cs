@@ -45,7 +45,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr);
             }
         }
 
@@ -84,7 +84,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr);
             }
         }
 
@@ -110,7 +110,7 @@ internal partial class Module1
         {
             if (!flag2)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr3);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr3);
             }
         }
 
@@ -136,7 +136,7 @@ internal partial class Module1
         {
             if (!flag3)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr5);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr5);
             }
         }
 
@@ -162,7 +162,7 @@ internal partial class Module1
         {
             if (!flag4)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr7);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr7);
             }
         }
 
@@ -188,7 +188,7 @@ internal partial class Module1
         {
             if (!flag5)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr9);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr9);
             }
         }
 
@@ -217,7 +217,7 @@ internal partial class Module1
             {
                 if (!flag6)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr12);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr12);
                 }
             }
 
@@ -627,7 +627,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), ptr);
             }
         }
 
@@ -704,12 +704,12 @@ internal partial class Module1
 
     internal static unsafe int PenCreatePen(CPen* a, int nPenStyle, int nWidth, uint crColor)
     {
-        return GdiObjectAttach((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
+        return GdiObjectAttach((CGdiObject*)a, CreatePen(nPenStyle, nWidth, crColor));
     }
 
     internal static unsafe int BitmapCreateCompatibleBitmap(CBitmap* a, CDC* pDC, int nWidth, int nHeight)
     {
-        return GdiObjectAttach((CGdiObject*)a, (void*)CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
+        return GdiObjectAttach((CGdiObject*)a, CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
     }
 
     internal static unsafe int DCCreateCompatibleDC(CDC* a, CDC* pDC)

@@ -37,7 +37,7 @@ internal static unsafe class CrtHeap
 				MAP_PRIVATE | MAP_ANONYMOUS | MAP_FIXED_NOREPLACE, -1, IntPtr.Zero);
 			if (p == (IntPtr)(-1) || p == IntPtr.Zero)
 				continue;
-			if ((ulong)(long)p + (ulong)RegionSize <= 0x80000000UL)
+			if ((ulong)(long)p + RegionSize <= 0x80000000UL)
 			{
 				start = top = (byte*)p;
 				end = start + RegionSize;

@@ -467,7 +467,7 @@ internal unsafe partial class Module1
 			int cut = keyPath.IndexOf('\\');
 			string rootName = cut < 0 ? keyPath : keyPath.Substring(0, cut);
 			uint root = 0x80000000u + (uint)Array.FindIndex(w32RegRootNames, n => string.Equals(n, rootName, StringComparison.OrdinalIgnoreCase));
-			var key = W32RegWalk(W32RegKeyOf((long)root), cut < 0 ? "" : keyPath.Substring(cut + 1), true);
+			var key = W32RegWalk(W32RegKeyOf(root), cut < 0 ? "" : keyPath.Substring(cut + 1), true);
 			W32RegPut(key, valueName ?? "", type, data ?? new byte[0]);
 		}
 	}

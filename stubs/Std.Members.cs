@@ -367,7 +367,7 @@ internal partial class Module1
 	{
 		int where = StdIntMap(tree).Insert((int)(nint)_Node, _Leftish, out bool inserted);
 		if (!inserted)
-			delete((void*)_Node);
+			delete(_Node);
 		*(int*)result = where;
 		*((byte*)result + 4) = (byte)(inserted ? 1 : 0);
 		return result;
@@ -415,7 +415,7 @@ internal partial class Module1
 	{
 		*(int*)result = StdIntMap(map).Insert((int)(nint)newNode, false, out bool inserted);
 		if (!inserted)
-			delete((void*)newNode);
+			delete(newNode);
 		return result;
 	}
 
@@ -454,7 +454,7 @@ internal partial class Module1
 		if (!inserted)
 		{
 			EnumTextMapDestroyPairValue((std.EnumTextPairAllocator*)a, (std.EnumTextPair*)((byte*)_Node + 12));
-			delete((void*)_Node);
+			delete(_Node);
 		}
 		*(int*)b = where;
 		*((byte*)b + 4) = (byte)(inserted ? 1 : 0);
@@ -720,7 +720,7 @@ internal partial class Module1
 			sbyte* block = (sbyte*)@new(newCapacity + 1u);
 			Buffer.MemoryCopy(text, block, newCapacity + 1u, size + 1u);
 			if (capacity >= 16u)
-				delete((void*)text);
+				delete(text);
 			*(int*)str = (int)block;
 			*(int*)((byte*)str + 4) = 0;   // upper half clear, for code that reads the pointer slot as 8 bytes
 			*(uint*)((byte*)str + 20) = newCapacity;
