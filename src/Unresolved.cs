@@ -149,8 +149,7 @@ internal unsafe partial class Module1
 	internal static void xso(ProfilesDlg* dlg) { }
 	internal static void xsv(ProfilesDlg* dlg) { }
 
-	// ---- message maps whose entries nothing shows (the handlers' messages or ids are not in the files),
-	// or whose classes belong to other jobs: no map.
+	// ---- message maps whose entries nothing shows (the handlers' messages or ids are not in the files): no map.
 	internal static AFX_MSGMAP* uca() => null; // DPTDisplayListCtrl
 	internal static AFX_MSGMAP* ulh() => null; // CLogoCtrl
 	internal static AFX_MSGMAP* ufs() => null; // IEDlg
@@ -364,7 +363,7 @@ internal unsafe partial class Module1
 
 	// ==== string member
 	// A CStringT member without arguments that CIpAddrEditDlg's OnOK (IpAddrEditDlgOnOK) applies to its non-empty
-	// text (jobs.md 8: UNKNOWN). Trim/MakeUpper/MakeLower would all fit; nothing shows which.
+	// text. Trim/MakeUpper/MakeLower would all fit; nothing shows which.
 	internal static unsafe void aenv(CString* self)
 	{
 	}
