@@ -712,7 +712,7 @@ internal partial class Module1
         return GdiObjectAttach((CGdiObject*)a, CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
     }
 
-    internal static unsafe int DCCreateCompatibleDC(CDC* a, CDC* pDC)
+    internal static unsafe int DcCreateCompatibleDC(CDC* a, CDC* pDC)
     {
         HDC__* pDC2;
         if (pDC == null)
@@ -727,7 +727,7 @@ internal partial class Module1
         return DcAttach(a, CreateCompatibleDC(pDC2));
     }
 
-    internal static unsafe CBitmap* DCSelectObject(CDC* a, CBitmap* pBitmap)
+    internal static unsafe CBitmap* DcSelectObject(CDC* a, CBitmap* pBitmap)
     {
         void* ptr;
         if (pBitmap == null)
@@ -742,17 +742,17 @@ internal partial class Module1
         return (CBitmap*)DcSelectGdiObject(*(int*)((nint)a + 4), ptr);
     }
 
-    internal static unsafe int DCPtVisible(CDC* a, int x, int y)
+    internal static unsafe int DcPtVisible(CDC* a, int x, int y)
     {
         return PtVisible(*(int*)((nint)a + 4), x, y);
     }
 
-    internal static unsafe int DCRectVisible(CDC* a, tagRECT* lpRect)
+    internal static unsafe int DcRectVisible(CDC* a, tagRECT* lpRect)
     {
         return RectVisible(*(int*)((nint)a + 4), lpRect);
     }
 
-    internal static unsafe void DCFillRect(CDC* a, tagRECT* lpRect, CBrush* pBrush)
+    internal static unsafe void DcFillRect(CDC* a, tagRECT* lpRect, CBrush* pBrush)
     {
         void* pBrush2;
         if (pBrush == null)
@@ -767,7 +767,7 @@ internal partial class Module1
         FillRect(*(int*)((nint)a + 4), lpRect, (HBRUSH__*)pBrush2);
     }
 
-    internal static unsafe int DCBitBlt(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static unsafe int DcBitBlt(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* pDC;
         if (pSrcDC == null)
@@ -782,17 +782,17 @@ internal partial class Module1
         return BitBlt(*(int*)((nint)a + 4), x, y, nWidth, nHeight, pDC, xSrc, ySrc, dwRop);
     }
 
-    internal static unsafe int DCTextOut(CDC* a, int x, int y, char* lpszString, int nCount)
+    internal static unsafe int DcTextOut(CDC* a, int x, int y, char* lpszString, int nCount)
     {
         return TextOutW(*(int*)((nint)a + 4), x, y, lpszString, nCount);
     }
 
-    internal static unsafe int DCExtTextOut(CDC* a, int x, int y, uint nOptions, tagRECT* lpRect, char* lpszString, uint nCount, int* lpDxWidths)
+    internal static unsafe int DcExtTextOut(CDC* a, int x, int y, uint nOptions, tagRECT* lpRect, char* lpszString, uint nCount, int* lpDxWidths)
     {
         return ExtTextOutW(*(int*)((nint)a + 4), x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
     }
 
-    internal static unsafe CSize* DCTabbedTextOut(CDC* a, CSize* b, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
+    internal static unsafe CSize* DcTabbedTextOut(CDC* a, CSize* b, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
     {
         uint num = (uint)TabbedTextOutW(*(int*)((nint)a + 4), x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
         *(int*)b = (short)num;
@@ -800,32 +800,32 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe int DCDrawText(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
+    internal static unsafe int DcDrawText(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
     {
         return DrawTextW(*(int*)((nint)a + 4), lpszString, nCount, lpRect, nFormat);
     }
 
-    internal static unsafe int DCDrawTextEx(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
+    internal static unsafe int DcDrawTextEx(CDC* a, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
     {
         return DrawTextExW(*(int*)((nint)a + 4), lpszString, nCount, lpRect, nFormat, lpDTParams);
     }
 
-    internal static unsafe int DCEscape(CDC* a, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
+    internal static unsafe int DcEscape(CDC* a, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
     {
         return Escape(*(int*)((nint)a + 4), nEscape, nCount, lpszInData, lpOutData);
     }
 
-    internal static unsafe int DCBeginPath(CDC* a)
+    internal static unsafe int DcBeginPath(CDC* a)
     {
         return BeginPath(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int DCEndPath(CDC* a)
+    internal static unsafe int DcEndPath(CDC* a)
     {
         return EndPath(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe int DCStrokePath(CDC* a)
+    internal static unsafe int DcStrokePath(CDC* a)
     {
         return StrokePath(*(int*)((nint)a + 4));
     }
