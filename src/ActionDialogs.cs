@@ -3,7 +3,7 @@ internal unsafe partial class Module1
     internal static void KeyInputOnOK(KeyInputDlg* that)
     {
         int inEditGroupAccept;
-        inEditGroupAccept = wkh(
+        inEditGroupAccept = KeyInputValidateEditGroup(
           that,
           (KeyInputDlg._tKeyInEditGroup*)((nint)that + 24));
         if (inEditGroupAccept == 0) {
@@ -15,7 +15,7 @@ internal unsafe partial class Module1
             return;
         }
 
-        wkg(that, inEditGroupAccept);
+        KeyInputOnValidationFailed(that, inEditGroupAccept);
     }
 
     internal static void KeyInputOnCancel(KeyInputDlg* that)
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
                   ObjectIsKindOf(
                     selData,
                     ActionPageGetThisClass()) != 0) {
-                    yhs(
+                    ActionPageSetModified(
                       selData,
                       bEnable);
                 }
@@ -1451,7 +1451,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* CMOptionsGetMessageMap(CMOptions* that)
     {
-        return xas();
+        return CMOptionsGetThisMessageMap();
     }
 
     internal static int CMOptionsOnInitDialog(CMOptions* that)

@@ -32,7 +32,7 @@ internal partial class Module1
         }
         else
         {
-            record = acwm(SimpleStringGetString((ATL.CSimpleString*)((byte*)pInfo + 4)));
+            record = ActionRecordFindByContainerId(SimpleStringGetString((ATL.CSimpleString*)((byte*)pInfo + 4)));
         }
         if (record != null)
         {
@@ -41,7 +41,7 @@ internal partial class Module1
             *((byte*)record + 72) = *((byte*)pInfo + 12);
             *((byte*)record + 73) = *((byte*)pInfo + 13);
             *(sbyte*)((byte*)record + 40) = (sbyte)*(int*)((byte*)pInfo + 72);
-            acxc((WCharList*)((byte*)record + 84), (CStringList*)((byte*)pInfo + 16));
+            WCharListCopyFromStringList((WCharList*)((byte*)record + 84), (CStringList*)((byte*)pInfo + 16));
         }
         return record;
     }
@@ -295,7 +295,7 @@ internal partial class Module1
     ///Info: PrinterInfo*
     internal static unsafe int acyi(PrintMgr* mgr, PrinterInfo* Info)
     {
-        acsy((PrinterInfo*)((byte*)mgr + 8), Info);
+        PrinterInfoAssign((PrinterInfo*)((byte*)mgr + 8), Info);
         *(int*)((byte*)mgr + 16) = 0;
         return 1;
     }
@@ -304,7 +304,7 @@ internal partial class Module1
     ///Info: PrinterInfo*
     internal static unsafe void PrintMgrSetInfo(PrintMgr* mgr, PrinterInfo* Info)
     {
-        acsy((PrinterInfo*)((byte*)mgr + 8), Info);
+        PrinterInfoAssign((PrinterInfo*)((byte*)mgr + 8), Info);
         *(int*)((byte*)mgr + 16) = 0;
     }
 
@@ -312,7 +312,7 @@ internal partial class Module1
     ///Info: VPNInfo*
     internal static unsafe void VpnSetInfo(Vpn* vpn, VPNInfo* Info)
     {
-        acpy((VPNInfo*)((byte*)vpn + 4), Info);
+        VpnInfoAssign((VPNInfo*)((byte*)vpn + 4), Info);
     }
 
     /// Return type: VPNInfo*
@@ -653,7 +653,7 @@ internal partial class Module1
     ///Info: MapDriveInfo*
     internal static unsafe int adeu(MapDriveMgr* mgr, MapDriveInfo* Info)
     {
-        acbh((MapDriveInfo*)((byte*)mgr + 56), Info);
+        MapDriveInfoAssign((MapDriveInfo*)((byte*)mgr + 56), Info);
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
         EnterCriticalSection(section);
         *(int*)((byte*)mgr + 100) = 0;
@@ -665,7 +665,7 @@ internal partial class Module1
     ///Info: MapDriveInfo*
     internal static unsafe void MapDriveMgrSetInfo(MapDriveMgr* mgr, MapDriveInfo* Info)
     {
-        acbh((MapDriveInfo*)((byte*)mgr + 56), Info);
+        MapDriveInfoAssign((MapDriveInfo*)((byte*)mgr + 56), Info);
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)mgr + 32);
         EnterCriticalSection(section);
         *(int*)((byte*)mgr + 100) = 0;
@@ -695,7 +695,7 @@ internal partial class Module1
     /// Return type: tagLAUNCH_MAP_THREAD_INFO*
     internal static unsafe MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* LaunchMapThreadInfoConstruct(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* info)
     {
-        acbg((MapDriveInfo*)info);
+        MapDriveInfoConstruct((MapDriveInfo*)info);
         return info;
     }
 
@@ -741,7 +741,7 @@ internal partial class Module1
     /// Return type: int
     internal static unsafe int LoadVpnClientApi()
     {
-        adhg();
+        LoadVpnClientApiEntryPoints();
         if (qbw != null && qby != null && qbn != null && qcb != null && qbt != null && qbp != null && qbu != null && qbo != null && qce != null && qbs != null && qbv != null && qbq != null && qca != null && qcd != null && qbx != null && qbz != null && qcc != null)
         {
             return 1;

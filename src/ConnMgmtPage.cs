@@ -104,7 +104,7 @@ internal partial class Module1
     {
         SendMessageW(*(int*)((nint)page + 240), 11u, 0u, 0);
         SendMessageW(*(int*)((nint)page + 240), 4105u, 0u, 0);
-        acks(*(int*)((nint)page + 444));
+        ConnMgmtDataRefreshRuleList(*(int*)((nint)page + 444));
         int nItem = 0;
         __POSITION* position = (__POSITION*)*(int*)((nint)ConnMgmtDataGetRuleList(*(int*)((nint)page + 444)) + 4);
 
@@ -147,7 +147,7 @@ internal partial class Module1
 
     internal static unsafe void xha(ConnMgmtPage* page)
     {
-        xhf(page, 0);
+        ConnMgmtPageEditRule(page, 0);
     }
 
     internal static unsafe void xhb(ConnMgmtPage* page)
@@ -210,7 +210,7 @@ internal partial class Module1
 
     internal static unsafe void ConnMgmtPageOnDblClkRuleList(ConnMgmtPage* page, tagNMHDR* pNMHDR, int* pResult)
     {
-        xhf(page, 0);
+        ConnMgmtPageEditRule(page, 0);
         *pResult = 0;
     }
 
@@ -333,7 +333,7 @@ internal partial class Module1
 
     internal static unsafe void xie(ConnMgmtPage* page)
     {
-        xhf(page, 0);
+        ConnMgmtPageEditRule(page, 0);
     }
 
     internal static unsafe void xif(ConnMgmtPage* page)
@@ -877,7 +877,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProfilesDlgGetMessageMap(ProfilesDlg* dlg)
     {
-        return xsa();
+        return ProfilesDlgGetThisMessageMap();
     }
 
     internal static unsafe ProfTreeCtrl* ProfilesDlgGetCurrentTree(ProfilesDlg* dlg)
@@ -1029,7 +1029,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProfTreeGetMessageMap(ProfTreeCtrl* tree)
     {
-        return xtq();
+        return ProfTreeGetThisMessageMap();
     }
 
     internal static unsafe void ProfTreeDeleteAllItems(ProfTreeCtrl* tree)

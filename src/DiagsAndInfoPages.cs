@@ -179,7 +179,7 @@ internal partial class Module1
     return SendMessageW(*(sbyte**) ((IntPtr) self + 32), 4608U, 0U, (sbyte*) 0);
   }
 
-  internal static unsafe AFX_MSGMAP* DptDisplayListCtrlGetMessageMap(DPTDisplayListCtrl* self) => uca();
+  internal static unsafe AFX_MSGMAP* DptDisplayListCtrlGetMessageMap(DPTDisplayListCtrl* self) => DptDisplayListCtrlGetThisMessageMap();
 
   internal static unsafe int DptDisplayListCtrlDefWindowProc(DPTDisplayListCtrl* self, uint message, uint wParam, int lParam)
   {
@@ -470,11 +470,11 @@ internal partial class Module1
     DDX_Control(pDX, 4090, (CWnd*) ((IntPtr) self + 264));
   }
 
-  internal static unsafe AFX_MSGMAP* IEDlgGetMessageMap(IEDlg* self) => ufs();
+  internal static unsafe AFX_MSGMAP* IEDlgGetMessageMap(IEDlg* self) => IEDlgGetThisMessageMap();
 
   internal static unsafe void IEEnumeratorDestroy(IEEnumerator* self) => ByteArrayDestroy((CByteArray*) self);
 
-  internal static unsafe AFX_MSGMAP* IEDlgModelessGetMessageMap(IEDlgModeless* self) => ugf();
+  internal static unsafe AFX_MSGMAP* IEDlgModelessGetMessageMap(IEDlgModeless* self) => IEDlgModelessGetThisMessageMap();
 
   internal static unsafe int IEDlgModelessCreate(IEDlgModeless* self)
   {
@@ -678,7 +678,7 @@ internal partial class Module1
     return TransparentBlt(*(HDC__**) ((IntPtr) self + 4), xDest, yDest, nDestWidth, nDestHeight, pSrcDc, xSrc, ySrc, nSrcWidth, nSrcHeight, clrTransparent);
   }
 
-  internal static unsafe AFX_MSGMAP* LogoCtrlGetMessageMap(CLogoCtrl* self) => ulh();
+  internal static unsafe AFX_MSGMAP* LogoCtrlGetMessageMap(CLogoCtrl* self) => LogoCtrlGetThisMessageMap();
 
   internal static unsafe CPoint* PointConstruct(CPoint* self)
   {

@@ -13,7 +13,7 @@ internal unsafe partial class Module1
 	{
 		if (map_ActTree == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
+			AFX_MSGMAP* map = AfxNewMessageMap(&ProfTreeGetThisMessageMap, 3);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<ActTreeCtrl*, tagCREATESTRUCTW*, int>)&ActTreeOnCreate);
 			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnKillFocus);
 			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ActTreeCtrl*, CWnd*, void>)&ActTreeOnSetFocus);
@@ -28,7 +28,7 @@ internal unsafe partial class Module1
 	{
 		if (map_ContTree == 0)
 		{
-			AFX_MSGMAP* map = AfxNewMessageMap(&xtq, 3);
+			AFX_MSGMAP* map = AfxNewMessageMap(&ProfTreeGetThisMessageMap, 3);
 			AfxMapEntry(map, 0, WM_CREATE, 0u, 0u, 0u, AfxSig.@is, (delegate*<ContTreeCtrl*, tagCREATESTRUCTW*, int>)&ContTreeOnCreate);
 			AfxMapEntry(map, 1, WM_KILLFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnKillFocus);
 			AfxMapEntry(map, 2, WM_SETFOCUS, 0u, 0u, 0u, AfxSig.vW, (delegate*<ContTreeCtrl*, CWnd*, void>)&ContTreeOnSetFocus);

@@ -506,7 +506,7 @@ internal unsafe partial class Module1
 
     internal static int MapDriveActionPageOnInitDialog(MapDriveActionPage* page)
     {
-        yhc((ActionPage*)page);
+        ActionPageOnInitDialog((ActionPage*)page);
         return 1;
     }
 
@@ -676,7 +676,7 @@ internal unsafe partial class Module1
 
     internal static int ShareActionPageOnInitDialog(ShareActionPage* page)
     {
-        yhc((ActionPage*)page);
+        ActionPageOnInitDialog((ActionPage*)page);
         return 1;
     }
 

@@ -70,7 +70,7 @@ internal partial class Module1 {
                     ProfilesDlgEnableButtons(dlg, 1, 65808u);
                     dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 4097u);
-                    xvk(tree, node);
+                    ActTreeShowActionDlg(tree, node);
                 } else {
                     dlg = (ProfilesDlg*)WndFromHandle(GetParent(*(int*)((nint)tree + 32)));
                     ProfilesDlgEnableButtons(dlg, 0, 69904u);
@@ -491,7 +491,7 @@ internal partial class Module1 {
         return ChooseProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseProfilePage* page) {
-        return yju((ChooseProfilePageBase*)page);
+        return ChooseProfilePageBaseOnInitDialog((ChooseProfilePageBase*)page);
     }
     internal static unsafe int OnSetActive(ChooseProfilePage* page) {
         return OnSetActive((ChooseProfilePageBase*)page);
@@ -506,7 +506,7 @@ internal partial class Module1 {
         return ChooseEditProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseEditProfilePage* page) {
-        yju((ChooseProfilePageBase*)page);
+        ChooseProfilePageBaseOnInitDialog((ChooseProfilePageBase*)page);
         return 1;
     }
     internal static unsafe int OnSetActive(ChooseEditProfilePage* page) {
@@ -522,7 +522,7 @@ internal partial class Module1 {
         return ChooseRemoveProfilePageGetThisMessageMap();
     }
     internal static unsafe int OnInitDialog(ChooseRemoveProfilePage* page) {
-        yju((ChooseProfilePageBase*)page);
+        ChooseProfilePageBaseOnInitDialog((ChooseProfilePageBase*)page);
         return 1;
     }
     internal static unsafe int OnSetActive(ChooseRemoveProfilePage* page) {
@@ -624,7 +624,7 @@ internal partial class Module1 {
     }
     internal static unsafe void InitWizardSheet(CMWizardSheet* sheet, Session* pSession) {
         CMWizardSheetConstruct(sheet, pSession);
-        ypg(sheet);
+        CMWizardSheetAddPages(sheet);
         WizardSheetSetStyle((WizardSheet*)sheet, (WizardSheet.WizardStyle)2, 0u, 0u);
     }
     internal static unsafe void SetProfileId(CMWizardSheet* sheet, CString* strProfileID) {

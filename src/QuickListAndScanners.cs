@@ -61,7 +61,7 @@ internal unsafe partial class Module1 {
         return SendMessageW(*(int*)((nint)self + 0x20), 4157u, 0u, 0);
     }
     internal static AFX_MSGMAP* FFListCtrlGetMessageMap(FFListCtrl* self) {
-        return uzu();
+        return FFListCtrlGetThisMessageMap();
     }
     internal static int FFListCtrlOnEraseBkgnd(FFListCtrl* self, CDC* pDC) {
         return 1;
@@ -124,7 +124,7 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 0x64) = 10;
     }
     internal static AFX_MSGMAP* QuickListGetMessageMap(CQuickList* self) {
-        return vaj();
+        return QuickListGetThisMessageMap();
     }
     internal static void vak(CQuickList* self, [MarshalAs(UnmanagedType.U1)] bool edit) {
     }
@@ -152,7 +152,7 @@ internal unsafe partial class Module1 {
             *pResult = 32;
         } else if (196609u == nMsg) {
             CDC* pDC = DcFromHandle(*(int*)((nint)pNMHDR + 16));
-            vbf(self, *(int*)((nint)pNMHDR + 36), *(int*)((nint)pNMHDR + 56), pDC);
+            QuickListDrawItem(self, *(int*)((nint)pNMHDR + 36), *(int*)((nint)pNMHDR + 56), pDC);
             *pResult = 4;
         }
     }
@@ -466,7 +466,7 @@ internal unsafe partial class Module1 {
         return WndGetThisClass();
     }
     internal static AFX_MSGMAP* SignalCtrlGetMessageMap(SignalCtrl* self) {
-        return vew();
+        return SignalCtrlGetThisMessageMap();
     }
     internal static void SignalCtrlReset(SignalCtrl* self) {
         *(int*)((nint)self + 0xAC) = 0;
@@ -528,7 +528,7 @@ internal unsafe partial class Module1 {
         return SignalCtrlGetThisClass();
     }
     internal static AFX_MSGMAP* AutoSignalCtrlGetMessageMap(AutoSignalCtrl* self) {
-        return vfq();
+        return AutoSignalCtrlGetThisMessageMap();
     }
     internal static int AutoSignalCtrlGetDelay(AutoSignalCtrl* self) {
         return *(int*)((nint)self + 0xC8);
@@ -540,7 +540,7 @@ internal unsafe partial class Module1 {
         vex((SignalCtrl*)self);
     }
     internal static int AutoSignalCtrlOnCreate(AutoSignalCtrl* self, tagCREATESTRUCTW* lpCreateStruct) {
-        return vfh((SignalCtrl*)self, lpCreateStruct);
+        return SignalCtrlOnCreate((SignalCtrl*)self, lpCreateStruct);
     }
     internal static void vfy(AutoSignalCtrl* self) {
         vfi((SignalCtrl*)self);
@@ -637,7 +637,7 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 4) = 0;
     }
     internal static AFX_MSGMAP* SiteMonCtlrBaseGetMessageMap(SiteMonCtlrBase* self) {
-        return vjg();
+        return SiteMonCtlrBaseGetThisMessageMap();
     }
     internal static void SiteMonCtlrBaseStart(SiteMonCtlrBase* self) {
         PostMessageW(*(int*)((nint)self + 0x20), 37778u, (uint)self, 0);

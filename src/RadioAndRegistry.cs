@@ -794,22 +794,22 @@ internal partial class Module1
 
     internal static unsafe uint GetDriverDate(AdapterBase* adapter, CString* DriverDate)
     {
-        return abvh(*(int*)((nint)adapter + 4), DriverDate);
+        return QueryDriverDate(*(int*)((nint)adapter + 4), DriverDate);
     }
 
     internal static unsafe int GetDriverName(AdapterBase* adapter, CString* Driver)
     {
-        return abvc(*(int*)((nint)adapter + 4), Driver);
+        return QueryDriverName(*(int*)((nint)adapter + 4), Driver);
     }
 
     internal static unsafe int GetDriverVersion(AdapterBase* adapter, CString* strDriverVersion)
     {
-        return (int)abvi(*(int*)((nint)adapter + 4), strDriverVersion);
+        return (int)QueryDriverVersion(*(int*)((nint)adapter + 4), strDriverVersion);
     }
 
     internal static unsafe int GetAdapterDescription(AdapterBase* adapter, CString* Desc, ushort subvendor, ushort subdevice)
     {
-        return abvq(*(int*)((nint)adapter + 4), Desc, subvendor, subdevice);
+        return QueryAdapterDescription(*(int*)((nint)adapter + 4), Desc, subvendor, subdevice);
     }
 
     internal static unsafe void RegisterChanspecCleanup()
@@ -1067,7 +1067,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteActionAttribute(tagACTION_ATTRIBUTE_ST* attribute, uint flags)
     {
-        aerd(attribute);
+        ActionAttributeDestroy(attribute);
         if ((flags & 1U) != 0U)
         {
             delete(attribute);
@@ -1078,7 +1078,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteParentAttribute(tagPARENT_ATTRIBUTE_ST* attribute, uint flags)
     {
-        aerd((tagACTION_ATTRIBUTE_ST*)attribute);
+        ActionAttributeDestroy((tagACTION_ATTRIBUTE_ST*)attribute);
         if ((flags & 1U) != 0U)
         {
             delete(attribute);
@@ -1089,7 +1089,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyParentAttribute(tagPARENT_ATTRIBUTE_ST* attribute)
     {
-        aerd((tagACTION_ATTRIBUTE_ST*)attribute);
+        ActionAttributeDestroy((tagACTION_ATTRIBUTE_ST*)attribute);
     }
 
     internal static unsafe ActDBInfo* AssignActDBInfo(ActDBInfo* target, ActDBInfo* Info)

@@ -4,12 +4,12 @@ internal partial class Module1
 {
 	internal unsafe static int ChannelScannerGetAvailNets(ChannelScanner* scanner, AvailNetArray* alist)
 	{
-		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
+		return Module1.AdapterDataGetAvailNets((AdapterData*)((byte*)scanner - 8), alist);
 	}
 
 	internal unsafe static int ActiveScannerGetAvailNets(ActiveScanner* scanner, AvailNetArray* alist)
 	{
-		return Module1.sxz((AdapterData*)((byte*)scanner - 8), alist);
+		return Module1.AdapterDataGetAvailNets((AdapterData*)((byte*)scanner - 8), alist);
 	}
 
 	internal unsafe static int SiteMonDataIsAdapterValid(SiteMonData* data)

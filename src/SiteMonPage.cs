@@ -610,16 +610,16 @@ internal unsafe partial class Module1
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            vxn(@this, ar);
+            SiteMonViewSelectorSave(@this, ar);
         }
         else
         {
-            vxo(@this, ar);
+            SiteMonViewSelectorLoad(@this, ar);
         }
     }
     internal static void SiteMonViewSelectorOnDestroy(SiteMonViewSelector* @this)
     {
-        vxn(@this);
+        SiteMonViewSelectorSave(@this);
 
         for (var i = 0; i < SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 326u, 0u, 0); i++)
         {

@@ -656,7 +656,7 @@ internal partial class Module1 {
         int showKey = *(int*)((nint)dialog + 16) != 0 ? 1 : 0;
         CheckDlgButton((HWND__*)*(int*)((nint)dialog + 8), 4056, (uint)showKey);
         KeyInputDlg._tKeyInEditGroup* editGroup = (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24);
-        wju(dialog, editGroup);
+        KeyInputEditGroupOnInitDialog(dialog, editGroup);
         KeyInputResetEditGroup(dialog, editGroup, 1, 1);
         if (*(int*)((nint)dialog + 20) == 0) {
             ShowWindow(GetDlgItem((HWND__*)*(int*)((nint)dialog + 8), 1), 0);
@@ -670,10 +670,10 @@ internal partial class Module1 {
     internal static unsafe void KeyInputOnEditChange(KeyInputDlg* dialog, int idCtrl) {
         if (idCtrl != 4036) {
             if (idCtrl == 4067) {
-                wjz(dialog, (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24));
+                KeyInputOnKeyEditChange(dialog, (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24));
             }
         } else {
-            wka(dialog, (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24));
+            KeyInputOnConfirmEditChange(dialog, (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24));
         }
     }
     internal static unsafe void KeyInputResetEditGroup(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup, int bResetKey, int bResetConfirmKey) {
@@ -711,6 +711,6 @@ internal partial class Module1 {
         *(int*)((nint)dialog + 16) = (int)showKey;
         KeyInputDlg._tKeyInEditGroup* editGroup = (KeyInputDlg._tKeyInEditGroup*)((nint)dialog + 24);
         KeyInputShowKey(dialog, (int)showKey, editGroup, 1);
-        wjv(dialog, editGroup);
+        KeyInputEditGroupOnShowKey(dialog, editGroup);
     }
 }

@@ -636,11 +636,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe int EncryptBuffer(byte* data, uint* dataLength, uint bufferLength, char* pszKey) {
-        return aaoh(1, data, dataLength, bufferLength, pszKey);
+        return EncryptOrDecryptBuffer(1, data, dataLength, bufferLength, pszKey);
     }
 
     internal static unsafe int DecryptBuffer(byte* data, uint* dataLength, char* pszKey) {
-        return aaoh(0, data, dataLength, *dataLength, pszKey);
+        return EncryptOrDecryptBuffer(0, data, dataLength, *dataLength, pszKey);
     }
 
     internal static unsafe void RegisterStaticCleanup12() {
@@ -732,7 +732,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int AvailNetGetMappedMode(CAvailNet* net) {
-        return abgb(*(int*)((nint)net + 20));
+        return AvailNetMapMode(*(int*)((nint)net + 20));
     }
 
     internal static unsafe int AvailNetGetSignalStrength(CAvailNet* net) {

@@ -86,7 +86,7 @@ internal unsafe partial class Module1
 	internal static void tth(StatusGraphCtrl* graph, int value) { }
 	internal static void tte(StatusGraphCtrl* graph, int scale, int value) { }
 	internal static void vex(SignalCtrl* signal) { }
-	internal static int vfh(SignalCtrl* signal, tagCREATESTRUCTW* lpCreateStruct) => 0;
+	internal static int SignalCtrlOnCreate(SignalCtrl* signal, tagCREATESTRUCTW* lpCreateStruct) => 0;
 	internal static void vfi(SignalCtrl* signal) { }
 
 	// ---- Statistics page: what is displayed
@@ -96,19 +96,19 @@ internal unsafe partial class Module1
 	internal static void ucr(DPTListPruner* pruner, int age) { }
 
 	// ---- Site Monitor
-	internal static int sxz(AdapterData* adapter, AvailNetArray* alist) => 0;
+	internal static int AdapterDataGetAvailNets(AdapterData* adapter, AvailNetArray* alist) => 0;
 	internal static void vto(SiteMonPage* page) { }
 	internal static void vkh(int controller, CWnd* wnd) { }
 	internal static void vkj(SiteMonCtlrBase* controller) { }
 	internal static void vxs(SiteMonViewSelector* selector, int first, int count) { }
-	internal static void vxn(SiteMonViewSelector* selector, CArchive* ar) { }
-	internal static void vxn(SiteMonViewSelector* selector) { }
-	internal static void vxo(SiteMonViewSelector* selector, CArchive* ar) { }
+	internal static void SiteMonViewSelectorSave(SiteMonViewSelector* selector, CArchive* ar) { }
+	internal static void SiteMonViewSelectorSave(SiteMonViewSelector* selector) { }
+	internal static void SiteMonViewSelectorLoad(SiteMonViewSelector* selector, CArchive* ar) { }
 	internal static void vsx(int menu) { }
 	internal static void uqz(CNetDisplayList* list, uint wParam, int lParam) { }
 	internal static void urr(CNetDisplayList* list) { }
 	internal static void upq(HeaderCtrlEx* header) { }
-	internal static void vbf(CQuickList* list, int item, int subitem, CDC* pDC) { }
+	internal static void QuickListDrawItem(CQuickList* list, int item, int subitem, CDC* pDC) { }
 
 	// ---- Diagnostics
 	internal static void tym(CDiagsPage* page, int bStop) { }
@@ -120,21 +120,21 @@ internal unsafe partial class Module1
 	internal static void SetDialogState(_DialogState state) { }
 
 	// ---- Information page: driver queries
-	internal static uint abvh(int adapter, CString* driverDate) => 0;
-	internal static int abvc(int adapter, CString* driver) => 0;
-	internal static uint abvi(int adapter, CString* driverVersion) => 0;
-	internal static int abvq(int adapter, CString* desc, ushort subvendor, ushort subdevice) => 0;
+	internal static uint QueryDriverDate(int adapter, CString* driverDate) => 0;
+	internal static int QueryDriverName(int adapter, CString* driver) => 0;
+	internal static uint QueryDriverVersion(int adapter, CString* driverVersion) => 0;
+	internal static int QueryAdapterDescription(int adapter, CString* desc, ushort subvendor, ushort subdevice) => 0;
 	internal static int abwl(int adapter) => 0;
 
 	// ---- Connection management page
-	// acks: refreshes the rule list (ConnMgmtDataGetRuleList) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
+	// ConnMgmtDataRefreshRuleList: refreshes the rule list (ConnMgmtDataGetRuleList) before ConnMgmtPageFillRuleList reads it; where the rules come from is in no file (the data's
 	// virtuals xey..xfh are empty base defaults, WLRemoting has no rule call, nothing sets page+444).
-	// xhf: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (NewRuleDlgGetThisMessageMap is its message map,
+	// ConnMgmtPageEditRule: edit (or add) the selected rule in a NewRuleDlg; no file constructs NewRuleDlg (NewRuleDlgGetThisMessageMap is its message map,
 	// not a constructor), none fills it from a rule (NewRuleDlgSaveToRule is the other way), none stores the edited rule.
-	internal static void acks(int data) { }
+	internal static void ConnMgmtDataRefreshRuleList(int data) { }
 	internal static void xhd(ConnMgmtPage* page) { }
 	internal static void xhe(ConnMgmtPage* page) { }
-	internal static void xhf(ConnMgmtPage* page, int bNew) { }
+	internal static void ConnMgmtPageEditRule(ConnMgmtPage* page, int bNew) { }
 	internal static void xhg(ConnMgmtPage* page) { }
 	internal static void xhh(ConnMgmtPage* page) { }
 	internal static void xhi(ConnMgmtPage* page) { }
@@ -150,18 +150,18 @@ internal unsafe partial class Module1
 	internal static void xsv(ProfilesDlg* dlg) { }
 
 	// ---- message maps whose entries nothing shows (the handlers' messages or ids are not in the files): no map.
-	internal static AFX_MSGMAP* uca() => null; // DPTDisplayListCtrl
-	internal static AFX_MSGMAP* ulh() => null; // CLogoCtrl
-	internal static AFX_MSGMAP* ufs() => null; // IEDlg
-	internal static AFX_MSGMAP* ugf() => null; // IEDlgModeless
-	internal static AFX_MSGMAP* uzu() => null; // FFListCtrl
-	internal static AFX_MSGMAP* vaj() => null; // CQuickList
-	internal static AFX_MSGMAP* vjg() => null; // SiteMonCtlrBase
-	internal static AFX_MSGMAP* vew() => null; // SignalCtrl
-	internal static AFX_MSGMAP* vfq() => null; // AutoSignalCtrl
-	internal static AFX_MSGMAP* xtq() => null; // ProfTreeCtrl
-	internal static AFX_MSGMAP* xsa() => null; // ProfilesDlg
-	internal static AFX_MSGMAP* xas() => null; // CMOptions
+	internal static AFX_MSGMAP* DptDisplayListCtrlGetThisMessageMap() => null; // DPTDisplayListCtrl
+	internal static AFX_MSGMAP* LogoCtrlGetThisMessageMap() => null; // CLogoCtrl
+	internal static AFX_MSGMAP* IEDlgGetThisMessageMap() => null; // IEDlg
+	internal static AFX_MSGMAP* IEDlgModelessGetThisMessageMap() => null; // IEDlgModeless
+	internal static AFX_MSGMAP* FFListCtrlGetThisMessageMap() => null; // FFListCtrl
+	internal static AFX_MSGMAP* QuickListGetThisMessageMap() => null; // CQuickList
+	internal static AFX_MSGMAP* SiteMonCtlrBaseGetThisMessageMap() => null; // SiteMonCtlrBase
+	internal static AFX_MSGMAP* SignalCtrlGetThisMessageMap() => null; // SignalCtrl
+	internal static AFX_MSGMAP* AutoSignalCtrlGetThisMessageMap() => null; // AutoSignalCtrl
+	internal static AFX_MSGMAP* ProfTreeGetThisMessageMap() => null; // ProfTreeCtrl
+	internal static AFX_MSGMAP* ProfilesDlgGetThisMessageMap() => null; // ProfilesDlg
+	internal static AFX_MSGMAP* CMOptionsGetThisMessageMap() => null; // CMOptions
 
 	// ==== Rules, profiles, wizards, actions
 	// Static destructors registered with _atexit_m: which static object each one destroys is not shown.
@@ -214,7 +214,7 @@ internal unsafe partial class Module1
 	internal static int oqy;
 
 	// ActTreeCtrl: show the dialog of a non-intrinsic action node.
-	internal static void xvk(ActTreeCtrl* tree, tagACT_NODE_DATA* node) { }
+	internal static void ActTreeShowActionDlg(ActTreeCtrl* tree, tagACT_NODE_DATA* node) { }
 
 	// ContTreeCtrl: visit one root item (ContTreeVisitRootItems).
 	internal static void xwc(ContTreeCtrl* tree, _TREEITEM* item) { }
@@ -233,7 +233,7 @@ internal unsafe partial class Module1
 	internal static void xmh(CScriptListDlg* dlg) { }
 
 	// Profile wizard pages.
-	internal static int yju(ChooseProfilePageBase* page) => 1; // OnInitDialog of the choose pages: what it fills is not shown
+	internal static int ChooseProfilePageBaseOnInitDialog(ChooseProfilePageBase* page) => 1; // OnInitDialog of the choose pages: what it fills is not shown
 	internal static void yjw(ChooseProfilePageBase* page) { }
 	internal static void yru(CommitNewProfilePage* page) { }
 	internal static void yrs(CommitNewProfilePage* page, int bFlag) { }
@@ -242,8 +242,8 @@ internal unsafe partial class Module1
 	internal static void ywh(CreateNewProfilePage* page, ContDBInfo* pContDBInfo) { }
 	internal static void yhf(ActionPage* page) { }
 	internal static void yhg(ActionPage* page) { }
-	internal static void yhc(ActionPage* page) { }
-	internal static void yhs(CObject* page, int bEnable) { } // ActionPage counterpart of ProfilesDlg ProfilesDlgSetModified
+	internal static void ActionPageOnInitDialog(ActionPage* page) { }
+	internal static void ActionPageSetModified(CObject* page, int bEnable) { } // ActionPage counterpart of ProfilesDlg ProfilesDlgSetModified
 	internal static void zov(StartUpPageBase* page) { }
 	internal static int zos(StartUpPageBase* page) => 0;
 	internal static void zug(WizardSheet* sheet, WizardSheet* other) { } // before DoModal of an Aero wizard
@@ -251,7 +251,7 @@ internal unsafe partial class Module1
 	internal static int nce; // WizardSheetDoModal: quit the message loop after an Aero wizard
 	internal static void zin(ProfileActionListBox* listBox, int bFlag) { }
 	// CMWizardSheet: add the pages of the create-profile wizard. The page classes' constructors are in no file.
-	internal static void ypg(CMWizardSheet* sheet) { }
+	internal static void CMWizardSheetAddPages(CMWizardSheet* sheet) { }
 
 	// ActionCombo.
 	internal static void yfb(ActionCombo* combo, tagACTION_ATTRIBUTE attribute, int bFlag) { }
@@ -266,18 +266,18 @@ internal unsafe partial class Module1
 	internal static void wwm(CreateSharesDlg* dlg) { }
 
 	// Action records and managers.
-	internal static ActionRecord* acwm(char* name) => null; // find the record of a container by id
+	internal static ActionRecord* ActionRecordFindByContainerId(char* name) => null; // find the record of a container by id
 	internal static ActionRecord* acwt(ushort* hash) => null; // find a record by hash
-	internal static void acxc(WCharList* list, CStringList* source) { }
-	internal static void acbg(MapDriveInfo* info) { }
+	internal static void WCharListCopyFromStringList(WCharList* list, CStringList* source) { }
+	internal static void MapDriveInfoConstruct(MapDriveInfo* info) { }
 	// Assignments of PrinterInfo, VPNInfo and MapDriveInfo: their members are not shown.
-	internal static void acbh(MapDriveInfo* info, MapDriveInfo* source) { }
-	internal static void acsy(PrinterInfo* info, PrinterInfo* source) { }
-	internal static void acpy(VPNInfo* info, VPNInfo* source) { }
+	internal static void MapDriveInfoAssign(MapDriveInfo* info, MapDriveInfo* source) { }
+	internal static void PrinterInfoAssign(PrinterInfo* info, PrinterInfo* source) { }
+	internal static void VpnInfoAssign(VPNInfo* info, VPNInfo* source) { }
 	internal static void adfk(MapDriveMgr* mgr, MapDriveInfo* pInfo, int bStart, uint nKind) { }
 
-	// VPN client API: loading it (adhg) and its entry points (null while not loaded).
-	internal static void adhg() { }
+	// VPN client API: loading it (LoadVpnClientApiEntryPoints) and its entry points (null while not loaded).
+	internal static void LoadVpnClientApiEntryPoints() { }
 	internal static void* qbn, qbo, qbp, qbq, qbs, qbt, qbu, qbv, qbw, qbx, qby, qbz, qca, qcb, qcc, qcd, qce;
 	private static void* adagBlock;
 	internal static void* adag()
@@ -320,7 +320,7 @@ internal unsafe partial class Module1
 	internal static int aaeb(Http* http, char* pFile) => 0;
 
 	// EncryptBuffer/DecryptBuffer: the cipher is not shown. 0: the buffer was not processed.
-	internal static int aaoh(int bEncrypt, byte* data, uint* dataLength, uint bufferLength, char* pszKey) => 0;
+	internal static int EncryptOrDecryptBuffer(int bEncrypt, byte* data, uint* dataLength, uint bufferLength, char* pszKey) => 0;
 
 	// Time stamp text preferred over GetCurrentTimeString. null: the caller falls back.
 	internal static char* aaqo() => null;
@@ -333,22 +333,22 @@ internal unsafe partial class Module1
 	internal static int aaub(CAvailNet* net, E_AUTH* auth, E_CRYPT* crypt) => 0;
 
 	// CAvailNet::GetMappedMode: the mapping from the raw mode at +20 is not shown.
-	internal static int abgb(int mode) => 0;
+	internal static int AvailNetMapMode(int mode) => 0;
 
 	// KeyInputDlg: edit group handlers whose behaviour is not shown.
-	// wju: on init, wjv: after "show key" was toggled, wjz: key edit changed, wka: confirm edit changed.
-	internal static void wju(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
+	// KeyInputEditGroupOnInitDialog: on init, KeyInputEditGroupOnShowKey: after "show key" was toggled, KeyInputOnKeyEditChange: key edit changed, KeyInputOnConfirmEditChange: confirm edit changed.
+	internal static void KeyInputEditGroupOnInitDialog(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
 
-	internal static void wjv(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
+	internal static void KeyInputEditGroupOnShowKey(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
 
-	internal static void wjz(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
+	internal static void KeyInputOnKeyEditChange(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
 
-	internal static void wka(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
+	internal static void KeyInputOnConfirmEditChange(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) { }
 
-	// wkh validates the edit group on OK (0 accepts), wkg shows the error code wkh returned.
-	internal static int wkh(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) => 0;
+	// KeyInputValidateEditGroup validates the edit group on OK (0 accepts), KeyInputOnValidationFailed shows the error code KeyInputValidateEditGroup returned.
+	internal static int KeyInputValidateEditGroup(KeyInputDlg* dialog, KeyInputDlg._tKeyInEditGroup* pEditGroup) => 0;
 
-	internal static void wkg(KeyInputDlg* dialog, int error) { }
+	internal static void KeyInputOnValidationFailed(KeyInputDlg* dialog, int error) { }
 
 	// ==== MFC-side own members
 	// ActionData initialisation (InitializeActionData): a count followed by that many values; what they fill is not shown.
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
 	}
 
 	// tagACTION_ATTRIBUTE_ST's destructor: the structure's members are not shown.
-	internal static void aerd(tagACTION_ATTRIBUTE_ST* attribute)
+	internal static void ActionAttributeDestroy(tagACTION_ATTRIBUTE_ST* attribute)
 	{
 	}
 

@@ -22,7 +22,7 @@ public unsafe class KeyInputTests
 
 	static Win32Window Item(KeyInputDlg* dialog, int id) => Module1.Win32Get((int)Module1.GetDlgItem(*(int*)((byte*)dialog + 8), id));
 
-	static int Check(KeyInputDlg* dialog) => Module1.wkh(dialog, (KeyInputDlg._tKeyInEditGroup*)((byte*)dialog + 24));
+	static int Check(KeyInputDlg* dialog) => Module1.KeyInputValidateEditGroup(dialog, (KeyInputDlg._tKeyInEditGroup*)((byte*)dialog + 24));
 
 	[Fact]
 	public void TheKeyIsShownObscuredUntilShowKeyAndOkGoesByTheCheck()
@@ -38,7 +38,7 @@ public unsafe class KeyInputTests
 		Assert.Equal(0, Item(dialog, 4067).Prop("passwordchar"));
 		Assert.Equal(0, Item(dialog, 4036).Prop("passwordchar"));
 
-		// OK: a check of 0 accepts the key and ends the dialog with IDOK; any other result goes to wkg.
+		// OK: a check of 0 accepts the key and ends the dialog with IDOK; any other result goes to KeyInputOnValidationFailed.
 		int check = Check(dialog);
 		Module1.KeyInputOnOK(dialog);
 		Assert.Equal(check == 0 ? 1 : 0, Module1.KeyInputIsAccepted(dialog));
